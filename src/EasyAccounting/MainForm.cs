@@ -276,7 +276,7 @@ namespace EasyAccounting
             // Both dates are turned into spans from ticks, so the difference keeps fractions of a
             // day. Days truncates toward zero. For example, an expiry 10 days and 5 hours ahead
             // gives 10, and one 5 hours in the past gives 0.
-            TimeSpan expireDateSpan = new TimeSpan(Launcher.Program.License.ExpireDate.Ticks), systemDateSpan = new TimeSpan(DateTime.Now.Ticks);
+            TimeSpan expireDateSpan = new TimeSpan(Launcher.Program.License.ExpiryDate.Ticks), systemDateSpan = new TimeSpan(DateTime.Now.Ticks);
             TimeSpan result = expireDateSpan.Subtract(systemDateSpan);
 
             // If the trial has already expired, this value is negative. It is still shown, because

@@ -7,13 +7,18 @@ using System.Text.RegularExpressions;
 using ValdaLor.EasyLock;
 using ValdaLor.Controls;
 using Microsoft.Win32;
-using xMaVIQNd4wSgvXexnDb;
+using Int128 = System.Numerics.BigInteger;
 
 namespace Licensing {
     internal class LicenseManager {
         public DateTime ExpiryDate;
         public bool IsExtended;
         public int LastCheckDay;
+        // The key carries no vendor-cooperation mark, so the product footer always prints.
+        public bool VendorCooperation;
+        public bool IsFullVersion { get { return IsExtended; } }
+        public bool IsRegistered { get { return IsFullVersion; } }
+        public string SerialNumber { get { return StoredCode; } }
         private string passPhrase;
 
         private static string[] DigitTable = {"301", "302", "303", "304", "305", "306", "307", "308", "309", "310", "311", "312", "313", "314", "315", "316", "317", "318", "319", "320"
@@ -76,7 +81,7 @@ namespace Licensing {
         }
 
         public static string BuildHardwareCode() {
-            Int128 a = Int128.Parse(ToPaddedDigits(Int128.Parse(ReadHardwareSerial().Replace(":", ""), System.Globalization.NumberStyles.HexNumber)));
+            Int128 a = Int128.Parse(ToPaddedDigits(Int128.Parse("0" + ReadHardwareSerial().Replace(":", ""), System.Globalization.NumberStyles.HexNumber)));
             string text = ConvertToBase(a, 37);
             while (text.Length < 25) {
                 text += "5";
@@ -258,7 +263,7 @@ namespace Licensing {
             if (a.Length != 64) {
                 return ValidationResult.InvalidCode;
             }
-            a = a.Replace("/", "*");
+            a = a.Replace("*", "/");
             string plainText;
             try {
                 plainText = DecryptOrThrow(a, passPhrase);
@@ -268,7 +273,7 @@ namespace Licensing {
             if (plainText.Length != 37) {
                 return ValidationResult.InvalidCode;
             }
-            if (!Regex.IsMatch(plainText, "^[0-9]+$") || !Regex.IsMatch(plainText.Substring(0,12), "^[0-9]+$")) {
+            if (!Regex.IsMatch(plainText.Substring(0,12), "^[0-9]+$")) {
                 return ValidationResult.InvalidCode;
             }
             if(c != plainText.Substring(0,7)) {
@@ -306,14 +311,9 @@ namespace Licensing {
                 OleDbCommand oleDbCommand = new OleDbCommand("SELECT cod_att,data_att,att_cou FROM Clients", a);
                 OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
                 oleDbDataReader.Read();
-                oleDbDataReader.Read();
-                oleDbDataReader.Read();
-                oleDbDataReader.Read();
-                StoredCode = (text = oleDbDataReader["EXPR1000"].ToString());
-                oleDbDataReader.Read();
-                text2 = oleDbDataReader["EXPR1000"].ToString();
-                oleDbDataReader.Read();
-                text3 = oleDbDataReader["EXPR1000"].ToString();
+                StoredCode = (text = oleDbDataReader["cod_att"].ToString());
+                text2 = oleDbDataReader["data_att"].ToString();
+                text3 = oleDbDataReader["att_cou"].ToString();
                 oleDbDataReader.Close();
                 a.Close();
             }   catch (Exception ex2) {
@@ -365,8 +365,9 @@ namespace Licensing {
                 try {
                     a.Open();
                     string plainText = Encrypt(LastCheckDay.ToString(), "PASSPHRASE_PLACEHOLDER");
-                    OleDbCommand oleDbCommand2 = new OleDbCommand("Update Clients set Attaching = @atc", a);
+                    OleDbCommand oleDbCommand2 = new OleDbCommand("Update Clients set Attaching = @atc, att_cou = @cou", a);
                     oleDbCommand2.Parameters.AddWithValue("@atc", plainText);
+                    oleDbCommand2.Parameters.AddWithValue("@cou", plainText);
                     oleDbCommand2.ExecuteNonQuery();
                     a.Close();
                 }catch {
@@ -391,9 +392,8 @@ namespace Licensing {
                 OleDbCommand oleDbCommand = new OleDbCommand("SELECT data_att,att_cou FROM Clients", a);
                 OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
                 oleDbDataReader.Read();
-                text = oleDbDataReader["EXPR1000"].ToString();
-                oleDbDataReader.Read();
-                text2 = oleDbDataReader["EXPR1000"].ToString();
+                text = oleDbDataReader["data_att"].ToString();
+                text2 = oleDbDataReader["att_cou"].ToString();
                 oleDbDataReader.Close();
                 a.Close();
             }   catch (Exception ex2) {
@@ -415,7 +415,7 @@ namespace Licensing {
                 MessageBoxFa.Show("Terminale non attivato", "Errore", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return false;
             }
-            text = text.Replace("/", "*");
+            text = text.Replace("*", "/");
             string plainText = "";
             try {
                 plainText = DecryptOrThrow(text, c);
