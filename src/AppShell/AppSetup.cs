@@ -47,6 +47,20 @@ namespace AppShell
         public static string ExportFolder;
         public static string ImportFolder;
         public static string HelpUrl;
+        /// <summary>
+        /// A folder beside the program that the database backups of the other parts take with
+        /// them; empty for none.
+        /// </summary>
+        public static string BackupExtraFolder = "";
+
+        /// <summary>
+        /// The product code: the value at the fourth place of the settings, which the renamed copy
+        /// of this class (Setup.AppConfiguration) calls ProductCode and this one SupportPhone.
+        /// </summary>
+        public static string ProductCode
+        {
+            get { return SupportPhone; }
+        }
 
         public static Bitmap AppIcon;
         /// <summary>

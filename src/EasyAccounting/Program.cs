@@ -6,10 +6,11 @@ using System.Threading;
 using System.Windows.Forms;
 using MessageBoxAPI;
 using Utilities;
+using ValdaLor.Code;
 
 namespace EasyAccounting
 {
-    internal static class Program
+    internal static partial class Program
     {
         public static int programUserID;
         public static string ProgramUsername;
@@ -105,24 +106,5 @@ namespace EasyAccounting
                 }
             }
         }
-
-        public static string conStr = "";
-        /// <summary>
-        /// The connection is created once when the class initializes and is shared by everything
-        /// using Program.connection.
-        /// </summary>
-        public static OleDbConnection connection = new OleDbConnection(conStr);
-        public static string SoftwareName = "حسابداری";
-        public static string SoftwareNameFa = "شرکت نرم افزاری نمونه";
-        public static string SoftwareNameFa2 = "";
-        public static string DBName = "";
-        public static string ProductID = "";
-        public static string PayID = "";
-        public static string currentDirectory = Path.GetDirectoryName(Application.ExecutablePath);
-        public static EasyLock.EasyEncryption ESLock = new EasyLock.EasyEncryption("", SoftwareNameFa2);
-        public static string PublishDate = "";
-        public static string Manager = "";
-        public static string VersionType = "";
-        public static System.Drawing.Bitmap AboutLogo = EasyAccounting.Properties.Resources.EasyAccounting_64;
     }
 }

@@ -12,10 +12,8 @@ using Softwares = ValdaLor.Classes.Constants.Softwares;
 
 namespace Launcher
 {
-    internal static class Program
+    internal static partial class Program
     {
-        public static LicenseManager License = new LicenseManager(AppSetup.InitializeSettings());
-
         public static EasyAccounting.MainForm MainForm;
 
         private static EasyAccounting.SplashForm splash;

@@ -6,7 +6,7 @@ using AppShell;
 using DataAccess;
 using ValdaLor.Classes;
 using ValdaLor.Code;
-using ValdaLor.Code.Utils;
+using static ValdaLor.Code.Utils;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 

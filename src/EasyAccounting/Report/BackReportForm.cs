@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using FarsiLibrary.Win;
+using ValdaLor.Code;
 
 namespace EasyAccounting.Report
 {

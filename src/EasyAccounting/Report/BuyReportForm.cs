@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
+using ValdaLor.Code;
 
 namespace EasyAccounting.Report
 {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using FarsiLibrary.Win;
 using FarsiLibrary.Win.Controls;
 using System.Drawing;
+using ValdaLor.Code;
 
 namespace EasyAccounting.Report
 {

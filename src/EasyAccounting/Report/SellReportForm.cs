@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using EasyAccounting.Properties;
 using FarsiLibrary.Win;
 using FarsiLibrary.Win.Controls;
+using ValdaLor.Code;
 
 namespace EasyAccounting.Report
 {

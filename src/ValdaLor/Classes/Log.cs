@@ -5,6 +5,7 @@ using ValdaLor.Entities;
 using ValdaLor.Code;
 using System.Data.OleDb;
 using DataAccess;
+using DataConstants = EasyAccounting.Data.Constants;
 
 namespace ValdaLor.Classes
 {
@@ -100,7 +101,7 @@ namespace ValdaLor.Classes
 
         public static List<Log> GetList()
         {
-            return GetList(Constants.AllDataSortFields, false, null, null, null);
+            return GetList(DataConstants.AllDataSortFields, false, null, null, null);
         }
 
         /// <summary>
@@ -115,8 +116,8 @@ namespace ValdaLor.Classes
             Code.Utils.OpenConnection();
             OleDbDataReader reader =
                 Code.Utils.GetDateCmd(
-                    Constants.LogQuerySELECT + (userID.HasValue ? string.Format("WHERE UserID={0}", userID) : "") +
-                    Constants.LogQueryORDER + sort + (asc ? "" : Constants.DESC), Constants.LogDateAndTimeField,
+                    DataConstants.LogQuerySELECT + (userID.HasValue ? string.Format("WHERE UserID={0}", userID) : "") +
+                    DataConstants.LogQueryORDER + sort + (asc ? "" : DataConstants.DESC), DataConstants.LogDateAndTimeField,
                     from, to).
                     ExecuteReader();
             while (reader.Read())
@@ -137,9 +138,9 @@ namespace ValdaLor.Classes
             Code.Utils.OpenConnection();
             OleDbDataReader reader = new OleDbCommand(
                 string.Format(
-                    Constants.LogQueryFormatWHERE,
-                    Constants.LogQueryWHERE,
-                    Constants.LogQuerySELECT,
+                    DataConstants.LogQueryFormatWHERE,
+                    DataConstants.LogQueryWHERE,
+                    DataConstants.LogQuerySELECT,
                     id),
                 DataHelper.MainConnection).ExecuteReader();
             if (reader.Read())
@@ -158,11 +159,11 @@ namespace ValdaLor.Classes
         public static int Insert(Log item)
         {
             bool con = DataHelper.EnsureConnectionOpen();
-            int id = DataHelper.GetNextIdentity(Constants.LogMaxIDTable, Constants.LogMaxIDField);
+            int id = DataHelper.GetNextIdentity(DataConstants.LogMaxIDTable, DataConstants.LogMaxIDField);
             List<DBQueryField> columns = ItemToQueryFieldList(item, false);
             // Index 0 is the ID field because ItemToQueryFieldList adds it first; keep that order.
             columns[0].Value = id;
-            DataHelper.InsertRecord(columns, Constants.LogTable);
+            DataHelper.InsertRecord(columns, DataConstants.LogTable);
             // Closes only if this call opened the connection.
             DataHelper.CloseIfOpened(con);
 
@@ -172,21 +173,21 @@ namespace ValdaLor.Classes
         public static int Update(Log item)
         {
             // Updates do not rewrite the timestamp, so the original log time is kept.
-            return DataHelper.UpdateRecordWithConnection(ItemToQueryFieldList(item, true), Constants.LogTable);
+            return DataHelper.UpdateRecordWithConnection(ItemToQueryFieldList(item, true), DataConstants.LogTable);
         }
 
         private static Log ReadItem(OleDbDataReader reader)
         {
-            Log item = new Log((int)reader[Constants.LogIDField], reader[Constants.LogNameField].ToString())
+            Log item = new Log((int)reader[DataConstants.LogIDField], reader[DataConstants.LogNameField].ToString())
                            {
-                               Type = (int)reader[Constants.LogTypeField],
-                               DateAndTime = (DateTime)reader[Constants.LogDateAndTimeField],
-                               Desc = reader[Constants.LogDescriptionField].ToString(),
-                               UserID = (int)reader[Constants.UserIDField],
-                               UserName = reader[Constants.UserNameField].ToString(),
+                               Type = (int)reader[DataConstants.LogTypeField],
+                               DateAndTime = (DateTime)reader[DataConstants.LogDateAndTimeField],
+                               Desc = reader[DataConstants.LogDescriptionField].ToString(),
+                               UserID = (int)reader[DataConstants.UserIDField],
+                               UserName = reader[DataConstants.UserNameField].ToString(),
                                UserFullName =
-                                   (reader[Constants.UserFirstNameField]?.ToString() + Constants.SPACE +
-                                    reader[Constants.UserLastNameField]?.ToString()).Trim()
+                                   (reader[DataConstants.UserFirstNameField]?.ToString() + DataConstants.SPACE +
+                                    reader[DataConstants.UserLastNameField]?.ToString()).Trim()
                            };
             return item;
         }
@@ -195,28 +196,28 @@ namespace ValdaLor.Classes
         {
             List<DBQueryField> columns = new List<DBQueryField>();
 
-            columns.Add(new DBQueryField(Constants.LogIDField, item.ID, DBDataType.Integer));
+            columns.Add(new DBQueryField(DataConstants.LogIDField, item.ID, DBDataType.Integer));
             // Throws if Name is null.
-            columns.Add(new DBQueryField(Constants.LogNameField, item.Name.Trim(), DBDataType.String));
-            columns.Add(new DBQueryField(Constants.LogTypeField, item.Type, DBDataType.Integer));
-            columns.Add(new DBQueryField(Constants.LogDescriptionField, item.Desc, DBDataType.String));
-            columns.Add(new DBQueryField(Constants.UserIDField, item.UserID, DBDataType.Integer));
+            columns.Add(new DBQueryField(DataConstants.LogNameField, item.Name.Trim(), DBDataType.String));
+            columns.Add(new DBQueryField(DataConstants.LogTypeField, item.Type, DBDataType.Integer));
+            columns.Add(new DBQueryField(DataConstants.LogDescriptionField, item.Desc, DBDataType.String));
+            columns.Add(new DBQueryField(DataConstants.UserIDField, item.UserID, DBDataType.Integer));
 
             List<DBQueryField> list = columns;
             if (!addPrimary)
             {
                 // Only inserts get the timestamp, filled by the database as "now".
-                list.Add(new DBQueryField(Constants.LogDateAndTimeField, DateTime.Now, DBDataType.Now));
+                list.Add(new DBQueryField(DataConstants.LogDateAndTimeField, DateTime.Now, DBDataType.Now));
             }
             return list;
         }
 
         public static SortItem[] SortItems =
             {
-                new SortItem(Constants.LogIDField, Constants.LogIDField, true),
-                new SortItem(Constants.LogNameField, Constants.LogNameField, true),
-                new SortItem(Constants.LogDateAndTimeField, Constants.LogDateAndTimeField, true),
-                new SortItem(Constants.LogDescriptionField, Constants.LogDescriptionField, true)
+                new SortItem(DataConstants.LogIDField, DataConstants.LogIDField, true),
+                new SortItem(DataConstants.LogNameField, DataConstants.LogNameField, true),
+                new SortItem(DataConstants.LogDateAndTimeField, DataConstants.LogDateAndTimeField, true),
+                new SortItem(DataConstants.LogDescriptionField, DataConstants.LogDescriptionField, true)
             };
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using ValdaLor.Code;
+using DataConstants = EasyAccounting.Data.Constants;
 
 namespace ValdaLor.Classes
 {
@@ -10,8 +11,8 @@ namespace ValdaLor.Classes
         /// <summary>
         /// Logs go under the program folder; sent files move to a subfolder within it.
         /// </summary>
-        static string TextLogBasePath = Path.Combine(AppShell.AppSetup.ExecutableDirectory, Constants.LogsDirName);
-        static string TextLogPath = Path.Combine(TextLogBasePath, Constants.BackedUpDirName);
+        static string TextLogBasePath = Path.Combine(AppShell.AppSetup.ExecutableDirectory, DataConstants.LogsDirName);
+        static string TextLogPath = Path.Combine(TextLogBasePath, DataConstants.BackedUpDirName);
 
         public static void TextLogError(Exception ex)
         {
@@ -24,23 +25,23 @@ namespace ValdaLor.Classes
         /// </summary>
         public static void TextLogError(string title, Exception ex)
         {
-            string nl = Constants.NEWLINE;
+            string nl = DataConstants.NEWLINE;
 
             string writeValue = "";
             if (!string.IsNullOrEmpty(title))
             {
                 writeValue += title + nl;
             }
-            writeValue += Launcher.Program.License.SerialNumber + Constants.SPACE + AppShell.AppSetup.CompanyName + Constants.SPACE;
-            writeValue += DateFormat.PersianDateHelper.FormatPersianDateNumeric(DateTime.Now) + Constants.SPACE;
-            writeValue += DateTime.Now.ToString(Constants.TimeFormat);
+            writeValue += Launcher.Program.License.SerialNumber + DataConstants.SPACE + AppShell.AppSetup.CompanyName + DataConstants.SPACE;
+            writeValue += DateFormat.PersianDateHelper.FormatPersianDateNumeric(DateTime.Now) + DataConstants.SPACE;
+            writeValue += DateTime.Now.ToString(DataConstants.TimeFormat);
 
             if (ex != null)
             {
-                writeValue += nl + Constants.ERROR_MESSAGE + ex.Message;
-                writeValue += nl + Constants.ERROR_STACK_TRACE + ex.StackTrace;
+                writeValue += nl + DataConstants.ERROR_MESSAGE + ex.Message;
+                writeValue += nl + DataConstants.ERROR_STACK_TRACE + ex.StackTrace;
                 // A null inner exception leaves the label with nothing after it.
-                writeValue += nl + Constants.ERROR_INNER_EXCEPTION + ex.InnerException;
+                writeValue += nl + DataConstants.ERROR_INNER_EXCEPTION + ex.InnerException;
             }
 
             SaveTextLog(writeValue);
@@ -58,7 +59,7 @@ namespace ValdaLor.Classes
             }
             try
             {
-                string filename = DateTime.Now.ToString(Constants.DateTimeKeyFormat) + Constants.TextFileExtension;
+                string filename = DateTime.Now.ToString(DataConstants.DateTimeKeyFormat) + DataConstants.TextFileExtension;
                 // The append flag adds to an existing file, so calls within the same key period
                 // share a file.
                 using (StreamWriter writer = new StreamWriter(Path.Combine(TextLogBasePath, filename), true))
@@ -97,7 +98,7 @@ namespace ValdaLor.Classes
         {
             // Top level only, so already archived files in the subfolder are not resent.
             string[] files = Directory.GetFiles(TextLogBasePath,
-                                                Constants.AllFilesPattern,
+                                                DataConstants.AllFilesPattern,
                                                 SearchOption.TopDirectoryOnly);
             foreach (string file in files)
             {
@@ -143,10 +144,10 @@ namespace ValdaLor.Classes
                 EasyWS.ir.valdalor.product_log.LogWebService logWebService =
                     new EasyWS.ir.valdalor.product_log.LogWebService();
                 isSended = logWebService.AddLog(
-                    Constants.SoftwareName,
+                    DataConstants.SoftwareName,
                     Launcher.Program.License.SerialNumber,
                     int.Parse(AppShell.AppSetup.BackupFolder),
-                    Constants.BoolTrue,
+                    DataConstants.BoolTrue,
                     text,
                     dt);
             }
@@ -162,10 +163,10 @@ namespace ValdaLor.Classes
                     EasyWS.ir.valdalors_log.LogWebService logWebService =
                         new EasyWS.ir.valdalors_log.LogWebService();
                     isSended = logWebService.AddLog(
-                        Constants.SoftwareName,
+                        DataConstants.SoftwareName,
                         Launcher.Program.License.SerialNumber,
                         int.Parse(AppShell.AppSetup.BackupFolder),
-                        Constants.BoolTrue,
+                        DataConstants.BoolTrue,
                         text,
                         dt);
                 }

@@ -415,8 +415,9 @@ namespace ValdaLor.Code
             }
 
             r.Read();
+            // The version row holds the name, and in its second column whether it was sent.
             SendVersionName = r[1].ToString();
-            SendVersionStatus = bool.Parse(r[1].ToString());
+            SendVersionStatus = bool.Parse(r[2].ToString());
 
             r.Read();
             ContractText = r[1].ToString();
@@ -609,7 +610,8 @@ namespace ValdaLor.Code
                 // part than the array had.
                 showVal += item + "#";
             }
-            DataHelper.ExecuteCommand("UPDATE Settings SET Val='" + showVal.Replace("'", "''") + "' WHERE ID=4;");
+            // The show-values row is the ninth row that Read takes, ID 9.
+            DataHelper.ExecuteCommand("UPDATE Settings SET Val='" + showVal.Replace("'", "''") + "' WHERE ID=9;");
             DataHelper.MainConnection.Close();
 
             // Reading again refreshes every field, not only the display flags.
@@ -723,7 +725,7 @@ namespace ValdaLor.Code
             for (int i = 0; i < 50; i++) showVal += "#";
 
             // Unlike SaveValues, this does not reload the settings afterwards.
-            DataHelper.ExecuteCommand("UPDATE Settings SET Val='" + showVal + "' WHERE ID=4;");
+            DataHelper.ExecuteCommand("UPDATE Settings SET Val='" + showVal + "' WHERE ID=9;");
             DataHelper.MainConnection.Close();
         }
 

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.OleDb;
+using System.Drawing;
+using System.Drawing.Text;
 using System.Globalization;
 using System.IO;
 using System.Management;
@@ -9,17 +12,42 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
+using DataAccess;
+using EasyAccounting;
+using ValdaLor.Controls;
 
-namespace EasyAccounting
+namespace ValdaLor.Code
 {
     public class Utils
     {
-        public static int FormatMoney = 1000;
-        public static int FormatValue = 1000;
+        /// <summary>
+        /// The display settings that the screens and printouts read. It holds the defaults until
+        /// ReadDisplayInfo loads the Settings rows.
+        /// </summary>
+        public static DisplayInfo DisplayData = new DisplayInfo();
+
+        /// <summary>
+        /// Separators of the multi-part settings values: SepRows between the parts of a row,
+        /// SepCols between the columns of one part.
+        /// </summary>
+        public static string[] SepRows = new string[] { "|" };
+        public static string[] SepCols = new string[] { "^" };
+
+        /// <summary>
+        /// Language ids shown for the two kinds of subject: SubMaster false gives the first, true
+        /// the second.
+        /// </summary>
+        public static string SortLetter1LanguageID = "fa-IR";
+        public static string SortLetter2LanguageID = "en-US";
+
+        /// <summary>
+        /// Set by ExitApp and RestartApp, so the main window closes without asking.
+        /// </summary>
+        public static bool AutoExit;
 
         private static string Text(int id)
         {
-            return X4vckRISblwYfhcLu1.yMs8kGHnxK8u8PsnAJ.D75ygOBQH(id);
+            return Strings.StringLookup.Lookup(id);
         }
 
         /// <summary>
@@ -183,7 +211,27 @@ namespace EasyAccounting
         /// </summary>
         public static void SetDates(int index, ref DateTime from, ref DateTime to)
         {
-            PersianCalendar calendar = new PersianCalendar();
+            SetDates(index, ref from, ref to, new PersianCalendar());
+        }
+
+        /// <summary>
+        /// The same periods for nullable dates (date pickers, numbering patterns). persian false
+        /// takes the month and year of the Gregorian calendar.
+        /// </summary>
+        public static void SetDates(int index, ref DateTime? from, ref DateTime? to, bool persian = true)
+        {
+            if (index < 1 || index > 4)
+            {
+                return;
+            }
+            DateTime start = DateTime.Today, end = DateTime.Today;
+            SetDates(index, ref start, ref end, persian ? (Calendar)new PersianCalendar() : new GregorianCalendar());
+            from = start;
+            to = end;
+        }
+
+        private static void SetDates(int index, ref DateTime from, ref DateTime to, Calendar calendar)
+        {
             int year = calendar.GetYear(DateTime.Today);
             int month = calendar.GetMonth(DateTime.Today);
             switch (index)
@@ -477,9 +525,27 @@ namespace EasyAccounting
         /// A format of zero or less gives -format decimal places. A positive format rounds to the
         /// nearest 10^format, so format 3 turns 12345 into 12000.
         /// </summary>
-        public static string ToNumberString(double value, bool money)
+        public static string ToNumberString(double value, bool printZero = true)
         {
-            int format = money ? FormatMoney : FormatValue;
+            return ToNumberString(value, printZero, DisplayData);
+        }
+
+        /// <summary>
+        /// The list views show numbers as the printouts do.
+        /// </summary>
+        public static string ToNumberStringList(double value, bool printZero)
+        {
+            return ToNumberString(value, printZero);
+        }
+
+        /// <summary>
+        /// The formats come from info, so the settings form can show values it has not saved yet.
+        /// printZero true takes the money format, false the value format and its pattern without
+        /// the zero.
+        /// </summary>
+        public static string ToNumberString(double value, bool printZero, DisplayInfo info)
+        {
+            int format = printZero ? info.FormatMoney : info.FormatValue;
             string pattern = "";
             double number = value;
             if (format <= 0)
@@ -494,10 +560,10 @@ namespace EasyAccounting
             {
                 pattern = Text(32876);
                 // The default of 1000 makes 10^1000, which is infinity as a double.
-                // SetNumberFormats must run before this path is used.
+                // SetNumberFormats or ReadDisplayInfo must run before this path is used.
                 number = Math.Round(number / Math.Pow(10d, format), 0) * Math.Pow(10d, format);
             }
-            if (!money)
+            if (!printZero)
             {
                 pattern = pattern.Replace(Text(38368), "");
             }
@@ -515,8 +581,8 @@ namespace EasyAccounting
             reader.Read();
             string[] parts = reader[Text(8446)].ToString().Split(new char[] { '#' });
             Program.connection.Close();
-            FormatMoney = int.Parse(parts[0]);
-            FormatValue = int.Parse(parts[1]);
+            DisplayData.FormatMoney = int.Parse(parts[0]);
+            DisplayData.FormatValue = int.Parse(parts[1]);
         }
 
         public static void SetCurrency()
@@ -563,21 +629,15 @@ namespace EasyAccounting
         }
 
         /// <summary>
-        /// Startup order matters. The currency and number formats are read before the schema
-        /// upgrades run, and upgrades apply from oldest to newest so that each one sees the schema
-        /// its predecessor left.
+        /// Runs after login, before the main window. The currency and number formats come with the
+        /// display settings; the schema upgrades and item corrections of the older start
+        /// (CorrectItemValues, SetNumberFormats, SetCurrency, AlterDataBase_x_y on
+        /// Program.connection) are done before login by DatabaseMaintenance.
         /// </summary>
         public static void InitValues()
         {
-            CorrectItemValues();
+            ReadDisplayInfo();
             SetPrinterHeaderFooter();
-            SetNumberFormats();
-            SetCurrency();
-            AlterDataBase_1_8();
-            // Each upgrade compares against the installed version as it stands after the previous
-            // upgrade has run.
-            AlterDataBase_1_9();
-            AlterDataBase_2_1();
         }
 
         public static string GetMonth(string str)
@@ -715,6 +775,194 @@ namespace EasyAccounting
             finally
             {
                 Program.connection.Close();
+            }
+        }
+
+        public static void OpenConnection()
+        {
+            DataHelper.MainConnection.Open();
+        }
+
+        public static void OpenConnectionLocal()
+        {
+            DataHelper.LocalConnection.Open();
+        }
+
+        /// <summary>
+        /// Adds the date range on dateField to query and returns the command on MainConnection. A
+        /// null end leaves that side open; to takes in its whole day. The condition goes into the
+        /// query's own WHERE (or a new one) before its ORDER BY or GROUP BY, with the dates as
+        /// parameters after any the query has.
+        /// </summary>
+        public static OleDbCommand GetDateCmd(string query, string dateField, DateTime? from, DateTime? to)
+        {
+            string filter = (from.HasValue ? " AND " + dateField + " >= @FromDate" : "") + (to.HasValue ? " AND " + dateField + " < @ToDate" : "");
+            if (filter != "")
+            {
+                int where = FindClause(query, " WHERE ");
+                int end = FindClause(query, " GROUP BY ");
+                if (end < 0)
+                {
+                    end = FindClause(query, " ORDER BY ");
+                }
+                if (end < 0)
+                {
+                    end = query.Length;
+                }
+                if (where < 0)
+                {
+                    query = query.Substring(0, end) + " WHERE " + filter.Substring(5) + query.Substring(end);
+                }
+                else
+                {
+                    // The query's own condition is bracketed, so an OR in it stays inside the range.
+                    query = query.Substring(0, where) + " WHERE (" + query.Substring(where + 7, end - where - 7) + ")" + filter + query.Substring(end);
+                }
+            }
+            OleDbCommand command = new OleDbCommand(query, DataHelper.MainConnection);
+            if (from.HasValue)
+            {
+                command.Parameters.AddWithValue("@FromDate", from.Value.Date);
+            }
+            if (to.HasValue)
+            {
+                command.Parameters.AddWithValue("@ToDate", to.Value.Date.AddDays(1));
+            }
+            return command;
+        }
+
+        /// <summary>
+        /// Position of a clause keyword outside brackets and quotes, or -1.
+        /// </summary>
+        private static int FindClause(string query, string keyword)
+        {
+            int depth = 0;
+            bool quoted = false;
+            for (int i = 0; i < query.Length; i++)
+            {
+                char c = query[i];
+                if (c == '\'')
+                {
+                    quoted = !quoted;
+                }
+                else if (!quoted && c == '(')
+                {
+                    depth++;
+                }
+                else if (!quoted && c == ')')
+                {
+                    depth--;
+                }
+                else if (!quoted && depth == 0 && string.Compare(query, i, keyword, 0, keyword.Length, StringComparison.OrdinalIgnoreCase) == 0)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Replaces a word in the captions of a form: its controls, list columns and tool strip
+        /// items.
+        /// </summary>
+        public static void TextReplace(Control control, string oldText, string newText)
+        {
+            control.Text = control.Text.Replace(oldText, newText);
+            if (control is ListView)
+            {
+                foreach (ColumnHeader column in ((ListView)control).Columns)
+                {
+                    column.Text = column.Text.Replace(oldText, newText);
+                }
+            }
+            if (control is ToolStrip)
+            {
+                foreach (ToolStripItem item in ((ToolStrip)control).Items)
+                {
+                    item.Text = item.Text.Replace(oldText, newText);
+                }
+            }
+            foreach (Control child in control.Controls)
+            {
+                TextReplace(child, oldText, newText);
+            }
+        }
+
+        /// <summary>
+        /// The fonts that the software font setting chooses from, by index.
+        /// </summary>
+        public static string[] SoftwareFontNames = new string[] { "B User", "B Yekan", "B Nazanin", "B Titr", "Tahoma" };
+        private static PrivateFontCollection SoftwareFonts = new PrivateFontCollection();
+
+        /// <summary>
+        /// Loads the font files that stand beside the program, so its fonts show where they are not
+        /// installed.
+        /// </summary>
+        public static void InitSoftwareFonts()
+        {
+            foreach (string file in Directory.GetFiles(AppShell.AppSetup.ExecutableDirectory, "*.ttf"))
+            {
+                SoftwareFonts.AddFontFile(file);
+            }
+        }
+
+        public static Font GetSoftwareFont(int index)
+        {
+            string name = SoftwareFontNames[index];
+            foreach (FontFamily family in SoftwareFonts.Families)
+            {
+                if (family.Name == name)
+                {
+                    return new Font(family, 9);
+                }
+            }
+            return new Font(name, 9);
+        }
+
+        public static void ReadDisplayInfo()
+        {
+            DisplayData.Read();
+        }
+
+        /// <summary>
+        /// Checks for a new version at once, whatever the last check time.
+        /// </summary>
+        public static void CheckUpdatesNet()
+        {
+            UpdateForm form = new UpdateForm(true);
+            form.ShowDialog();
+        }
+
+        public static void ExitApp()
+        {
+            AutoExit = true;
+            Application.Exit();
+        }
+
+        public static void RestartApp()
+        {
+            AutoExit = true;
+            Application.Restart();
+        }
+
+        public static void ExceptionHandler(Exception ex)
+        {
+            MessageBoxFa.Show(ex.Message + Environment.NewLine + ex.StackTrace, "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+        }
+
+        /// <summary>
+        /// Copies the folder with its files and subfolders, replacing files already there.
+        /// </summary>
+        public static void CopyDirectory(string source, string target)
+        {
+            Directory.CreateDirectory(target);
+            foreach (string file in Directory.GetFiles(source))
+            {
+                File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
+            }
+            foreach (string folder in Directory.GetDirectories(source))
+            {
+                CopyDirectory(folder, Path.Combine(target, Path.GetFileName(folder)));
             }
         }
     }

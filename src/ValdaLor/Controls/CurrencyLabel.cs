@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace EasyAccounting
+namespace ValdaLor.Controls
 {
     /// <summary>
     /// Each instance subscribes to a shared static delegate, so setting Currency retitles every
