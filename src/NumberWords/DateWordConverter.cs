@@ -390,7 +390,7 @@ namespace NumberWords
             // For "500" or "042", one side is empty and a joiner would dangle.
             if (a.Substring(1, 2) != "00" && a.Substring(0, 1) != "0")
                 c = " و";
-            return (UnitsToWords(a.Substring(0, 1)) + c + TensToWords(a.Substring(1, 2)));
+            return (new[] { "", "صد", "دویست", "سیصد", "چهارصد", "پانصد", "ششصد", "هفتصد", "هشتصد", "نهصد" }[a[0] - '0'] + c + TensToWords(a.Substring(1, 2)));
         }
 
         /// <summary>
@@ -487,7 +487,7 @@ namespace NumberWords
             // A trailing " و" is left whenever the lower groups that looked non-zero added no
             // words. Dropping the last two characters removes exactly the space and the joiner
             // letter.
-            if (c.EndsWith("و"))
+            if (c.EndsWith(" و"))
                 return c.Substring(0, c.Length - 2);
             return c;
         }
