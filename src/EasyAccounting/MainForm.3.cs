@@ -27,6 +27,7 @@ using ValdaLor.Code;
 using ValdaLor.Classes;
 using ValdaLor.Repository;
 using ValdaLor.Controls;
+using ValdaLor.MdiTabStrip;
 
 namespace EasyAccounting
 {

@@ -5,6 +5,8 @@ using System.IO;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting
 {

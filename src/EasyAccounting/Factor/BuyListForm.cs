@@ -8,6 +8,8 @@ namespace EasyAccounting.Factor
     using System.Data.OleDb;
     using System.Drawing;
     using System.Windows.Forms;
+    using ValdaLor.Controls;
+    using ValdaLor.Forms;
 
     /// <summary>
     /// Lists Buys rows joined to their Polls party for a date range, and keeps an unfiltered copy

@@ -10,6 +10,7 @@ using FarsiLibrary.Win;
 using FarsiLibrary.Utils;
 
 using ValdaLor.MdiTabStrip;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Framework
 {

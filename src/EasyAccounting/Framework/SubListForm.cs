@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Framework
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Report
 {

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using FarsiLibrary.Win;
 using FarsiLibrary.Win.Controls;
 using System.Drawing;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Report
 {

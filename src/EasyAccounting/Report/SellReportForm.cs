@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using EasyAccounting.Properties;
 using FarsiLibrary.Win;
 using FarsiLibrary.Win.Controls;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Report
 {
