@@ -33,6 +33,14 @@ namespace EasyDateTime
             dropDown.Items.Add(new ToolStripControlHost(monthPanel) { Margin = Padding.Empty, Padding = Padding.Empty });
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The drop-down is no child of the box, so it goes with it here.
+            if (disposing)
+                dropDown.Dispose();
+            base.Dispose(disposing);
+        }
+
         private Calendar Calendar => usePersianFormat ? persian : gregorian;
 
         public DateTime? Value
