@@ -11,6 +11,7 @@ using FarsiLibrary.Utils;
 
 using ValdaLor.MdiTabStrip;
 using ValdaLor.Code;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Framework
 {

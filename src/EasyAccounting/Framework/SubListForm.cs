@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Framework
 {

@@ -4,6 +4,8 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using FarsiLibrary.Win;
 using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Report
 {

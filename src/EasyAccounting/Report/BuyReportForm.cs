@@ -4,6 +4,8 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
 using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Report
 {

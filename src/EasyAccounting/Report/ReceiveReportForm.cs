@@ -7,6 +7,8 @@ using FarsiLibrary.Win;
 using FarsiLibrary.Win.Controls;
 using System.Drawing;
 using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Report
 {

@@ -8,6 +8,8 @@ using EasyAccounting.Properties;
 using FarsiLibrary.Win;
 using FarsiLibrary.Win.Controls;
 using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
 
 namespace EasyAccounting.Report
 {
