@@ -1,0 +1,214 @@
+-- The program's database in plain SQLite DDL: every table and column that the project's plain SQL
+-- reads or writes (hidden SQL names nothing here), and the least seed rows that a job needs to start.
+-- The build writes a new database from this file into the output folder when none is there.
+-- Types follow how the callers read the values, as Access gives them back through stubs/OleDb:
+-- INTEGER (Access Long, read as int), DOUBLE, TEXT, DATETIME (kept as 'yyyy-MM-dd HH:mm:ss', read
+-- as DateTime) and BIT (Yes/No, read as bool).
+-- Left out: tables that the code only creates or alters itself (DatabaseMaintenance.7: GlobalSeller,
+-- GlobalBuyer, GlobalSupplier, BankSubLedger, CashSubLedger, GLBatches, FinItems, CASH), the dbo.*
+-- tables of src/Reporting/FactorPrinter.2.cs (a "dbo." schema that neither engine has), and the
+-- tables that SellReportForm and FactorListForm name through classes not in src.
+
+-- Start: DataHelper.CheckDatabaseFile reads tblSettings; the backup, user-text and version checks
+-- read and write its columns (src/DataAccess/DataHelper.cs:751-763, 950, 987, 1210, 1249).
+CREATE TABLE tblSettings (ID INTEGER PRIMARY KEY, UserText1 TEXT, LastBackup DATETIME, LastBackupWeb DATETIME, DbVersionAccounting TEXT, DbVersionReception TEXT, DbVersionInventory TEXT);
+-- The one settings row that the backup dates are written to.
+INSERT INTO tblSettings (ID) VALUES (1);
+
+-- The database version, in the shape of the code's own CREATE TABLE (src/DataAccess/DataHelper.cs:840).
+CREATE TABLE tblDialogs ([version] CHAR(20) NOT NULL);
+-- The program's own version (its assembly sets none, so 0.0.0.0): CheckVersionMatch warns when the
+-- two differ, and the maintenance steps read it as the version of the database.
+INSERT INTO tblDialogs ([version]) VALUES ('0.0.0.0');
+
+CREATE TABLE tblUserMngr (adrs TEXT, activate BIT);
+CREATE TABLE tblProducts ([time] DATETIME);
+
+-- The licence (src/Licensing/LicenseManager.cs). It stays empty: a fresh database stops at activation.
+CREATE TABLE Clients (cod_att TEXT, data_att TEXT, att_cou TEXT, Attaching TEXT);
+
+-- DisplayInfo.Read takes these rows one by one in ID order and parses each (src/ValdaLor/Code/DisplayInfo.cs:230).
+-- Val2, read by position as the third column, holds the last backup times (rows 5 and 21) and
+-- whether the version was sent (row 23); the code names no column for it.
+CREATE TABLE Settings (ID INTEGER PRIMARY KEY, Val TEXT, Val2 TEXT);
+-- All 24 rows are needed to start: Read throws on a missing row or a value that doesn't parse.
+-- Separators are those of ValdaLor.Code.Utils: '#', ' ', SepRows '|', SepCols '^'.
+INSERT INTO Settings (ID, Val) VALUES (1, '');                                   -- company name
+INSERT INTO Settings (ID, Val) VALUES (2, '');                                   -- telephone
+INSERT INTO Settings (ID, Val) VALUES (3, '');                                   -- address
+INSERT INTO Settings (ID, Val) VALUES (4, '###############100#80#60#80');       -- 15 fonts (default when empty), logo sizes A4, A5, slip, slip width
+INSERT INTO Settings (ID, Val) VALUES (5, 'False#7#');                           -- backup: auto, days, folder
+INSERT INTO Settings (ID, Val) VALUES (6, '0#0');                                -- rounding of money and values: no decimals
+INSERT INTO Settings (ID, Val) VALUES (7, 'ریال');                               -- currency
+INSERT INTO Settings (ID, Val) VALUES (8, '1 0 0');                              -- table lines
+-- Show values: 94 flags (1 = hidden, 2 = shown), 7, 42 and 43 unused; number, date and entry-date language 0.
+INSERT INTO Settings (ID, Val) VALUES (9, '1#1#1#1#1#1#1##1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1###1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#0#0#1#1#1#1#1#1#1#1#1#1#1#1#0#1#1#1#1#1#1#1#1#1#1#1#1#1#1');
+INSERT INTO Settings (ID, Val) VALUES (10, '|||');                               -- postal, national, registration and economic codes
+INSERT INTO Settings (ID, Val) VALUES (11, '0#255#255#255#0');                   -- background: index, R, G, B, layout
+INSERT INTO Settings (ID, Val) VALUES (12, '2017-01-01');                        -- last update check
+INSERT INTO Settings (ID, Val) VALUES (13, '0');                                 -- program font
+INSERT INTO Settings (ID, Val) VALUES (14, '0');                                 -- rows shown by a search, 0 = all
+INSERT INTO Settings (ID, Val) VALUES (15, '9');                                 -- tax
+INSERT INTO Settings (ID, Val) VALUES (16, '');                                  -- three extra fonts, default when empty
+INSERT INTO Settings (ID, Val) VALUES (17, '');                                  -- manual backup folder
+INSERT INTO Settings (ID, Val) VALUES (18, '');                                  -- private key
+-- Five signature entries (receipts read the fifth): enabled, count, four signs, digital, description shown, description.
+INSERT INTO Settings (ID, Val) VALUES (19, 'False^0^^^^^False^False^|False^0^^^^^False^False^|False^0^^^^^False^False^|False^0^^^^^False^False^|False^0^^^^^False^False^');
+INSERT INTO Settings (ID, Val) VALUES (20, 'False|0|0|0|0|0');                   -- price barcode: enabled, product, amount, digit counts
+INSERT INTO Settings (ID, Val) VALUES (21, 'False|7|0|||||0|False||||');         -- online backup: auto, days, type, FTP, mail, port, SSL, ...
+INSERT INTO Settings (ID, Val) VALUES (22, '0|0|False|0|0');                     -- bill: pattern, type, pay enabled, pay, number
+INSERT INTO Settings (ID, Val, Val2) VALUES (23, '0.0.0.0', 'True');             -- version last sent, and sent
+INSERT INTO Settings (ID, Val) VALUES (24, '');                                  -- contract text
+
+CREATE TABLE SystemSettings (SendVersionStatus TEXT, NeedSendVersion BIT, VersionNameSended TEXT);
+
+-- src/ValdaLor/Classes/Pos.cs
+CREATE TABLE [Pos] (ID INTEGER PRIMARY KEY, Name TEXT, MethodID INTEGER, PSPID INTEGER, DeviceID INTEGER, ConType INTEGER, Com TEXT, IP TEXT, BankID INTEGER, Terminal TEXT, [Default] INTEGER, Status BIT);
+
+-- src/ValdaLor/Classes/Custom.cs (Name is read, FormName written)
+CREATE TABLE CustomShows (ID INTEGER PRIMARY KEY, Name TEXT, FormName TEXT, ColumnName TEXT, ColumnNameFa TEXT, RegTime DATETIME, EditTime DATETIME, UserID INTEGER);
+CREATE TABLE CustomSorts (ID INTEGER PRIMARY KEY, Name TEXT, FormName TEXT, Level1Name TEXT, Level1Asc BIT, Level2Name TEXT, Level2Asc BIT, UseCustomShow BIT, RegTime DATETIME, EditTime DATETIME, UserID INTEGER);
+
+-- src/ValdaLor/Classes/Check.cs
+CREATE TABLE easy_accounting_checks (Check_ID INTEGER PRIMARY KEY, Check_Order INTEGER, Check_Number TEXT, Creditor_PersonID INTEGER, Creditor_PersonName TEXT, Debtor_PersonID INTEGER, Debtor_PersonName TEXT, Check_BankID INTEGER, Check_BankName TEXT, Check_To TEXT, Check_IssueDate DATETIME, Check_Price DOUBLE, Check_Bank TEXT, Check_Branch TEXT, Check_Status TEXT, Check_Desc TEXT, Check_AccountNumber TEXT, Check_Date DATETIME, Check_Type TEXT, Financial_CreditorFinanceType INTEGER, Financial_CreditorFinanceID INTEGER, Financial_DebtorFinanceType INTEGER, Financial_DebtorFinanceID INTEGER, Check_Sayyad TEXT, User_ID INTEGER, Check_CheckBook_ID INTEGER, Check_CheckSheet_ID INTEGER);
+CREATE TABLE easy_accounting_reminders (Reminder_Order INTEGER, Reminder_Date DATETIME, Reminder_Desc TEXT, Reminder_Number INTEGER, Check_ID INTEGER, User_ID INTEGER);
+CREATE TABLE easy_accounting_checksheets (CheckSheet_ID INTEGER PRIMARY KEY, CheckSheet_Endorsed BIT);
+
+-- src/ValdaLor/Classes/Finance.cs
+CREATE TABLE djfinance (djFinanceID INTEGER PRIMARY KEY, FinanceDate DATETIME, PersonID INTEGER, PersonName TEXT, FinancePrice DOUBLE, FinanceDesc TEXT, FinanceType TEXT, BankID INTEGER, BankName TEXT, FactorType INTEGER, FactorID INTEGER, UserID INTEGER, FinancePeygiri TEXT);
+CREATE TABLE Drsfactfinance (DrsfactFinanceID INTEGER PRIMARY KEY, FinanceDate DATETIME, PersonID INTEGER, PersonName TEXT, FinancePrice DOUBLE, FinanceDesc TEXT, FinanceType TEXT, BankID INTEGER, BankName TEXT, FactorType INTEGER, FactorID INTEGER, UserID INTEGER, FinancePeygiri TEXT);
+
+-- src/EasyAccounting/Financial/FinancialListForm.cs: the documents of each kind and the people they join.
+CREATE TABLE tblReceived (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, LnkDocName TEXT, LnkDocNum TEXT, UpdateUser TEXT, ContName TEXT, UserID INTEGER, CustID INTEGER, StfID INTEGER, MemberID INTEGER, BankAccNo TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+CREATE TABLE tblPays (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, LnkDocName TEXT, LnkDocNum TEXT, UpdateUser TEXT, ContName TEXT, UserID INTEGER, CustID INTEGER, StfID INTEGER, MemberID INTEGER, BankAccNo TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+CREATE TABLE tblFundDocs (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, LnkDocName TEXT, LnkDocNum TEXT, UpdateUser TEXT, ContName TEXT, UserID INTEGER, StfID INTEGER, MemberID INTEGER, BankAccNo TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+CREATE TABLE tblHarvestDocs (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, LnkDocName TEXT, LnkDocNum TEXT, UpdateUser TEXT, ContName TEXT, UserID INTEGER, StfID INTEGER, MemberID INTEGER, BankAccNo TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+CREATE TABLE tblIncomes (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, LnkDocName TEXT, LnkDocNum TEXT, UpdateUser TEXT, ContName TEXT, UserID INTEGER, InCostID INTEGER, StfID INTEGER, MemberID INTEGER, BankAccNo TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+CREATE TABLE tblCosts (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, LnkDocName TEXT, LnkDocNum TEXT, UpdateUser TEXT, ContName TEXT, UserID INTEGER, InCostID INTEGER, StfID INTEGER, MemberID INTEGER, BankAccNo TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+CREATE TABLE tblWages (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, LnkDocName TEXT, LnkDocNum TEXT, UpdateUser TEXT, ContName TEXT, UserID INTEGER, StfID INTEGER, MemberID INTEGER, BankAccNo TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+-- Creditor and Debtor documents share one table.
+CREATE TABLE tblCredsDebs (ID INTEGER PRIMARY KEY, DocName TEXT, CreDate DATETIME, MainRls DOUBLE, UpdateUser TEXT, BankAccNo TEXT, StfMobile TEXT, DocCrdThnk TEXT, DocDatThnk TEXT, DocDbtThnk TEXT);
+CREATE TABLE tblCusts (CustID INTEGER PRIMARY KEY, StfName TEXT);
+CREATE TABLE tblFundMembers (MemberID INTEGER PRIMARY KEY, StfName TEXT);
+CREATE TABLE tblCustIncomes (InCostID INTEGER PRIMARY KEY);
+CREATE TABLE tblStaffs (StfID INTEGER PRIMARY KEY, StfName TEXT, StfMobile TEXT);
+CREATE TABLE Salary_tblStaffs (StfID INTEGER PRIMARY KEY, StfName TEXT);
+CREATE TABLE tblUsers (UserID INTEGER PRIMARY KEY);
+
+-- src/EasyAccounting/Financial/FinancialPrintForm.cs: one document of each kind, with its user and trader.
+CREATE TABLE Pays (PayID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, PayDate DATETIME, PayTo TEXT, Description TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, PayTraderID INTEGER);
+CREATE TABLE Receiveds (ReceivedID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, ReceivedDate DATETIME, ReceivedFrom TEXT, Description TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, ReceivedTraderID INTEGER);
+-- Costs is also DBHelper's costs (names are matched without case).
+CREATE TABLE Costs (CostID INTEGER PRIMARY KEY, CostDate DATETIME, CostType TEXT, Description TEXT, Price DOUBLE, UserID INTEGER, bank INTEGER, ctid INTEGER);
+CREATE TABLE Incomes (IncomeID INTEGER PRIMARY KEY, IncomeDate DATETIME, IncomeType TEXT, Description TEXT, Price DOUBLE, UserID INTEGER);
+-- Transfers is also DBHelper's transfers.
+CREATE TABLE Transfers (TransferID INTEGER PRIMARY KEY, Pay INTEGER, DateTransfer DATETIME, FromName TEXT, ToName TEXT, ActionName TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, FromTraderID INTEGER, from_bid INTEGER, to_bid INTEGER);
+CREATE TABLE Dealings (TransferID INTEGER PRIMARY KEY, Pay INTEGER, TransferType TEXT, DatePay DATETIME, TypePay TEXT, FromName TEXT, TerminalPrice DOUBLE, Description TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, PayTraderID INTEGER);
+CREATE TABLE BuyChecks (PayID INTEGER PRIMARY KEY, Pay INTEGER, DatePay DATETIME, STATUS TEXT, Price DOUBLE, Discount DOUBLE, UserID INTEGER, BuyerID INTEGER);
+CREATE TABLE SellChecks (PayID INTEGER PRIMARY KEY, Pay INTEGER, DatePay DATETIME, STATUS TEXT, Price DOUBLE, Discount DOUBLE, UserID INTEGER, SellerID INTEGER);
+CREATE TABLE PayLoans (PayID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, PayDate DATETIME, PayTo TEXT, Description TEXT, Price DOUBLE, UserID INTEGER, PayTraderID INTEGER);
+CREATE TABLE ReceivedLoans (ReceivedID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, ReceivedDate DATETIME, ReceivedFrom TEXT, Description TEXT, Price DOUBLE, UserID INTEGER, ReceivedTraderID INTEGER);
+CREATE TABLE Harvests (HarvestID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, HarvestDate DATETIME, BuyerName TEXT, Description TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, BuyerTraderID INTEGER);
+CREATE TABLE Funds (PayID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, PayDate DATETIME, DonatorName TEXT, Description TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, PayTraderID INTEGER);
+CREATE TABLE Wages (PayID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, PayDate DATETIME, SellerName TEXT, Description TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, PayTraderID INTEGER);
+CREATE TABLE Users (UserID INTEGER PRIMARY KEY, UserFullname TEXT);
+CREATE TABLE Traders (TraderID INTEGER PRIMARY KEY, TraderName TEXT);
+
+-- src/EasyAccounting/MainForm.cs:339-344. Both reminder (MainForm) and reminders
+-- (src/EasyAccounting/Framework/ReminderForm.cs:144) are read, each with its own columns, so both stand.
+CREATE TABLE reminder (IsSeen BIT, Expire DATETIME);
+CREATE TABLE reminders (rid INTEGER PRIMARY KEY, [date] DATETIME, remind TEXT);
+CREATE TABLE debtcredit (DebtAmount DOUBLE);
+
+-- src/EasyAccounting/DBHelper.cs (costs and transfers are above).
+CREATE TABLE payments (bid INTEGER, pid INTEGER);
+CREATE TABLE receives (bank INTEGER, pid INTEGER);
+CREATE TABLE pers_balances (pid INTEGER, amount DOUBLE);
+CREATE TABLE sales (pid INTEGER);
+CREATE TABLE purchase (pid INTEGER);
+CREATE TABLE [return] (pid INTEGER);
+CREATE TABLE checks ([type] INTEGER, pid INTEGER, status INTEGER);
+CREATE TABLE p_types (gid INTEGER);
+CREATE TABLE sell_list (pid INTEGER);
+CREATE TABLE buy_list (pid INTEGER);
+CREATE TABLE return_list (pid INTEGER);
+-- Also DBHelper's products, and the prices that src/EasyAccounting/Framework/ProductPriceForm.cs writes.
+CREATE TABLE Products (uid INTEGER, stid INTEGER, SubGroupId INTEGER, Selected1 INTEGER, Selected2 INTEGER, Selected1PriceCash DOUBLE, Selected1PriceCredit DOUBLE, Selected2PriceCash DOUBLE, Selected2PriceCredit DOUBLE);
+CREATE TABLE PriceGroups (id INTEGER PRIMARY KEY, title TEXT);
+-- Read by ProductPriceForm (parent_id) and ProductKardeksReportForm (ProductGroupID).
+CREATE TABLE ProductSubGroup (id INTEGER PRIMARY KEY, title TEXT, parent_id INTEGER, ProductGroupID INTEGER);
+
+-- src/EasyAccounting/Framework/SubListForm.cs
+CREATE TABLE tblSubGroup (ID INTEGER PRIMARY KEY, GroupName TEXT);
+CREATE TABLE tblSubGroupItem (ID INTEGER PRIMARY KEY, Code TEXT, SubGroupName TEXT, SubGroup INTEGER);
+
+-- src/EasyAccounting/Factor/BuyListForm.cs
+CREATE TABLE Buys (id INTEGER PRIMARY KEY, shomare INTEGER, idPollSeller INTEGER, sanadDate DATETIME, costSum DOUBLE, discountSum DOUBLE, finalCost DOUBLE, kol DOUBLE, puserToBuy TEXT, ofanade INTEGER, halSanadDate DATETIME, checkKol INTEGER, shObj INTEGER, moient TEXT);
+CREATE TABLE Polls (id INTEGER PRIMARY KEY, name TEXT);
+CREATE TABLE checkplus (factorType INTEGER, idFactor INTEGER, idObject INTEGER, objectDate DATETIME, objPay DOUBLE);
+CREATE TABLE checkpool (id INTEGER PRIMARY KEY, kol INTEGER);
+
+-- src/EasyAccounting/Factor/ShowPriceForm.cs
+CREATE TABLE FexPrice (Fx_Id INTEGER, PriceCode INTEGER, Fx_AllPrice DOUBLE, FxPrice_Price DOUBLE, FxPrice_CostOfPrice DOUBLE, FxPrice_PriceSoil DOUBLE, FxPrice_CostOfPriceSoil DOUBLE, FxPrice_State INTEGER, FxPrice_StateDate DATETIME);
+
+-- src/EasyAccounting/Factor/ShowPersonForm.cs: sale, purchase and their returns, with their amounts.
+CREATE TABLE [فاکتور فروش] ([شماره فاکتور] INTEGER PRIMARY KEY, [تاریخ فاکتور] DATETIME, [شماره شخص خریدار] INTEGER);
+CREATE TABLE [داده های مالی فاکتور فروش] ([شماره فاکتور] INTEGER, [مبلغ فاکتور] DOUBLE);
+CREATE TABLE [خرید] ([شماره خرید] INTEGER PRIMARY KEY, [تاریخ خرید] DATETIME, [شماره شخص فروشنده] INTEGER);
+CREATE TABLE [داده های مالی خرید] ([شماره خرید] INTEGER, [مبلغ کل در فاکتور] DOUBLE);
+CREATE TABLE [فاکتور برگشت از فروش] ([شماره فاکتور] INTEGER PRIMARY KEY, [تاریخ فاکتور] DATETIME, [شماره شخص خریدار] INTEGER);
+CREATE TABLE [داده های مالی فاکتور برگشت از فروش] ([شماره فاکتور] INTEGER, [مبلغ در فاکتور] DOUBLE);
+CREATE TABLE [فاکتور برگشت از خرید] ([شماره فاکتور] INTEGER PRIMARY KEY, [تاریخ فاکتور] DATETIME, [شماره شخص فروشنده] INTEGER);
+CREATE TABLE [داده های مالی فاکتور برگشت از خرید] ([شماره فاکتور] INTEGER, [مبلغ در فاکتور] DOUBLE);
+
+-- src/EasyAccounting/Report/BackReportForm.cs and ProductKardeksReportForm.cs
+CREATE TABLE GroupList (ID INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE Product (ID INTEGER PRIMARY KEY, Name TEXT, code INTEGER, title TEXT, unit TEXT, subunit TEXT, ratio DOUBLE, fulltitle TEXT, ProductGroupID INTEGER, FirstCount DOUBLE);
+CREATE TABLE RegDBack (ID INTEGER PRIMARY KEY, Number TEXT, RegDate DATETIME, CustomerID INTEGER);
+CREATE TABLE DBackItem (ID INTEGER, [Date] DATETIME, ProductID INTEGER, ProductName TEXT, NetSalePrice DOUBLE, [Count] DOUBLE, TotalSale DOUBLE, GroupID INTEGER);
+CREATE TABLE Customer (Code INTEGER PRIMARY KEY, Name TEXT);
+-- An Access saved query whose text is not in the code; it stands as a table of the columns read.
+CREATE TABLE ViewBack (ID INTEGER, Number TEXT, Name TEXT, RegDate DATETIME, [Date] DATETIME, ProductID INTEGER, ProductGroup TEXT, ProductSub TEXT, ProductName TEXT, ProductSerial TEXT, ProductUnit TEXT, NetSalePrice DOUBLE, [Count] DOUBLE, GroupID INTEGER);
+CREATE TABLE ProductGroup (id INTEGER PRIMARY KEY, title TEXT);
+CREATE TABLE ProductCounting (FactorID INTEGER, ProductID INTEGER, [Count] DOUBLE, FactorType INTEGER);
+CREATE TABLE Factor (ID INTEGER PRIMARY KEY, FactorDate DATETIME);
+
+-- src/EasyAccounting/Report/BuyReportForm.cs
+CREATE TABLE Person (ID INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE BuyService (ID INTEGER PRIMARY KEY, Name TEXT, ServiceCost DOUBLE, Serial TEXT, UnitName TEXT, [Group] INTEGER, Sub INTEGER);
+CREATE TABLE ServiceGroup (ID INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE ServiceSub (ID INTEGER PRIMARY KEY, Name TEXT, Parent INTEGER);
+CREATE TABLE BuyBill (ID INTEGER PRIMARY KEY, BillRegData DATETIME, BillDate DATETIME, BillRegID INTEGER, BillNumber TEXT, Person INTEGER, BillData DATETIME, Payments DOUBLE, ServiceExtraCost DOUBLE, ServiceCost DOUBLE, ServicePayAmount DOUBLE, ServiceSub INTEGER, ServiceGroup INTEGER);
+CREATE TABLE BuyBillService (BillID INTEGER, ServiceID INTEGER, ServiceCount DOUBLE);
+
+-- src/EasyAccounting/Report/ReceiveReportForm.cs. Both Bank_Tbl (:103, the bank list) and Banks_Tbl
+-- (the report joins) are read, so both stand.
+CREATE TABLE Group_Tbl (Group_Id INTEGER, Code_Group INTEGER PRIMARY KEY, Title_Group TEXT, Code_Group_Level INTEGER);
+CREATE TABLE Bank_Tbl (Bank_Id INTEGER PRIMARY KEY, Bank_Name TEXT);
+CREATE TABLE Banks_Tbl (Bank_Id INTEGER PRIMARY KEY, Bank_Name TEXT);
+CREATE TABLE Receive_Temp_Tbl (Number_Fish TEXT, Date_Pass DATETIME, Receiver_Sender_Id INTEGER, Amount DOUBLE, Code_Type INTEGER, Bank_Id INTEGER, Summary TEXT, Date_Doc DATETIME);
+CREATE TABLE Receive_Type (Type_Id INTEGER PRIMARY KEY, Type_Name TEXT);
+CREATE TABLE Persons (Code_Master INTEGER PRIMARY KEY, Name_Master TEXT);
+
+-- src/EasyAccounting/Reports.cs: report texts read by row position, and the company texts.
+CREATE TABLE [Reports] (cscname TEXT, cscusecmp TEXT, cscdescmp TEXT);
+CREATE TABLE [CompanyInfo] (cscID INTEGER PRIMARY KEY, cscname TEXT);
+
+-- src/App/Records/InvoiceTextBuilder.7.cs: stock per store, an Access saved query that stands as a table.
+CREATE TABLE F_ListByStockRoomWithAmount (UnitUsedCount INTEGER, UnitUsedTitle TEXT, Code TEXT, Serial TEXT, [Text] TEXT, Name TEXT, Barcode TEXT, BuyBarcode TEXT, [Count] DOUBLE, UnitPrice DOUBLE, Added DOUBLE, Discount DOUBLE, Amount DOUBLE, UnitCount INTEGER);
+
+-- src/Access/Maintenance/DatabaseMaintenance.7.cs (tables of another schema that the maintenance writes).
+CREATE TABLE GIRO (UpdatedDate DATETIME);
+CREATE TABLE CN (UpdatedDate DATETIME);
+CREATE TABLE DN (UpdatedDate DATETIME);
+CREATE TABLE CS (UpdatedDate DATETIME);
+CREATE TABLE RR (UpdatedDate DATETIME);
+CREATE TABLE PD (UpdatedDate DATETIME);
+CREATE TABLE CT (UpdatedDate DATETIME);
+CREATE TABLE AP (UpdatedDate DATETIME);
+CREATE TABLE AR (UpdatedDate DATETIME);
+CREATE TABLE GL (UpdatedDate DATETIME);
+-- Its rows are inserted by position; the code names only the counter.
+CREATE TABLE FinTrans (AutoCounter INTEGER);
+CREATE TABLE CompanyDetail (CompanyCode TEXT, CompanyName TEXT, CreateDate DATETIME);
+CREATE TABLE manuproject (SubID INTEGER PRIMARY KEY, Code TEXT, Name TEXT, SubMaster BIT, SubMasterID INTEGER, CreateDate DATETIME, WhoCreate TEXT, WhoModify TEXT);
