@@ -93,7 +93,15 @@ CREATE TABLE tblFundMembers (MemberID INTEGER PRIMARY KEY, StfName TEXT);
 CREATE TABLE tblCustIncomes (InCostID INTEGER PRIMARY KEY);
 CREATE TABLE tblStaffs (StfID INTEGER PRIMARY KEY, StfName TEXT, StfMobile TEXT);
 CREATE TABLE Salary_tblStaffs (StfID INTEGER PRIMARY KEY, StfName TEXT);
-CREATE TABLE tblUsers (UserID INTEGER PRIMARY KEY);
+-- UserName, FirstName and LastName: the log list shows its user's names (src/EasyAccounting/Data/Constants.cs).
+CREATE TABLE tblUsers (UserID INTEGER PRIMARY KEY, UserName TEXT, FirstName TEXT, LastName TEXT);
+
+-- src/ValdaLor/Classes/Log.cs, with the names of src/EasyAccounting/Data/Constants.cs: the log, which
+-- the backups also write to (src/DataAccess/DataHelper.cs:1405).
+CREATE TABLE tblLogs (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER, DateAndTime DATETIME, Description TEXT, UserID INTEGER);
+
+-- src/ValdaLor/Code/Pattern.cs (ReadDB): stored numbering patterns over AppSetup.PatternDefinitions.
+CREATE TABLE tblPatterns (ID INTEGER PRIMARY KEY, ResetCode TEXT, PatternCode TEXT, Start INTEGER, MaxNumber INTEGER, MaxDate DATETIME);
 
 -- src/EasyAccounting/Financial/FinancialPrintForm.cs: one document of each kind, with its user and trader.
 CREATE TABLE Pays (PayID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, PayDate DATETIME, PayTo TEXT, Description TEXT, Price DOUBLE, ExtraPrice DOUBLE, UserID INTEGER, PayTraderID INTEGER);
