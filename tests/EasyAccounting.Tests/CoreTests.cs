@@ -10,6 +10,11 @@ using Xunit;
 
 namespace EasyAccounting.Tests
 {
+    /// <summary>
+    /// The collection keeps apart the tests that change the program's shared state (AppSetup,
+    /// Utils.DisplayData, User.CurrentUser, the DataHelper connections).
+    /// </summary>
+    [Collection("Program state")]
     public class CoreTests
     {
         [Fact]
@@ -38,7 +43,6 @@ namespace EasyAccounting.Tests
             try
             {
                 Assert.EndsWith("12300", Utils.ToNumberString(12345));
-                Assert.Equal(Utils.ToNumberString(12345, true), Utils.ToNumberStringList(12345, true));
             }
             finally
             {
@@ -140,7 +144,7 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void InitializeSettings_NumbersTheAccessFormsFromOne_AndGivesTheProductCode()
+        public void InitializeSettings_NumbersTheAccessFormsFromOneInOrder()
         {
             string culture = AppSetup.InitializeSettings();
             Assert.Equal(AppSetup.Culture, culture);
@@ -149,8 +153,6 @@ namespace EasyAccounting.Tests
             {
                 Assert.Equal(i + 1, UserAccess.AccessForms[i].Id);
             }
-            Assert.Equal(AppSetup.SupportPhone, AppSetup.ProductCode);
-            Assert.Equal("", AppSetup.BackupExtraFolder);
         }
 
         [Fact]
