@@ -10,12 +10,12 @@
 -- tables that SellReportForm and FactorListForm name through classes not in src.
 
 -- Start: DataHelper.CheckDatabaseFile reads tblSettings; the backup, user-text and version checks
--- read and write its columns (src/DataAccess/DataHelper.cs:751-763, 950, 987, 1210, 1249).
+-- read and write its columns (src/DataAccess/DataHelper.cs:749-761, 945, 982, 1203, 1242).
 CREATE TABLE tblSettings (ID INTEGER PRIMARY KEY, UserText1 TEXT, LastBackup DATETIME, LastBackupWeb DATETIME, DbVersionAccounting TEXT, DbVersionReception TEXT, DbVersionInventory TEXT);
 -- The one settings row that the backup dates are written to.
 INSERT INTO tblSettings (ID) VALUES (1);
 
--- The database version, in the shape of the code's own CREATE TABLE (src/DataAccess/DataHelper.cs:840).
+-- The database version, in the shape of the code's own CREATE TABLE (src/DataAccess/DataHelper.cs:836).
 CREATE TABLE tblDialogs ([version] CHAR(20) NOT NULL);
 -- The program's own version (its assembly sets none, so 0.0.0.0): CheckVersionMatch warns when the
 -- two differ, and the maintenance steps read it as the version of the database.
@@ -123,7 +123,7 @@ CREATE TABLE Users (UserID INTEGER PRIMARY KEY, UserFullname TEXT);
 CREATE TABLE Traders (TraderID INTEGER PRIMARY KEY, TraderName TEXT);
 
 -- src/EasyAccounting/MainForm.cs:339-344. Both reminder (MainForm) and reminders
--- (src/EasyAccounting/Framework/ReminderForm.cs:144) are read, each with its own columns, so both stand.
+-- (src/EasyAccounting/Framework/ReminderForm.cs:146) are read, each with its own columns, so both stand.
 CREATE TABLE reminder (IsSeen BIT, Expire DATETIME);
 CREATE TABLE reminders (rid INTEGER PRIMARY KEY, [date] DATETIME, remind TEXT);
 CREATE TABLE debtcredit (DebtAmount DOUBLE);
@@ -189,7 +189,7 @@ CREATE TABLE ServiceSub (ID INTEGER PRIMARY KEY, Name TEXT, Parent INTEGER);
 CREATE TABLE BuyBill (ID INTEGER PRIMARY KEY, BillRegData DATETIME, BillDate DATETIME, BillRegID INTEGER, BillNumber TEXT, Person INTEGER, BillData DATETIME, Payments DOUBLE, ServiceExtraCost DOUBLE, ServiceCost DOUBLE, ServicePayAmount DOUBLE, ServiceSub INTEGER, ServiceGroup INTEGER);
 CREATE TABLE BuyBillService (BillID INTEGER, ServiceID INTEGER, ServiceCount DOUBLE);
 
--- src/EasyAccounting/Report/ReceiveReportForm.cs. Both Bank_Tbl (:103, the bank list) and Banks_Tbl
+-- src/EasyAccounting/Report/ReceiveReportForm.cs. Both Bank_Tbl (:106, the bank list) and Banks_Tbl
 -- (the report joins) are read, so both stand.
 CREATE TABLE Group_Tbl (Group_Id INTEGER, Code_Group INTEGER PRIMARY KEY, Title_Group TEXT, Code_Group_Level INTEGER);
 CREATE TABLE Bank_Tbl (Bank_Id INTEGER PRIMARY KEY, Bank_Name TEXT);

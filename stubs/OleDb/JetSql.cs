@@ -21,12 +21,11 @@ namespace System.Data.OleDb
     /// - an unnamed expression column is named Expr1000 plus its position
     ///   (src/Licensing/LicenseManager.cs:159).
     /// - a name after a dot is bracketed, so a keyword there is a column name
-    ///   (src/EasyAccounting/Report/BuyReportForm.cs:90, BuyService.Group).
-    /// - Now() (src/DataAccess/DataHelper.cs:333), Date() (src/EasyAccounting/MainForm.cs:339),
-    ///   IsNumeric (src/DataAccess/DataHelper.cs:950) and StrComp (src/ValdaLor/Classes/Custom.cs:116)
-    ///   are functions given to SQLite below.
-    /// SQLite reads IIF (src/DataAccess/DataHelper.cs:950), TRUE/FALSE (src/EasyAccounting/MainForm.cs:339),
-    /// [ ] names and parenthesised joins (src/EasyAccounting/Report/ProductKardeksReportForm.cs:598) as they are.
+    ///   (src/EasyAccounting/Report/BuyReportForm.cs:93, BuyService.Group).
+    /// - Now() (src/DataAccess/DataHelper.cs:333), Date() (src/EasyAccounting/MainForm.cs:339) and
+    ///   StrComp (src/ValdaLor/Classes/Custom.cs:116) are functions given to SQLite below.
+    /// SQLite reads TRUE/FALSE (src/EasyAccounting/MainForm.cs:339), [ ] names and parenthesised
+    /// joins (src/EasyAccounting/Report/ProductKardeksReportForm.cs:601) as they are.
     /// </summary>
     internal static class JetSql
     {
@@ -39,7 +38,6 @@ namespace System.Data.OleDb
         {
             SqliteFunction.RegisterFunction(typeof(JetNow));
             SqliteFunction.RegisterFunction(typeof(JetDate));
-            SqliteFunction.RegisterFunction(typeof(JetIsNumeric));
             SqliteFunction.RegisterFunction(typeof(JetStrComp));
         }
 
@@ -248,16 +246,6 @@ namespace System.Data.OleDb
         public override object Invoke(object[] args)
         {
             return DateTime.Today.ToString(JetSql.DateFormat, CultureInfo.InvariantCulture);
-        }
-    }
-
-    [SqliteFunction(Name = "IsNumeric", Arguments = 1, FuncType = FunctionType.Scalar)]
-    internal class JetIsNumeric : SqliteFunction
-    {
-        public override object Invoke(object[] args)
-        {
-            double number;
-            return args[0] is long || args[0] is double || (args[0] is string && double.TryParse((string)args[0], NumberStyles.Any, CultureInfo.InvariantCulture, out number)) ? 1 : 0;
         }
     }
 

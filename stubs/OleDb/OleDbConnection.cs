@@ -90,7 +90,7 @@ namespace System.Data.OleDb
             base.Dispose(disposing);
         }
 
-        // Only the Columns collection is asked for (src/DataAccess/DataHelper.cs:1143); its
+        // Only the Columns collection is asked for (src/DataAccess/DataHelper.cs:1136); its
         // restrictions are catalog, schema, table name and column name, in that order.
         public override DataTable GetSchema(string collectionName, string[] restrictionValues)
         {

@@ -12,7 +12,7 @@ namespace System.Data.OleDb
         }
 
         // Jet says of a damaged or foreign file that it "may be corrupt", which
-        // DataHelper.CheckDatabaseFile looks for (src/DataAccess/DataHelper.cs:1019).
+        // DataHelper.CheckDatabaseFile looks for (src/DataAccess/DataHelper.cs:1012).
         internal OleDbException(SqliteException e)
             : base((e.ErrorCode == SQLiteErrorCode.Corrupt || e.ErrorCode == SQLiteErrorCode.NotADatabase ? "Cannot open the database: it may not be a database, or the file may be corrupt. " : "") + e.Message, e)
         {

@@ -122,9 +122,7 @@ namespace EasyAccounting.Tests
             Assert.Equal("pen", Scalar("SELECT Name FROM t WHERE (Done = TRUE)"));
             Assert.Equal("Book", Scalar("SELECT Name FROM t WHERE Done = FALSE"));
 
-            // IIF(ISNUMERIC(...)) and StrComp, with 1 for a comparison that ignores case.
-            Assert.Equal("", Scalar("SELECT IIF(ISNUMERIC([Name]), [Name], '') FROM t WHERE ID = 1"));
-            Assert.Equal("12", Scalar("SELECT IIF(ISNUMERIC('12'), '12', '') FROM t WHERE ID = 1"));
+            // StrComp, with 1 for a comparison that ignores case.
             Assert.Equal(2, Scalar("SELECT ID FROM t WHERE StrComp([Name], 'BOOK', 1) = 0"));
             Assert.Equal(-1, Scalar("SELECT StrComp('Book', 'book') FROM t WHERE ID = 1"));
         }
