@@ -125,7 +125,7 @@ namespace Access.Maintenance {
             foreach (DatabaseMaintenance.FormRecord record in records) {
                 // Records whose code maps to no known access form (negative index) are skipped and
                 // consume no sequence number.
-                int accessFormIndex = GetAccessFormIndex(record.Code);
+                int accessFormIndex = FindAccessFormIndex(record.Code);
                 if (accessFormIndex >= 0) {
                     AccessForm accessForm = UserAccess.AccessForms[accessFormIndex];
                     // The counter starts at 1 and rises only for matched records, so the numbers

@@ -134,5 +134,13 @@ namespace Access.Maintenance
                 MainConnection.Close();
             }
         }
+        /// <summary>
+        /// Writes the script that BuildScript composes, on the connection that ApplyFinalMigration
+        /// holds open; a failure lands in that step's catch.
+        /// </summary>
+        private static void WriteReport()
+        {
+            ExecuteCommand(BuildScript());
+        }
     }
 }

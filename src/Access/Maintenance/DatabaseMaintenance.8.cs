@@ -49,10 +49,10 @@ namespace Access.Maintenance
 			foreach (FormRecord item in list)
 			{
 				// Seats below 100 are split after the first digit, e.g. 57 gives "5", separator,
-				// "7"; a seat below 10 throws because there is no second digit.
+				// "7"; a seat below 10 keeps an empty second part.
 				if (item.Seat < 100)
 				{
-					item.Code = item.Seat.ToString().Substring(0, 1) + StringLookup.Lookup(-1537429757 >> 1 ^ -768648469) + item.Seat.ToString().Substring(1, 1);
+					item.Code = item.Seat.ToString().Substring(0, 1) + StringLookup.Lookup(-1537429757 >> 1 ^ -768648469) + item.Seat.ToString().Substring(1);
 				}
 				else if (int.Parse(item.Seat.ToString().Substring(0, 2)) > limit)
 				{

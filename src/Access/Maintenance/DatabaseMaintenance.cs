@@ -53,55 +53,55 @@ namespace Access.Maintenance
             // schema changes made by earlier ones.
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-1537429757 >> 1 ^ -768860669)))
             {
-                UpgradeStep01();
+                RefreshAccessTables();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(unchecked(1048863300 + 1327145968) ^ -1919070304)))
             {
-                UpgradeStep02();
+                SeedDefaultRoles();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(2136573552 >> 2 ^ 533997626)))
             {
-                UpgradeStep03();
+                PurgeExpiredSessions();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-777998655 ^ -777853063)))
             {
-                UpgradeStep04();
+                MigrateLegacyAccess();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-627983815 >> 2 ^ -156883132)))
             {
-                UpgradeStep05();
+                RebuildAuditLog();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(unchecked(1191804040 + 173049134) ^ 1364740202)))
             {
-                UpgradeStep06();
+                UpdateMenuPermissions();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(159332225 ^ 159219311)))
             {
-                UpgradeStep07();
+                ArchiveOldOrders();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-416880767 ^ -417026687)))
             {
-                UpgradeStep08();
+                CleanupTempTables();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(1559098692 ^ 1559215958)))
             {
-                UpgradeStep09();
+                SyncReportDefinitions();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(247497120 ^ 475656477 ^ 312162969)))
             {
-                UpgradeStep10();
+                ResetSequenceCounters();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-298533081 ^ -298388207)))
             {
-                UpgradeStep11();
+                ReindexCustomerData();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-1744126110 ^ -1744243414)))
             {
-                UpgradeStep12();
+                RepairForeignKeys();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(756291079 >> 1 ^ 378028377)))
             {
-                UpgradeStep13();
+                VerifyBackupIntegrity();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(297802909 ^ 297948913)))
             {
@@ -125,19 +125,19 @@ namespace Access.Maintenance
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(unchecked(-388736297 - -1480001557) ^ 1091119146)))
             {
-                UpgradeStep14();
+                ApplyMigrationStepOne();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-712976130 ^ -712863194)))
             {
-                UpgradeStep15();
+                ApplyMigrationStepTwo();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(-2126235505 ^ -2126089627)))
             {
-                UpgradeStep16();
+                ApplyMigrationStepThree();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(1906049854 ^ 1906198978)))
             {
-                UpgradeStep17();
+                ApplyFinalMigration();
             }
             if (IsVersionOlder(version, Strings.StringLookup.Lookup(2100587739 ^ 2100701141)))
             {

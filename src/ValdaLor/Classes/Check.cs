@@ -181,9 +181,9 @@ namespace ValdaLor.Classes
                     c.Parameters.AddWithValue("@CheckBookID", ch.CheckbookID);
                     c.Parameters.AddWithValue("@CheckSheetID", ch.ChecksheetID);
                     c.ExecuteNonQuery();
-                    // The order value is written back as the cheque's ID, and the reminder
+                    // The new row's ID is written back as the cheque's ID, and the reminder
                     // inserted below links to the cheque through this value.
-                    ch.CheckID = checkCount;
+                    ch.CheckID = (int)new OleDbCommand("select max(Check_ID) from easy_accounting_checks", DataHelper.MainConnection).ExecuteScalar();
 
                     // A reminder is created only when asked for, dated on the cheque's own date
                     // and numbered from ReminderNumber.
@@ -431,8 +431,9 @@ namespace ValdaLor.Classes
         }
 
         /// <summary>
-        /// Numeric code stored in the FinanceType columns. The codes 1 to 7 must stay stable
-        /// because saved cheques are found by them; -1 is returned for an unknown name.
+        /// Numeric code stored in the FinanceType columns. The codes 1 to 9 must stay stable
+        /// because saved cheques are found by them; 8 and 9 are the payment tables of Finance;
+        /// -1 is returned for an unknown name.
         /// </summary>
         public static int GetFinanceType(string financeType)
         {
@@ -471,6 +472,16 @@ namespace ValdaLor.Classes
                 case "هزینه ها":
                     {
                         return 7;
+                    }
+
+                case "djfinance":
+                    {
+                        return 8;
+                    }
+
+                case "Drsfactfinance":
+                    {
+                        return 9;
                     }
             }
             return -1;

@@ -168,9 +168,9 @@ namespace ValdaLor.Classes
         /// </summary>
         private static CustomShow GetCustomShow(OleDbDataReader reader)
         {
-            // The Name column goes through the constructor into both Name and FormName. EditTime
-            // is read here but is never written by GetFields.
-            return new CustomShow((int)reader["ID"], reader["Name"].ToString()) { ColumnName = reader["ColumnName"].ToString(), ColumnNameFa = reader["ColumnNameFa"].ToString(), RegTime = (DateTime)reader["RegTime"], EditTime = (DateTime)reader["EditTime"], UserID = (int)reader["UserID"] };
+            // The FormName column goes through the constructor into both Name and FormName.
+            // EditTime is read here but is never written by GetFields.
+            return new CustomShow((int)reader["ID"], reader["FormName"].ToString()) { ColumnName = reader["ColumnName"].ToString(), ColumnNameFa = reader["ColumnNameFa"].ToString(), RegTime = (DateTime)reader["RegTime"], EditTime = (DateTime)reader["EditTime"], UserID = (int)reader["UserID"] };
         }
 
         /// <summary>
@@ -462,9 +462,9 @@ namespace ValdaLor.Classes
         /// </summary>
         private static CustomSort GetCustomSort(OleDbDataReader reader)
         {
-            // The Name column fills both Name and FormName through the constructor. The boolean
-            // columns are cast directly, so they must not hold nulls.
-            return new CustomSort((int)reader["ID"], reader["Name"].ToString()) { Level1Name = reader["Level1Name"].ToString(), Level1Asc = (bool)reader["Level1Asc"], Level2Name = reader["Level2Name"].ToString(), Level2Asc = (bool)reader["Level2Asc"], UseCustomShow = (bool)reader["UseCustomShow"], RegTime = (DateTime)reader["RegTime"], EditTime = (DateTime)reader["EditTime"], UserID = (int)reader["UserID"] };
+            // The FormName column fills both Name and FormName through the constructor. The
+            // boolean columns are cast directly, so they must not hold nulls.
+            return new CustomSort((int)reader["ID"], reader["FormName"].ToString()) { Level1Name = reader["Level1Name"].ToString(), Level1Asc = (bool)reader["Level1Asc"], Level2Name = reader["Level2Name"].ToString(), Level2Asc = (bool)reader["Level2Asc"], UseCustomShow = (bool)reader["UseCustomShow"], RegTime = (DateTime)reader["RegTime"], EditTime = (DateTime)reader["EditTime"], UserID = (int)reader["UserID"] };
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ namespace ValdaLor.Classes
                     // Cheque details are stored only for the cheque code and a non-empty list.
                     // Other payment kinds never write cheque rows, even when they carry a
                     // CheckList.
-                    if (finance.FinanceType == "Ú†Ú©" && finance.CheckList != null && finance.CheckList.Count > 0)
+                    if (finance.FinanceType == "چک" && finance.CheckList != null && finance.CheckList.Count > 0)
                     {
                         // Cheque rows are keyed by the payment table name and this payment's ID.
                         // The payment row must therefore exist before them.
@@ -200,7 +200,7 @@ namespace ValdaLor.Classes
 
                     finance.FinanceID = maxID;
 
-                    if (finance.FinanceType == "Ú†Ú©" && finance.CheckList != null && finance.CheckList.Count > 0)
+                    if (finance.FinanceType == "چک" && finance.CheckList != null && finance.CheckList.Count > 0)
                     {
                         Check.CheckAdd("Drsfactfinance", finance.FinanceID, finance.CheckList, personID, personName, finance.FinanceDate);
                     }
@@ -238,7 +238,7 @@ namespace ValdaLor.Classes
                     if (finance.BankID == -1) finance.BankName = "";
                     else finance.BankName = sqlr["BankName"].ToString();
                     finance.FinanceType = sqlr["FinanceType"].ToString();
-                    if (finance.FinanceType == "Ú†Ú©")
+                    if (finance.FinanceType == "چک")
                     {
                         finance.CheckList = Check.CheckFill("djfinance", finance.FinanceID);
                     }
@@ -266,7 +266,7 @@ namespace ValdaLor.Classes
                     else finance.BankName = sqlr["BankName"].ToString();
                     finance.FinanceType = sqlr["FinanceType"].ToString();
 
-                    if (finance.FinanceType == "Ú†Ú©")
+                    if (finance.FinanceType == "چک")
                     {
                         finance.CheckList = Check.CheckFill("Drsfactfinance", finance.FinanceID);
                     }
@@ -358,9 +358,9 @@ namespace ValdaLor.Classes
         /// </summary>
         public static  string GetFinanceType(string type)
         {
-            if (type == "Ù†Ù‚Ø¯ÛŒ") return "Ù†Ù‚Ø¯ÛŒ";
-            if (type == "Ù¾Ø§Ú©Øª") return "Ù¾Ø§Ú©Øª";
-            if (type == "Ú†Ú©") return "Ú†Ú©-Ø­ÙˆØ§Ù„Ù‡-Ø³Ù†Ø¯";
+            if (type == "نقدی") return "نقدی";
+            if (type == "پاکت") return "پاکت";
+            if (type == "چک") return "چک-حواله-سند";
             return "";
         }
 
@@ -370,9 +370,9 @@ namespace ValdaLor.Classes
         /// </summary>
         public static  string GetFinanceTypeEn(string type)
         {
-            if (type == "Ù†Ù‚Ø¯ÛŒ") return "Cash";
-            if (type == "Ù¾Ø§Ú©Øª") return "POS";
-            if (type == "Ú†Ú©") return "Bank";
+            if (type == "نقدی") return "Cash";
+            if (type == "پاکت") return "POS";
+            if (type == "چک") return "Bank";
             return "";
         }
     }
