@@ -5,7 +5,8 @@
 -- INTEGER (Access Long, read as int), DOUBLE, TEXT, DATETIME (kept as 'yyyy-MM-dd HH:mm:ss', read
 -- as DateTime) and BIT (Yes/No, read as bool).
 -- Left out: tables that the code only creates or alters itself (DatabaseMaintenance.7: GlobalSeller,
--- GlobalBuyer, GlobalSupplier, BankSubLedger, CashSubLedger, GLBatches, FinItems, CASH), the dbo.*
+-- GlobalBuyer, GlobalSupplier, BankSubLedger, CashSubLedger, GLBatches, FinItems, CASH; the two
+-- sub-ledgers are also read by src/DataAccess/AccessChecker.cs, whose caller nothing reaches), the dbo.*
 -- tables of src/Reporting/FactorPrinter.2.cs (a "dbo." schema that neither engine has), and the
 -- tables that SellReportForm and FactorListForm name through classes not in src.
 
@@ -65,12 +66,14 @@ CREATE TABLE SystemSettings (SendVersionStatus TEXT, NeedSendVersion BIT, Versio
 -- src/ValdaLor/Classes/Pos.cs
 CREATE TABLE [Pos] (ID INTEGER PRIMARY KEY, Name TEXT, MethodID INTEGER, PSPID INTEGER, DeviceID INTEGER, ConType INTEGER, Com TEXT, IP TEXT, BankID INTEGER, Terminal TEXT, [Default] INTEGER, Status BIT);
 
--- src/ValdaLor/Classes/Custom.cs (Name is read, FormName written)
-CREATE TABLE CustomShows (ID INTEGER PRIMARY KEY, Name TEXT, FormName TEXT, ColumnName TEXT, ColumnNameFa TEXT, RegTime DATETIME, EditTime DATETIME, UserID INTEGER);
-CREATE TABLE CustomSorts (ID INTEGER PRIMARY KEY, Name TEXT, FormName TEXT, Level1Name TEXT, Level1Asc BIT, Level2Name TEXT, Level2Asc BIT, UseCustomShow BIT, RegTime DATETIME, EditTime DATETIME, UserID INTEGER);
+-- src/ValdaLor/Classes/Custom.cs. EditTime is read as a date but never written: it takes the time
+-- of the insert, as an Access default of Now() gives it.
+CREATE TABLE CustomShows (ID INTEGER PRIMARY KEY, FormName TEXT, ColumnName TEXT, ColumnNameFa TEXT, RegTime DATETIME, EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
+CREATE TABLE CustomSorts (ID INTEGER PRIMARY KEY, FormName TEXT, Level1Name TEXT, Level1Asc BIT, Level2Name TEXT, Level2Asc BIT, UseCustomShow BIT, RegTime DATETIME, EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
 
--- src/ValdaLor/Classes/Check.cs
-CREATE TABLE easy_accounting_checks (Check_ID INTEGER PRIMARY KEY, Check_Order INTEGER, Check_Number TEXT, Creditor_PersonID INTEGER, Creditor_PersonName TEXT, Debtor_PersonID INTEGER, Debtor_PersonName TEXT, Check_BankID INTEGER, Check_BankName TEXT, Check_To TEXT, Check_IssueDate DATETIME, Check_Price DOUBLE, Check_Bank TEXT, Check_Branch TEXT, Check_Status TEXT, Check_Desc TEXT, Check_AccountNumber TEXT, Check_Date DATETIME, Check_Type TEXT, Financial_CreditorFinanceType INTEGER, Financial_CreditorFinanceID INTEGER, Financial_DebtorFinanceType INTEGER, Financial_DebtorFinanceID INTEGER, Check_Sayyad TEXT, User_ID INTEGER, Check_CheckBook_ID INTEGER, Check_CheckSheet_ID INTEGER);
+-- src/ValdaLor/Classes/Check.cs. Check_ID is an AutoNumber: never given on insert and, as in Access,
+-- never handed out again after a delete.
+CREATE TABLE easy_accounting_checks (Check_ID INTEGER PRIMARY KEY AUTOINCREMENT, Check_Order INTEGER, Check_Number TEXT, Creditor_PersonID INTEGER, Creditor_PersonName TEXT, Debtor_PersonID INTEGER, Debtor_PersonName TEXT, Check_BankID INTEGER, Check_BankName TEXT, Check_To TEXT, Check_IssueDate DATETIME, Check_Price DOUBLE, Check_Bank TEXT, Check_Branch TEXT, Check_Status TEXT, Check_Desc TEXT, Check_AccountNumber TEXT, Check_Date DATETIME, Check_Type TEXT, Financial_CreditorFinanceType INTEGER, Financial_CreditorFinanceID INTEGER, Financial_DebtorFinanceType INTEGER, Financial_DebtorFinanceID INTEGER, Check_Sayyad TEXT, User_ID INTEGER, Check_CheckBook_ID INTEGER, Check_CheckSheet_ID INTEGER);
 CREATE TABLE easy_accounting_reminders (Reminder_Order INTEGER, Reminder_Date DATETIME, Reminder_Desc TEXT, Reminder_Number INTEGER, Check_ID INTEGER, User_ID INTEGER);
 CREATE TABLE easy_accounting_checksheets (CheckSheet_ID INTEGER PRIMARY KEY, CheckSheet_Endorsed BIT);
 
