@@ -36,7 +36,8 @@ CREATE TABLE Settings (ID INTEGER PRIMARY KEY, Val TEXT, Val2 TEXT);
 INSERT INTO Settings (ID, Val) VALUES (1, '');                                   -- company name
 INSERT INTO Settings (ID, Val) VALUES (2, '');                                   -- telephone
 INSERT INTO Settings (ID, Val) VALUES (3, '');                                   -- address
-INSERT INTO Settings (ID, Val) VALUES (4, '###############100#80#60#80');       -- 15 fonts (default when empty), logo sizes A4, A5, slip, slip width
+-- 15 fonts (A4 0-4, A5 5-9, slip 10-14: the printouts write with them; an empty one reads as none), logo sizes A4, A5, slip, slip width.
+INSERT INTO Settings (ID, Val) VALUES (4, 'B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#100#80#60#80');
 INSERT INTO Settings (ID, Val) VALUES (5, 'False#7#');                           -- backup: auto, days, folder
 INSERT INTO Settings (ID, Val) VALUES (6, '0#0');                                -- rounding of money and values: no decimals
 INSERT INTO Settings (ID, Val) VALUES (7, 'ریال');                               -- currency

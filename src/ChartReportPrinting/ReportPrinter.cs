@@ -101,8 +101,8 @@ internal class ReportPrinter : ReceiptFormatter
 
 	/// <summary>
 	/// Builds a page with the report header, a title row, the chart script, optional contact
-	/// details and the footer. Unlike BuildTableReport, it passes data to BuildChartScript without
-	/// checking the count, so an empty list throws there.
+	/// details and the footer. As in BuildTableReport, the chart is only built when there is
+	/// data.
 	/// </summary>
 	public static string BuildChartReport(string title, List<string> columns, List<ValdaLor.Classes.ChartData> data, bool isA4, ValdaLor.Classes.Chart.ChartModel chartModel, int period)
 	{
@@ -114,7 +114,10 @@ internal class ReportPrinter : ReceiptFormatter
 		stringBuilder.Append(Strings.StringLookup.Lookup(-1535538110 ^ -1535559226) + ReceiptFormatter.DescribeFont(fonts[4]) + Strings.StringLookup.Lookup(-640864240 ^ 845294541 ^ -340808129));
 		stringBuilder.Append(Strings.StringLookup.Lookup(unchecked(1207511013 + 1515863608) ^ -1571564555) + count + Strings.StringLookup.Lookup(-1444579062 << 3 ^ 1328390282) + ReceiptFormatter.FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(title)) + Strings.StringLookup.Lookup(87305422 ^ 365649417 ^ 285197521));
 		stringBuilder.Append(Strings.StringLookup.Lookup(1663411617 ^ 1663374273));
-		stringBuilder.Append(BuildChartScript(columns, data, chartModel, period, isA4));
+		if (data.Count > 0)
+		{
+			stringBuilder.Append(BuildChartScript(columns, data, chartModel, period, isA4));
+		}
 		// Display settings are re-read before the contact block. The Tel and Address flags
 		// therefore reflect the stored values at this moment, not those seen when the header was
 		// built.

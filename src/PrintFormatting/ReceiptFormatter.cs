@@ -104,7 +104,7 @@ namespace PrintFormatting
             // The width is written as a percentage.
             string t = "<table align=\"center\" font name=\"" + font.FontFamily.Name +
                 "\" size=\"" + font.Size.ToString() + "pt\""
-                +" width=\"" + width.ToString() + "%\""+ " cellspacing=\"" + width.ToString() + "\"" + " cellspacing=\"0\"";
+                +" width=\"" + width.ToString() + "%\""+ " cellspacing=\"0\"";
             if (font.Bold) t += " bold=\"true\"";
             if (font.Italic) t += " italic=\"true\"";
             t += ">";

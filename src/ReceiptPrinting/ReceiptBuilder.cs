@@ -15,7 +15,7 @@ namespace ReceiptPrinting
     /// literal piece of the output is fetched through StringLookup by a computed key, so reordering
     /// Append calls reorders the printed receipt.
     /// </summary>
-    class ReceiptBuilder : ReceiptFormatter
+    class ReceiptBuilder : PrintFormatting.ReceiptFormatter
     {
         /// <summary>
         /// Sign-style receipt. StockName supplies the column headings, and its count n is also the

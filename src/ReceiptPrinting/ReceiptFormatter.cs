@@ -3,7 +3,7 @@ using System.Text;
 using ResourceLookup;
 using TextTools;
 using AppConfig;
-using Setup;
+using AppShell;
 
 namespace ReceiptPrinting
 {
@@ -407,7 +407,7 @@ namespace ReceiptPrinting
 
             S.Append(StringTable.Get(-189865601 ^ 1737161919 ^ -1826319922));
             S.Append(StringTable.Get(~-449337611 ^ 449369502));
-            S.Append(StringTable.Get(-1324365007 ^ -1324398991) + titleUp + StringTable.Get(163021555 ^ -1019081884 ^ -889912115) + nameSize + StringTable.Get(unchecked(-(-1273873880)) ^ 1273842682) + AppConfiguration.ProductCode + StringTable.Get(-1277654283 << 4 ^ 1032331550));
+            S.Append(StringTable.Get(-1324365007 ^ -1324398991) + titleUp + StringTable.Get(163021555 ^ -1019081884 ^ -889912115) + nameSize + StringTable.Get(unchecked(-(-1273873880)) ^ 1273842682) + AppSetup.ProductCode + StringTable.Get(-1277654283 << 4 ^ 1032331550));
             S.Append(StringTable.Get(~2106604724 ^ -2106634803) + logoBlock + StringTable.Get(~-1853857403 ^ 1853821084));
             S.Append(StringTable.Get(-2019789151 >> 3 ^ -252509292) + titleUp + StringTable.Get(652076519 ^ 652044477) + nameSize + StringTable.Get(1739911321 ^ 1739882093) + realPrintDateFlag + StringTable.Get(640669229 ^ 640637229));
             // The date and time line is written only when PrintDate == 2.
@@ -421,7 +421,7 @@ namespace ReceiptPrinting
 		}
 
         /// <summary>
-        /// Same layout as BuildReceiptHeader, except that AppConfiguration.ServerHost goes where
+        /// Same layout as BuildReceiptHeader, except that AppSetup.CompanyName goes where
         /// that header puts ProductCode.
         /// </summary>
         public static string BuildHostHeader(bool IsA4, out System.Drawing.Font[] FontSizeTitle, out string printsize)
@@ -480,7 +480,7 @@ namespace ReceiptPrinting
 
             S.Append(StringTable.Get(~2106604724 ^ -2106634427));
             S.Append(StringTable.Get(-1856949693 ^ -1856513543));
-            S.Append(StringTable.Get(1594171296 >> 6 ^ 24942910) + titleUp + StringTable.Get(867970829 >> 3 ^ 108464315) + nameSize + StringTable.Get(-1381922683 >> 4 ^ -86337878) + AppConfiguration.ServerHost + StringTable.Get(-1934633570 >> 3 ^ -241863427));
+            S.Append(StringTable.Get(1594171296 >> 6 ^ 24942910) + titleUp + StringTable.Get(867970829 >> 3 ^ 108464315) + nameSize + StringTable.Get(-1381922683 >> 4 ^ -86337878) + AppSetup.CompanyName + StringTable.Get(-1934633570 >> 3 ^ -241863427));
             S.Append(StringTable.Get(79914947 ^ 79948101) + logoBlock + StringTable.Get(-1766757053 ^ -1766726747));
             S.Append(StringTable.Get(-540949621 ^ -1472692610 ^ 2012819637) + titleUp + StringTable.Get(-332887298 ^ -332920924) + nameSize + StringTable.Get(unchecked(538344395 + 1059820068) ^ 1598194459) + realPrintDateFlag + StringTable.Get(277066677 >> 3 ^ 34666870));
             if (DisplayData.PrintDate == 2)
@@ -555,7 +555,7 @@ namespace ReceiptPrinting
 			S.Append(StringTable.Get(unchecked(-(-806525703)) ^ 806490289));
             S.Append(StringTable.Get(unchecked(-(-1147376325)) ^ 1147346635));
             S.Append(StringTable.Get(unchecked(-2046101138 + -1502839636) ^ 746060430));
-            S.Append(StringTable.Get(unchecked(-(-806525703)) ^ 806491719) + titleUp + StringTable.Get(unchecked(-1531564421 + -1129633569) ^ 1633802752) + nameSize + StringTable.Get(319909409 ^ 319938563) + AppConfiguration.ProductCode + StringTable.Get(unchecked(170435202 + -2066044047) ^ -1895578691));
+            S.Append(StringTable.Get(unchecked(-(-806525703)) ^ 806491719) + titleUp + StringTable.Get(unchecked(-1531564421 + -1129633569) ^ 1633802752) + nameSize + StringTable.Get(319909409 ^ 319938563) + AppSetup.ProductCode + StringTable.Get(unchecked(170435202 + -2066044047) ^ -1895578691));
 			S.Append(StringTable.Get(-816104538 ^ -816073440) + logoBlock + StringTable.Get(-737743945 ^ -737778351));
 			S.Append(StringTable.Get(-1856949693 ^ -1856913661) + titleUp + StringTable.Get(-1661520015 ^ -1661486549) + dateFlag + StringTable.Get(unchecked(-(1642784893)) ^ -1642754687));
 
@@ -587,8 +587,8 @@ namespace ReceiptPrinting
 			{
 				S.Append(StringTable.Get(448006915 ^ 447916345) + today + StringTable.Get(-332887298 ^ -332503446));
 				S.Append(StringTable.Get(-2026573012 ^ -2026758166));
-				S.Append(StringTable.Get(392755313 ^ -2033701042 ^ -1851377113) + AppConfiguration.AppDirectory + StringTable.Get(867970829 >> 3 ^ 108078727));
-				S.Append(StringTable.Get(-332745017 ^ -332637253) + AppConfiguration.ApiEndpoint + StringTable.Get(-1661520015 ^ -1661889737));
+				S.Append(StringTable.Get(392755313 ^ -2033701042 ^ -1851377113) + AppSetup.ExecutableDirectory + StringTable.Get(867970829 >> 3 ^ 108078727));
+				S.Append(StringTable.Get(-332745017 ^ -332637253) + AppSetup.ProductName + StringTable.Get(-1661520015 ^ -1661889737));
 				S.Append(StringTable.Get(-1297750702 ^ -1297779336));
 				S.Append(StringTable.Get(~-1436913513 ^ 1436771246));
 				S.Append(StringTable.Get(-697819570 ^ -697386442));
@@ -785,7 +785,7 @@ namespace ReceiptPrinting
 				string space = StringTable.Get(1594171296 >> 6 ^ 24795044);
 				if (DisplayData.SignDescList[4].SignDigitalEnable)
 				{
-                    space = StringTable.Get(1568055537 ^ 1567641325) + AppConfiguration.AppDirectory + StringTable.Get(4784377 ^ 5238387);
+                    space = StringTable.Get(1568055537 ^ 1567641325) + AppSetup.ExecutableDirectory + StringTable.Get(4784377 ^ 5238387);
                 }
 				
 				// SignCount values 1 to 4 emit that many signature rows. Any other value emits
@@ -870,7 +870,7 @@ namespace ReceiptPrinting
                     break;
                 // 2: the image first, then the name, phone and address.
                 case 2:
-                    S = S + StringTable.Get(unchecked(-(-1323637934)) ^ 1323666940) + logoSize + StringTable.Get(1962312844 << 5 ^ -1630535442) + AppConfiguration.AppDirectory + StringTable.Get(-392436591 ^ -366975788 ^ 45814209);
+                    S = S + StringTable.Get(unchecked(-(-1323637934)) ^ 1323666940) + logoSize + StringTable.Get(1962312844 << 5 ^ -1630535442) + AppSetup.ExecutableDirectory + StringTable.Get(-392436591 ^ -366975788 ^ 45814209);
                     S = S + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(-1082071222 ^ -1082103706);
                     if (DisplayData.Tel == 2)
                     {
@@ -884,7 +884,7 @@ namespace ReceiptPrinting
                 // 3: the name first, then the image, then phone and address.
                 case 3:
                     S = S + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(unchecked(1176701773 - -1108060307) ^ -2010235700);
-                    S = S + StringTable.Get(769552409 ^ 769581387) + logoSize + StringTable.Get(-1261385044 ^ -1261413438) + AppConfiguration.AppDirectory + StringTable.Get(79914947 ^ 79951431);
+                    S = S + StringTable.Get(769552409 ^ 769581387) + logoSize + StringTable.Get(-1261385044 ^ -1261413438) + AppSetup.ExecutableDirectory + StringTable.Get(79914947 ^ 79951431);
                     if (DisplayData.Tel == 2)
                     {
                         S = S + BuildFontTag(fonts[1], TextHelper.Encode(DisplayData.TelText)) + StringTable.Get(-1869291788 << 3 ^ -2069464948);
@@ -898,7 +898,7 @@ namespace ReceiptPrinting
                 case 4:
                     S += StringTable.Get(1342296841 ^ -2103093140 ^ -760997173);
                     S = S + StringTable.Get(~2106604724 ^ -2106633555) + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(911659209 ^ 911629871);
-                    S = S + StringTable.Get(-1474740402 >> 3 ^ -184306287) + logoSize + StringTable.Get(652076519 ^ 652047497) + AppConfiguration.AppDirectory + StringTable.Get(1472492735 ^ 1472522139);
+                    S = S + StringTable.Get(-1474740402 >> 3 ^ -184306287) + logoSize + StringTable.Get(652076519 ^ 652047497) + AppSetup.ExecutableDirectory + StringTable.Get(1472492735 ^ 1472522139);
                     S += StringTable.Get(unchecked(-1759657560 - 1670750291) ^ 864596351);
                     if (DisplayData.Tel == 2 || DisplayData.Address == 2)
                     {
@@ -924,7 +924,7 @@ namespace ReceiptPrinting
                 // 5: the same as 4 with the image on the other side of the name.
                 case 5:
                     S += StringTable.Get(unchecked(-154394285 + -2071916921) ^ 2068692596);
-                    S = S + StringTable.Get(-1256271673 >> 2 ^ -314105805) + logoSize + StringTable.Get(-1297750702 ^ -1297779652) + AppConfiguration.AppDirectory + StringTable.Get(-679720994 >> 2 ^ -169901357);
+                    S = S + StringTable.Get(-1256271673 >> 2 ^ -314105805) + logoSize + StringTable.Get(-1297750702 ^ -1297779652) + AppSetup.ExecutableDirectory + StringTable.Get(-679720994 >> 2 ^ -169901357);
                     S = S + StringTable.Get(1472492735 ^ 1472520211) + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(1568055537 ^ 1568026135);
                     S += StringTable.Get(1568055537 ^ 1568026843);
                     if (DisplayData.Tel == 2 || DisplayData.Address == 2)
@@ -954,7 +954,7 @@ namespace ReceiptPrinting
 			{
                 if (DisplayData.Logo != 1)
 				{
-                    S = S + StringTable.Get(-1474740402 >> 3 ^ -184305989) + logoSize + StringTable.Get(unchecked(304497087 - 1237365637) ^ -932896940) + AppConfiguration.AppDirectory + StringTable.Get(unchecked(-(787209940)) ^ -787173208);
+                    S = S + StringTable.Get(-1474740402 >> 3 ^ -184305989) + logoSize + StringTable.Get(unchecked(304497087 - 1237365637) ^ -932896940) + AppSetup.ExecutableDirectory + StringTable.Get(unchecked(-(787209940)) ^ -787173208);
 				}
 				if(DisplayData.Tel == 2)
 				{
@@ -984,22 +984,22 @@ namespace ReceiptPrinting
                     S = S + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(unchecked(-1531564421 + -1129633569) ^ 1633802358);
                     break;
                 case 2:
-                    S = S + StringTable.Get(911659209 ^ 911622555) + logoSize + StringTable.Get(~-1853857403 ^ 1853820692) + AppConfiguration.AppDirectory + StringTable.Get(770240429 >> 1 ^ 385148498);
+                    S = S + StringTable.Get(911659209 ^ 911622555) + logoSize + StringTable.Get(~-1853857403 ^ 1853820692) + AppSetup.ExecutableDirectory + StringTable.Get(770240429 >> 1 ^ 385148498);
                     S += BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText));
                     break;
                 case 3:
                     S = S + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(-908023911 >> 5 ^ -28341744);
-                    S = S + StringTable.Get(1260428564 ^ 1260391494) + logoSize + StringTable.Get(-1277654283 << 4 ^ 1032339006) + AppConfiguration.AppDirectory + StringTable.Get(1277154352 >> 4 ^ 80154813);
+                    S = S + StringTable.Get(1260428564 ^ 1260391494) + logoSize + StringTable.Get(-1277654283 << 4 ^ 1032339006) + AppSetup.ExecutableDirectory + StringTable.Get(1277154352 >> 4 ^ 80154813);
                     break;
                 case 4:
                     S += StringTable.Get(~-524524245 ^ 524487546);
                     S = S + StringTable.Get(~-449337611 ^ 449366252) + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(unchecked(-(787209940)) ^ -787173430);
-                    S = S + StringTable.Get(-105196201 ^ -105232593) + logoSize + StringTable.Get(-1240468141 ^ -1240505283) + AppConfiguration.AppDirectory + StringTable.Get(-1321616687 >> 6 ^ -20679217);
+                    S = S + StringTable.Get(-105196201 ^ -105232593) + logoSize + StringTable.Get(-1240468141 ^ -1240505283) + AppSetup.ExecutableDirectory + StringTable.Get(-1321616687 >> 6 ^ -20679217);
                     S += StringTable.Get(-1220113096 ^ -1220148622);
                     break;
                 case 5:
                     S += StringTable.Get(-577797690 ^ -577826712);
-                    S = S + StringTable.Get(unchecked(538344395 + 1059820068) ^ 1598200301) + logoSize + StringTable.Get(unchecked(304497087 - 1237365637) ^ -932896940) + AppConfiguration.AppDirectory + StringTable.Get(~925915263 ^ -925944668);
+                    S = S + StringTable.Get(unchecked(538344395 + 1059820068) ^ 1598200301) + logoSize + StringTable.Get(unchecked(304497087 - 1237365637) ^ -932896940) + AppSetup.ExecutableDirectory + StringTable.Get(~925915263 ^ -925944668);
                     S = S + StringTable.Get(797305894 ^ 797276298) + BuildFontTag(fonts[0], TextHelper.Encode(DisplayData.NameText)) + StringTable.Get(-540949621 ^ -1472692610 ^ 2012820243);
                     S += StringTable.Get(-717941798 << 4 ^ 1397863146);
                     break;
@@ -1011,7 +1011,7 @@ namespace ReceiptPrinting
 			{
                 if (DisplayData.Logo != 1)
 				{
-                    S = S + StringTable.Get(386405334 ^ -2116977564 ^ -1764098336) + logoSize + StringTable.Get(1277154352 >> 4 ^ 79785005) + AppConfiguration.AppDirectory + StringTable.Get(~-1631513540 ^ 1631484487);
+                    S = S + StringTable.Get(386405334 ^ -2116977564 ^ -1764098336) + logoSize + StringTable.Get(1277154352 >> 4 ^ 79785005) + AppSetup.ExecutableDirectory + StringTable.Get(~-1631513540 ^ 1631484487);
 				}
 			}
 			return S;

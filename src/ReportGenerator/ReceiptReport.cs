@@ -567,9 +567,9 @@ namespace ReportGenerator {
 						sb.Append(Strings.StringLookup.Lookup(159332225 ^ 158986933) + PrintFormatting.ReceiptFormatter.FormatFontText(fo[3], Strings.StringLookup.Lookup(435620426 ^ 435277112) + debt + Strings.StringLookup.Lookup(1559098692 ^ 1558917830) + DateFormat.PersianDateHelper.FormatNumberByLanguage(values[0][3]) + Strings.StringLookup.Lookup(-1772053787 ^ -1772049037)) + Strings.StringLookup.Lookup(1764068568 ^ 1763920198) + PrintFormatting.ReceiptFormatter.FormatFontText(fo[3], DateFormat.PersianDateHelper.FormatNumberByLanguage(ValdaLor.Code.Utils.ToNumberString(SumFinancePrice, true))) + Strings.StringLookup.Lookup(-450559235 >> 2 ^ -112593239));
 					}
 
-					// Checklist is passed in as the debt caption parameter, and Customer becomes
-					// the unused caption argument of the English check table.
-					sb.Append(BuildFinanceChecksEn(Customer, fo, checks, Checklist));
+					// The check table is labelled with debt, and Customer becomes the unused
+					// caption argument of the English check table.
+					sb.Append(BuildFinanceChecksEn(Customer, fo, checks, debt));
 				}
 
 				// The balance logic is the same as in the local-language layout. A positive or

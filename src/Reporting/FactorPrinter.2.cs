@@ -45,7 +45,7 @@ public static string GetPartyInfo(int id, int kind)
 		{
 			mysql = "SELECT dbo.sanadat.CompanyName from dbo.sanadat WHERE dbo.sanadat.ID=?";
 		}
-		System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(mysql, Database.tiTCIa0lx6pXjWpGPLy.pKOwRjGd6B);
+		System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(mysql, DataAccess.DataHelper.MainConnection);
 		// OleDb binds parameters by position, so the single "?" placeholder receives id whatever
 		// name is given here.
 		command.Parameters.AddWithValue("?", id);

@@ -1,7 +1,7 @@
 using ValdaLor.Code;
 using ValdaLor.Controls;
 using ReceiptPrinting;
-using Setup;
+using AppShell;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -613,14 +613,14 @@ namespace Reporting
 
                 #region تصاویر امضا
 
-                // signExtra puts AppConfiguration.AppDirectory between line breaks next to the
+                // signExtra puts AppSetup.ExecutableDirectory between line breaks next to the
                 // first signature, and only when digital signing is enabled. Otherwise it stays
                 // empty.
                 if (display.SignDescList[1].SignEnable) {
                     string signExtra = "";
                     if (display.SignDescList[1].SignDigitalEnable) {
                         signExtra = "<br>" +
-                        AppConfiguration.AppDirectory +
+                        AppSetup.ExecutableDirectory +
                         "<br>";
                     }
                     // The same title test as the header decides the signature layout. The two

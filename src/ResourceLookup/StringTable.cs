@@ -7,5 +7,10 @@ namespace ResourceLookup
         {
             return Strings.StringLookup.Lookup(key);
         }
+
+        public static string Get(int key)
+        {
+            return Strings.StringLookup.Lookup(key);
+        }
     }
 }

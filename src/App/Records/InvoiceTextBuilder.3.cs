@@ -594,15 +594,15 @@ namespace App.Records
                     }
                     if (Utils.DisplayData.FactorRasmi == 3)
                     {
-                        // Unlike the column count, this test looks at pf[11] rather than pf[17].
-                        if (displayData.DiscountUnit != 2 || PersianDateHelper.IsHolidayName(pf[11]))
+                        // As in the column count, the discount column follows pf[17].
+                        if (displayData.DiscountUnit != 2 || PersianDateHelper.IsHolidayName(pf[17]))
                         {
                             x++;
                         }
                     }
                     else if (Utils.DisplayData.FactorRasmi == 4)
                     {
-                        if (displayData.ShopPrice != 2 || PersianDateHelper.IsHolidayName(pf[11]))
+                        if (displayData.ShopPrice != 2 || PersianDateHelper.IsHolidayName(pf[17]))
                         {
                             x++;
                         }
@@ -665,13 +665,13 @@ namespace App.Records
                     {
                         // Mode 3 picks a filler by how many of unit, unit price and discount are
                         // shown: all three, any two, or one. The discount counts as shown only
-                        // when IsHolidayName is false for pf[11] in the first two tests, but in
-                        // the one-column test the pf[11] check is absent.
-                        if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateHelper.IsHolidayName(pf[11]))
+                        // when IsHolidayName is false for pf[17] in the first two tests, but in
+                        // the one-column test the pf[17] check is absent.
+                        if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateHelper.IsHolidayName(pf[17]))
                         {
                             htmlText.Append(StringLookup.Lookup(unchecked(-(-1501862988)) ^ 1501697340));
                         }
-                        else if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 || displayData.FactorUnit == 2 && displayData.DiscountUnit == 2 && !PersianDateHelper.IsHolidayName(pf[11]) || displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateHelper.IsHolidayName(pf[11]))
+                        else if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 || displayData.FactorUnit == 2 && displayData.DiscountUnit == 2 && !PersianDateHelper.IsHolidayName(pf[17]) || displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateHelper.IsHolidayName(pf[17]))
                         {
                             htmlText.Append(StringLookup.Lookup(-2062817086 ^ 2007592679 ^ -224129243));
                         }
@@ -684,11 +684,11 @@ namespace App.Records
                     {
                         // Same three-way choice as mode 3, with the shop price in place of the
                         // discount.
-                        if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateHelper.IsHolidayName(pf[11]))
+                        if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateHelper.IsHolidayName(pf[17]))
                         {
                             htmlText.Append(StringLookup.Lookup(-1215782223 >> 6 ^ -19354630));
                         }
-                        else if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 || displayData.FactorUnit == 2 && displayData.ShopPrice == 2 && !PersianDateHelper.IsHolidayName(pf[11]) || displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateHelper.IsHolidayName(pf[11]))
+                        else if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 || displayData.FactorUnit == 2 && displayData.ShopPrice == 2 && !PersianDateHelper.IsHolidayName(pf[17]) || displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateHelper.IsHolidayName(pf[17]))
                         {
                             htmlText.Append(StringLookup.Lookup(1995763990 ^ 1995601942));
                         }

@@ -11,7 +11,7 @@ namespace App.Records
     using DateFormat;
     using AppShell;
 
-    internal class InvoiceTextBuilder : ReceiptFormatter
+    internal partial class InvoiceTextBuilder : ReceiptFormatter
     {
         /// <summary>
         /// Assembles the whole invoice as one string in a fixed order: header, seller and buyer

@@ -6,7 +6,7 @@ using DateFormat;
 
 namespace App.Records
 {
-    internal class InvoiceTextBuilder : PrintFormatting.ReceiptFormatter
+    internal partial class InvoiceTextBuilder : PrintFormatting.ReceiptFormatter
     {
         /// <summary>
         /// Builds the full receipt as one string by appending fixed fragments and formatted cells

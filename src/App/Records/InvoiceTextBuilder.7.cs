@@ -42,7 +42,7 @@ namespace App.Records
             string query = "";
             string source = "";
             // Only kinds 1, 2, 3 and 19 set the query and filter. Any other kind leaves both
-            // empty, and the reader below then has no command text to run.
+            // empty, and the reader below then has no select to run.
             if (kind == 1)
             {
                 // Kind 1 and kind 19 take the top rows directly. Kinds 2 and 3 wrap the selection
@@ -68,7 +68,8 @@ namespace App.Records
                 source = "where (((F_ListByStockRoomWithAmount.Amount)>0))";
             }
             List<RecordRow> items = new List<RecordRow>();
-            OleDbDataReader reader = new OleDbCommand(query, DataAccess.DataHelper.MainConnection).ExecuteReader();
+            // The rows are read from the stock view with the kind's filter.
+            OleDbDataReader reader = new OleDbCommand(query + " * from F_ListByStockRoomWithAmount " + source, DataAccess.DataHelper.MainConnection).ExecuteReader();
             while (reader.Read())
             {
                 RecordRow item = new RecordRow();
@@ -207,14 +208,14 @@ namespace App.Records
             }
             // This is a second query for the document-level sums, grouped by UnitCount and
             // restricted to the given number.
-            query = " select SUM([Count]*[UnitPrice])  as " + source + "SaleAmount ,sum([Added])  as " + source + "TotalAdded ,sum([Discount])  as " + source + "TotalDiscount from " + source + " GROUP BY [UnitCount] HAVING [UnitCount]=" + number.ToString();
+            query = " select SUM([Count]*[UnitPrice])  as SaleAmount ,sum([Added])  as TotalAdded ,sum([Discount])  as TotalDiscount from F_ListByStockRoomWithAmount GROUP BY [UnitCount] HAVING [UnitCount]=" + number.ToString();
             reader = new OleDbCommand(query, DataAccess.DataHelper.MainConnection).ExecuteReader();
             // The Read result is not checked, so the code expects the grouped query to return
             // exactly one row for this number.
             reader.Read();
-            double invoiceAdded = double.Parse(reader[source + "TotalAdded"].ToString());
-            double invoiceDiscount = double.Parse(reader[source + "TotalDiscount"].ToString());
-            double saleAmount = double.Parse(reader[source + "SaleAmount"].ToString());
+            double invoiceAdded = double.Parse(reader["TotalAdded"].ToString());
+            double invoiceDiscount = double.Parse(reader["TotalDiscount"].ToString());
+            double saleAmount = double.Parse(reader["SaleAmount"].ToString());
             // Example: sale 1000, added 100, discount 50 gives invoiceTotal 1050.
             double invoiceTotal = saleAmount + invoiceAdded - invoiceDiscount;
             reader.Close();

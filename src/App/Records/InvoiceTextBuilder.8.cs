@@ -48,14 +48,17 @@ namespace App.Records
             // skips this line.
             oleDbDataReader.Close();
             // Substring drops the last two characters, the separator after the final item; with no
-            // rows the length is -2 and Substring throws.
-            return Strings.StringLookup.Lookup(1512805774 ^ -1417012731 ^ -241091901) + text.Substring(0, text.Length - 2);
+            // rows there is no separator to drop.
+            if (text.Length >= 2)
+                text = text.Substring(0, text.Length - 2);
+            return Strings.StringLookup.Lookup(1512805774 ^ -1417012731 ^ -241091901) + text;
         }
 
         private class RecordRow
         {
             public int Id;
             public string Name;
+            public string DisplayName;
             public string Title;
             public string Description;
             public string Address;
