@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
-using System.Diagnostics;
 using System.IO;
 using DataAccess;
 using ValdaLor.Classes;
@@ -20,14 +19,7 @@ namespace EasyAccounting.Tests
 
         public ClassesTests()
         {
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "450196");
-            Process sqlite = Process.Start(new ProcessStartInfo("sqlite3", "-bail \"" + file + "\"") { UseShellExecute = false, RedirectStandardInput = true });
-            sqlite.StandardInput.Write(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")));
-            sqlite.StandardInput.Close();
-            sqlite.WaitForExit();
-            Assert.Equal(0, sqlite.ExitCode);
-            DataHelper.MainConnection = new OleDbConnection("Provider = Microsoft.ACE.OLEDB.12.0; Data Source = " + file + " ; Jet OlEdB:DataBase PassWord = 1");
+            DataHelper.MainConnection = TestDatabase.Create(folder);
             User.CurrentUser = new User { ID = 3 };
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -39,13 +38,7 @@ namespace EasyAccounting.Tests
         public PrintingTests()
         {
             AppSetup.InitializeSettings();
-            Directory.CreateDirectory(folder);
-            string db = Path.Combine(folder, "db"), root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "data", "schema.sql")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            using (Process sqlite = Process.Start(new ProcessStartInfo("sqlite3", "-bail \"" + db + "\" \".read '" + Path.Combine(root, "data", "schema.sql") + "'\"") { UseShellExecute = false }))
-                sqlite.WaitForExit();
-            DataHelper.MainConnection = new OleDbConnection("Data Source = " + db);
+            DataHelper.MainConnection = TestDatabase.Create(folder);
             Utils.DisplayData = new DisplayInfo();
             Display.Read();
         }
