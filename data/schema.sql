@@ -24,8 +24,12 @@ INSERT INTO tblDialogs ([version]) VALUES ('0.0.0.0');
 CREATE TABLE tblUserMngr (adrs TEXT, activate BIT);
 CREATE TABLE tblProducts ([time] DATETIME);
 
--- The licence (src/Licensing/LicenseManager.cs). It stays empty: a fresh database stops at activation.
+-- The licence (src/Licensing/LicenseManager.cs).
 CREATE TABLE Clients (cod_att TEXT, data_att TEXT, att_cou TEXT, Attaching TEXT);
+-- The one row that CheckActivation reads: no customer code and no key, so a fresh database stops at
+-- the activation screen. att_cou is the day counter of the last check (days from 2015-01-01, here 0),
+-- written as LicenseManager.Encrypt gives it; it is no key and activates nothing.
+INSERT INTO Clients (cod_att, data_att, att_cou) VALUES ('', '', 'Crb04RcdzUk07coS4GEadg==');
 
 -- DisplayInfo.Read takes these rows one by one in ID order and parses each (src/ValdaLor/Code/DisplayInfo.cs:230).
 -- Val2, read by position as the third column, holds the last backup times (rows 5 and 21) and
@@ -94,7 +98,10 @@ CREATE TABLE tblCustIncomes (InCostID INTEGER PRIMARY KEY);
 CREATE TABLE tblStaffs (StfID INTEGER PRIMARY KEY, StfName TEXT, StfMobile TEXT);
 CREATE TABLE Salary_tblStaffs (StfID INTEGER PRIMARY KEY, StfName TEXT);
 -- UserName, FirstName and LastName: the log list shows its user's names (src/EasyAccounting/Data/Constants.cs).
-CREATE TABLE tblUsers (UserID INTEGER PRIMARY KEY, UserName TEXT, FirstName TEXT, LastName TEXT);
+-- UserPass: the password that src/EasyAccounting/LoginForm.cs checks with the name.
+CREATE TABLE tblUsers (UserID INTEGER PRIMARY KEY, UserName TEXT, FirstName TEXT, LastName TEXT, UserPass TEXT);
+-- The administrator (ID 1 has every access), so that a new database can be logged in to.
+INSERT INTO tblUsers (UserID, UserName, FirstName, LastName, UserPass) VALUES (1, 'admin', 'مدیر', 'سیستم', 'admin');
 
 -- src/ValdaLor/Classes/Log.cs, with the names of src/EasyAccounting/Data/Constants.cs: the log, which
 -- the backups also write to (src/DataAccess/DataHelper.cs:1405).
@@ -122,10 +129,9 @@ CREATE TABLE Wages (PayID INTEGER PRIMARY KEY, Pay INTEGER, ModeType TEXT, PayDa
 CREATE TABLE Users (UserID INTEGER PRIMARY KEY, UserFullname TEXT);
 CREATE TABLE Traders (TraderID INTEGER PRIMARY KEY, TraderName TEXT);
 
--- src/EasyAccounting/MainForm.cs:339-344. Both reminder (MainForm) and reminders
--- (src/EasyAccounting/Framework/ReminderForm.cs:146) are read, each with its own columns, so both stand.
-CREATE TABLE reminder (IsSeen BIT, Expire DATETIME);
-CREATE TABLE reminders (rid INTEGER PRIMARY KEY, [date] DATETIME, remind TEXT);
+-- src/EasyAccounting/MainForm.cs:328-333: the reminders that src/EasyAccounting/Framework/ReminderForm.cs
+-- lists; the main window opens it when one is unseen and due.
+CREATE TABLE reminders (rid INTEGER PRIMARY KEY, [date] DATETIME, remind TEXT, IsSeen BIT, Expire DATETIME);
 CREATE TABLE debtcredit (DebtAmount DOUBLE);
 
 -- src/EasyAccounting/DBHelper.cs (costs and transfers are above).

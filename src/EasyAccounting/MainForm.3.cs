@@ -113,31 +113,6 @@ namespace EasyAccounting
         }
 
         /// <summary>
-        /// The empty-area context menu applies only while no tabs exist, so it is removed as soon
-        /// as a tab appears.
-        /// </summary>
-        private void OnTabAdded(object a, MdiTabStripTabEventArgs c)
-        {
-            MdiClientControl.ContextMenuStrip = null;
-            TabStrip.Visible = true;
-        }
-
-        /// <summary>
-        /// When the last tab is removed, the strip is hidden and the empty-area menu is restored.
-        /// With tabs still present, the strip stays visible.
-        /// </summary>
-        private void OnTabRemoved(object a, MdiTabStripTabEventArgs c)
-        {
-            if (TabStrip.Tabs.Count == 0)
-            {
-                MdiClientControl.ContextMenuStrip = EmptyAreaContextMenu;
-                TabStrip.Visible = false;
-                return;
-            }
-            TabStrip.Visible = true;
-        }
-
-        /// <summary>
         /// Only the user with ID 1 may start a new year. Everyone else gets a message and nothing
         /// opens.
         /// </summary>
@@ -451,19 +426,6 @@ namespace EasyAccounting
         {
             new DFT.DaftarTejariReportForm() { MdiParent = this }.Show();
         }
-
-        /// <summary>
-        /// This disposes the designer components container before the base form is disposed.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
 
     }
 }

@@ -1,26 +1,15 @@
 using ValdaLor.Code;
 using ValdaLor.Forms;
 using ValdaLor.Classes;
-using EasyAccounting.Account;
-using EasyAccounting.Factor;
-using EasyAccounting.Product;
+using ValdaLor.Controls;
 using EasyAccounting.Properties;
-using EasyAccounting.People;
-using EasyAccounting.Store;
 using System;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using EasyAccounting.Backup;
-using EasyAccounting.Tools;
-using EasyAccounting.Report;
 using Ionic.Zip;
-using EasyAccounting.Income;
-using EasyAccounting.About;
-using EasyAccounting.FinancialPeriod;
-using EasyAccounting.Settings;
-using EasyAccounting.EasyAccounting;
 using DateFormat;
 using DataAccess;
 using AppShell;
@@ -336,13 +325,12 @@ namespace EasyAccounting
             // This matches reminders that are unseen and whose Expire date is today or earlier.
             // Only whether any row exists matters here; the form is opened later, after the
             // connection closes.
-            OleDbDataReader reader = new OleDbCommand("select * from reminder where (IsSeen = FALSE) And (Expire <= DATE())", DataHelper.MainConnection).ExecuteReader();
+            OleDbDataReader reader = new OleDbCommand("select * from reminders where (IsSeen = FALSE) And (Expire <= DATE())", DataHelper.MainConnection).ExecuteReader();
             if (reader.HasRows)
                 showReminder = true;
             reader.Close();
 
             OleDbCommand com = new OleDbCommand("Select Sum(DebtAmount) from debtcredit", DataHelper.MainConnection);
-            com.Parameters.AddWithValue("@ZDate", DateTime.Today);
             reader = com.ExecuteReader();
             // Sum returns one row even over an empty table. In that case the value is DBNull and
             // the label becomes empty text.
@@ -354,8 +342,8 @@ namespace EasyAccounting
             reader.Close();
 
             // The backup check is read while the connection is still open. The result is acted on
-            // after it closes: above 0 opens the backup dialog, -1 builds the backup folder path
-            // with a message, and 0 does nothing.
+            // after it closes: above 0 opens the backup dialog, -1 warns that no backup was made,
+            // and 0 does nothing.
             int mustBackup = DataHelper.CheckLastBackupDate();
 
             // Updates are checked only on the first run, and any failure is ignored so loading
@@ -375,7 +363,7 @@ namespace EasyAccounting
 
             if (showReminder)
             {
-                new EasyAccounting.Tools.ReminderForm() { MdiParent = this }.Show();
+                new EasyAccounting.Framework.ReminderForm() { MdiParent = this }.Show();
             }
 
             // Backup prompts are skipped in local storage mode, matching the backup button hidden
@@ -385,7 +373,7 @@ namespace EasyAccounting
                 if (mustBackup > 0)
                     new CheckBackupForm().ShowDialog();
                 else if (mustBackup == -1)
-                    DataHelper.BuildBackupFolderPath(DataHelper.BackupKind.BackupAndRestore, "پشتیبان اطلاعات تهیه نشده است", true);
+                    MessageBoxFa.Show("پشتیبان اطلاعات تهیه نشده است", "پشتیبان", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
             }
 
             if (sendMessage)

@@ -12,10 +12,10 @@ namespace EasyAccounting
     {
         public static string conStr = DataAccess.DataHelper.ConnectionString;
         /// <summary>
-        /// The connection is created once when the class initializes and is shared by everything
-        /// using Program.connection.
+        /// The program's main connection, shared by everything using Program.connection, so the
+        /// older screens read the database that the start chose.
         /// </summary>
-        public static OleDbConnection connection = new OleDbConnection(conStr);
+        public static OleDbConnection connection => DataAccess.DataHelper.MainConnection;
         public static string SoftwareName = "حسابداری";
         public static string SoftwareNameFa = "شرکت نرم افزاری نمونه";
         public static string SoftwareNameFa2 = "";

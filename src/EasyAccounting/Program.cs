@@ -4,8 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using MessageBoxAPI;
-using Utilities;
+using ValdaLor.Controls;
 using ValdaLor.Code;
 
 namespace EasyAccounting
@@ -24,7 +23,7 @@ namespace EasyAccounting
                 return false;
 
             // Only a first argument that is empty after trimming enters this check; any other
-            // argument makes the method return true and Main exit.
+            // argument starts the program as usual.
             if (args[0].Trim().ToLower() == "")
             {
                 connection.Open();
@@ -45,9 +44,10 @@ namespace EasyAccounting
                     if (MessageBoxFa.Show(message, SoftwareNameFa2, MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.Yes)
                         return false;
                 }
+                // A true result ends the program before activation and login.
+                return true;
             }
-            // A true result ends the program before activation and login.
-            return true;
+            return false;
         }
 
         [STAThread]

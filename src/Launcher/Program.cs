@@ -60,6 +60,8 @@ namespace Launcher
                 // startup steps below block this thread. It is closed through CloseSplash, never
                 // directly.
                 var thr = new System.Threading.Thread(() => splash.ShowDialog());
+                // A window's thread must be single-threaded apartment, as Main's is.
+                thr.SetApartmentState(ApartmentState.STA);
                 thr.Start();
                 StartApplication();
             }

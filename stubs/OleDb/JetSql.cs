@@ -22,9 +22,9 @@ namespace System.Data.OleDb
     ///   (src/Licensing/LicenseManager.cs:159).
     /// - a name after a dot is bracketed, so a keyword there is a column name
     ///   (src/EasyAccounting/Report/BuyReportForm.cs:93, BuyService.Group).
-    /// - Now() (src/DataAccess/DataHelper.cs:333), Date() (src/EasyAccounting/MainForm.cs:339) and
+    /// - Now() (src/DataAccess/DataHelper.cs:333), Date() (src/EasyAccounting/MainForm.cs:328) and
     ///   StrComp (src/ValdaLor/Classes/Custom.cs:116) are functions given to SQLite below.
-    /// SQLite reads TRUE/FALSE (src/EasyAccounting/MainForm.cs:339), [ ] names and parenthesised
+    /// SQLite reads TRUE/FALSE (src/EasyAccounting/MainForm.cs:328), [ ] names and parenthesised
     /// joins (src/EasyAccounting/Report/ProductKardeksReportForm.cs:601) as they are.
     /// </summary>
     internal static class JetSql
