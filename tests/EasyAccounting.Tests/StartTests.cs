@@ -114,6 +114,30 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
+        public void LicenceCheck_OnTheBuiltDatabase_OpensTheActivationScreen_AndRefusesAWrongCode()
+        {
+            var opened = new List<Form>();
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form activation in Application.OpenForms.OfType<tnpg3yTZqNrVPobRrtO.ActivationForm>().Except(opened).ToList())
+                {
+                    opened.Add(activation);
+                    TextBox[] boxes = activation.Controls.OfType<TextBox>().ToArray();
+                    boxes[2].Text = new string('A', 64);
+                    activation.AcceptButton.PerformClick();
+                    activation.CancelButton.PerformClick();
+                }
+            };
+            answer.Start();
+            Assert.False(Launcher.Program.License.CheckActivation(DataHelper.MainConnection));
+            answer.Dispose();
+            Assert.Single(opened);
+            Assert.NotEmpty(shownMessages);
+            Assert.False(Launcher.Program.License.IsRegistered);
+        }
+
+        [Fact]
         public void Login_AcceptsTheSeededUser_AndRefusesAWrongPasswordAndAnEmptyName()
         {
             using (LoginForm login = new LoginForm())
