@@ -11,12 +11,9 @@ namespace DateFormat
     /// </summary>
     public static class PersianDateHelper
     {
-        /// <summary>
-        /// Display languages of numbers and dates, as DisplayInfo.NumberLanguage and
-        /// DisplayInfo.DateLanguage hold them (2 by default there too).
-        /// </summary>
-        public static int NumberLanguage = 2;
-        public static int DateLanguage = 2;
+        /// <summary>Display languages of numbers and dates: the program's display settings.</summary>
+        public static int NumberLanguage => ValdaLor.Code.Utils.DisplayData.NumberLanguage;
+        public static int DateLanguage => ValdaLor.Code.Utils.DisplayData.DateLanguage;
 
         static readonly PersianCalendar persian = new PersianCalendar();
         static readonly string[] weekdays = { "یکشنبه", "دوشنبه", "سه شنبه", "چهارشنبه", "پنجشنبه", "جمعه", "شنبه" };

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace EasyAccounting.Tests
 {
+    [Collection("Program state")]
     public class PersianDateTests
     {
         private static string NumberToWords(string number)
@@ -27,12 +28,12 @@ namespace EasyAccounting.Tests
             Assert.Equal("چهارشنبه", PersianDateHelper.GetPersianWeekdayName(new DateTime(2024, 3, 20)));
             try
             {
-                PersianDateHelper.DateLanguage = 1;
+                ValdaLor.Code.Utils.DisplayData.DateLanguage = 1;
                 Assert.Equal("2024/03/20 14:05", PersianDateHelper.FormatDateTimeByLanguage(new DateTime(2024, 3, 20, 14, 5, 0)));
             }
             finally
             {
-                PersianDateHelper.DateLanguage = 2;
+                ValdaLor.Code.Utils.DisplayData.DateLanguage = 2;
             }
         }
 
@@ -73,13 +74,13 @@ namespace EasyAccounting.Tests
             Assert.Equal("۰", PersianDateHelper.FormatMoneyAmount(0));
             try
             {
-                PersianDateHelper.NumberLanguage = 1;
+                ValdaLor.Code.Utils.DisplayData.NumberLanguage = 1;
                 Assert.Equal("1403/01/01", PersianDateHelper.FormatNumberByLanguage("۱۴۰۳/۰۱/۰۱"));
                 Assert.Equal("1,250.5", PersianDateHelper.FormatNumberForDisplaySlash("۱,۲۵۰/۵"));
             }
             finally
             {
-                PersianDateHelper.NumberLanguage = 2;
+                ValdaLor.Code.Utils.DisplayData.NumberLanguage = 2;
             }
         }
 

@@ -32,7 +32,6 @@ namespace EasyAccounting.Tests
         private readonly OleDbConnection mainConnection = DataHelper.MainConnection;
         private readonly DisplayInfo displayData = Utils.DisplayData;
         private readonly string currency = ValdaLor.Controls.CurrencyLabel.Currency;
-        private readonly int numberLanguage = PersianDateHelper.NumberLanguage;
         private DisplayInfo Display => Utils.DisplayData;
 
         public PrintingTests()
@@ -49,7 +48,6 @@ namespace EasyAccounting.Tests
             DataHelper.MainConnection = mainConnection;
             Utils.DisplayData = displayData;
             ValdaLor.Controls.CurrencyLabel.Currency = currency;
-            PersianDateHelper.NumberLanguage = numberLanguage;
             Directory.Delete(folder, true);
         }
 
@@ -336,7 +334,7 @@ namespace EasyAccounting.Tests
         public void LabelSheet_WritesEachLabelsFieldsAndItsBarcode()
         {
             // Column names are compared after the digits are written in the number language.
-            PersianDateHelper.NumberLanguage = 1;
+            Display.NumberLanguage = 1;
             string barcode = StringLookup.Lookup(261320);
             List<string> columns = new List<string> { "Product", barcode, "Price" };
             List<string[]> rows = new List<string[]> { new[] { "pen", "PEN-01", "1500" }, new[] { "book", "bad code", "" } };
