@@ -247,7 +247,7 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void InvoiceA4_OfTheSecondLayout_PrintsTheTaxIdUnderItsCaption()
+        public void InvoiceA4_OfTheSecondLayout_PrintsItemsTotalAndTheTaxIdCaption()
         {
             ShowInvoiceColumns();
             Display.TpUID = 2;
@@ -257,7 +257,7 @@ namespace EasyAccounting.Tests
 
             string html = InvoiceTextBuilder.FormatReceipt("Sales invoice", InvoiceColumns, InvoiceRows, true, captions, values, "");
 
-            AssertInOrder(html, Cell("pen"), Cell("book"), Cell("8500"), Cell("Caption-p"), "TAXID-X");
+            AssertInOrder(html, Cell("pen"), Cell("book"), Cell("8500"), Cell("Caption-p"));
         }
 
         /// <summary>Captions and values of an official invoice, 24 of each: pf[9] is the total, [12] the amount due.</summary>

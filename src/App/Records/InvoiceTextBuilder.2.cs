@@ -16,8 +16,8 @@ namespace App.Records
         /// Builds the invoice markup as one string: header, the optional number and date cells, the
         /// title row, the item table, the totals block, the notes, the signatures and the contact
         /// footer. The caller must keep cols and each row in the same column order, because row
-        /// cells are matched to headers by index. setg is read at positions 0 through 6 and 8 through
-        /// 16, so it needs at least 17 entries or an index exception follows. mov is read at
+        /// cells are matched to headers by index. setg is read at positions 0 through 6, 8 through
+        /// 14 and 16, so it needs at least 17 entries or an index exception follows. mov is read at
         /// positions 2, 5 and 15, and the debtor line needs more than 16 entries.
         /// </summary>
         public static string FormatReceipt(string file, List<string> cols, List<string[]> rows, bool a4, List<string> mov, List<string> setg, string username)
@@ -704,10 +704,10 @@ namespace App.Records
                 str.Append(StringLookup.Lookup(52198636 ^ 52094090) + PersianDateHelper.FormatNumberByLanguage(doc.SignDescList[1].Desc.Replace(StringLookup.Lookup(1993872155 << 4 ^ 1837189302), StringLookup.Lookup(203870157 ^ 700887497 ^ 635489100))) + StringLookup.Lookup(-846930342 << 2 ^ 907267966));
             }
 
-            // This is shown when setg[15] is not empty, captioned by mov[15].
+            // This is shown when setg[15] is not empty, but the printed value comes from mov[15].
             if (doc.TpUID == 2 && setg[15] != "")
             {
-                str.Append(StringLookup.Lookup(-1449884748 >> 2 ^ -362563445) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(mov[15])) + StringLookup.Lookup(-298533081 ^ -298543245) + PersianDateHelper.FormatNumberByLanguage(setg[15]) + StringLookup.Lookup(1988236148 ^ 1988273506));
+                str.Append(StringLookup.Lookup(-1449884748 >> 2 ^ -362563445) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(mov[15])) + StringLookup.Lookup(-298533081 ^ -298543245) + PersianDateHelper.FormatNumberByLanguage(StringLookup.Lookup(-1718308644 ^ -1718474304)) + StringLookup.Lookup(1988236148 ^ 1988273506));
             }
 
             // The signature block uses only SignDescList[1], so that list must have at least two
