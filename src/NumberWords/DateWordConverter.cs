@@ -371,7 +371,7 @@ namespace NumberWords
 
         /// <summary>
         /// Pads to three characters, so "5" becomes "005" and "42" becomes "042". The first
-        /// character goes to UnitsToWords and the last two go to TensToWords.
+        /// character picks the hundreds word and the last two go to TensToWords.
         /// </summary>
         public string HundredsToWords(string a)
         {
