@@ -1,5 +1,4 @@
 using System;
-using System.Data.OleDb;
 using ValdaLor.Classes;
 
 namespace DataAccess
@@ -15,16 +14,7 @@ namespace DataAccess
         /// </summary>
         public static bool CheckSubLedgerIsInUsed(int subID)
         {
-            bool isOpen = DataHelper.EnsureConnectionOpen();
-            int count = 0;
-            foreach (string table in new[] { "BankSubLedger", "CashSubLedger" })
-            {
-                OleDbCommand command = new OleDbCommand("SELECT COUNT(*) FROM " + table + " WHERE SubID = ?", DataHelper.MainConnection);
-                command.Parameters.AddWithValue("@SubID", subID.ToString());
-                count += (int)command.ExecuteScalar();
-            }
-            DataHelper.CloseIfOpened(isOpen);
-            return count > 0;
+            return DataHelper.RecordCountExists("BankSubLedger", "SubID", subID) || DataHelper.RecordCountExists("CashSubLedger", "SubID", subID);
         }
 
         /// <summary>

@@ -15,8 +15,8 @@ namespace System.Data.OleDb
     /// - #yyyy/MM/dd HH:mm# date literals become 'yyyy-MM-dd HH:mm:ss', the text dates are kept
     ///   in (src/DataAccess/DataHelper.cs:327).
     /// - "…" string literals become '…' (src/Access/Maintenance/DatabaseMaintenance.7.cs:102).
-    /// - ? and @name placeholders are numbered by position; a name written twice is one
-    ///   parameter (src/DataAccess/DataHelper.cs:87).
+    /// - ? and @name placeholders are numbered by position, each one a parameter of its own
+    ///   (src/DataAccess/DataHelper.cs:87).
     /// - SELECT TOP n becomes LIMIT n at the end of that SELECT (src/ValdaLor/Classes/Custom.cs:429).
     /// - an unnamed expression column is named Expr1000 plus its position
     ///   (src/Licensing/LicenseManager.cs:159).
@@ -46,18 +46,9 @@ namespace System.Data.OleDb
             List<string> literals = new List<string>();
             string s = Mask(sql ?? "", literals);
 
-            List<string> names = new List<string>();
-            s = Regex.Replace(s, @"\?|@[\p{L}\p{N}_]+", m =>
-            {
-                int n = m.Value == "?" ? -1 : names.FindIndex(x => string.Equals(x, m.Value, StringComparison.OrdinalIgnoreCase));
-                if (n < 0)
-                {
-                    names.Add(m.Value);
-                    n = names.Count - 1;
-                }
-                return "@p" + (n + 1);
-            });
-            parameterCount = names.Count;
+            int count = 0;
+            s = Regex.Replace(s, @"\?|@[\p{L}\p{N}_]+", m => "@p" + (++count));
+            parameterCount = count;
 
             foreach (Match m in Regex.Matches(s, @"\bSELECT\s+(?:DISTINCT\s+)?(TOP\s+(\d+)\s+)", RegexOptions.IgnoreCase).Cast<Match>().Reverse())
             {
