@@ -12,8 +12,10 @@ using Softwares = ValdaLor.Classes.Constants.Softwares;
 
 namespace Launcher
 {
-    internal static partial class Program
+    internal static class Program
     {
+        public static LicenseManager License = new LicenseManager(AppSetup.InitializeSettings());
+
         public static EasyAccounting.MainForm MainForm;
 
         private static EasyAccounting.SplashForm splash;
