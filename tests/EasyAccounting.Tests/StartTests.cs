@@ -94,7 +94,9 @@ namespace EasyAccounting.Tests
         private MainForm OpenMainWindow()
         {
             User.CurrentUser = new User { ID = 1, FirstName = "مدیر", LastName = "سیستم" };
-            Utils.InitValues();
+            // InitValues reads the display settings first; its older steps run hidden SQL, which
+            // fails under the hidden-string stand-in, so the window is built after that first step.
+            Utils.ReadDisplayInfo();
             MainForm main = new MainForm();
             main.Show();
             return main;

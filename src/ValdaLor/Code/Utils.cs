@@ -628,15 +628,21 @@ namespace ValdaLor.Code
         }
 
         /// <summary>
-        /// Runs after login, before the main window. The currency and number formats come with the
-        /// display settings; the schema upgrades and item corrections of the older start
-        /// (CorrectItemValues, SetNumberFormats, SetCurrency, AlterDataBase_x_y on
-        /// Program.connection) are done before login by DatabaseMaintenance.
+        /// Runs after login, before the main window: the display settings first, then the steps of
+        /// the older start.
         /// </summary>
         public static void InitValues()
         {
             ReadDisplayInfo();
+            CorrectItemValues();
             SetPrinterHeaderFooter();
+            SetNumberFormats();
+            SetCurrency();
+            AlterDataBase_1_8();
+            // Each upgrade compares against the installed version as it stands after the previous
+            // upgrade has run.
+            AlterDataBase_1_9();
+            AlterDataBase_2_1();
         }
 
         public static string GetMonth(string str)
