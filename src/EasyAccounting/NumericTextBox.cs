@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Globalization;
 using System.Windows.Forms;
 
@@ -23,16 +24,10 @@ namespace EasyAccounting
         /// </summary>
         public double GetValue()
         {
-            var digits = new char[Text.Length];
-            int n = 0;
-            foreach (char c in Text)
-            {
-                if (c == ',' || c == '٬' || char.IsWhiteSpace(c))
-                    continue;
-                digits[n++] = char.IsDigit(c) ? (char)('0' + (int)char.GetNumericValue(c)) : c == '٫' ? '.' : c;
-            }
+            string text = DateFormat.PersianDateHelper.ToEnglishDigits(Text).Replace('٫', '.');
+            text = new string(text.Where(c => c != ',' && c != '٬' && !char.IsWhiteSpace(c)).ToArray());
             double value;
-            return double.TryParse(new string(digits, 0, n), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0;
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0;
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
