@@ -66,7 +66,7 @@ INSERT INTO Settings (ID, Val) VALUES (22, '0|0|False|0|0');                    
 INSERT INTO Settings (ID, Val, Val2) VALUES (23, '0.0.0.0', 'True');             -- version last sent, and sent
 INSERT INTO Settings (ID, Val) VALUES (24, '');                                  -- contract text
 
-CREATE TABLE SystemSettings (SendVersionStatus TEXT, NeedSendVersion BIT, VersionNameSended TEXT);
+CREATE TABLE SystemSettings (SendVersionStatus TEXT, VersionNameSended TEXT);
 
 -- src/ValdaLor/Classes/Pos.cs
 CREATE TABLE [Pos] (ID INTEGER PRIMARY KEY, Name TEXT, MethodID INTEGER, PSPID INTEGER, DeviceID INTEGER, ConType INTEGER, Com TEXT, IP TEXT, BankID INTEGER, Terminal TEXT, [Default] INTEGER, Status BIT);

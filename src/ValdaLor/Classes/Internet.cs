@@ -143,7 +143,7 @@ namespace ValdaLor.Classes
                             Code.Utils.OpenConnection();
 
                             DataHelper.ExecuteCommand(
-                                "UPDATE SystemSettings SET NeedSendVersion=FALSE,VersionNameSended='" +
+                                "UPDATE SystemSettings SET SendVersionStatus='True',VersionNameSended='" +
                                 versionNumber + "';");
 
                             DataHelper.MainConnection.Close();
