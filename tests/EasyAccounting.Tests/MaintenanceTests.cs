@@ -42,13 +42,6 @@ namespace EasyAccounting.Tests
             Directory.Delete(folder, true);
         }
 
-        private void Execute(string sql)
-        {
-            DataHelper.MainConnection.Open();
-            new OleDbCommand(sql, DataHelper.MainConnection).ExecuteNonQuery();
-            DataHelper.MainConnection.Close();
-        }
-
         [Fact]
         public void SchemaUpdate_BacksUpFirst_SurvivesAFailingCommand_AndStillRecordsItsSetting()
         {
@@ -70,9 +63,9 @@ namespace EasyAccounting.Tests
         [Fact]
         public void Subjects_AreListedByCategory_WithTheLanguageOfTheirKind()
         {
-            Execute("INSERT INTO manuproject (SubID, Code, Name, SubMaster, SubMasterID, CreateDate, WhoCreate) VALUES (1, 'C1', 'Goods', 1, 0, '2024-01-02 00:00:00', 'admin')");
-            Execute("INSERT INTO manuproject (SubID, Code, Name, SubMaster, SubMasterID, CreateDate, WhoCreate) VALUES (2, 'S1', 'Pens', 0, 1, '2024-01-03 00:00:00', 'admin')");
-            Execute("INSERT INTO manuproject (SubID, Code, Name, SubMaster, SubMasterID, CreateDate, WhoCreate) VALUES (3, 'S2', '', 0, 9, '2024-01-04 00:00:00', 'clerk')");
+            TestDatabase.Execute("INSERT INTO manuproject (SubID, Code, Name, SubMaster, SubMasterID, CreateDate, WhoCreate) VALUES (1, 'C1', 'Goods', 1, 0, '2024-01-02 00:00:00', 'admin')");
+            TestDatabase.Execute("INSERT INTO manuproject (SubID, Code, Name, SubMaster, SubMasterID, CreateDate, WhoCreate) VALUES (2, 'S1', 'Pens', 0, 1, '2024-01-03 00:00:00', 'admin')");
+            TestDatabase.Execute("INSERT INTO manuproject (SubID, Code, Name, SubMaster, SubMasterID, CreateDate, WhoCreate) VALUES (3, 'S2', '', 0, 9, '2024-01-04 00:00:00', 'clerk')");
             Utils.DisplayData = new DisplayInfo { ShowMobile = 2 };
 
             List<SubjectItem> categories = DatabaseMaintenance.GetAllCategories();

@@ -71,16 +71,6 @@ namespace EasyAccounting.Tests
             }
         }
 
-        private void Execute(string sql, params object[] values)
-        {
-            DataHelper.MainConnection.Open();
-            OleDbCommand command = new OleDbCommand(sql, DataHelper.MainConnection);
-            foreach (object value in values)
-                command.Parameters.AddWithValue("?", value);
-            command.ExecuteNonQuery();
-            DataHelper.MainConnection.Close();
-        }
-
         private static List<string> Numbered(string prefix, int count) => Enumerable.Range(0, count).Select(i => prefix + (char)('a' + i)).ToList();
 
         /// <summary>Shows the invoice parts that the tests look at: number, date, row, count, unit price.</summary>
@@ -144,7 +134,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void PageHeaderAndItemTable_WriteTheCompanyThenTheHeadingsRowsAndTotalsSpanningTheFreeColumns()
         {
-            Execute("UPDATE Settings SET Val = ? WHERE ID = 1", "Acme Trading");
+            TestDatabase.Execute("UPDATE Settings SET Val = ? WHERE ID = 1", "Acme Trading");
             Display.Read();
             Display.Name = 2;
             Display.Logo = 1;
@@ -351,9 +341,9 @@ namespace EasyAccounting.Tests
         public void StockReport_ReadsTheDocumentsLinesAndSumsFromTheStockView()
         {
             ShowInvoiceColumns();
-            Execute("INSERT INTO F_ListByStockRoomWithAmount (UnitUsedCount, UnitUsedTitle, Code, Serial, [Text], Name, Barcode, BuyBarcode, [Count], UnitPrice, Added, Discount, Amount, UnitCount) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+            TestDatabase.Execute("INSERT INTO F_ListByStockRoomWithAmount (UnitUsedCount, UnitUsedTitle, Code, Serial, [Text], Name, Barcode, BuyBarcode, [Count], UnitPrice, Added, Discount, Amount, UnitCount) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                 11, "box", "P-1", "", "blue", "Pen", "6260 ", "", 3.0, 200.0, 60.0, 30.0, 0.0, 5);
-            Execute("INSERT INTO F_ListByStockRoomWithAmount (UnitUsedCount, UnitUsedTitle, Code, Serial, [Text], Name, Barcode, BuyBarcode, [Count], UnitPrice, Added, Discount, Amount, UnitCount) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+            TestDatabase.Execute("INSERT INTO F_ListByStockRoomWithAmount (UnitUsedCount, UnitUsedTitle, Code, Serial, [Text], Name, Barcode, BuyBarcode, [Count], UnitPrice, Added, Discount, Amount, UnitCount) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                 12, "box", "B-2", "", "", "Book", "", "", 2.0, 1000.0, 0.0, 0.0, 0.0, 5);
 
             Utils.OpenConnection();
@@ -369,9 +359,9 @@ namespace EasyAccounting.Tests
         {
             const string chequeSource = "فروش نقدی";
             Display.FactorFinance = 2;
-            Execute("INSERT INTO djfinance (djFinanceID, FinanceDate, PersonID, PersonName, FinancePrice, FinanceDesc, FinanceType, BankID, BankName, FactorType, FactorID, UserID, FinancePeygiri) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+            TestDatabase.Execute("INSERT INTO djfinance (djFinanceID, FinanceDate, PersonID, PersonName, FinancePrice, FinanceDesc, FinanceType, BankID, BankName, FactorType, FactorID, UserID, FinancePeygiri) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                 31, new DateTime(2024, 5, 1), 4, "Nima", 250000.0, "", StringLookup.Lookup(7276), -1, "", 1, 9, 1, "");
-            Execute("INSERT INTO easy_accounting_checks (Check_ID, Check_Number, Debtor_PersonID, Debtor_PersonName, Check_BankID, Check_BankName, Check_To, Check_IssueDate, Check_Price, Check_Status, Check_Desc, Check_Date, Check_Type, Check_Bank, Check_Branch, Check_AccountNumber, Check_Sayyad, Financial_DebtorFinanceType, Financial_DebtorFinanceID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+            TestDatabase.Execute("INSERT INTO easy_accounting_checks (Check_ID, Check_Number, Debtor_PersonID, Debtor_PersonName, Check_BankID, Check_BankName, Check_To, Check_IssueDate, Check_Price, Check_Status, Check_Desc, Check_Date, Check_Type, Check_Bank, Check_Branch, Check_AccountNumber, Check_Sayyad, Financial_DebtorFinanceType, Financial_DebtorFinanceID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                 7, "CHQ-88", 4, "Nima", 1, "", "Acme", new DateTime(2024, 6, 1), 250000.0, "", "", new DateTime(2024, 6, 1), "", "", "", "", "", 4, 31);
 
             Utils.OpenConnection();

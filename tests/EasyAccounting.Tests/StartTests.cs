@@ -78,18 +78,6 @@ namespace EasyAccounting.Tests
             return new OleDbConnection("Provider = Microsoft.ACE.OLEDB.12.0; Data Source = " + file + " ; Jet OlEdB:DataBase PassWord = 1");
         }
 
-        private void Execute(string sql, params object[] values)
-        {
-            DataHelper.MainConnection.Open();
-            OleDbCommand command = new OleDbCommand(sql, DataHelper.MainConnection);
-            foreach (object value in values)
-            {
-                command.Parameters.AddWithValue("@x", value);
-            }
-            command.ExecuteNonQuery();
-            DataHelper.MainConnection.Close();
-        }
-
         /// <summary>The main window as Launcher.Program opens it after the login.</summary>
         private MainForm OpenMainWindow()
         {
@@ -173,7 +161,7 @@ namespace EasyAccounting.Tests
         public void MainWindow_BehindTheLicence_OpensWithItsMenus_TheUsersNameAndTodaysPersianDate()
         {
             // An entry made today: no backup reminder.
-            Execute("INSERT INTO tblProducts ([time]) VALUES (?)", DateTime.Now);
+            TestDatabase.Execute("INSERT INTO tblProducts ([time]) VALUES (?)", DateTime.Now);
             using (MainForm main = OpenMainWindow())
             {
                 string[] status = main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
@@ -194,8 +182,8 @@ namespace EasyAccounting.Tests
         [Fact]
         public void MainWindow_OpensTheDueReminders_AndWarnsWhenNothingWasEverEntered()
         {
-            Execute("INSERT INTO reminders (rid, [date], remind, IsSeen, Expire) VALUES (1, ?, ?, FALSE, ?)", DateTime.Today, "call the bank", DateTime.Today.AddDays(-1));
-            Execute("INSERT INTO reminders (rid, [date], remind, IsSeen, Expire) VALUES (2, ?, ?, TRUE, ?)", DateTime.Today, "seen", DateTime.Today.AddDays(-1));
+            TestDatabase.Execute("INSERT INTO reminders (rid, [date], remind, IsSeen, Expire) VALUES (1, ?, ?, FALSE, ?)", DateTime.Today, "call the bank", DateTime.Today.AddDays(-1));
+            TestDatabase.Execute("INSERT INTO reminders (rid, [date], remind, IsSeen, Expire) VALUES (2, ?, ?, TRUE, ?)", DateTime.Today, "seen", DateTime.Today.AddDays(-1));
             using (MainForm main = OpenMainWindow())
             {
                 // The warning is a message, not a backup made under its text.

@@ -21,5 +21,16 @@ namespace EasyAccounting.Tests
             Assert.Equal(0, sqlite.ExitCode);
             return new OleDbConnection("Provider = Microsoft.ACE.OLEDB.12.0; Data Source = " + file + " ; Jet OlEdB:DataBase PassWord = 1");
         }
+
+        /// <summary>Runs one statement on the program's closed main connection, the values bound by position.</summary>
+        public static void Execute(string sql, params object[] values)
+        {
+            DataAccess.DataHelper.MainConnection.Open();
+            OleDbCommand command = new OleDbCommand(sql, DataAccess.DataHelper.MainConnection);
+            foreach (object value in values)
+                command.Parameters.AddWithValue("?", value);
+            command.ExecuteNonQuery();
+            DataAccess.DataHelper.MainConnection.Close();
+        }
     }
 }
