@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AppShell;
+using DataAccess;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The program begun behind the licence, as DESIGN says, on a database made from data/schema.sql:
+    /// the login with the seeded administrator, the display settings (the first step of InitValues)
+    /// and the main window. Each message box that opens is closed and its text kept in Messages.
+    /// A screen test derives from it and opens its screen as MainForm's handler does.
+    /// </summary>
+    public abstract class ProgramSession : IDisposable
+    {
+        protected readonly string Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        protected readonly List<string> Messages = new List<string>();
+        protected readonly MainForm Main;
+        private readonly OleDbConnection savedConnection = DataHelper.MainConnection;
+        private readonly string savedDirectory;
+        private readonly DisplayInfo savedDisplay = Utils.DisplayData;
+        private readonly User savedUser = User.CurrentUser;
+        private readonly Timer boxCloser = new Timer { Interval = 100 };
+
+        protected ProgramSession()
+        {
+            _ = Launcher.Program.License;
+            AppSetup.InitializeSettings();
+            savedDirectory = AppSetup.ExecutableDirectory;
+            DataHelper.MainConnection = TestDatabase.Create(Folder);
+            AppSetup.ExecutableDirectory = Folder;
+            User.CurrentUser = new User();
+            boxCloser.Tick += (s, e) =>
+            {
+                foreach (MessageBoxFa box in Application.OpenForms.OfType<MessageBoxFa>().ToList())
+                {
+                    Messages.Add(box.Controls.OfType<Label>().Single().Text);
+                    box.Close();
+                }
+            };
+            boxCloser.Start();
+
+            using (LoginForm login = new LoginForm())
+            {
+                login.Show();
+                TextBox[] boxes = login.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "admin";
+                boxes[1].Text = "admin";
+                login.AcceptButton.PerformClick();
+            }
+            Utils.ReadDisplayInfo();
+            Main = new MainForm();
+            Main.Show();
+            // A new database warns that no backup was made: the session begins after it.
+            Messages.Clear();
+        }
+
+        /// <summary>Runs answer on each form of type T that opens (a dialog waits for it) until the session ends.</summary>
+        protected void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && seen.Add(f)).ToList())
+                    answer(form);
+            };
+            timer.Start();
+            Disposed += timer.Dispose;
+        }
+
+        private event Action Disposed;
+
+        public virtual void Dispose()
+        {
+            Disposed?.Invoke();
+            boxCloser.Dispose();
+            Main.Dispose();
+            DataHelper.MainConnection.Close();
+            DataHelper.MainConnection = savedConnection;
+            AppSetup.ExecutableDirectory = savedDirectory;
+            Utils.DisplayData = savedDisplay;
+            User.CurrentUser = savedUser;
+            Directory.Delete(Folder, true);
+        }
+    }
+}
