@@ -34,7 +34,7 @@ namespace EasyAccounting
                             var cmnu = mnu.DropDownItems[k];
                             if (cmnu.Tag != null && cmnu.Tag.ToString() != "")
                             {
-                                if (cmnu.Tag.ToString() == access.FormTag && access.TypesEnable[0])
+                                if (cmnu.Tag.ToString() == access.FormTag && !access.TypesEnable[0])
                                 {
                                     cmnu.Visible = false;
                                     cmnu.Enabled = false;
@@ -45,7 +45,7 @@ namespace EasyAccounting
                     for (int k = 0; k < CollapsibleToolStrip.Items.Count; k++)
                     {
                         var cmn = (ToolStripButton)CollapsibleToolStrip.Items[k];
-                        if (cmn.Tag.ToString() == access.FormTag && access.TypesEnable[0])
+                        if (cmn.Tag.ToString() == access.FormTag && !access.TypesEnable[0])
                         {
                             cmn.Visible = false;
                             cmn.Enabled = false;
@@ -55,7 +55,7 @@ namespace EasyAccounting
                     for (int k = 0; k < EmptyAreaContextMenu.Items.Count; k++)
                     {
                         var cmn = (ToolStripMenuItem)EmptyAreaContextMenu.Items[k];
-                        if (cmn.Tag.ToString() == access.FormTag && access.TypesEnable[0])
+                        if (cmn.Tag.ToString() == access.FormTag && !access.TypesEnable[0])
                         {
                             cmn.Visible = false;
                             cmn.Enabled = false;
@@ -81,6 +81,36 @@ namespace EasyAccounting
                     }
                 }
                 ExtensionInfoMenuItem.Visible = ExtensionInfoMenuItem.Enabled = ExtensionMenuItem.Enabled;
+            }
+        }
+
+        /// <summary>
+        /// True when the logged-in user may view the form with this name (FormName); otherwise the
+        /// user is told, and the screen is not opened.
+        /// </summary>
+        private bool HasFormAccess(string formName)
+        {
+            return ValdaLor.Classes.UserAccess.GetFromTag(formName).HasAccess(ValdaLor.Classes.AccessRules.View, true);
+        }
+
+        private bool Login(ValdaLor.Classes.UGPerms permission)
+        {
+            return Login(permission.ToString());
+        }
+
+        /// <summary>
+        /// Asks the logged-in user to log in again before a screen that the code gates so; what is
+        /// asked for is the dialog's caption. True only when the same user logs in; the logged-in
+        /// user stays as before either way.
+        /// </summary>
+        private bool Login(string caption)
+        {
+            var current = ValdaLor.Classes.User.CurrentUser;
+            using (var login = new LoginForm { Text = caption })
+            {
+                bool same = login.ShowDialog(this) == DialogResult.OK && ValdaLor.Classes.User.CurrentUser.ID == current.ID;
+                ValdaLor.Classes.User.CurrentUser = current;
+                return same;
             }
         }
 

@@ -1,16 +1,25 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
+using RES = EasyAccounting.Resources;
 
 namespace EasyAccounting
 {
     public partial class MainForm
     {
+        /// <summary>A menu item of a handler that no declared item stands for.</summary>
+        private static ToolStripMenuItem MenuItem(string text, string formName, EventHandler click)
+        {
+            var item = new ToolStripMenuItem(text) { Tag = formName };
+            item.Click += click;
+            return item;
+        }
+
         /// <summary>
         /// Creates and lays out the window's controls: the menu strip, the toolbar (its eleven
         /// buttons in the order of SetToolbarImageSize's images), the tab strip, the clock, the status
-        /// strip, the empty-area and tray menus and the tray icon. Only the handlers of MainForm.cs and
-        /// MainForm.4.cs are wired; the menus' and buttons' handlers stand in MainForm.2.cs and
-        /// MainForm.3.cs, which come into the build with the screens they open.
+        /// strip, the empty-area and tray menus and the tray icon, and wires the handlers of MainForm.cs
+        /// through MainForm.4.cs to them.
         /// </summary>
         private void InitializeComponent()
         {
@@ -203,6 +212,177 @@ namespace EasyAccounting
             this.windowMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.closeAllMenuItem, this.cascadeMenuItem, this.tileMenuItem, this.arrangeMenuItem, this.nextTabMenuItem, this.previousTabMenuItem });
             this.helpMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.contentsMenuItem, this.tutorialMenuItem, this.supportMenuItem, this.websiteMenuItem, this.registerMenuItem, this.updateMenuItem, this.licenseMenuItem, this.aboutMenuItem });
             this.ExtensionInfoMenuItem.DropDownItems.Add(this.ExtensionMenuItem);
+            // The handlers of MainForm.2.cs and MainForm.3.cs: each on the item or button that stands
+            // for its screen; a handler with no such item gets one under the menu of its subject. The
+            // Tag is the form's name where the handler checks the user's access to it.
+            this.exitMenuItem.Click += this.CloseMainForm;
+            this.customersMenuItem.Click += this.OpenPersonList;
+            this.customersMenuItem.Tag = RES.FormName.PersonListForm;
+            this.productsMenuItem.Click += this.OpenProductList;
+            this.productsMenuItem.Tag = RES.FormName.ProductListForm;
+            this.priceListMenuItem.Click += this.OpenProductPriceReport;
+            this.editMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("گروه های اشخاص", "frmPersonGroupsList", this.OpenPersonGroupList),
+                MenuItem("گروه های کالا", RES.FormName.GroupListForm, this.OpenProductGroupList),
+                MenuItem("زیر گروه ها", RES.FormName.UnitListForm, this.OpenProductSubList),
+                MenuItem("واحدها", RES.FormName.UnitListForm, this.OpenUnitList),
+                MenuItem("خدمات", RES.FormName.ServiceListForm, this.OpenServiceList),
+            });
+            this.invoicesMenuItem.Click += this.OpenSellFactorList;
+            this.invoicesMenuItem.Tag = RES.FormName.SellFactorListForm;
+            this.purchaseMenuItem.Click += this.OpenBuyFactorList;
+            this.purchaseMenuItem.Tag = RES.FormName.BuyFactorListForm;
+            this.returnsMenuItem.Click += this.OpenBackFactorList;
+            this.returnsMenuItem.Tag = RES.FormName.BackFactorListForm;
+            this.stockMenuItem.Click += this.ShowKardexReport;
+            this.storeMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("پیش فاکتورها", RES.FormName.PreSellFactorListForm, this.OpenPreSellFactorList),
+                MenuItem("مرجوعی ها", RES.FormName.ReturnFactorListForm, this.OpenReturnFactorList),
+                MenuItem("فروش سریع", "", this.OpenQuickSellForm),
+            });
+            this.accountsMenuItem.Click += this.OpenAllBankList;
+            this.accountsMenuItem.Tag = RES.FormName.AllBankListForm;
+            this.cashMenuItem.Click += this.OpenFundFinancialList;
+            this.bankMenuItem.Click += this.OpenBankList;
+            this.bankMenuItem.Tag = RES.FormName.BankListForm;
+            this.checksMenuItem.Click += this.OpenSellCheckList;
+            this.expensesMenuItem.Click += this.OpenCostList;
+            this.incomeMenuItem.Click += this.OpenIncomeList;
+            this.assetsMenuItem.Click += this.OpenAssetList;
+            this.FinanceMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("دریافت ها", "", this.OpenReceivedList),
+                MenuItem("پرداخت ها", "", this.OpenPayList),
+                MenuItem("برداشت ها", "", this.OpenHarvestList),
+                MenuItem("بدهکاران", "", this.OpenDebtorList),
+                MenuItem("بستانکاران", "", this.OpenCreditorList),
+                MenuItem("انتقال ها", RES.FormName.TransferListForm, this.OpenTransferList),
+                MenuItem("معاملات", "", this.OpenDealingList),
+                MenuItem("چک های پرداختی", "", this.OpenBuyCheckList),
+                MenuItem("دسته چک ها", "", this.OpenCheckbookList),
+                MenuItem("چاپ چک", "", this.OpenBuyCheckPrintDialog),
+                MenuItem("انواع هزینه", RES.FormName.CostTypeListForm, this.OpenCostTypeList),
+                MenuItem("انواع درآمد", RES.FormName.IncomeTypeListForm, this.OpenIncomeTypeList),
+            });
+            this.reportsMenuItem.Click += this.ShowFullReport;
+            this.salesReportMenuItem.Click += this.ShowSellFactorReport;
+            this.ledgerMenuItem.Click += this.ShowKolLedgerReport;
+            this.journalMenuItem.Click += this.ShowDailyLedgerReport;
+            this.trialBalanceMenuItem.Click += this.OpenTarazAzmayeshiReport;
+            this.balanceSheetMenuItem.Click += this.OpenTaraznamehReport;
+            this.profitLossMenuItem.Click += this.ShowProfitReport;
+            this.ReportMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("گزارش خرید", "", this.ShowBuyFactorReport),
+                MenuItem("گزارش برگشتی", "", this.ShowBackFactorReport),
+                MenuItem("گزارش مرجوعی", "", this.OpenReturnFactorReport),
+                MenuItem("گزارش فاکتورها", "", this.OpenFactorReport),
+                MenuItem("گزارش پیش فاکتور", "", this.OpenPreSellFactorReport),
+                MenuItem("گزارش اشخاص", "", this.ShowPersonReport),
+                MenuItem("گزارش کالا", "", this.ShowProductReport),
+                MenuItem("گزارش خدمات", "", this.ShowServiceReport),
+                MenuItem("گزارش سود فاکتور", "", this.ShowProfitFactorReport),
+                MenuItem("گزارش دریافت", "", this.ShowReceivedFinanceReport),
+                MenuItem("گزارش پرداخت", "", this.ShowPayFinanceReport),
+                MenuItem("گزارش برداشت", "", this.OpenHarvestFinanceReport),
+                MenuItem("گزارش صندوق", "", this.OpenFundFinanceReport),
+                MenuItem("گزارش هزینه", "", this.ShowCostReport),
+                MenuItem("گزارش درآمد", "", this.ShowIncomeReport),
+                MenuItem("گزارش مالی", "", this.ShowFinancialReport),
+                MenuItem("گزارش بانک", "", this.ShowBankReport),
+                MenuItem("گزارش چک دریافتی", "", this.ShowSellCheckReport),
+                MenuItem("گزارش چک پرداختی", "", this.ShowBuyCheckReport),
+                MenuItem("گزارش انتقال", "", this.ShowTransferReport),
+                MenuItem("گزارش معاملات", "", this.OpenDealingReport),
+                MenuItem("گزارش بدهکار و بستانکار", "", this.ShowCreditorDebtorReport),
+                MenuItem("گزارش گردش", "", this.OpenGardeshReport),
+                MenuItem("گزارش دارایی", "", this.OpenAssetReport),
+                MenuItem("گزارش پشتیبان ها", "", this.OpenBackupReport),
+                MenuItem("گزارش کاربران", "", this.OpenUserLogReport),
+                MenuItem("دفتر معین", "", this.ShowMoeenLedgerReport),
+                MenuItem("دفتر معین حساب ها", "", this.OpenDaftarMHReport),
+                MenuItem("دفتر تجاری", "", this.OpenDaftarTejariReport),
+                MenuItem("نمودار فاکتورها", "", this.OpenFactorChart),
+                MenuItem("نمودار مالی", "", this.OpenFinanceChart),
+            });
+            this.backupMenuItem.Click += this.ShowBackupDialog;
+            this.backupMenuItem.Tag = RES.FormName.BackupForm;
+            this.restoreMenuItem.Click += this.ShowRestoreDialog;
+            this.restoreMenuItem.Tag = RES.FormName.RestoreForm;
+            this.BackupMenuItem.Click += this.ShowAutoBackupDialog;
+            this.DatabaseMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("پشتیبان اینترنتی", "", this.OpenWebBackupDialog),
+                MenuItem("سال مالی جدید", "", this.OpenNewYearDialog),
+                MenuItem("بهینه سازی", "", this.ShowDatabaseOptimiseDialog),
+                MenuItem("بازنشانی اطلاعات", "", this.ShowDatabaseResetDialog),
+            });
+            this.optionsMenuItem.Click += this.ShowGeneralSettings;
+            this.optionsMenuItem.Tag = RES.FormName.SettingForm;
+            this.printSetupMenuItem.Click += this.ShowPrintSettingsDialog;
+            this.SettingsMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("تنظیمات پیشرفته", RES.FormName.SettingForm, this.ShowAdvancedSettings),
+                MenuItem("تنظیمات سیستم", "", this.OpenMainSettings),
+            });
+            this.toolsMenuItem.Click += this.OpenMainTools;
+            this.reminderMenuItem.Click += this.OpenReminderList;
+            this.reminderMenuItem.Tag = RES.FormName.ReminderListForm;
+            this.ToolsMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("دفترچه تلفن", RES.FormName.TellListForm, this.OpenTellList),
+                MenuItem("بررسی اطلاعات", RES.FormName.CheckingForm, this.ShowCheckingDialog),
+                MenuItem("ارسال پیامک گروهی", "", this.ShowSmsGroupSendDialog),
+                MenuItem("دستگاه های کارتخوان", "", this.OpenPosList),
+                MenuItem("پرداخت با کارتخوان", "", this.OpenPosPriceDialog),
+                MenuItem("سرگرمی", "", this.OpenGameTools),
+            });
+            this.userMenuItem.Click += this.OpenUserList;
+            this.userMenuItem.Tag = RES.FormName.UserListForm;
+            this.passwordMenuItem.Click += this.OpenChangePasswordDialog;
+            this.logMenuItem.Click += this.OpenUserLogReport;
+            this.companyMenuItem.Click += this.ShowProfileDialog;
+            this.companyMenuItem.Tag = RES.FormName.ProfileForm;
+            this.yearMenuItem.Click += this.OpenNewYearDialog;
+            this.closeAllMenuItem.Click += this.CloseAllChildForms;
+            this.contentsMenuItem.Click += this.ShowPdfDocumentOne;
+            this.contentsMenuItem.Tag = RES.FormName.PdfForm;
+            this.tutorialMenuItem.Click += this.ShowPdfDocumentTwo;
+            this.tutorialMenuItem.Tag = RES.FormName.PdfForm;
+            this.supportMenuItem.Click += this.LaunchPrimaryLink;
+            this.websiteMenuItem.Click += this.LaunchTertiaryLink;
+            this.updateMenuItem.Click += this.ShowUpdateDialog;
+            this.licenseMenuItem.Click += this.ShowValdaLorDialog;
+            this.licenseMenuItem.Tag = RES.FormName.ValdaLorForm;
+            this.aboutMenuItem.Click += this.ShowAboutDialog;
+            this.aboutMenuItem.Tag = RES.FormName.AboutForm;
+            this.helpMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+            {
+                MenuItem("راهنمای کاربر", "", this.LaunchSecondaryLink),
+                MenuItem("تاریخچه نسخه ها", RES.FormName.HistoryForm, this.OpenHistoryList),
+                MenuItem("نظرات", RES.FormName.CommentListForm, this.OpenCommentList),
+            });
+            this.ToggleToolbarItem.Click += this.ToggleToolbarVisibility;
+            this.TertiaryMenuItem.DropDownItems.Add(MenuItem("اجرای دوباره برنامه", "", this.RestartApplication));
+            this.ExtensionMenuItem.Click += this.ShowExtensionDialog;
+            this.customersToolButton.Click += this.OpenPersonList;
+            this.productsToolButton.Click += this.OpenProductList;
+            this.newToolButton.Click += this.OpenBuyFactorList;
+            this.saveToolButton.Click += this.OpenPreSellFactorList;
+            this.invoiceToolButton.Click += this.OpenSellFactorList;
+            this.refreshToolButton.Click += this.ShowBuyFactorReport;
+            this.helpToolButton.Click += this.ShowSellFactorReport;
+            this.reportToolButton.Click += this.ShowFullReport;
+            this.backupToolButton.Click += this.ShowBackupDialog;
+            this.licenseToolButton.Click += this.ShowExtensionDialog;
+            this.ClockToggleLabel.Click += this.ToggleClockVisibility;
+            this.trayBackupMenuItem.Click += this.ShowBackupDialog;
+            this.trayUpdateMenuItem.Click += this.ShowUpdateDialog;
+            this.trayToolsMenuItem.Click += this.OpenMainTools;
+            this.trayHelpMenuItem.Click += this.ShowPdfDocumentOne;
+            this.trayExitMenuItem.Click += this.CloseMainForm;
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileMenuItem, this.editMenuItem, this.storeMenuItem, this.FinanceMenuItem, this.ReportMenuItem, this.DatabaseMenuItem, this.SettingsMenuItem, this.ToolsMenuItem, this.SystemMenuItem, this.viewMenuItem, this.windowMenuItem, this.helpMenuItem, this.ToggleToolbarItem, this.SecondaryMenuItem, this.TertiaryMenuItem, this.ExtensionInfoMenuItem });
             this.menuStrip1.MdiWindowListItem = this.windowMenuItem;
             this.menuStrip1.Name = "menuStrip1";
@@ -214,6 +394,12 @@ namespace EasyAccounting
             {
                 item.Tag = "";
             }
+            this.customersToolButton.Tag = RES.FormName.PersonListForm;
+            this.productsToolButton.Tag = RES.FormName.ProductListForm;
+            this.newToolButton.Tag = RES.FormName.BuyFactorListForm;
+            this.saveToolButton.Tag = RES.FormName.PreSellFactorListForm;
+            this.invoiceToolButton.Tag = RES.FormName.SellFactorListForm;
+            this.backupToolButton.Tag = RES.FormName.BackupForm;
             this.CollapsibleToolStrip.ImageScalingSize = new Size(48, 48);
             this.CollapsibleToolStrip.GripStyle = ToolStripGripStyle.Hidden;
             this.CollapsibleToolStrip.Name = "CollapsibleToolStrip";
@@ -270,6 +456,10 @@ namespace EasyAccounting
             this.Text = Program.SoftwareName;
             this.WindowState = FormWindowState.Maximized;
             this.Load += this.MainForm_Load;
+            this.Resize += this.RelayoutMenuStrip;
+            this.KeyPreview = true;
+            this.KeyDown += this.OnCloseActiveChildKey;
+            this.FormClosing += this.ConfirmExitOnClose;
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.CollapsibleToolStrip.ResumeLayout(false);

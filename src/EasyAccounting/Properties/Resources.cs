@@ -7,7 +7,7 @@ namespace EasyAccounting.Properties
     /// gives (Person_48 is 48x48; a name without a size is 16x16); each text says what its name
     /// says.
     /// </summary>
-    internal static class Resources
+    internal class Resources
     {
         private static Bitmap Blank(int size)
         {
