@@ -21,15 +21,15 @@ namespace PosTerminal
         public string IpAddress { get; set; }
         public int TcpPort { get; set; }
         public int TransactionType { get; set; }
-        public string Language { get; set; }
+        public string Language { get; set; } = "";
         public int OtherAmount { get; set; } = 1;
         public int RequestType { get; set; } = 1;
-        public string SerialNumber { get; set; }
+        public string SerialNumber { get; set; } = "";
         public string SerialPort { get; set; }
-        public string TerminalId { get; set; }
-        public string MerchantId { get; set; }
-        public string PaymentId { get; set; }
-        public string BillId { get; set; }
+        public string TerminalId { get; set; } = "";
+        public string MerchantId { get; set; } = "";
+        public string PaymentId { get; set; } = "";
+        public string BillId { get; set; } = "";
         public ConnectionType Connection { get; set; }
 
         public String Request { get; private set; }
@@ -218,8 +218,8 @@ namespace PosTerminal
                 socket.Send(buffer);
                 k = socket.Receive(bytIn);
 
-                // The chars array still has the length of the first reply, so this second decode
-                // must fit in it. A longer second reply throws.
+                // The second reply gets an array of its own length.
+                chars = new char[k];
                 d.GetChars(bytIn, 0, k, chars, 0);
 
                 response = new string(chars);
@@ -250,11 +250,11 @@ namespace PosTerminal
             else
             {
                 // Each variable field is sent as a two-digit length followed by the value, so
-                // every value must be at most 99 characters. Any property left null throws here.
-                // The leading type digit comes from the RequestType property, not from the
-                // requestType argument.
+                // every value must be at most 99 characters. A field not set is sent empty ("00").
+                // The leading type digit is the requestType argument, so the follow-up of a type-2
+                // exchange goes as type 1.
                 return "006"
-                + RequestType.ToString("0")
+                + requestType.ToString("0")
                 + MerchantId.Length.ToString("00")
                 + MerchantId
                 + Amount.Length.ToString("00")
@@ -366,10 +366,11 @@ namespace PosTerminal
                 timer.Stop();
                 return;
             }
-            String request = MakeRequest(RequestType);
+            // The follow-up is the type-1 request, written on the port that SerialPort_DataReceived
+            // closed after the first reply, so it is opened again.
+            String request = MakeRequest(1);
             Byte[] buffer = System.Text.Encoding.ASCII.GetBytes(request);
-            // This writes on the port that SerialPort_DataReceived has already closed after the
-            // first reply.
+            serialPort.Open();
             serialPort.Write(buffer, 0, buffer.Length);
         }
     }

@@ -172,9 +172,9 @@ namespace ValdaLor.Classes
             int i = a.IndexOf("<message>");
             if (i >= 0)
             {
-                // The cut starts at i + 5, so part of the opening tag stays at the front of the
-                // result. Text after the closing tag is dropped only when "</message>" is found.
-                a = a.Substring(i + 5);
+                // The cut starts after the nine characters of "<message>". Text after the closing
+                // tag is dropped only when "</message>" is found.
+                a = a.Substring(i + 9);
                 int k = a.IndexOf("</message>");
                 if (k >= 0)
                 {
@@ -301,10 +301,11 @@ namespace ValdaLor.Classes
             Com += String.IsNullOrEmpty(Com) ? "\"\"" : "";
 
             // The watcher is armed before the process starts so that a fast write of the output
-            // file is not missed. It watches the executable's folder, which is where the relative
-            // .\Output path resolves only when the working directory is that folder.
+            // file is not missed. It watches the executable's folder and its subfolders, so that it
+            // sees the file in .\Output when the working directory is that folder.
             watcher = new FileSystemWatcher();
             watcher.Path = Path.GetDirectoryName(Application.ExecutablePath);
+            watcher.IncludeSubdirectories = true;
             watcher.Filter = Path.GetFileName(OutputFile);
             watcher.EnableRaisingEvents = true;
             watcher.Changed += OutputFile_Changed;
@@ -983,9 +984,9 @@ namespace ValdaLor.Classes
             List<Pos> res = new List<Pos>();
             Utils.OpenConnection();
 
-            // When status is null, no filter is applied. The Default-descending order puts the
-            // default terminal first.
-            OleDbDataReader reader = new OleDbCommand("SELECT * FROM [Pos] " + (!status.HasValue ? "" : String.Format(@"WHERE [Status]={0}", status)) + (useDefaultOrder ? @" ORDER BY [ID] ASC" : @" ORDER BY [Default] DESC"), DataHelper.MainConnection).ExecuteReader();
+            // When status is null, no filter is applied. The default order, Default descending,
+            // puts the default terminal first; otherwise the rows come by ID.
+            OleDbDataReader reader = new OleDbCommand("SELECT * FROM [Pos] " + (!status.HasValue ? "" : String.Format(@"WHERE [Status]={0}", status)) + (useDefaultOrder ? @" ORDER BY [Default] DESC" : @" ORDER BY [ID] ASC"), DataHelper.MainConnection).ExecuteReader();
 
             while (reader.Read())
             {
@@ -1044,12 +1045,13 @@ namespace ValdaLor.Classes
         }
         public static int Insert(Pos item)
         {
-            int res = DataHelper.InsertWithNewId(CreateQueryFields(item, false), "[Pos]");
+            // DataHelper puts the table name in brackets itself.
+            int res = DataHelper.InsertWithNewId(CreateQueryFields(item, false), "Pos");
             return (res);
         }
         public static int Update(Pos item)
         {
-            int res = DataHelper.UpdateRecordWithConnection(CreateQueryFields(item, true), "[Pos]");
+            int res = DataHelper.UpdateRecordWithConnection(CreateQueryFields(item, true), "Pos");
             return (res);
         }
         public static void Delete(int id)
@@ -1060,8 +1062,8 @@ namespace ValdaLor.Classes
         }
         public static bool CheckDuplicate(int id, string name)
         {
-            // Compares the trimmed name. name must not be null.
-            return DataHelper.HasRecord("[Pos]", "[Name]", name.Trim(), "[ID]", id);
+            // Compares the trimmed name. name must not be null. DataHelper brackets the names itself.
+            return DataHelper.HasRecord("Pos", "Name", name.Trim(), "ID", id);
         }
         #endregion
 

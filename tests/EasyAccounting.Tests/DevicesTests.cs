@@ -1,0 +1,103 @@
+using System;
+using System.Data.OleDb;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using DataAccess;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// Card terminals: a sale sent through Pos to the terminal that the device's row in [Pos] names,
+    /// with a small TCP listener on 127.0.0.1 playing the Saman terminal.
+    /// </summary>
+    [Collection("Program state")]
+    public class DevicesTests : IDisposable
+    {
+        private const string Rial = "ريال";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly OleDbConnection savedConnection = DataHelper.MainConnection;
+        private readonly DisplayInfo savedDisplay = Utils.DisplayData;
+
+        public DevicesTests()
+        {
+            DataHelper.MainConnection = TestDatabase.Create(folder);
+            Utils.DisplayData = new DisplayInfo { Currency = Rial };
+        }
+
+        public void Dispose()
+        {
+            DataHelper.MainConnection.Close();
+            DataHelper.MainConnection = savedConnection;
+            Utils.DisplayData = savedDisplay;
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>A Saman reply: the header, then each field as a two-digit length and its value.</summary>
+        private static string Reply(string code)
+        {
+            return "000000a" + "0812345678" + "06000017" + "12123456789012" + "03001" + "011" + code.Length.ToString("00") + code + "04****" + "06101500";
+        }
+
+        /// <summary>
+        /// Saves device 7 at the listener's address, sends the amount from a copy of its row as the sale
+        /// form does, and gives back the request that the terminal read and the result that Pos reported.
+        /// </summary>
+        private static string[] SellOnSaman(double amount, string reply)
+        {
+            TcpListener terminal = new TcpListener(IPAddress.Loopback, 0);
+            terminal.Start();
+            string request = null;
+            Task answering = Task.Run(() =>
+            {
+                using (TcpClient client = terminal.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    stream.ReadTimeout = 5000;
+                    byte[] buffer = new byte[1024];
+                    request = Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
+                    byte[] answer = Encoding.ASCII.GetBytes(reply);
+                    stream.Write(answer, 0, answer.Length);
+                }
+            });
+            try
+            {
+                int id = Pos.Insert(new Pos(0, "Saman") { DeviceID = 7, ConType = 1, IP = "127.0.0.1:" + ((IPEndPoint)terminal.LocalEndpoint).Port, Com = "", Terminal = "", Status = true });
+                string result = Sell(Pos.CreateCopy(Pos.Get(id)), amount);
+                Assert.True(answering.Wait(5000));
+                return new[] { request, result };
+            }
+            finally
+            {
+                terminal.Stop();
+            }
+        }
+
+        private static string Sell(Pos pos, double amount)
+        {
+            string result = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            pos.ResultReceived += r => { result = r; done.Set(); };
+            pos.PosSend(amount);
+            Assert.True(done.Wait(10000), "no result from the terminal");
+            return result;
+        }
+
+        [Theory]
+        [InlineData(1500, "92", "0061" + "00" + "041500" + "00" + "00" + "0" + "00" + "00" + "00" + "00" + "01" + "1", "تراكنش با موفقيت انجام شد")]
+        [InlineData(123456789012, "1", "0061" + "00" + "12123456789012" + "00" + "00" + "0" + "00" + "00" + "00" + "00" + "01" + "1", "تراكنش نا موفق است")]
+        public void SaleOnSamanTerminal_SendsTheLengthPrefixedRequest_AndReportsTheAnswer(double amount, string code, string request, string result)
+        {
+            string[] sale = SellOnSaman(amount, Reply(code));
+
+            Assert.Equal(request, sale[0]);
+            Assert.Equal(result, sale[1]);
+        }
+    }
+}
