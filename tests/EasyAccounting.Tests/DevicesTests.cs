@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Net;
@@ -6,6 +7,8 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Linq;
+using System.Windows.Forms;
 using DataAccess;
 using ValdaLor.Classes;
 using ValdaLor.Code;
@@ -98,6 +101,73 @@ namespace EasyAccounting.Tests
 
             Assert.Equal(request, sale[0]);
             Assert.Equal(result, sale[1]);
+        }
+
+        [Fact]
+        public void SaleOnSamanTerminal_ReportsAReplyTooShortAsUnknown()
+        {
+            Assert.Equal("پاسخ ناشناخته", SellOnSaman(1500, "000000a0812")[1]);
+        }
+    }
+
+    /// <summary>The card terminal screens, opened as MainForm's handlers open them.</summary>
+    [Collection("Program state")]
+    public class DeviceScreensTests : ProgramSession
+    {
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        [Fact]
+        public void PosList_AddsADevice_AndDeletesIt()
+        {
+            Framework.PosListForm form = new Framework.PosListForm { MdiParent = Main };
+            form.Show();
+            TextBox[] boxes = All(form).OfType<TextBox>().ToArray();
+            boxes[0].Text = "Saman";
+            All(form).OfType<ComboBox>().First().SelectedIndex = 6;
+            boxes[1].Text = "127.0.0.1:1362";
+            ListView list = All(form).OfType<ListView>().Single();
+            Func<string, Button> button = text => All(form).OfType<Button>().Single(b => b.Text == text);
+
+            button("افزودن").PerformClick();
+
+            Pos saved = Pos.GetList(null, false).Single();
+            Assert.Equal(new object[] { "Saman", 7, 1, "127.0.0.1:1362", true }, new object[] { saved.Name, saved.DeviceID, saved.ConType, saved.IP, saved.Status });
+            Assert.Equal("مرکزپرداخت سامان", list.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+
+            list.Items[0].Selected = true;
+            button("حذف").PerformClick();
+
+            Assert.Empty(Pos.GetList(null, false));
+            Assert.Empty(list.Items);
+            Assert.Empty(Messages);
+        }
+
+        [Fact]
+        public void PosPrice_SendsTheAmountToTheChosenDevice_AndShowsItsAnswer()
+        {
+            // The default device comes first in the form's choice; device 6 stands in stubs/Pos with no terminal behind it.
+            Pos.Insert(new Pos(0, "Saman") { DeviceID = 7, ConType = 1, IP = "127.0.0.1:1", Com = "", Terminal = "", Status = true });
+            Pos.Insert(new Pos(0, "Pasargad") { DeviceID = 6, ConType = 1, IP = "127.0.0.1", Com = "", Terminal = "", Default = 1, Status = true });
+            // The seeded currency row spells rial with a Persian yeh, which Pos refuses; Pos and CurrencyLabel spell it so.
+            Utils.DisplayData.Currency = "ريال";
+            string shown = null;
+            WhenShown<Tools.PosPriceForm>(form =>
+            {
+                All(form).OfType<NumericTextBox>().Single().Text = "1500";
+                All(form).OfType<Button>().Single().PerformClick();
+                Label result = All(form).OfType<Label>().Last();
+                for (DateTime end = DateTime.Now.AddSeconds(10); result.Text == "" && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+                shown = result.Text;
+                form.Close();
+            });
+
+            new Tools.PosPriceForm().ShowDialog();
+
+            Assert.Equal("عدم برقراری ارتباط با پوز پاسارگاد", shown);
         }
     }
 }
