@@ -45,7 +45,7 @@ INSERT INTO Settings (ID, Val) VALUES (3, '');                                  
 INSERT INTO Settings (ID, Val) VALUES (4, 'B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#100#80#60#80');
 INSERT INTO Settings (ID, Val) VALUES (5, 'False#7#');                           -- backup: auto, days, folder
 INSERT INTO Settings (ID, Val) VALUES (6, '0#0');                                -- rounding of money and values: no decimals
-INSERT INTO Settings (ID, Val) VALUES (7, 'ریال');                               -- currency
+INSERT INTO Settings (ID, Val) VALUES (7, 'ريال');                               -- currency
 INSERT INTO Settings (ID, Val) VALUES (8, '1 0 0');                              -- table lines
 -- Show values: 94 flags (1 = hidden, 2 = shown), 7, 42 and 43 unused; number, date and entry-date language 0.
 INSERT INTO Settings (ID, Val) VALUES (9, '1#1#1#1#1#1#1##1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1###1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#0#0#1#1#1#1#1#1#1#1#1#1#1#1#0#1#1#1#1#1#1#1#1#1#1#1#1#1#1');

@@ -36,7 +36,7 @@ namespace EasyAccounting.Tests
         {
             DisplayInfo info = new DisplayInfo();
             info.Read();
-            Assert.Equal("ریال", info.Currency);
+            Assert.Equal("ريال", info.Currency);
             Assert.Equal(1, info.ShowPercent);
             Assert.Equal(new DateTime(2017, 1, 1), info.LastBackup);
             Assert.True(info.SendVersionStatus);
@@ -50,7 +50,7 @@ namespace EasyAccounting.Tests
             Assert.Equal(2, again.ShowPercent);
             Assert.Equal(1, again.DateLanguage);
             Assert.Equal("100", again.LogoSizeA4);
-            Assert.Equal("ریال", again.Currency);
+            Assert.Equal("ريال", again.Currency);
         }
 
         [Fact]

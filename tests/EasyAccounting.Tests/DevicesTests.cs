@@ -151,8 +151,6 @@ namespace EasyAccounting.Tests
             // The default device comes first in the form's choice; device 6 stands in stubs/Pos with no terminal behind it.
             Pos.Insert(new Pos(0, "Saman") { DeviceID = 7, ConType = 1, IP = "127.0.0.1:1", Com = "", Terminal = "", Status = true });
             Pos.Insert(new Pos(0, "Pasargad") { DeviceID = 6, ConType = 1, IP = "127.0.0.1", Com = "", Terminal = "", Default = 1, Status = true });
-            // The seeded currency row spells rial with a Persian yeh, which Pos refuses; Pos and CurrencyLabel spell it so.
-            Utils.DisplayData.Currency = "ريال";
             string shown = null;
             WhenShown<Tools.PosPriceForm>(form =>
             {
