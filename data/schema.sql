@@ -230,3 +230,10 @@ CREATE TABLE GL (UpdatedDate DATETIME);
 CREATE TABLE FinTrans (AutoCounter INTEGER);
 CREATE TABLE CompanyDetail (CompanyCode TEXT, CompanyName TEXT, CreateDate DATETIME);
 CREATE TABLE manuproject (SubID INTEGER PRIMARY KEY, Code TEXT, Name TEXT, SubMaster BIT, SubMasterID INTEGER, CreateDate DATETIME, WhoCreate TEXT, WhoModify TEXT);
+
+-- products: the product list and its add/edit form (src/EasyAccounting/Products) keep a product's
+-- id and name in Products beside the columns above; the units that Framework.UnitListForm lists,
+-- which products.uid names (DBHelper.UnitHasProduct).
+ALTER TABLE Products ADD COLUMN id INTEGER;
+ALTER TABLE Products ADD COLUMN title TEXT;
+CREATE TABLE units (id INTEGER PRIMARY KEY, title TEXT);

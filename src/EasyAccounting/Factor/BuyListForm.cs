@@ -42,6 +42,7 @@ namespace EasyAccounting.Factor
         private ToolStripButton toolStripButtonDelete;
         private ListView listView1;
         private ToolStripButton toolStripButtonPrint;
+        private ToolStripButton toolStripButton3;
         private ColumnHeader columnHeader7;
         private ColumnHeader columnHeader8;
         private ColumnHeader columnHeader9;
@@ -97,10 +98,10 @@ namespace EasyAccounting.Factor
                 OleDbDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
-                    string[] items = new string[] { reader[0].ToString(), reader[1].ToString(), reader[3].ToString(), Utils.GetShamsiDate2(DateTime.Parse(reader[4].ToString())), double.Parse(reader[5].ToString()).ToString("n0"), double.Parse(reader[6].ToString()).ToString("n0"), double.Parse(reader[7].ToString()).ToString("n0"), null };
-                    // Only codes 1 to 4 get a settlement label. Any other value leaves the status
-                    // column null.
-                    switch (reader[9].ToString())
+                    string[] items = new string[] { reader[1].ToString(), reader[2].ToString(), Utils.GetShamsiDate2(DateTime.Parse(reader[3].ToString())), double.Parse(reader[4].ToString()).ToString("n0"), double.Parse(reader[5].ToString()).ToString("n0"), double.Parse(reader[6].ToString()).ToString("n0"), double.Parse(reader[7].ToString()).ToString("n0"), null };
+                    // puserToBuy, the last column, is the settlement code. Only codes 1 to 4 get a
+                    // settlement label. Any other value leaves the status column null.
+                    switch (reader[8].ToString())
                     {
                         case "1":
                             items[7] = "تسویه نشده";
@@ -226,6 +227,7 @@ namespace EasyAccounting.Factor
                 {
                     commandstring = "DELETE FROM checkplus WHERE factorType=1 AND idFactor=@Id AND idObject=@IdObj AND objectDate=@DateObj AND objPay=@SumObj";
                     cmd = new OleDbCommand(commandstring, Program.connection);
+                    cmd.Parameters.AddWithValue("Id", id);
                     cmd.Parameters.AddWithValue("IdObj", idObj);
                     cmd.Parameters.AddWithValue("DateObj", dateObj);
                     cmd.Parameters.AddWithValue("SumObj", sumObj);
@@ -234,7 +236,6 @@ namespace EasyAccounting.Factor
                     {
                         commandstring = "UPDATE checkpool SET kol = kol - 1 WHERE id=@Id";
                         cmd = new OleDbCommand(commandstring, Program.connection);
-                        cmd.Parameters.AddWithValue("Id", sumObj);
                         cmd.Parameters.AddWithValue("Id", shObj);
                         cmd.ExecuteNonQuery();
                     }
@@ -322,6 +323,7 @@ namespace EasyAccounting.Factor
             this.toolStripButtonEdit = new ToolStripButton();
             this.toolStripButtonDelete = new ToolStripButton();
             this.toolStripButtonPrint = new ToolStripButton();
+            this.toolStripButton3 = new ToolStripButton();
             this.listView1 = new ListView();
             this.columnHeader7 = new ColumnHeader();
             this.columnHeader8 = new ColumnHeader();
@@ -390,7 +392,7 @@ namespace EasyAccounting.Factor
             this.columnHeader1.Width = 0x44;
             this.toolStrip1.Font = new Font("B Yekan", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.toolStrip1.ImageScalingSize = new Size(0x30, 0x30);
-            this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripButtonAdd, this.toolStripButtonEdit, this.toolStripButtonDelete, this.toolStripButtonPrint });
+            this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripButtonAdd, this.toolStripButtonEdit, this.toolStripButtonDelete, this.toolStripButtonPrint, this.toolStripButton3 });
             this.toolStrip1.Location = new Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new Size(0x379, 0x45);
@@ -427,7 +429,13 @@ namespace EasyAccounting.Factor
             this.toolStripButtonPrint.Text = "چاپ بتا";
             this.toolStripButtonPrint.TextImageRelation = TextImageRelation.ImageAboveText;
             this.toolStripButtonPrint.Click += new EventHandler(this.toolStripButtonPrint_Click);
-            this.listView1.Columns.AddRange(new ColumnHeader[] { this.columnHeader1, this.columnHeader2, this.columnHeader7, this.columnHeader4, this.columnHeader5, this.columnHeader6, this.columnHeader8, this.columnHeader9 });
+            this.toolStripButton3.Image = EasyAccounting.Properties.Resources.Refresh;
+            this.toolStripButton3.Name = "toolStripButton3";
+            this.toolStripButton3.Text = "بازخوانی";
+            this.toolStripButton3.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.toolStripButton3.Click += new EventHandler(this.toolStripButton3_Click);
+            // In the order of FillMethod's cells: number, party, date, sums, kol, settlement state.
+            this.listView1.Columns.AddRange(new ColumnHeader[] { this.columnHeader1, this.columnHeader2, this.columnHeader9, this.columnHeader5, this.columnHeader4, this.columnHeader6, this.columnHeader7, this.columnHeader8 });
             this.listView1.Dock = DockStyle.Fill;
             this.listView1.FullRowSelect = true;
             this.listView1.GridLines = true;

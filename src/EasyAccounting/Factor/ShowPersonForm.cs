@@ -7,16 +7,12 @@ using System.Resources;
 using System.Windows.Forms;
 using DataAccess;
 using DateFormat;
-using EasyAccounting.Classes;
 using EasyAccounting.Properties;
-using EasyAccounting.Reports;
 using EasyDateTime;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Forms;
 using ValdaLor.Globalization;
-using ValdaLor.Printing;
-using Properties;
 
 namespace EasyAccounting.Factor
 {
@@ -85,7 +81,7 @@ namespace EasyAccounting.Factor
             }
             reader.Close();
 
-            reader = CreatePersonCommand("SELECT Max([داده های مالی فاکتور برگشت از فروش].[مبلغ در فاکتور]) AS [بزرگترین], Max([فاکتور برگشت از فروش].[تاریخ فاکتور]) AS [مقدار] FROM [داده های مالی فاکتور برگشت از فروش] INNER JOIN [فاکتور برگشت از فروش] ON [داده های مالی فاکتور برگشت از فروش].[شماره فاکتور] = [فاکتور برگشت از فروش].[شماره فاکتور] WHERE (((فاکتور برگشت از فروش.[شماره شخص خریدار])=?));").ExecuteReader();
+            reader = CreatePersonCommand("SELECT Max([داده های مالی فاکتور برگشت از فروش].[مبلغ در فاکتور]) AS [بزرگترین], Max([فاکتور برگشت از فروش].[تاریخ فاکتور]) AS [مقدار] FROM [داده های مالی فاکتور برگشت از فروش] INNER JOIN [فاکتور برگشت از فروش] ON [داده های مالی فاکتور برگشت از فروش].[شماره فاکتور] = [فاکتور برگشت از فروش].[شماره فاکتور] WHERE ((([فاکتور برگشت از فروش].[شماره شخص خریدار])=?));").ExecuteReader();
             if (reader.Read() && reader["بزرگترین"] != DBNull.Value)
             {
                 pDis = double.Parse(reader["بزرگترین"].ToString());
@@ -93,7 +89,7 @@ namespace EasyAccounting.Factor
             }
             reader.Close();
 
-            reader = CreatePersonCommand("SELECT Max([داده های مالی فاکتور برگشت از خرید].[مبلغ در فاکتور]) AS [بزرگترین نتیجه], Max([فاکتور برگشت از خرید].[تاریخ فاکتور]) AS [مقدار] FROM ([فاکتور برگشت از خرید] INNER JOIN [داده های مالی فاکتور برگشت از خرید] ON [فاکتور برگشت از خرید].[شماره فاکتور] = [داده های مالی فاکتور برگشت از خرید].[شماره فاکتور]) WHERE (((فاکتور برگشت از خرید.[شماره شخص فروشنده])=?));").ExecuteReader();
+            reader = CreatePersonCommand("SELECT Max([داده های مالی فاکتور برگشت از خرید].[مبلغ در فاکتور]) AS [بزرگترین نتیجه], Max([فاکتور برگشت از خرید].[تاریخ فاکتور]) AS [مقدار] FROM ([فاکتور برگشت از خرید] INNER JOIN [داده های مالی فاکتور برگشت از خرید] ON [فاکتور برگشت از خرید].[شماره فاکتور] = [داده های مالی فاکتور برگشت از خرید].[شماره فاکتور]) WHERE ((([فاکتور برگشت از خرید].[شماره شخص فروشنده])=?));").ExecuteReader();
             if (reader.Read() && reader["بزرگترین نتیجه"] != DBNull.Value)
             {
                 psell_amount = double.Parse(reader["بزرگترین نتیجه"].ToString());
@@ -106,16 +102,16 @@ namespace EasyAccounting.Factor
             DataHelper.MainConnection.Close();
 
             string text = "", actualText = "", disText = "", psell_amountText = "";
-            // Sales maximum labelled with AppStrings.Buy, and the purchase maximum below with
-            // AppStrings.Sell; the pairing is as written.
+            // Sales maximum labelled with AppStrings.Sell, and the purchase maximum below with
+            // AppStrings.Buy.
             if (pBuy != -1)
             {
-                text = @"بالاترین فاکتور " + AppStrings.Buy + " در " + PersianDateHelper.FormatDateByLanguage(backDate) + "\n\r";
+                text = @"بالاترین فاکتور " + AppStrings.Sell + " در " + PersianDateHelper.FormatDateByLanguage(backDate) + "\n\r";
             }
 
             if (pActual != -1)
             {
-                actualText = @"بالاترین فاکتور " + AppStrings.Sell + " در " + PersianDateHelper.FormatDateByLanguage(actualDate) + "\n\r";
+                actualText = @"بالاترین فاکتور " + AppStrings.Buy + " در " + PersianDateHelper.FormatDateByLanguage(actualDate) + "\n\r";
             }
 
             if (pDis != -1)

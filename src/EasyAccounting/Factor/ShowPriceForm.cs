@@ -105,14 +105,13 @@ namespace EasyAccounting.Factor
             reader.Close();
 
             // For codes 4 and 5, a row whose Fx_AllPrice is empty leaves both values at -1, the
-            // same as a missing row. The shown price then comes from FxPrice_Price, not
-            // Fx_AllPrice.
+            // same as a missing row. The shown price comes from Fx_AllPrice, as for codes 1 to 3.
             reader = new OleDbCommand("SELECT * FROM FexPrice WHERE PriceCode = 4 AND Fx_Id = " + this.factorId.ToString(), DataHelper.MainConnection).ExecuteReader();
             if (reader.Read())
             {
                 if (reader["Fx_AllPrice"].ToString() != "")
                 {
-                    askBuyPrice = double.Parse(reader["FxPrice_Price"].ToString());
+                    askBuyPrice = double.Parse(reader["Fx_AllPrice"].ToString());
 
                     //فاصله بین سود و بهاء تمام شده
                     askBuyProfit = double.Parse(reader["FxPrice_Price"].ToString()) - double.Parse(reader["FxPrice_CostOfPrice"].ToString());
@@ -125,7 +124,7 @@ namespace EasyAccounting.Factor
             {
                 if (reader["Fx_AllPrice"].ToString() != "")
                 {
-                    iranianBuyPrice = double.Parse(reader["FxPrice_Price"].ToString());
+                    iranianBuyPrice = double.Parse(reader["Fx_AllPrice"].ToString());
 
                     //فاصله بین سود و بهاء تمام شده
                     iranianBuyProfit = double.Parse(reader["FxPrice_Price"].ToString()) - double.Parse(reader["FxPrice_CostOfPrice"].ToString());
@@ -165,22 +164,20 @@ namespace EasyAccounting.Factor
 		private void AddPriceRow(string title, double price, double profit, int group)
 		{
             Color rowColor = Color.LightGreen;
-            string groupSuffix = "0";
 
             if (group == 2)
             {
                 rowColor = Color.Pink;
-                groupSuffix = "1";
             }
 
             string[] cells = new string[3];
             cells[0] = title;
-            // A price of exactly -1 shows "0" followed by the group digit in both value cells
-            // instead of a formatted number. Profit is not checked separately.
+            // A price of exactly -1 shows "0" in both value cells instead of a formatted number.
+            // Profit is not checked separately.
             if (price == -1)
             {
-                cells[1] = "0 " + groupSuffix;
-                cells[2] = "0 " + groupSuffix;
+                cells[1] = "0";
+                cells[2] = "0";
             }
             else
             {

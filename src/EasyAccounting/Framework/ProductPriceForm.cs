@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
+using ValdaLor.Controls;
 using ValdaLor.Forms;
 
 namespace EasyAccounting.Framework

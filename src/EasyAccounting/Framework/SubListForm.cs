@@ -85,10 +85,11 @@ namespace EasyAccounting.Framework
 
             while (dr.Read())
             {
+                // Code and SubGroupName, after the ID, fill the code and name columns.
                 string[] fields = new string[2];
                 for (int i = 0; i < 2; i++)
                 {
-                    fields[i] = dr[i].ToString();
+                    fields[i] = dr[i + 1].ToString();
                 }
                 // Tag keeps the row's ID, which edit and delete read instead of the displayed
                 // text.
@@ -140,7 +141,7 @@ namespace EasyAccounting.Framework
             // ID 1 is the reserved item and is never deleted.
             if (id == 1)
             {
-                MessageBoxFa.Show("سرفصل تفصیلی میتواند حذف گردد", "حذف گروه حساب تفصیلی", MessageBoxFaButtons.OK,MessageBoxFaIcon.Information);
+                MessageBoxFa.Show("سرفصل تفصیلی نمیتواند حذف گردد", "حذف گروه حساب تفصیلی", MessageBoxFaButtons.OK,MessageBoxFaIcon.Information);
                 return;
             }
             // Deletion is refused for items linked to products, before the user is asked to

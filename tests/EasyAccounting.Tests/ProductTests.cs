@@ -1,0 +1,225 @@
+using System;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DataAccess;
+using EasyAccounting.Factor;
+using EasyAccounting.Framework;
+using EasyAccounting.Products;
+using FarsiLibrary.Win.Controls;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The product and buy screens, each opened as the main menu opens it (an MDI child) or, for
+    /// those that nothing opens, on its own: the buy list, the product list and its add form, the
+    /// bulk price change, the sub-group tree, and the price and person summaries.
+    /// </summary>
+    [Collection("Program state")]
+    public class ProductTests : ProgramSession
+    {
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        private static void Click(Form form, string text)
+        {
+            Strips(form).SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == text).PerformClick();
+        }
+
+        private static System.Collections.Generic.IEnumerable<ToolStrip> Strips(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => c is ToolStrip strip ? new[] { strip } : Strips(c));
+        }
+
+        /// <summary>An amount as the summaries show it (its format is a hidden text).</summary>
+        private static string Num(double amount)
+        {
+            return ValdaLor.Code.Utils.ToNumberStringList(amount, true);
+        }
+
+        private static object Scalar(string sql)
+        {
+            DataHelper.MainConnection.Open();
+            object value = new OleDbCommand(sql, DataHelper.MainConnection).ExecuteScalar();
+            DataHelper.MainConnection.Close();
+            return value;
+        }
+
+        private BuyListForm OpenBuyList(DateTime from, DateTime to)
+        {
+            var form = new BuyListForm { MdiParent = Main };
+            form.Show();
+            ToolStrip dates = form.Controls.OfType<ToolStrip>().Single(s => s.Items.OfType<FADatePickerStrip>().Any());
+            FADatePickerStrip[] pickers = dates.Items.OfType<FADatePickerStrip>().ToArray();
+            pickers[0].FADatePicker.SelectedDateTime = from;
+            pickers[1].FADatePicker.SelectedDateTime = to;
+            Click(form, "نمایش مجدد");
+            return form;
+        }
+
+        [Fact]
+        public void BuyListShowsTheBuysOfTheDateRangeWithTheirSums()
+        {
+            TestDatabase.Execute("INSERT INTO Polls (id, name) VALUES (1, 'رضا')");
+            TestDatabase.Execute("INSERT INTO Buys (id, shomare, idPollSeller, sanadDate, costSum, discountSum, finalCost, kol, puserToBuy) VALUES (1, 101, 1, ?, 12000, 2000, 10000, 3, '2')", new DateTime(2024, 3, 5));
+            TestDatabase.Execute("INSERT INTO Buys (id, shomare, idPollSeller, sanadDate, costSum, discountSum, finalCost, kol, puserToBuy) VALUES (2, 102, 1, ?, 500, 0, 500, 1, '1')", new DateTime(2024, 4, 1));
+
+            BuyListForm form = OpenBuyList(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+
+            ListViewItem row = Find<ListView>(form, "listView1").Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { "101", "رضا", ValdaLor.Code.Utils.GetShamsiDate2(new DateTime(2024, 3, 5)), "12,000", "2,000", "10,000", "3", "تسویه شده" },
+                row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(1, row.Tag);
+        }
+
+        [Fact]
+        public void BuyListOfADateRangeWithNoBuysIsEmpty()
+        {
+            TestDatabase.Execute("INSERT INTO Polls (id, name) VALUES (1, 'رضا')");
+            TestDatabase.Execute("INSERT INTO Buys (id, shomare, idPollSeller, sanadDate, costSum, discountSum, finalCost, kol, puserToBuy) VALUES (1, 101, 1, ?, 12000, 2000, 10000, 3, '2')", new DateTime(2024, 3, 5));
+
+            BuyListForm form = OpenBuyList(new DateTime(2024, 5, 1), new DateTime(2024, 5, 31));
+
+            Assert.Empty(Find<ListView>(form, "listView1").Items);
+            Assert.Equal("0", form.Controls.OfType<StatusStrip>().Single().Items[1].Text);
+        }
+
+        [Fact]
+        public void ProductAddedThroughTheAddFormIsFoundInTheProductList()
+        {
+            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لوازم')");
+            TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (4, 'A4', 'قلم', 1)");
+            TestDatabase.Execute("INSERT INTO units (id, title) VALUES (2, 'عدد')");
+            var list = new ProductListForm { MdiParent = Main };
+            list.Show();
+            WhenShown<ProductAddForm>(add =>
+            {
+                Find<TextBox>(add, "txtTitle").Text = "خودکار آبی";
+                Find<ComboBox>(add, "cmbSub").SelectedIndex = 1;
+                Find<ComboBox>(add, "cmbUnit").SelectedIndex = 1;
+                ((Button)add.AcceptButton).PerformClick();
+            });
+
+            Click(list, "جدید");
+
+            ListViewItem row = list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { "1", "خودکار آبی", "قلم", "عدد", "" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(4L, Convert.ToInt64(Scalar("SELECT stid FROM Products WHERE id = 1")));
+        }
+
+        private static void SeedPriceGroups()
+        {
+            TestDatabase.Execute("INSERT INTO PriceGroups (id, title) VALUES (1, 'عمده'), (2, 'خرده')");
+            TestDatabase.Execute("INSERT INTO ProductSubGroup (id, title, parent_id) VALUES (1, 'الف', 1), (2, 'ب', 1), (3, 'ج', 2)");
+            TestDatabase.Execute("INSERT INTO Products (id, title, SubGroupId) VALUES (1, 'یک', 1), (2, 'دو', 2), (3, 'سه', 3)");
+        }
+
+        private static ProductPriceForm OpenPriceForm(string price)
+        {
+            var form = new ProductPriceForm();
+            form.Show();
+            Find<ComboBox>(form, "cmbGroupList").SelectedIndex = 1;
+            Find<ComboBox>(form, "cmbPrice").SelectedIndex = 1;
+            Find<ComboBox>(form, "cmbType").SelectedIndex = 1;
+            Find<NumericTextBox>(form, "txtPrice").Text = price;
+            Find<Button>(form, "btnOK").PerformClick();
+            return form;
+        }
+
+        [Fact]
+        public void BulkPriceChangeOfAGroupSetsThePriceOfEachProductOfItsSubGroups()
+        {
+            SeedPriceGroups();
+
+            using (ProductPriceForm form = OpenPriceForm("5000"))
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 = 1 AND Selected2PriceCredit = 5000 AND SubGroupId IN (1, 2)")));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 IS NOT NULL AND SubGroupId = 3")));
+        }
+
+        [Fact]
+        public void BulkPriceChangeRefusesAnEmptyPrice()
+        {
+            SeedPriceGroups();
+
+            using (ProductPriceForm form = OpenPriceForm(""))
+                Assert.True(form.Visible);
+
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 IS NOT NULL")));
+        }
+
+        [Fact]
+        public void SubGroupTreeRefusesToDeleteTheReservedItemAndAnItemInUse()
+        {
+            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لوازم')");
+            TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (1, 'A1', 'عمومی', 1), (4, 'A4', 'قلم', 1)");
+            TestDatabase.Execute("INSERT INTO Products (id, title, stid) VALUES (1, 'خودکار', 4)");
+            var form = new EasyAccounting.Products.SubListForm { MdiParent = Main };
+            form.Show();
+            TreeView tree = Find<TreeView>(form, "treeView1");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            ListView list = Find<ListView>(form, "listView1");
+            Assert.Equal(new[] { "A1 عمومی", "A4 قلم" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text));
+
+            foreach (ListViewItem item in list.Items)
+            {
+                item.Selected = true;
+                Click(form, "حذف");
+            }
+
+            Assert.Equal(new[] { "سرفصل تفصیلی نمیتواند حذف گردد", "این آیتم تفصیلی به مجموعه ای از محصول اختصاص یافته، بنابراین امکان حذف کردن آن وجود ندارد" }, Messages);
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblSubGroupItem")));
+        }
+
+        [Fact]
+        public void ShowPriceFormShowsThePricesOfItsFactor()
+        {
+            TestDatabase.Execute("INSERT INTO FexPrice (Fx_Id, PriceCode, Fx_AllPrice, FxPrice_Price, FxPrice_CostOfPrice, FxPrice_PriceSoil, FxPrice_CostOfPriceSoil) VALUES (7, 1, 900, 800, 600, 700, 650)");
+            TestDatabase.Execute("INSERT INTO FexPrice (Fx_Id, PriceCode, Fx_AllPrice, FxPrice_Price, FxPrice_CostOfPrice) VALUES (7, 4, 300, 250, 200)");
+
+            string[][] rows;
+            using (var form = new ShowPriceForm(7))
+            {
+                form.Show();
+                rows = Find<ListView>(form, "listViewPrices").Items.Cast<ListViewItem>()
+                    .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            }
+            Assert.Equal(new[] { "قیمت فروش اس ای اس", Num(900), Num(200) }, rows[0]);
+            Assert.Equal(new[] { "قیمت خرید 1", "0", "0" }, rows[1]);
+            Assert.Equal(new[] { "قیمت خرید اسک", Num(300), Num(50) }, rows[2]);
+            Assert.Equal(new[] { "قیمت فروش سفید", Num(700), Num(50) }, rows[3]);
+            Assert.Equal(new[] { "قیمت خرید 2", "0", "0" }, rows[4]);
+            Assert.Equal(new[] { "قیمت خرید ایرانی", "0", "0" }, rows[5]);
+        }
+
+        [Fact]
+        public void ShowPersonFormShowsTheBalanceAndLargestInvoicesOfItsPerson()
+        {
+            var day = new DateTime(2024, 3, 5);
+            TestDatabase.Execute("INSERT INTO pers_balances (pid, amount) VALUES (5, -100), (5, -150)");
+            TestDatabase.Execute("INSERT INTO [فاکتور فروش] VALUES (1, ?, 5)", day);
+            TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور فروش] VALUES (1, 4000)");
+            TestDatabase.Execute("INSERT INTO [خرید] VALUES (1, ?, 5)", day);
+            TestDatabase.Execute("INSERT INTO [داده های مالی خرید] VALUES (1, 3000)");
+            TestDatabase.Execute("INSERT INTO [فاکتور برگشت از فروش] VALUES (1, ?, 5)", day);
+            TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور برگشت از فروش] VALUES (1, 200)");
+
+            ListViewItem[] rows;
+            using (var form = new ShowPersonForm(5))
+            {
+                form.Show();
+                rows = Find<ListView>(form, "listView1").Items.Cast<ListViewItem>().ToArray();
+            }
+
+            string date = DateFormat.PersianDateHelper.FormatDateByLanguage(day);
+            Assert.Equal(new[] { "خرید " + Num(250), "بالاترین فاکتور فروش در " + date + "\n\r " + Num(4000), "بالاترین فاکتور خرید در " + date + "\n\r " + Num(3000), "بالاترین فاکتور برگشت از فروش در " + date + "\n\r " + Num(200), " ندارد" },
+                rows.Select(r => r.SubItems[0].Text + " " + r.SubItems[1].Text));
+            Assert.Equal(Color.Pink, rows[0].BackColor);
+        }
+    }
+}
