@@ -154,6 +154,26 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
+        public void GroupAddedAndRenamedInTheGroupListIsABranchOfTheSubGroupTree()
+        {
+            var groups = new GroupListForm { MdiParent = Main };
+            groups.Show();
+            TextBox name = Find<TextBox>(groups, "GroupName");
+            name.Text = "لوازم";
+            Click(groups, "جدید");
+            ListView list = groups.Controls.OfType<ListView>().Single();
+            list.Items[0].Selected = true;
+            name.Text = "لوازم اداری";
+            Click(groups, "ویرایش");
+
+            var tree = new EasyAccounting.Products.SubListForm { MdiParent = Main };
+            tree.Show();
+
+            Assert.Equal("لوازم اداری", list.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+            Assert.Equal(new[] { "لوازم اداری" }, Find<TreeView>(tree, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
         public void SubGroupTreeRefusesToDeleteTheReservedItemAndAnItemInUse()
         {
             TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لوازم')");
