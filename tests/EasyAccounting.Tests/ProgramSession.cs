@@ -23,6 +23,8 @@ namespace EasyAccounting.Tests
         protected readonly string Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         protected readonly List<string> Messages = new List<string>();
         protected readonly MainForm Main;
+        /// <summary>Set, a message box is answered with its first button (Yes, or OK); else it is closed (No).</summary>
+        protected bool AnswerYes;
         private readonly OleDbConnection savedConnection = DataHelper.MainConnection;
         private readonly string savedDirectory;
         private readonly DisplayInfo savedDisplay = Utils.DisplayData;
@@ -42,7 +44,10 @@ namespace EasyAccounting.Tests
                 foreach (MessageBoxFa box in Application.OpenForms.OfType<MessageBoxFa>().ToList())
                 {
                     Messages.Add(box.Controls.OfType<Label>().Single().Text);
-                    box.Close();
+                    if (AnswerYes)
+                        box.AcceptButton.PerformClick();
+                    else
+                        box.Close();
                 }
             };
             boxCloser.Start();
