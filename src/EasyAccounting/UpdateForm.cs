@@ -8,7 +8,7 @@ using System.Drawing;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 
-namespace EasyAccounting
+namespace EasyAccounting.About
 {
 	public class UpdateForm : LocalForm
 	{

@@ -2,6 +2,7 @@
 // UpdateForm), which can't be had here: no call leaves this machine. It knows of no newer version,
 // and a check from the update window ends as a check that could not reach the service.
 using System;
+using EasyAccounting.About;
 
 namespace EasyAccounting
 {

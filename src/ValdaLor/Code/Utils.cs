@@ -13,6 +13,7 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using DataAccess;
 using EasyAccounting;
+using EasyAccounting.About;
 using ValdaLor.Controls;
 
 namespace ValdaLor.Code
