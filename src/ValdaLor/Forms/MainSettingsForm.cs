@@ -21,15 +21,17 @@ namespace ValdaLor.Forms {
             "price",
             "total_amount",
             "add" };
+        // The last column ("add") is printed as a number with its zero shown, so the samples hold 0.
         string[,] products = {
-            { "1","mobile", "990", "990", "" },
-            { "1","Cable", "150", "150", "" },
-            { "1","Mobile cover", "200", "200", "" }
+            { "1","mobile", "990", "990", "0" },
+            { "1","Cable", "150", "150", "0" },
+            { "1","Mobile cover", "200", "200", "0" }
         };
+        // After the text, the net total and the tax, which are printed as numbers.
         string[] footer = {
             "A total of 5 Products was sold today",
-            "99:Net Total",
-            "15:Tax (5%)"
+            "99",
+            "15"
         };
         string technician = "welcome_message";
         private System.ComponentModel.IContainer components;
@@ -96,9 +98,9 @@ namespace ValdaLor.Forms {
                 }
             }
             // The caller's index is applied after tabs are removed and added, so it counts
-            // positions in the final tab list. An index outside that list makes the assignment
-            // throw.
-            TabC.SelectedIndex = index;
+            // positions in the final tab list. With the designer tabs removed the list is shorter,
+            // and an index past its end selects the last tab.
+            TabC.SelectedIndex = Math.Min(index, TabC.TabCount - 1);
         }
         void buttonCancel_Click(object sender, EventArgs e) {
             this.DialogResult = DialogResult.Cancel;
@@ -220,8 +222,7 @@ namespace ValdaLor.Forms {
                 for (int j = 0; j < products.GetLength(1); j++) {
                     text = products[i, j];
                     // Column 3 is formatted with false and column 4 with true. The remaining
-                    // columns are printed as stored. Column 4 is empty in every row, and
-                    // double.Parse throws on an empty string.
+                    // columns are printed as stored.
                     if (j == 3) {
                         // The invariant culture keeps the "." in the stored sample values from
                         // being read by the machine culture.
@@ -251,8 +252,7 @@ namespace ValdaLor.Forms {
                                 text = footer[j];
                                 if (j == 1) {
                                     // These Parse calls use the current culture, unlike the
-                                    // product cells. "99:Net Total" contains a colon, and parsing
-                                    // it as shown throws FormatException.
+                                    // product cells.
                                     number = double.Parse(footer[j]);
                                     text = ToNumberString(Utils.ToNumberString(number, false, Info));
                                 }
@@ -282,7 +282,8 @@ namespace ValdaLor.Forms {
                     sb.Append("<tr style=\"height:10px;\"><td class=\"c4\" style=\"font-size:  10pt;font-weight: bold;text-align: center;\">" + strings + "</td></tr>");
                     sb.Append("<tr class=\"c3\"></tr>");
                 }
-                sb.Append(ReceiptFormatter.BuildFooterBlock(align));
+                // The footer block carries no text of its own here.
+                sb.Append(ReceiptFormatter.BuildFooterBlock(""));
                 sb.Append("<tr class=\"c4\">&nbsp;</tr></table></td></tr></table></td></tr></table><!--Footer--></body></html>");
                 return sb.ToString();
             }
@@ -519,13 +520,13 @@ namespace ValdaLor.Forms {
         #endregion
 
         /// <summary>
-        /// This handler is not attached in InitializeComponent. Only BlueBox_FormClosed is wired to
-        /// FormClosed.
+        /// Takes the saved patterns and display settings into the program when the window closes.
         /// </summary>
         void SettingsForm_FormClosed(object sender, FormClosedEventArgs e) {
             Pattern.ReadDB();
             Utils.ReadDisplayInfo();
-            ((MainForm)this.Parent.Parent).SetBackground();
+            // The main window through MdiParent: the window may have left its MDI client by now.
+            ((MainForm)this.MdiParent).SetBackground();
         }
         void BlueBox_FormClosed(object sender, FormClosedEventArgs e) {
             // The main window background is refreshed on every close, whether it was OK or Cancel.
@@ -595,7 +596,7 @@ namespace ValdaLor.Forms {
             this.tabProfile.Padding = new System.Windows.Forms.Padding(3);
             this.tabProfile.Size = new System.Drawing.Size(936, 495);
             this.tabProfile.TabIndex = 0;
-            this.tabProfile.Text = "Display";
+            this.tabProfile.Text = "Profile";
             this.tabProfile.UseVisualStyleBackColor = true;
             // 
             // profileSettings1
@@ -616,7 +617,7 @@ namespace ValdaLor.Forms {
             this.tabDisplay.Padding = new System.Windows.Forms.Padding(3);
             this.tabDisplay.Size = new System.Drawing.Size(936, 495);
             this.tabDisplay.TabIndex = 1;
-            this.tabDisplay.Text = "Search";
+            this.tabDisplay.Text = "Display";
             this.tabDisplay.UseVisualStyleBackColor = true;
             // 
             // displaySettings1
@@ -636,7 +637,7 @@ namespace ValdaLor.Forms {
             this.tabTheme.Name = "tabTheme";
             this.tabTheme.Size = new System.Drawing.Size(936, 495);
             this.tabTheme.TabIndex = 5;
-            this.tabTheme.Text = "Other";
+            this.tabTheme.Text = "Theme";
             this.tabTheme.UseVisualStyleBackColor = true;
             // 
             // themeSettings1
@@ -758,6 +759,7 @@ namespace ValdaLor.Forms {
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "MainSettingsForm";
             this.Text = "Settings";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.SettingsForm_FormClosed);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.BlueBox_FormClosed);
             this.Load += new System.EventHandler(this.MainSettingsForm_Load);
             this.TabC.ResumeLayout(false);
