@@ -8,7 +8,7 @@
 -- GlobalBuyer, GlobalSupplier, BankSubLedger, CashSubLedger, GLBatches, FinItems, CASH; the two
 -- sub-ledgers are also read by src/DataAccess/AccessChecker.cs, whose caller nothing reaches), the dbo.*
 -- tables of src/Reporting/FactorPrinter.2.cs (a "dbo." schema that neither engine has), and the
--- tables that SellReportForm and FactorListForm name through classes not in src.
+-- tables that FactorListForm names through classes not in src.
 
 -- Start: DataHelper.CheckDatabaseFile reads tblSettings; the backup, user-text and version checks
 -- read and write its columns (src/DataAccess/DataHelper.cs:749-761, 945, 982, 1203, 1242).
@@ -199,10 +199,8 @@ CREATE TABLE ServiceSub (ID INTEGER PRIMARY KEY, Name TEXT, Parent INTEGER);
 CREATE TABLE BuyBill (ID INTEGER PRIMARY KEY, BillRegData DATETIME, BillDate DATETIME, BillRegID INTEGER, BillNumber TEXT, Person INTEGER, BillData DATETIME, Payments DOUBLE, ServiceExtraCost DOUBLE, ServiceCost DOUBLE, ServicePayAmount DOUBLE, ServiceSub INTEGER, ServiceGroup INTEGER);
 CREATE TABLE BuyBillService (BillID INTEGER, ServiceID INTEGER, ServiceCount DOUBLE);
 
--- src/EasyAccounting/Report/ReceiveReportForm.cs. Both Bank_Tbl (:106, the bank list) and Banks_Tbl
--- (the report joins) are read, so both stand.
+-- src/EasyAccounting/Report/ReceiveReportForm.cs: the receipts with their banks, types, persons and groups.
 CREATE TABLE Group_Tbl (Group_Id INTEGER, Code_Group INTEGER PRIMARY KEY, Title_Group TEXT, Code_Group_Level INTEGER);
-CREATE TABLE Bank_Tbl (Bank_Id INTEGER PRIMARY KEY, Bank_Name TEXT);
 CREATE TABLE Banks_Tbl (Bank_Id INTEGER PRIMARY KEY, Bank_Name TEXT);
 CREATE TABLE Receive_Temp_Tbl (Number_Fish TEXT, Date_Pass DATETIME, Receiver_Sender_Id INTEGER, Amount DOUBLE, Code_Type INTEGER, Bank_Id INTEGER, Summary TEXT, Date_Doc DATETIME);
 CREATE TABLE Receive_Type (Type_Id INTEGER PRIMARY KEY, Type_Name TEXT);
@@ -230,3 +228,26 @@ CREATE TABLE GL (UpdatedDate DATETIME);
 CREATE TABLE FinTrans (AutoCounter INTEGER);
 CREATE TABLE CompanyDetail (CompanyCode TEXT, CompanyName TEXT, CreateDate DATETIME);
 CREATE TABLE manuproject (SubID INTEGER PRIMARY KEY, Code TEXT, Name TEXT, SubMaster BIT, SubMasterID INTEGER, CreateDate DATETIME, WhoCreate TEXT, WhoModify TEXT);
+
+-- reports: src/EasyAccounting/Report/SellReportForm.cs, through its constant classes (Reg, Persons,
+-- Products): the sale lines with their invoice, joined to ProductGroup and Customer, and the products
+-- that the sale report lists.
+CREATE TABLE SaleReg ([ثبت] DATETIME, [کد] INTEGER, [گروه] INTEGER, [تاریخ] DATETIME, [شماره] TEXT, [مبلغ] DOUBLE, [تخفیف] DOUBLE, [نهایی] DOUBLE, [کالا] INTEGER, [شخص] INTEGER, [فی] DOUBLE, [توضیحات] TEXT, [تعداد] DOUBLE);
+CREATE TABLE SaleProduct (ProductID INTEGER PRIMARY KEY, ProductGroup TEXT, ProductSub TEXT, ProductName TEXT, ProductSerial TEXT, ProductUnit TEXT);
+-- The report texts that Reports.GetReport reads by row position (src/EasyAccounting/Reports.cs:186),
+-- without which no report of the old report forms is built: rows 1-3 the three heading lines (a
+-- non-empty flag hides a line, and row 1's second flag the logo image), row 7 the ten fonts, page
+-- size and margins, row 13 the colour of the footer cells; the other rows are not read.
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '0', '0');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '0', '0');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '0', '0');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#PAGE-WIDTH: 214.6mm; PAGE-HEIGHT: 311.5mm#1cm', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('#e3e3e3', '', '');

@@ -210,7 +210,7 @@ namespace EasyAccounting
 
         private void ShowReceivedFinanceReport(object sender, EventArgs e)
         {
-            new EasyAccounting.Report.AllFinanceReportForm(ValdaLor.Code.DocTypes.Received) { MdiParent = this }.Show();
+            new EasyAccounting.Report.ReceiveReportForm() { MdiParent = this }.Show();
         }
 
         private void ShowPayFinanceReport(object sender, EventArgs e)
@@ -277,7 +277,7 @@ namespace EasyAccounting
 
         private void ShowKardexReport(object sender, EventArgs e)
         {
-            new EasyAccounting.Report.KardeksReportForm() { MdiParent = this }.Show();
+            new EasyAccounting.Report.ProductKardeksReportForm() { MdiParent = this }.Show();
         }
 
         private void OpenCostTypeList(object sender, EventArgs e)

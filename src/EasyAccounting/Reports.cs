@@ -10,11 +10,14 @@ namespace EasyAccounting
 {
     class Reports
     {
+        /// <summary>
+        /// The text in a SPAN styled with the font (and colour), bold and italic as tags inside it.
+        /// </summary>
         public static string GetFontHtml(Font font, string text, string color)
         {
-            string fnt = "font-family: '" + font.FontFamily.Name;
+            string fnt = "<SPAN STYLE=\"font-family: '" + font.FontFamily.Name;
             fnt += "'; font-size: " + font.Size + "pt;";
-            fnt += " color:" + color + ";";
+            fnt += " color:" + color + ";\">";
             if (font.Bold)
                 fnt += "<STRONG>";
             if (font.Italic)
@@ -24,13 +27,13 @@ namespace EasyAccounting
                 fnt += "</I>";
             if (font.Bold)
                 fnt += "</STRONG>";
-            fnt += "'";
+            fnt += "</SPAN>";
             return fnt;
         }
         public static string GetFontHtml(Font font, string text)
         {
-            string fnt = "font-family: '" + font.FontFamily.Name;
-            fnt += "'; font-size: " + font.Size + "pt;";
+            string fnt = "<SPAN STYLE=\"font-family: '" + font.FontFamily.Name;
+            fnt += "'; font-size: " + font.Size + "pt;\">";
             if (font.Bold)
                 fnt += "<STRONG>";
             if (font.Italic)
@@ -40,17 +43,18 @@ namespace EasyAccounting
                 fnt += "</I>";
             if (font.Bold)
                 fnt += "</STRONG>";
-            fnt += "'";
+            fnt += "</SPAN>";
             return fnt;
         }
         public static string GetFontHtmlData(Font font)
         {
             string fnt = "font-family:" + font.FontFamily.Name;
             fnt += "; font-size:" + font.Size + "pt;";
+            // The text goes inside a STYLE attribute, so bold and italic are style declarations.
             if (font.Bold)
-                fnt += " STYLE=\"font-weight: bold;\"";
+                fnt += " font-weight: bold;";
             if (font.Italic)
-                fnt += " STYLE=\"font-style: italic;\"";
+                fnt += " font-style: italic;";
             fnt += "";
             return fnt;
         }
@@ -139,7 +143,8 @@ namespace EasyAccounting
                     if (styleInfo != null)
                     {
                         int styleStrIdx = styleInfo.IndexOf("=");
-                        String[] styles = styleInfo.Substring(styleStrIdx + 1, styleInfo.Length - "\"".Length).Split(separator);
+                        // The styles run from after the "=" to before the closing quote.
+                        String[] styles = styleInfo.Substring(styleStrIdx + 1, styleInfo.Length - styleStrIdx - 1 - "\"".Length).Split(separator);
                         foreach (string enumString in styles)
                         {
                             string styleText = enumString.Trim();
@@ -165,6 +170,9 @@ namespace EasyAccounting
             }
             return new Font(extraInfo, fontSize, style, unit);
         }
+        // The attributes of the shaded cells, set by ReportInit: style1 takes the footer colour of
+        // the [Reports] table (class style1 of the page's style sheet), the others the grey of the
+        // report's note rows.
         private static string style1, style2, style3, style4, style5;
         /// <summary>
         /// Reads the [Reports] table by row position, so the row order in that table is part of the
@@ -218,6 +226,8 @@ namespace EasyAccounting
             rdrrprt.Read();
             rdrrprt.Read();
             string footertext = rdrrprt["cscname"].ToString();
+            style1 = "CLASS=\"style1\"";
+            style2 = style3 = style4 = style5 = "BGCOLOR=\"#e3e3e3\"";
             rdrrprt.Close();
             Program.connection.Close();
             FontConverter fc = new FontConverter();

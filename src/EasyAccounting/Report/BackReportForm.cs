@@ -19,7 +19,7 @@ namespace EasyAccounting.Report
         /// those captions in that order. Adding, removing or moving a caption in the designer means
         /// editing this array the same way.
         /// </summary>
-        string[] sort = new[] { "RegDate", "DocumentSale.ID", "Number", "Name", "Date", "ProductID", "dsi.NetSalePrice", "dsi.Count", "dsi.TotalSale" };
+        string[] sort = new[] { "RegDate", "ds.ID", "Number", "Name", "Date", "ProductID", "dsi.Count", "dsi.NetSalePrice", "dsi.TotalSale" };
         /// <summary>
         /// The order must match checkedListBox2 items 1 to 13, because items 0 and 14 are never
         /// added to cmbSort2. There are 13 entries for 13 sortable captions.
@@ -224,7 +224,7 @@ namespace EasyAccounting.Report
             try
             {
                 var z = (ComboBoxItem)cmbGroupList.SelectedItem;
-                gp = " And GroupID=N'" + z.Value + "'";
+                gp = " And GroupID=" + z.Value;
                 title = "گروه : " + z.Text;
             }
             catch
@@ -270,17 +270,18 @@ namespace EasyAccounting.Report
                 c++;
                 // The data slots are indexed by checkedListBox1 position, so data[i] must hold the
                 // value for caption i. The row-building loop below depends on this one-to-one
-                // match.
+                // match. Reader positions follow the SELECT: 2 Name, 7 TotalSale, 8 NetSalePrice,
+                // 9 Count.
                 var data = new string[checkedListBox1.Items.Count];
                 data[0] = c.ToString();
                 data[1] = Utils.GetShamsiDate2(DateTime.Parse(oRead["RegDate"].ToString()));
                 data[2] = oRead[0].ToString();
                 data[3] = oRead[1].ToString();
-                data[4] = oRead[3].ToString();
+                data[4] = oRead[2].ToString();
                 data[5] = Utils.GetShamsiDate2(DateTime.Parse(oRead[4].ToString()));
                 data[6] = oRead["ProductID"].ToString();
-                data[7] = Utils.ToNumberString(double.Parse(oRead[5].ToString()));
-                data[8] = Utils.ToNumberString(double.Parse(oRead[6].ToString()));
+                data[7] = Utils.ToNumberString(double.Parse(oRead[9].ToString()));
+                data[8] = Utils.ToNumberString(double.Parse(oRead[8].ToString()));
                 data[9] = Utils.ToNumberString(double.Parse(oRead[7].ToString()));
 
                 int j = 0;
@@ -344,7 +345,7 @@ namespace EasyAccounting.Report
             try
             {
                 var z = (ComboBoxItem)cmbGroupList.SelectedItem;
-                gp = " And GroupID=N'" + z.Value + "'";
+                gp = " And GroupID=" + z.Value;
                 title = "گروه : " + z.Text;
             }
             catch
@@ -356,7 +357,7 @@ namespace EasyAccounting.Report
             try
             {
                 var z = (ComboBoxItem)cmbProduct.SelectedItem;
-                pr = " AND ProductID=N'" + z.Value + "'";
+                pr = " AND ProductID=" + z.Value;
                 title2 = "کالا : " + z.Text;
             }
             catch
@@ -380,7 +381,7 @@ namespace EasyAccounting.Report
             Program.connection.Open();
             // The view is filtered on the same inclusive date range. The group and product
             // conditions are appended only when one was chosen.
-            string vw = "SELECT * FROM ViewBack WHERE ds.RegDate >=@T1 AND ds.RegDate <=@T2" + gp + pr + " ORDER BY " + sort2[cmbSort2.SelectedIndex] + mm;
+            string vw = "SELECT * FROM ViewBack WHERE RegDate >=@T1 AND RegDate <=@T2" + gp + pr + " ORDER BY " + sort2[cmbSort2.SelectedIndex] + mm;
             var oCmd = new OleDbCommand(vw, Program.connection);
             oCmd.Parameters.AddWithValue("@T1", de.Date);
             oCmd.Parameters.AddWithValue("@T2", a.Date);

@@ -12,13 +12,13 @@ namespace EasyAccounting.Report
     public partial class BuyReportForm : LocalForm
     {
         //change sort if change item
-        private string[] sort = { "BillRegData", "BillDate", "BillNumber", "Name", "BillData", "Payments", "ServiceExtraCost", "ServiceCost", "ServicePayAmount" };
+        private string[] sort = { "BillRegData", "BillRegID", "BillNumber", "Name", "BillData", "Payments", "ServiceCost", "TotalCost", "ServicePayAmount" };
         /// <summary>
         /// Each entry is the ORDER BY column for the cmbSort2 item at the same index. cmbSort2
         /// lists checkedListBox2 items 1 to 13: the row counter (0) and the computed line total
         /// (14) are left out. So sort2[k] belongs to list item k+1, and both must change together.
         /// </summary>
-        private string[] sort2 = { "BillRegData", "BillRegID", "BillNumber", "Name", "BillData", "Code", "GroupName", "SubName", "ServiceName", "ServiceSerial", "ServiceUnitName", "ServiceUnitPrice", "Count" };
+        private string[] sort2 = { "BillRegData", "BillRegID", "BillNumber", "PersonName", "BillData", "ServiceID", "GroupName", "SubName", "BuyService.Name", "Serial", "UnitName", "ServiceCost", "ServiceCount" };
 
         List<string> headersExcel;
         List<string[]> dataExcel;
@@ -90,7 +90,7 @@ namespace EasyAccounting.Report
             dr.Close();
 
 
-            sql = "select BuyService.ID,ServiceGroup.Name AS GroupName,ServiceSub.Name AS SubName,BuyService.Name,ServiceCost,Serial,UnitName from BuyService,ServiceGroup,ServiceSub where BuyService.Group=ServiceGroup.ID AND BuyService.Sub=ServiceSub.ID  AND BuyService.ID!=0 order by BuyService.Name ";
+            sql = "select BuyService.ID,ServiceGroup.Name AS GroupName,ServiceSub.Name AS SubName,BuyService.Name,ServiceCost,Serial,UnitName from BuyService,ServiceGroup,ServiceSub where BuyService.Group=ServiceGroup.ID AND BuyService.Sub=ServiceSub.ID  AND BuyService.ID<>0 order by BuyService.Name ";
             cmd = new OleDbCommand(sql, Program.connection);
             dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -238,7 +238,7 @@ namespace EasyAccounting.Report
             Program.connection.Open();
 
 
-            string sql = "SELECT BuyBill.BillRegData,BuyBill.BillDate,BuyBill.BillRegID,BuyBill.BillNumber,Person.Name,BuyBill.BillData,BuyBill.ServiceExtraCost,BuyBill.ServiceCost,(BuyBill.ServiceCost+BuyBill.ServiceExtraCost-BuyBill.ServicePayAmount) AS TotalCost,BuyBill.ServicePayAmount FROM BuyBill,Person WHERE BuyBill.Person=Person.ID " +g_where+ " AND BuyBill.BillRegData>=@startDate AND BuyBill.BillRegData<=@endDate ORDER BY " + this.sort[this.cmbSort.SelectedIndex] + ascDesc ;
+            string sql = "SELECT BuyBill.BillRegData,BuyBill.BillDate,BuyBill.BillRegID,BuyBill.BillNumber,Person.Name,BuyBill.BillData,BuyBill.ServiceExtraCost,BuyBill.ServiceCost,(BuyBill.ServiceCost+BuyBill.ServiceExtraCost-BuyBill.ServicePayAmount) AS TotalCost,BuyBill.ServicePayAmount,BuyBill.Payments FROM BuyBill,Person WHERE BuyBill.Person=Person.ID " +g_where+ " AND BuyBill.BillRegData>=@startDate AND BuyBill.BillRegData<=@endDate ORDER BY " + this.sort[this.cmbSort.SelectedIndex] + ascDesc ;
             OleDbCommand cmd = new OleDbCommand(sql, Program.connection);
             // OLE DB binds parameters by position, not by name. These two must be added in the
             // same order as the placeholders appear in the SQL. .Date removes the time of day, so
@@ -256,14 +256,16 @@ namespace EasyAccounting.Report
                 string[] data = new string[this.checkedListBox1.Items.Count];
                 data[0] = ln+"";
                 data[1] = Utils.GetShamsiDate2(DateTime.Parse(dr["BillRegData"].ToString()));
-                data[2] = dr[0].ToString();
-                data[3] = dr[1].ToString();
-                data[4] = dr[3].ToString();
-                data[5] = Utils.GetShamsiDate2(DateTime.Parse(dr[4].ToString()));//bill date
+                // Reader positions follow the SELECT: 2 BillRegID, 3 BillNumber, 4 Name,
+                // 5 BillData, 7 ServiceCost, 8 TotalCost, 9 ServicePayAmount.
+                data[2] = dr[2].ToString();
+                data[3] = dr[3].ToString();
+                data[4] = dr[4].ToString();
+                data[5] = Utils.GetShamsiDate2(DateTime.Parse(dr[5].ToString()));//bill date
                 data[6] = dr["Payments"].ToString();
-                data[7] = Utils.ToNumberString(double.Parse(dr[5].ToString()), true);
-                data[8] = Utils.ToNumberString(double.Parse(dr[6].ToString()), true);
-                data[9] = Utils.ToNumberString(double.Parse(dr[7].ToString()), true);
+                data[7] = Utils.ToNumberString(double.Parse(dr[7].ToString()), true);
+                data[8] = Utils.ToNumberString(double.Parse(dr[8].ToString()), true);
+                data[9] = Utils.ToNumberString(double.Parse(dr[9].ToString()), true);
 
                 int selectedIndex = 0;
                 // This keeps only the checked columns, in list order. The length therefore always
@@ -281,7 +283,7 @@ namespace EasyAccounting.Report
 
                 this.dataExcel.Add(selectedData);
 
-                totalCost += double.Parse(dr[7].ToString());
+                totalCost += double.Parse(dr[9].ToString());
             }
 
             // A total row is produced only when the last column is shown and at least one other
@@ -373,7 +375,7 @@ namespace EasyAccounting.Report
             Program.connection.Open();
 
 
-            string sql = "SELECT BuyBillService.ServiceID,ServiceGroup.Name AS GroupName,ServiceSub.Name AS SubName,BuyService.Name,BuyService.Serial,BuyService.UnitName,BuyService.ServiceCost,BuyBillService.ServiceCount,BuyBill.BillRegData,BuyBill.BillDate,BuyBill.BillRegID,Person.Name FROM BuyBill,Person,BuyBillService,BuyService,ServiceGroup,ServiceSub WHERE BuyBillService.ServiceID=BuyService.ID AND BuyBill.ServiceSub=ServiceSub.ID AND BuyBill.ServiceGroup=ServiceGroup.ID AND ServiceSub.Parent=ServiceGroup.ID AND Person.ID = BuyBill.Person AND BuyBill.ID=BuyBillService.BillID AND BuyBillService.ServiceID>0 " + g_where + p_where + " AND BuyBill.BillRegData>=@startDate AND BuyBill.BillRegData<=@endDate ORDER BY " + this.sort2[this.cmbSort2.SelectedIndex] + ascDesc;
+            string sql = "SELECT BuyBillService.ServiceID,ServiceGroup.Name AS GroupName,ServiceSub.Name AS SubName,BuyService.Name,BuyService.Serial,BuyService.UnitName,BuyService.ServiceCost,BuyBillService.ServiceCount,BuyBill.BillRegData,BuyBill.BillDate,BuyBill.BillRegID,Person.Name AS PersonName,BuyBill.BillData,BuyBill.BillNumber FROM BuyBill,Person,BuyBillService,BuyService,ServiceGroup,ServiceSub WHERE BuyBillService.ServiceID=BuyService.ID AND BuyBill.ServiceSub=ServiceSub.ID AND BuyBill.ServiceGroup=ServiceGroup.ID AND ServiceSub.Parent=ServiceGroup.ID AND Person.ID = BuyBill.Person AND BuyBill.ID=BuyBillService.BillID AND BuyBillService.ServiceID>0 " + g_where + p_where + " AND BuyBill.BillRegData>=@startDate AND BuyBill.BillRegData<=@endDate ORDER BY " + this.sort2[this.cmbSort2.SelectedIndex] + ascDesc;
             OleDbCommand cmd = new OleDbCommand(sql, Program.connection);
             // Parameters are bound by position, so keep this order in step with the placeholders
             // in the SQL.
@@ -398,7 +400,7 @@ namespace EasyAccounting.Report
                 dl.Date = DateTime.Parse(dr["BillData"].ToString());
                 dl.ID = dr["BillRegID"].ToString();
                 dl.Number = dr["BillNumber"].ToString();
-                dl.PersonName = dr["Name"].ToString();
+                dl.PersonName = dr["PersonName"].ToString();
                 data.Add(dl);
             }
 

@@ -588,7 +588,8 @@ namespace EasyAccounting.Report
             string productSearch = "";
             if (cmbProduct.Text != "")
             {
-                productSearch = " AND Product.ID=@Product ";
+                // The product is matched by the title that cmbProduct shows and binds.
+                productSearch = " AND Product.title=@Product ";
             }
             string query = " AND Factor.FactorDate < @Param1";
             if (searchQuery == "")
@@ -785,12 +786,12 @@ namespace EasyAccounting.Report
                 // sales, plus in-range returns. For example, 13 + 4 - 6 + 0 = 11. The filter below
                 // tests this value.
                 double last99 = pre98 + lastBuy - lastSell + lastBack;
-                // Filter indexes match the cmbFilter items. 0 keeps every row, 1 keeps only
-                // negative balances, 2 keeps zero or negative, 3 keeps exactly zero, 4 drops
-                // negatives, and 5 keeps only positives. Zero is compared exactly on a double sum.
+                // Filter indexes match the cmbFilter items. 0 keeps every row, 1 keeps positive
+                // and negative (not zero), 2 keeps zero or positive, 3 keeps exactly zero, 4 drops
+                // positives, and 5 keeps only positives. Zero is compared exactly on a double sum.
                 if (cmbFilter.SelectedIndex == 1)
                 {
-                    if (last99 < 0)
+                    if (last99 != 0)
                     {
                     }
                     else
@@ -800,7 +801,7 @@ namespace EasyAccounting.Report
                 }
                 else if (cmbFilter.SelectedIndex == 2)
                 {
-                    if (last99 <= 0)
+                    if (last99 >= 0)
                     {
                     }
                     else
@@ -820,7 +821,7 @@ namespace EasyAccounting.Report
                 }
                 else if (cmbFilter.SelectedIndex == 4)
                 {
-                    if (last99 < 0)
+                    if (last99 > 0)
                     {
                         continue;
                     }

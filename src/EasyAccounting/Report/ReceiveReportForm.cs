@@ -103,7 +103,8 @@ namespace EasyAccounting.Report
             }
             read.Close();
 
-            Req = "SELECT * FROM Bank_Tbl";
+            // The banks that the reports join (Banks_Tbl).
+            Req = "SELECT * FROM Banks_Tbl";
             command = new OleDbCommand(Req, Program.connection);
             read = command.ExecuteReader();
             while (read.Read())
@@ -221,12 +222,15 @@ namespace EasyAccounting.Report
             }
 
             Program.connection.Open();
+            // The group filter reads Group_Tbl, joined by the person: a person's row there (its
+            // Code_Group) carries in Group_Id the group it is under, the code the group list holds.
             string Req = string.Format(@"SELECT Receive_Temp_Tbl.Number_Fish,Receive_Temp_Tbl.Date_Pass,Receive_Temp_Tbl.Receiver_Sender_Id,
             Persons.Name_Master,Receive_Temp_Tbl.Amount,Receive_Type.Type_Name,Receive_Temp_Tbl.Code_Type,
-            Banks_Tbl.Bank_Name,Receive_Temp_Tbl.Summary,Receive_Temp_Tbl.Date_Doc FROM Receive_Type INNER JOIN 
-            Receive_Temp_Tbl ON Receive_Type.Type_Id = Receive_Temp_Tbl.Code_Type LEFT OUTER JOIN Banks_Tbl ON 
-            Receive_Temp_Tbl.Bank_Id=Banks_Tbl.Bank_Id LEFT OUTER JOIN Persons ON 
-            Receive_Temp_Tbl.Receiver_Sender_Id = Persons.Code_Master 
+            Banks_Tbl.Bank_Name,Receive_Temp_Tbl.Summary,Receive_Temp_Tbl.Date_Doc FROM (((Receive_Type INNER JOIN 
+            Receive_Temp_Tbl ON Receive_Type.Type_Id = Receive_Temp_Tbl.Code_Type) LEFT OUTER JOIN Banks_Tbl ON 
+            Receive_Temp_Tbl.Bank_Id=Banks_Tbl.Bank_Id) LEFT OUTER JOIN Persons ON 
+            Receive_Temp_Tbl.Receiver_Sender_Id = Persons.Code_Master) LEFT OUTER JOIN Group_Tbl ON 
+            Persons.Code_Master = Group_Tbl.Code_Group 
             WHERE Receive_Temp_Tbl.Date_Pass BETWEEN @date1 AND @date2
             {0}{1}ORDER BY {2}{3}", bank, grp, sort[cmbSort.SelectedIndex], orderDE);
             
@@ -326,10 +330,11 @@ namespace EasyAccounting.Report
                 grpname = ", " + CB.Text;
             }
             catch { }
+            string bank = "";
             try
             {
                 ComboBoxItem CB = (ComboBoxItem)cmbBank.SelectedItem;
-                string bank = "AND Banks_Tbl.Bank_Id=" + CB.Value + " ";
+                bank = "AND Banks_Tbl.Bank_Id=" + CB.Value + " ";
             }
             catch { }
 
@@ -341,11 +346,12 @@ namespace EasyAccounting.Report
             string[] footer = { "جمع در صفحه", "Page_Footer1" };
 
             Program.connection.Open();
-            string Req = @"SELECT SUM(Receive_Temp_Tbl.Amount) as TOL,Banks_tbl.Bank_Name FROM Receive_Temp_Tbl LEFT OUTER JOIN Banks_Tbl ON 
-            Receive_Temp_Tbl.Bank_Id=Banks_Tbl.Bank_Id LEFT OUTER JOIN Persons ON 
-            Receive_Temp_Tbl.Receiver_Sender_Id = Persons.Code_Master 
+            string Req = @"SELECT SUM(Receive_Temp_Tbl.Amount) as TOL,Banks_tbl.Bank_Name FROM ((Receive_Temp_Tbl LEFT OUTER JOIN Banks_Tbl ON 
+            Receive_Temp_Tbl.Bank_Id=Banks_Tbl.Bank_Id) LEFT OUTER JOIN Persons ON 
+            Receive_Temp_Tbl.Receiver_Sender_Id = Persons.Code_Master) LEFT OUTER JOIN Group_Tbl ON 
+            Persons.Code_Master = Group_Tbl.Code_Group 
             WHERE Receive_Temp_Tbl.Date_Pass BETWEEN @date1 AND @date2
-            " + grp + "GROUP BY Banks_tbl.Bank_Name";
+            " + bank + grp + "GROUP BY Banks_tbl.Bank_Name";
 
             OleDbCommand command = new OleDbCommand(Req, Program.connection);
             command.Parameters.AddWithValue("@date1", sdate.Date);
@@ -413,10 +419,11 @@ namespace EasyAccounting.Report
                 grpname = ", " + CB.Text;
             }
             catch { }
+            string bank = "";
             try
             {
                 ComboBoxItem CB = (ComboBoxItem)cmbBank.SelectedItem;
-                string bank = "AND Banks_Tbl.Bank_Id=" + CB.Value + " ";
+                bank = "AND Banks_Tbl.Bank_Id=" + CB.Value + " ";
             }
             catch { }
 
@@ -428,11 +435,12 @@ namespace EasyAccounting.Report
             string[] footer = { "جمع در صفحه", "Page_Footer1" };
 
             Program.connection.Open();
-            string Req = @"SELECT SUM(Receive_Temp_Tbl.Amount) as TOL,Persons.Name_Master FROM Receive_Temp_Tbl LEFT OUTER JOIN Banks_Tbl ON 
-            Receive_Temp_Tbl.Bank_Id=Banks_Tbl.Bank_Id LEFT OUTER JOIN Persons ON 
-            Receive_Temp_Tbl.Receiver_Sender_Id = Persons.Code_Master 
+            string Req = @"SELECT SUM(Receive_Temp_Tbl.Amount) as TOL,Persons.Name_Master FROM ((Receive_Temp_Tbl LEFT OUTER JOIN Banks_Tbl ON 
+            Receive_Temp_Tbl.Bank_Id=Banks_Tbl.Bank_Id) LEFT OUTER JOIN Persons ON 
+            Receive_Temp_Tbl.Receiver_Sender_Id = Persons.Code_Master) LEFT OUTER JOIN Group_Tbl ON 
+            Persons.Code_Master = Group_Tbl.Code_Group 
             WHERE Receive_Temp_Tbl.Date_Pass BETWEEN @date1 AND @date2
-            " + grp + "GROUP BY Persons.Name_Master";
+            " + bank + grp + "GROUP BY Persons.Name_Master";
 
             OleDbCommand command = new OleDbCommand(Req, Program.connection);
             command.Parameters.AddWithValue("@date1", sdate.Date);

@@ -145,7 +145,8 @@ namespace EasyAccounting.Report
             {
                 c = new ComboBoxItem
                 {
-                    Text = reader[Products.PColumns[2]].ToString(),
+                    // The product's name (PColumns[3]; [2] is its sub group).
+                    Text = reader[Products.PColumns[3]].ToString(),
                     Value = (int)reader[Products.PColumns[0]]
                 };
                 cmbProduct.Items.Add(c);
@@ -155,21 +156,21 @@ namespace EasyAccounting.Report
         }
 
         /// <summary>
-        /// Runs character replacements on a date string before it goes into the caption. Digits and
-        /// slashes are mapped one by one.
+        /// Writes the digits of a date string in their Persian forms for the caption, as the other
+        /// report forms do.
         /// </summary>
         private string GetFarsiNumber(string str)
         {
-            str = str.Replace("0", "0");
-            str = str.Replace("1", "1");
-            str = str.Replace("2", "2");
-            str = str.Replace("3", "3");
-            str = str.Replace("4", "4");
-            str = str.Replace("5", "5");
-            str = str.Replace("6", "6");
-            str = str.Replace("7", "7");
-            str = str.Replace("8", "8");
-            str = str.Replace("9", "9");
+            str = str.Replace("0", "۰");
+            str = str.Replace("1", "۱");
+            str = str.Replace("2", "۲");
+            str = str.Replace("3", "۳");
+            str = str.Replace("4", "۴");
+            str = str.Replace("5", "۵");
+            str = str.Replace("6", "۶");
+            str = str.Replace("7", "۷");
+            str = str.Replace("8", "۸");
+            str = str.Replace("9", "۹");
             str = str.Replace("/", "/");
 
             return str;
@@ -265,11 +266,11 @@ namespace EasyAccounting.Report
             }
 
             Program.connection.Open();
-            var sql = "SELECT " + Reg.GColumns[1] + "," + Persons.PColumns[3] + "," + Persons.PColumns[2] + "," + Reg.GColumns[3] + ", " + Reg.GColumns[4] + "," + Reg.GColumns[5] + "," + Reg.GColumns[6] + "," + Reg.GColumns[7] + " FROM " + Reg.GName + ", " + Groups.GName + ", " + Persons.PName;
+            var sql = "SELECT " + Reg.GColumns[1] + "," + Persons.PColumns[3] + "," + Persons.PColumns[2] + "," + Reg.GColumns[3] + ", " + Reg.GColumns[4] + "," + Reg.GColumns[5] + "," + Reg.GColumns[6] + "," + Reg.GColumns[7] + "," + Reg.GColumns[0] + "," + Reg.GColumns[11] + " FROM " + Reg.GName + ", " + Groups.GName + ", " + Persons.PName;
             var sqlWhere = Query.W + Reg.GName + "." + Reg.GColumns[2] + " =  " + Values.Prefix + Groups.GName + Query.E + Values.Prefix + Groups.GColumns[0] + " " + Query.And + Reg.GName + "." + Reg.GColumns[9] + " = " + Values.Prefix + Persons.PName + Query.E + Persons.PColumns[0];
             // cmbSort index k picks sort[k]; see the constructor for how the two line up.
             var order = Query.Order(sort[cmbSort.SelectedIndex]) + ascOrDesc;
-            var cmd = new OleDbCommand(sql + sqlWhere + groupSql + Query.And + Reg.GColumns[1] + Query.BT + Query.P1 + Query.And + Query.P2 + order, Program.connection);
+            var cmd = new OleDbCommand(sql + sqlWhere + groupSql + Query.And + Reg.GColumns[0] + Query.BT + Query.P1 + Query.And + Query.P2 + order, Program.connection);
 
             // Only the date part is bound. With BETWEEN both ends are inclusive, so a start and
             // end of the same day give that one day.
@@ -291,13 +292,13 @@ namespace EasyAccounting.Report
                     var dataRow = new string[checkedListBox1.Items.Count];
                     dataRow[0] = i.ToString();
                     // The registration date is read by column name through sort[0], not by
-                    // position.
+                    // position; the description by its column's name.
                     dataRow[1] = Utils.GetShamsiDate2(DateTime.Parse(reader[sort[0]].ToString()));
                     dataRow[2] = reader[0].ToString();
                     dataRow[3] = reader[1].ToString();
-                    dataRow[4] = reader[3].ToString();
-                    dataRow[5] = Utils.GetShamsiDate2(DateTime.Parse(reader[4].ToString()));
-                    dataRow[6] = reader[sort[5]].ToString();
+                    dataRow[4] = reader[2].ToString();
+                    dataRow[5] = Utils.GetShamsiDate2(DateTime.Parse(reader[3].ToString()));
+                    dataRow[6] = reader[Reg.GColumns[11]].ToString();
                     // Reader positions follow the SELECT list: 5 amount, 6 discount, 7 final
                     // amount.
                     dataRow[7] = Utils.ToNumberString(double.Parse(reader[5].ToString()), true);
@@ -409,12 +410,12 @@ namespace EasyAccounting.Report
             }
 
             Program.connection.Open();
-            var sql = "SELECT " + Reg.GColumns[0] + "," + Reg.GColumns[1] + "," + Reg.GColumns[3] + "," + Reg.GColumns[4] + "," + Reg.GColumns[5] + "," + Persons.PColumns[2] + "," + Reg.GColumns[6] + "," + Products.PColumns[0] + "," + Products.PColumns[1] + "," + Products.PColumns[2] + "," + Products.PColumns[3] + "," + Products.PColumns[4] + "," + Products.PColumns[5] + ", " + Reg.GColumns[7] + ", " + Reg.GColumns[10] + " FROM " + Reg.GName + ", " + Groups.GName + ", " + Persons.PName + ", " + Products.PName;
-            var selectProduct = Query.W + Reg.GName + "." + Reg.GColumns[2] + " =  " + Values.Prefix + Groups.GName + Query.E + Values.Prefix + Groups.GColumns[0] + " " + Query.And + Reg.GName + "." + Reg.GColumns[9] + " = " + Values.Prefix + Persons.PName + Query.E + Persons.PColumns[0] + Query.And + Reg.GName + Query.E + Reg.GColumns[3] + "=" + Values.Prefix + Products.PName + Query.E + Products.PColumns[0];
+            var sql = "SELECT " + Reg.GColumns[0] + "," + Reg.GColumns[1] + "," + Reg.GColumns[3] + "," + Reg.GColumns[4] + "," + Reg.GColumns[5] + "," + Persons.PColumns[2] + "," + Reg.GColumns[6] + "," + Products.PColumns[0] + "," + Products.PColumns[1] + "," + Products.PColumns[2] + "," + Products.PColumns[3] + "," + Products.PColumns[4] + "," + Products.PColumns[5] + ", " + Reg.GColumns[12] + ", " + Reg.GColumns[10] + " FROM " + Reg.GName + ", " + Groups.GName + ", " + Persons.PName + ", " + Products.PName;
+            var selectProduct = Query.W + Reg.GName + "." + Reg.GColumns[2] + " =  " + Values.Prefix + Groups.GName + Query.E + Values.Prefix + Groups.GColumns[0] + " " + Query.And + Reg.GName + "." + Reg.GColumns[9] + " = " + Values.Prefix + Persons.PName + Query.E + Persons.PColumns[0] + Query.And + Reg.GName + Query.E + Reg.GColumns[8] + "=" + Values.Prefix + Products.PName + Query.E + Products.PColumns[0];
             var order = Query.Order(sort2[cmbSort2.SelectedIndex]) + ascOrDesc;
             // The WHERE joins registrations to groups, persons and products; the group, product
             // and date filters are appended after it.
-            var cmd = new OleDbCommand(sql + selectProduct + groupSql + productSql + Query.And + Reg.GColumns[1] + Query.BT + Query.P1 + Query.And + Query.P2 + order, Program.connection);
+            var cmd = new OleDbCommand(sql + selectProduct + groupSql + productSql + Query.And + Reg.GColumns[0] + Query.BT + Query.P1 + Query.And + Query.P2 + order, Program.connection);
             cmd.Parameters.AddWithValue(Query.P1, dateStart.Date);
             cmd.Parameters.AddWithValue(Query.P2, dateEnd.Date);
 
@@ -427,7 +428,7 @@ namespace EasyAccounting.Report
                 DetailList data;
 
                 // Reader positions follow the SELECT list above: 0 reg date, 1 code, 2 invoice
-                // date, 3 number, 4 person, 7–12 product fields, 13 count, 14 unit price.
+                // date, 3 number, 5 person, 7–12 product fields, 13 count, 14 unit price.
                 data.ProductID = reader[7].ToString();
                 data.ProductGroup = reader[8].ToString();
                 data.ProductSub = reader[9].ToString();
@@ -440,7 +441,7 @@ namespace EasyAccounting.Report
                 data.Date = DateTime.Parse(reader[2].ToString());
                 data.ID = reader[1].ToString();
                 data.Number = reader[3].ToString();
-                data.PersonName = reader[4].ToString();
+                data.PersonName = reader[5].ToString();
 
 
                 dataList.Add(data);
@@ -949,5 +950,83 @@ namespace EasyAccounting.Report
             public double ProductUnitPrice;
         }
 
+        // The report's texts and the names of its tables and columns, nested in the form so that
+        // Products here is this class and not the namespace EasyAccounting.Products. The sales are
+        // SaleReg, one row a sale line, joined to ProductGroup, Customer and SaleProduct.
+        private static class Values
+        {
+            public const string Prefix = "";
+            public const string Desc = " DESC";
+            public const string TypeSuffix5 = "کد";
+            public const string TypeSuffix6 = "تعداد";
+            public const string TypeSuffix7 = "کد";
+            public const string Fa1 = "گزارش فروش";
+            public const string Fa3 = "  از تاریخ: ";
+            public const string Fa4 = "  تا تاریخ: ";
+            public const string Fa5 = " ";
+            public const string WarningTitle = "گزارش گیری";
+            public const string NoChecks = "حداقل یک ستون باید نمایش داده شود!";
+            public const string NoSelect = "بازه زمانی گزارش باید مشخص گردد";
+            public const string NoReport = "گزارش قابل دسترس نیست";
+        }
+
+        private static class Query
+        {
+            public const string W = " WHERE ";
+            public const string And = " AND ";
+            public const string E = ".";
+            public const string BT = " BETWEEN ";
+            public const string P1 = "@DateStart";
+            public const string P2 = "@DateEnd";
+
+            public static string Order(string column)
+            {
+                return " ORDER BY " + column;
+            }
+        }
+
+        /// <summary>
+        /// Sale lines: 0 registration date, 1 code, 2 group, 3 invoice date, 4 invoice number,
+        /// 5 amount, 6 discount, 7 final amount, 8 product, 9 person, 10 unit price,
+        /// 11 description, 12 count.
+        /// </summary>
+        private static class Reg
+        {
+            public const string GName = "SaleReg";
+            public static readonly string[] GColumns = { "ثبت", "کد", "گروه", "تاریخ", "شماره", "مبلغ", "تخفیف", "نهایی", "کالا", "شخص", "فی", "توضیحات", "تعداد" };
+        }
+
+        private static class Groups
+        {
+            public const string GName = "ProductGroup";
+            public static readonly string[] GColumns = { "id", "title" };
+
+            public static string GetSql(string order)
+            {
+                return "SELECT * FROM " + GName + order;
+            }
+        }
+
+        /// <summary>
+        /// 0 id and 2 name of the buyer; 1 and 3 name the invoice number of the sale, by which the
+        /// report sorts and which it shows beside the buyer.
+        /// </summary>
+        private static class Persons
+        {
+            public const string PName = "Customer";
+            public static readonly string[] PColumns = { "Code", "شماره", "Name", "شماره" };
+        }
+
+        private static class Products
+        {
+            public const string PName = "SaleProduct";
+            public static readonly string[] PColumns = { "ProductID", "ProductGroup", "ProductSub", "ProductName", "ProductSerial", "ProductUnit" };
+            public static readonly string[] GColumns = { "ProductID", "ProductName" };
+
+            public static string GetSql(string order)
+            {
+                return "SELECT * FROM " + PName + order;
+            }
+        }
     }
 }

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using ValdaLor.Code;
+using ValdaLor.Forms;
+using PrintFormatting;
+using DateFormat;
+using DataAccess;
+
+namespace EasyAccounting.Report
+{
+    /// <summary>
+    /// The invoices of one type for a date range: the detailed report (GenerateReport, its columns
+    /// and SQL as the code gives them) or the summary (GenerateSummaryReport, one row an invoice
+    /// with its amount and the total), both built by ReceiptFormatter into previewBrowser.
+    /// </summary>
+    public partial class AllFactorReportForm : LocalForm
+    {
+        // The invoice type the report is for.
+        private DocTypes QCc133Tijr;
+        // The captions and rows of the report last built.
+        private List<string> checkedItemNames;
+        private List<string[]> reportRows;
+        // Whether account 1 and account 2 are reported in detail.
+        private bool Asc1Detail;
+        private bool Asc2Detail;
+
+        public AllFactorReportForm(DocTypes docType)
+        {
+            InitializeComponent();
+            this.QCc133Tijr = docType;
+            this.Text = this.BuildReportHeader();
+            // Index 0 of each account combo is "all", no filter.
+            this.account1Combo.Items.Add(new ComboItem { Rank = 0, Title = "همه" });
+            this.account2Combo.Items.Add(new ComboItem { Rank = 0, Title = "همه" });
+            this.account3Combo.Items.Add(new ComboItem { Rank = 0, Title = "همه" });
+            this.account1Combo.SelectedIndex = this.account2Combo.SelectedIndex = this.account3Combo.SelectedIndex = 0;
+            this.orientationBox.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// The title of the account whose code is given, from the account combos, or "".
+        /// </summary>
+        private string GetAccountTitle(string code)
+        {
+            foreach (System.Windows.Forms.ComboBox combo in new[] { this.account1Combo, this.account2Combo, this.account3Combo })
+            {
+                foreach (ComboItem item in combo.Items)
+                {
+                    if (item.Rank > 0 && item.Rank.ToString() == code)
+                    {
+                        return item.Title;
+                    }
+                }
+            }
+            return "";
+        }
+
+        private string BuildReportHeader()
+        {
+            switch (this.QCc133Tijr)
+            {
+                case DocTypes.BuyFactor:
+                    return "گزارش فاکتورهای خرید";
+                case DocTypes.SellFactor:
+                    return "گزارش فاکتورهای فروش";
+                case DocTypes.PreSellFactor:
+                    return "گزارش پیش فاکتورهای فروش";
+                case DocTypes.BackFactor:
+                    return "گزارش فاکتورهای برگشت از فروش";
+                case DocTypes.ReturnFactor:
+                    return "گزارش فاکتورهای برگشت از خرید";
+                default:
+                    return "گزارش فاکتورها";
+            }
+        }
+
+        // The detailed report reads its columns by name from the rows of its query.
+        private string GetSelectColumns()
+        {
+            return "*";
+        }
+
+        private string GetFactorSelectColumns()
+        {
+            return "*";
+        }
+
+        // The detailed report's query ends in its own condition; nothing more is added to it.
+        private string GetFilterClause()
+        {
+            return "";
+        }
+
+        /// <summary>
+        /// The status of an invoice that has no balance wording: its status, then its unit when it
+        /// has one.
+        /// </summary>
+        private string BuildStatusText(string status, string unit)
+        {
+            if (unit == "")
+            {
+                return status;
+            }
+            return status + " " + unit;
+        }
+
+        /// <summary>
+        /// One row an invoice of the type, in date order: its number, date, person and amount, with
+        /// the total. The invoices are the tables that the person screen reads them from: sale
+        /// (also the invoices of the Factor edition), purchase, and the returns of each; pre-sale
+        /// invoices have no table of their own there, so their summary stays empty.
+        /// </summary>
+        private void GenerateSummaryReport()
+        {
+            string table, amounts, number, date, person, amount;
+            switch (this.QCc133Tijr)
+            {
+                case DocTypes.Factor:
+                case DocTypes.SellFactor:
+                    table = "فاکتور فروش"; amounts = "داده های مالی فاکتور فروش"; number = "شماره فاکتور"; date = "تاریخ فاکتور"; person = "شماره شخص خریدار"; amount = "مبلغ فاکتور";
+                    break;
+                case DocTypes.BuyFactor:
+                    table = "خرید"; amounts = "داده های مالی خرید"; number = "شماره خرید"; date = "تاریخ خرید"; person = "شماره شخص فروشنده"; amount = "مبلغ کل در فاکتور";
+                    break;
+                case DocTypes.BackFactor:
+                    table = "فاکتور برگشت از فروش"; amounts = "داده های مالی فاکتور برگشت از فروش"; number = "شماره فاکتور"; date = "تاریخ فاکتور"; person = "شماره شخص خریدار"; amount = "مبلغ در فاکتور";
+                    break;
+                case DocTypes.ReturnFactor:
+                    table = "فاکتور برگشت از خرید"; amounts = "داده های مالی فاکتور برگشت از خرید"; number = "شماره فاکتور"; date = "تاریخ فاکتور"; person = "شماره شخص فروشنده"; amount = "مبلغ در فاکتور";
+                    break;
+                default:
+                    return;
+            }
+            DateTime? fromValue = this.fromDate.Value;
+            DateTime? toValue = this.toDate.Value;
+            string reportTitle = this.BuildReportHeader();
+            if (fromValue.HasValue)
+            {
+                reportTitle += " از " + PersianDateHelper.FormatDateByLanguage(fromValue.Value);
+            }
+            if (toValue.HasValue)
+            {
+                reportTitle += " تا " + PersianDateHelper.FormatDateByLanguage(toValue.Value);
+            }
+            this.checkedItemNames = new List<string> { "ردیف", "شماره فاکتور", "تاریخ فاکتور", "شماره شخص", "مبلغ فاکتور" };
+            this.reportRows = new List<string[]>();
+
+            ValdaLor.Code.Utils.OpenConnection();
+            string query = "SELECT f.[" + number + "] AS FactorNo, f.[" + date + "] AS FactorDate, f.[" + person + "] AS PersonNo, d.[" + amount + "] AS FactorSum FROM [" + table + "] AS f INNER JOIN [" + amounts + "] AS d ON f.[" + number + "] = d.[" + number + "] ORDER BY f.[" + date + "]";
+            OleDbDataReader reader = ValdaLor.Code.Utils.GetDateCmd(query, "f.[" + date + "]", fromValue, toValue).ExecuteReader();
+            double sum = 0;
+            while (reader.Read())
+            {
+                double factorSum = double.Parse(reader["FactorSum"].ToString());
+                this.reportRows.Add(new string[]
+                {
+                    (this.reportRows.Count + 1).ToString(),
+                    reader["FactorNo"].ToString(),
+                    PersianDateHelper.FormatDateByLanguage((DateTime)reader["FactorDate"]),
+                    reader["PersonNo"].ToString(),
+                    ValdaLor.Code.Utils.ToNumberString(factorSum, true)
+                });
+                sum += factorSum;
+            }
+            reader.Close();
+            DataHelper.MainConnection.Close();
+
+            string[] total = { "جمع کل", ValdaLor.Code.Utils.ToNumberString(sum, true) };
+            this.previewBrowser.Refresh();
+            this.previewBrowser.DocumentText = ReceiptFormatter.BuildItemTableWithNotes(reportTitle, this.checkedItemNames, this.reportRows, total, this.orientationBox.SelectedIndex != 1, null);
+        }
+    }
+}

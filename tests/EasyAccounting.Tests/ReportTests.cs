@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EasyAccounting.Report;
+using FarsiLibrary.Win.Controls;
+using ValdaLor.Code;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The report screens, each opened as an MDI child of the main window (as MainForm's handlers
+    /// open theirs) on a database made from data/schema.sql, with a date range and the report
+    /// button. Under Mono the browser keeps no HTML, so the tests read the rows that a report keeps
+    /// for its export, and the HTML from the builder the reports write with.
+    /// </summary>
+    [Collection("Program state")]
+    public class ReportTests : ProgramSession
+    {
+        private static readonly DateTime March1 = new DateTime(2024, 3, 1), March31 = new DateTime(2024, 3, 31);
+
+        private static T Get<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private T Open<T>(T form) where T : Form
+        {
+            form.MdiParent = Main;
+            form.Show();
+            return form;
+        }
+
+        /// <summary>Sets the range on the form's two date pickers and presses its report button.</summary>
+        private static List<string[]> Run(Form form, DateTime? from, DateTime? to)
+        {
+            Get<FADatePickerStrip>(form, "faDatePickerStrip1").FADatePicker.SelectedDateTime = from;
+            Get<FADatePickerStrip>(form, "faDatePickerStrip2").FADatePicker.SelectedDateTime = to;
+            Get<ToolStripButton>(form, "toolStripButton3").PerformClick();
+            return Get<List<string[]>>(form, "dataExcel");
+        }
+
+        private static void Choose(Form form, string combo, string text)
+        {
+            ComboBox box = Get<ToolStripComboBox>(form, combo).ComboBox;
+            box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == text);
+        }
+
+        private static string Money(double value) => Utils.ToNumberString(value, true);
+
+        private static void Sale(int code, DateTime date, string number, int person, double amount, double discount)
+        {
+            TestDatabase.Execute("INSERT INTO SaleReg ([ثبت], [کد], [گروه], [تاریخ], [شماره], [مبلغ], [تخفیف], [نهایی], [شخص], [توضیحات]) VALUES (?, ?, 1, ?, ?, ?, ?, ?, ?, ?)",
+                date, code, date, number, amount, discount, amount - discount, person, "شرح " + number);
+        }
+
+        [Fact]
+        public void SalesReportListsTheSalesOfTheRange()
+        {
+            TestDatabase.Execute("INSERT INTO ProductGroup (id, title) VALUES (1, 'لبنیات')");
+            TestDatabase.Execute("INSERT INTO Customer (Code, Name) VALUES (1, 'علی'), (2, 'رضا')");
+            Sale(12, new DateTime(2024, 3, 20), "F-12", 2, 3000, 0);
+            Sale(11, new DateTime(2024, 3, 5), "F-11", 1, 1000, 100);
+            Sale(13, new DateTime(2024, 4, 2), "F-13", 1, 500, 0);
+
+            List<string[]> rows = Run(Open(new SellReportForm()), March1, March31);
+
+            // Row, code, number, person, invoice date, description, amount, discount, final amount.
+            Assert.Equal(new[] { "1", "11", "F-11", "علی", Utils.GetShamsiDate2(new DateTime(2024, 3, 5)), "شرح F-11", Money(1000), Money(100), Money(900) }, rows[0]);
+            Assert.Equal(new[] { "2", "12", "F-12", "رضا" }, rows[1].Take(4));
+            Assert.Equal(2, rows.Count);
+        }
+
+        [Fact]
+        public void SalesReportOfAnEmptyRangeHasNoRowsAndOfNoRangeAsksForIt()
+        {
+            Sale(11, new DateTime(2024, 4, 5), "F-11", 1, 1000, 0);
+            SellReportForm form = Open(new SellReportForm());
+
+            Assert.Empty(Run(form, March1, March31));
+            Assert.Empty(Messages);
+
+            Run(form, null, March31);
+            Assert.Equal("بازه زمانی گزارش باید مشخص گردد", Assert.Single(Messages));
+        }
+
+        [Fact]
+        public void BuyReportListsTheBillsWithTheirSupplierAndAmounts()
+        {
+            TestDatabase.Execute("INSERT INTO Person (ID, Name) VALUES (1, 'تامین')");
+            TestDatabase.Execute("INSERT INTO BuyBill (ID, BillRegData, BillDate, BillRegID, BillNumber, Person, BillData, Payments, ServiceExtraCost, ServiceCost, ServicePayAmount) VALUES (1, ?, ?, 7, 'B-7', 1, ?, 2, 50, 1000, 400)",
+                new DateTime(2024, 3, 3), new DateTime(2024, 3, 2), new DateTime(2024, 3, 4));
+
+            List<string[]> rows = Run(Open(new BuyReportForm()), March1, March31);
+
+            // Row, bill number, number, supplier, document date, payment, amount, debt, paid.
+            Assert.Equal(new[] { "1", "7", "B-7", "تامین", Utils.GetShamsiDate2(new DateTime(2024, 3, 4)), "2", Money(1000), Money(650), Money(400) }, Assert.Single(rows));
+        }
+
+        [Fact]
+        public void BuyReportOfOneSupplierLeavesTheOthersOut()
+        {
+            TestDatabase.Execute("INSERT INTO Person (ID, Name) VALUES (1, 'تامین'), (2, 'پخش')");
+            TestDatabase.Execute("INSERT INTO BuyBill (ID, BillRegData, BillData, BillRegID, BillNumber, Person, ServiceExtraCost, ServiceCost, ServicePayAmount) VALUES (1, ?, ?, 7, 'B-7', 1, 0, 100, 0), (2, ?, ?, 8, 'B-8', 2, 0, 200, 0)",
+                new DateTime(2024, 3, 3), new DateTime(2024, 3, 3), new DateTime(2024, 3, 4), new DateTime(2024, 3, 4));
+            BuyReportForm form = Open(new BuyReportForm());
+            Choose(form, "cmbGroupList", "پخش");
+
+            Assert.Equal("پخش", Assert.Single(Run(form, March1, March31))[3]);
+        }
+
+        [Fact]
+        public void BackReportListsTheReturnedItems()
+        {
+            TestDatabase.Execute("INSERT INTO Customer (Code, Name) VALUES (1, 'علی')");
+            TestDatabase.Execute("INSERT INTO RegDBack (ID, Number, RegDate, CustomerID) VALUES (4, 'R-4', ?, 1)", new DateTime(2024, 3, 6));
+            TestDatabase.Execute("INSERT INTO DBackItem (ID, [Date], ProductID, ProductName, NetSalePrice, [Count], TotalSale, GroupID) VALUES (4, ?, 3, 'شیر', 200, 3, 600, 1)", new DateTime(2024, 3, 5));
+
+            List<string[]> rows = Run(Open(new BackReportForm()), March1, March31);
+
+            // Row, document, invoice number, customer, invoice date, product, count, unit price, total.
+            Assert.Equal(new[] { "1", "4", "R-4", "علی", Utils.GetShamsiDate2(new DateTime(2024, 3, 5)), "3", Utils.ToNumberString(3), Utils.ToNumberString(200), Utils.ToNumberString(600) }, Assert.Single(rows));
+        }
+
+        [Fact]
+        public void ReceiptsByBankSumEachBankAndKeepToTheChosenBank()
+        {
+            TestDatabase.Execute("INSERT INTO Banks_Tbl (Bank_Id, Bank_Name) VALUES (1, 'ملت'), (2, 'ملی')");
+            TestDatabase.Execute("INSERT INTO Receive_Temp_Tbl (Number_Fish, Date_Pass, Amount, Code_Type, Bank_Id, Date_Doc) VALUES ('1', ?, 100, 1, 1, ?), ('2', ?, 250, 1, 1, ?), ('3', ?, 70, 1, 2, ?), ('4', ?, 900, 1, 2, ?)",
+                new DateTime(2024, 3, 2), March1, new DateTime(2024, 3, 9), March1, new DateTime(2024, 3, 9), March1, new DateTime(2024, 4, 9), March1);
+            ReceiveReportForm form = Open(new ReceiveReportForm());
+            Choose(form, "cmbMode", "به تفکیک بانک");
+
+            List<string[]> rows = Run(form, March1, March31);
+            Assert.Equal(new[] { new[] { "1", "ملت", Money(350) }, new[] { "2", "ملی", Money(70) } }, rows);
+
+            Choose(form, "cmbBank", "ملی");
+            Assert.Equal(new[] { "1", "ملی", Money(70) }, Assert.Single(Run(form, March1, March31)));
+        }
+
+        [Fact]
+        public void StockCardOfOneProductCarriesItsBalanceThroughTheRange()
+        {
+            TestDatabase.Execute("INSERT INTO ProductGroup (id, title) VALUES (2, 'لبنیات')");
+            TestDatabase.Execute("INSERT INTO ProductSubGroup (id, title, ProductGroupID) VALUES (5, 'شیر', 2)");
+            TestDatabase.Execute("INSERT INTO Product (ID, code, title, unit, ProductGroupID, FirstCount) VALUES (1, 101, 'شیر پاکتی', 'عدد', 5, 10), (2, 102, 'ماست', 'عدد', 5, 4)");
+            TestDatabase.Execute("INSERT INTO Factor (ID, FactorDate) VALUES (1, ?), (2, ?), (3, ?)", new DateTime(2024, 1, 10), new DateTime(2024, 3, 5), new DateTime(2024, 3, 10));
+            // Before the range 5 bought; in it 4 bought, 3 sold and 1 returned; FactorType 1 buy, 2 sale, 3 return.
+            TestDatabase.Execute("INSERT INTO ProductCounting (FactorID, ProductID, [Count], FactorType) VALUES (1, 1, 5, 1), (2, 1, 3, 2), (3, 1, 4, 1), (3, 1, 1, 3), (3, 2, 2, 2)");
+            ProductKardeksReportForm form = Open(new ProductKardeksReportForm());
+            Get<EasyCompletionToolStripComboBox>(form, "cmbProduct").Text = "شیر پاکتی";
+
+            List<string[]> rows = Run(form, March1, March31);
+
+            // Code, title, unit; then opening 15, bought 4, sold 3, returned 1, remaining 17.
+            string[] row = Assert.Single(rows);
+            Assert.Equal(new[] { "1", "101", "شیر پاکتی", "عدد" }, row.Take(4));
+            Assert.Equal(new[] { 15.0, 4, 3, 1, 17 }.Select(value => Utils.ToNumberString(value, false)), row.Skip(7));
+        }
+
+        [Fact]
+        public void StockCardFiltersKeepTheBalancesTheirCaptionsName()
+        {
+            TestDatabase.Execute("INSERT INTO ProductSubGroup (id, title, ProductGroupID) VALUES (5, 'شیر', 2)");
+            TestDatabase.Execute("INSERT INTO Product (ID, code, title, ProductGroupID, FirstCount) VALUES (1, 101, 'مثبت', 5, 2), (2, 102, 'صفر', 5, 0), (3, 103, 'منفی', 5, -2)");
+            ProductKardeksReportForm form = Open(new ProductKardeksReportForm());
+
+            var kept = new Dictionary<string, string[]>();
+            foreach (string filter in new[] { "مثبت و منفی", "صفر و مثبت", "منفی و صفر" })
+            {
+                Choose(form, "cmbFilter", filter);
+                kept[filter] = Run(form, March1, March31).Select(row => row[2]).ToArray();
+            }
+
+            Assert.Equal(new[] { "مثبت", "منفی" }, kept["مثبت و منفی"]);
+            Assert.Equal(new[] { "مثبت", "صفر" }, kept["صفر و مثبت"]);
+            Assert.Equal(new[] { "صفر", "منفی" }, kept["منفی و صفر"]);
+        }
+
+        [Fact]
+        public void InvoiceSummaryListsTheSalesInvoicesOfTheRange()
+        {
+            foreach (object[] invoice in new[] { new object[] { 2, new DateTime(2024, 3, 25), 8, 700.0 }, new object[] { 1, new DateTime(2024, 3, 5), 7, 1200.0 }, new object[] { 3, new DateTime(2024, 4, 5), 7, 50.0 } })
+            {
+                TestDatabase.Execute("INSERT INTO [فاکتور فروش] ([شماره فاکتور], [تاریخ فاکتور], [شماره شخص خریدار]) VALUES (?, ?, ?)", invoice[0], invoice[1], invoice[2]);
+                TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور فروش] ([شماره فاکتور], [مبلغ فاکتور]) VALUES (?, ?)", invoice[0], invoice[3]);
+            }
+            AllFactorReportForm form = Open(new AllFactorReportForm(DocTypes.SellFactor));
+            Get<ValdaLor.ToolStripEasyDateTime>(form, "fromDate").Value = March1;
+            Get<ValdaLor.ToolStripEasyDateTime>(form, "toDate").Value = March31;
+
+            Get<ToolStripComboBox>(form, "reportTypeBox").SelectedIndex = 1;
+
+            Assert.Equal("گزارش فاکتورهای فروش", form.Text);
+            List<string[]> rows = Get<List<string[]>>(form, "reportRows");
+            Assert.Equal(new[] { "1", "1", DateFormat.PersianDateHelper.FormatDateByLanguage(new DateTime(2024, 3, 5)), "7", Money(1200) }, rows[0]);
+            Assert.Equal(new[] { "2", "2" }, rows[1].Take(2));
+            Assert.Equal(2, rows.Count);
+        }
+
+        [Fact]
+        public void ReportHtmlWritesTheTextInItsFontsAndTheTotalRow()
+        {
+            string font = "<SPAN STYLE=\"font-family: '" + Reports.ConvertFontFrom("Tahoma, 9pt").FontFamily.Name + "'; font-size: 9pt;\">";
+            string html = Reports.GetReport("گزارش فروش", new List<string> { "ردیف", "مبلغ" }, new List<string[]> { new[] { "1", "900" } }, new[] { "جمع کل :", "900" }, true, null);
+
+            Assert.Contains(font + "گزارش فروش</SPAN>", html);
+            // The total row: its label under the shade of the totals, then the sum.
+            Assert.Contains("<TD COLSPAN=\"1\" BGCOLOR=\"#e3e3e3\"><P>" + font + "جمع کل :</SPAN></P></TD><TD HEIGHT=\"24\" BGCOLOR=\"#e3e3e3\"><P>" + font + "۹۰۰</SPAN>", html);
+        }
+
+        [Fact]
+        public void ReportFontTextReadsItsStyles()
+        {
+            Font font = Reports.ConvertFontFrom("Tahoma, 9pt, \"style=Bold, Italic\"");
+
+            Assert.Equal(9f, font.Size);
+            Assert.Equal(FontStyle.Bold | FontStyle.Italic, font.Style);
+        }
+    }
+}
