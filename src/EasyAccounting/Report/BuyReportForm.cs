@@ -18,7 +18,7 @@ namespace EasyAccounting.Report
         /// lists checkedListBox2 items 1 to 13: the row counter (0) and the computed line total
         /// (14) are left out. So sort2[k] belongs to list item k+1, and both must change together.
         /// </summary>
-        private string[] sort2 = { "BillRegData", "BillRegID", "BillNumber", "PersonName", "BillData", "ServiceID", "GroupName", "SubName", "BuyService.Name", "Serial", "UnitName", "ServiceCost", "ServiceCount" };
+        private string[] sort2 = { "BillRegData", "BillRegID", "BillNumber", "PersonName", "BillData", "ServiceID", "GroupName", "SubName", "BuyService.Name", "Serial", "UnitName", "BuyService.ServiceCost", "ServiceCount" };
 
         List<string> headersExcel;
         List<string[]> dataExcel;

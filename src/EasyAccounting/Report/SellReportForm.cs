@@ -57,11 +57,13 @@ namespace EasyAccounting.Report
             // sort[k] is the ORDER BY column for cmbSort index k. cmbSort lists checkedListBox1
             // items 1..9 (Load skips the row-number column), so sort[k] belongs to list item k+1.
             // Both have 9 entries; keep them in step when adding columns.
-            sort = new[] { "ثبت", Values.TypeSuffix5, Persons.PColumns[1], Persons.PColumns[2], "تاریخ ", "کالا کد ", Products.PColumns[1], Products.PColumns[2], Products.PColumns[3] };
+            // Items 6-9 are the description and the three amounts of the sale.
+            sort = new[] { "ثبت", Values.TypeSuffix5, Persons.PColumns[1], Persons.PColumns[2], "تاریخ ", "توضیحات ", Reg.GColumns[5], Reg.GColumns[6], Reg.GColumns[7] };
             // sort2 lines up with cmbSort2 the same way. cmbSort2 skips list items 0 and 14 (row
             // number and the computed total, which have no column to sort by), so it has 13
             // entries.
-            sort2 = new[] { "ثبت", Values.TypeSuffix7, Persons.PColumns[1], Persons.PColumns[2], "تاریخ ", "توضیحات ", Products.PColumns[0], Products.PColumns[1], Products.PColumns[2], Products.PColumns[3], Products.PColumns[4], Products.PColumns[5], Values.TypeSuffix6 };
+            // Items 6-12 are the six product columns and the unit price.
+            sort2 = new[] { "ثبت", Values.TypeSuffix7, Persons.PColumns[1], Persons.PColumns[2], "تاریخ ", Products.PColumns[0], Products.PColumns[1], Products.PColumns[2], Products.PColumns[3], Products.PColumns[4], Products.PColumns[5], Reg.GColumns[10], Values.TypeSuffix6 };
 
             InitializeComponent();
 
