@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using ACT = EasyAccounting.Tools;
-using HED = EasyAccounting.Headers;
-using LNC = EasyAccounting.Location;
 using PCH = EasyAccounting.PrintCheck;
 using RPT = EasyAccounting.Report;
 using TLS = EasyAccounting.Tools;
@@ -17,15 +15,12 @@ using FIN = EasyAccounting.Financial;
 using DFT = EasyAccounting.Dafater;
 using RES = EasyAccounting.Resources;
 using EVI = EasyAccounting.Evidence;
-using CTL = EasyAccounting.Controlers;
-using PCS = Pcpos;
 using PPB = PosInterface;
 
 
 using ValdaLor;
 using ValdaLor.Code;
 using ValdaLor.Classes;
-using ValdaLor.Repository;
 using ValdaLor.Controls;
 using ValdaLor.MdiTabStrip;
 
