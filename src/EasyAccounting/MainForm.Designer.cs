@@ -328,6 +328,8 @@ namespace EasyAccounting
                 MenuItem("تنظیمات سیستم", "", this.OpenMainSettings),
             });
             this.toolsMenuItem.Click += this.OpenMainTools;
+            this.clockMenuItem.Click += (s, e) => new Tools.ZamanForm().Show();
+            this.trayClockMenuItem.Click += (s, e) => new Tools.ZamanForm().Show();
             this.reminderMenuItem.Click += this.OpenReminderList;
             this.reminderMenuItem.Tag = RES.FormName.ReminderListForm;
             this.ToolsMenuItem.DropDownItems.AddRange(new ToolStripItem[]
