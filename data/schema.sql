@@ -230,3 +230,28 @@ CREATE TABLE GL (UpdatedDate DATETIME);
 CREATE TABLE FinTrans (AutoCounter INTEGER);
 CREATE TABLE CompanyDetail (CompanyCode TEXT, CompanyName TEXT, CreateDate DATETIME);
 CREATE TABLE manuproject (SubID INTEGER PRIMARY KEY, Code TEXT, Name TEXT, SubMaster BIT, SubMasterID INTEGER, CreateDate DATETIME, WhoCreate TEXT, WhoModify TEXT);
+
+-- financial: FinancialListForm, its entry forms and FinancialPrintForm.
+-- Creditor and Debtor documents share tblCredsDebs: DocType (the DocTypes value) tells them apart.
+ALTER TABLE tblCredsDebs ADD COLUMN DocType INTEGER;
+-- FinancialPrintForm prints the documents that FinancialListForm lists, under its own names: each
+-- of its tables is the list's table under those names (number, mode = linked document, date, party,
+-- description, amount, status and cheque columns that its queries select), and Users the users.
+-- Status is the way of payment that it prints (1 cheque, 2 bank, 3 cash): the linked document's.
+DROP TABLE Pays;
+CREATE VIEW Pays AS SELECT ID AS PayID, ID AS Pay, LnkDocName AS ModeType, CreDate AS PayDate, ContName AS PayTo, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS PayTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblPays;
+DROP TABLE Receiveds;
+CREATE VIEW Receiveds AS SELECT ID AS ReceivedID, ID AS Pay, LnkDocName AS ModeType, CreDate AS ReceivedDate, ContName AS ReceivedFrom, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS ReceivedTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblReceived;
+-- Costs is also DBHelper's costs, which counts them by bank and type (neither is kept by the list).
+DROP TABLE Costs;
+CREATE VIEW Costs AS SELECT ID AS CostID, CreDate AS CostDate, DocName AS CostType, DocName AS Description, MainRls AS Price, UserID, NULL AS bank, InCostID AS ctid, 0 AS Status, 0 AS ExtraPrice FROM tblCosts;
+DROP TABLE Incomes;
+CREATE VIEW Incomes AS SELECT ID AS IncomeID, CreDate AS IncomeDate, DocName AS IncomeType, DocName AS Description, MainRls AS Price, UserID, 0 AS Status, 0 AS ExtraPrice FROM tblIncomes;
+DROP TABLE Harvests;
+CREATE VIEW Harvests AS SELECT ID AS HarvestID, ID AS Pay, LnkDocName AS ModeType, CreDate AS HarvestDate, ContName AS BuyerName, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS BuyerTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblHarvestDocs;
+DROP TABLE Funds;
+CREATE VIEW Funds AS SELECT ID AS PayID, ID AS Pay, LnkDocName AS ModeType, CreDate AS PayDate, ContName AS DonatorName, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS PayTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblFundDocs;
+DROP TABLE Users;
+CREATE VIEW Users AS SELECT UserID, FirstName || ' ' || LastName AS UserFullname FROM tblUsers;
+-- The tether price that FinancialPrintForm selects of a dealing.
+ALTER TABLE Dealings ADD COLUMN PriceTiether DOUBLE;

@@ -12,6 +12,7 @@ using ValdaLor.Forms;
 using AppShell;
 using DataAccess;
 using DateFormat;
+using Constants = ValdaLor.Classes.Constants;
 
 namespace EasyAccounting.Financial
 {
@@ -255,9 +256,9 @@ namespace EasyAccounting.Financial
                     // last.
                     ToolCmbPeriod.SelectedIndex = 7;
                     // TSTFTo is appended after SelectStatement, so the list keeps only documents
-                    // whose invoice column equals MyContractID. Adding, adding a group and Excel
-                    // export are disabled in this mode.
-                    TSTFTo = " AND " + Finance.GetFactorType(tmpFactorType) + "=" + MyContractID;
+                    // linked to this invoice (LnkDocName its kind, LnkDocNum its number). Adding,
+                    // adding a group and Excel export are disabled in this mode.
+                    TSTFTo = " AND LnkDocName = '" + tmpFactorType + "' AND LnkDocNum = " + MyContractID;
                     TSLCurrectDate.Visible = TSSLPr.Visible = true;
                     TSSLPr.Text = @"پیش فاکتور خرید شماره " + Finance.GetFactorName(tmpFactorType) + @" به شماره " + MyContractID;
                     TStripAdd.Enabled = TStripAddGroup.Enabled = TStripExcel.Enabled = false;
@@ -350,42 +351,44 @@ namespace EasyAccounting.Financial
                 case DocTypes.Pay:
                     // "WHERE 1 = 1" lets callers append conditions that begin with " AND ", such
                     // as TSTFTo for a linked invoice.
+                    // Access takes a chain of joins only with each inner join in parentheses.
                     retStr = "SELECT " + MyDocTable + ".*, tblCusts.StfName "
-                        + " FROM " + MyDocTable
-                        + " LEFT OUTER JOIN tblCusts ON " + MyDocTable + ".CustID = tblCusts.CustID"
+                        + " FROM (" + MyDocTable
+                        + " LEFT OUTER JOIN tblCusts ON " + MyDocTable + ".CustID = tblCusts.CustID)"
                         + " INNER JOIN tblUsers ON " + MyDocTable + ".UserID = tblUsers.UserID"
                         + " WHERE 1 = 1";
                     if (AppSetup.CurrentSoftware == Constants.Softwares.Finance || AppSetup.CurrentSoftware == Constants.Softwares.Loan || AppSetup.CurrentSoftware == Constants.Softwares.Bourse)
                     {
-                        retStr = retStr.Replace("LEFT OUTER JOIN tblCusts ON tblReceived.CustID = tblCusts.CustID", "").Replace("tblCusts.StfName", "tblReceived.ContName");
+                        retStr = retStr.Replace("LEFT OUTER JOIN tblCusts ON " + MyDocTable + ".CustID = tblCusts.CustID", "").Replace("tblCusts.StfName", MyDocTable + ".ContName");
                     }
                     break;
                 case DocTypes.Fund:
                 case DocTypes.Harvest:
                     retStr = "SELECT  " + MyDocTable + ".*, tblFundMembers.StfName "
-                        + " FROM " + MyDocTable + " INNER JOIN tblFundMembers ON " + MyDocTable + ".MemberID = tblFundMembers.MemberID"
+                        + " FROM (" + MyDocTable + " INNER JOIN tblFundMembers ON " + MyDocTable + ".MemberID = tblFundMembers.MemberID)"
                         + " INNER JOIN tblUsers ON " + MyDocTable + ".UserID = tblUsers.UserID"
                         + " WHERE 1 = 1";
                     break;
                 case DocTypes.Income:
                 case DocTypes.Cost:
                     retStr = "SELECT " + MyDocTable + ".*, tblCustIncomes.*"
-                        + " FROM " + MyDocTable + " INNER JOIN tblCustIncomes ON " + MyDocTable + ".InCostID = tblCustIncomes.InCostID"
+                        + " FROM (" + MyDocTable + " INNER JOIN tblCustIncomes ON " + MyDocTable + ".InCostID = tblCustIncomes.InCostID)"
                         + " INNER JOIN tblUsers ON " + MyDocTable + ".UserID = tblUsers.UserID"
                         + " WHERE 1 = 1";
                     break;
                 case DocTypes.Creditor:
                 case DocTypes.Debtor:
-                    retStr = "SELECT * FROM " + MyDocTable;
+                    // Creditor and Debtor share the table: DocType tells their rows apart.
+                    retStr = "SELECT * FROM " + MyDocTable + " WHERE DocType = " + (int)MyDocType;
                     break;
                 case DocTypes.Wage:
                     if (AppSetup.CurrentSoftware == Constants.Softwares.Salary || AppSetup.CurrentSoftware == Constants.Softwares.SalaryPlus)
                         retStr = "SELECT " + MyDocTable + ".*, Salary_tblStaffs.StfName "
-                            + "FROM " + MyDocTable + " LEFT OUTER JOIN Salary_tblStaffs ON " + MyDocTable + ".StfID = Salary_tblStaffs.StfID"
+                            + "FROM (" + MyDocTable + " LEFT OUTER JOIN Salary_tblStaffs ON " + MyDocTable + ".StfID = Salary_tblStaffs.StfID)"
                             + " INNER JOIN tblUsers ON " + MyDocTable + ".UserID = tblUsers.UserID";
                     else
                         retStr = "SELECT " + MyDocTable + ".*, tblStaffs.StfName "
-                            + "FROM " + MyDocTable + " LEFT OUTER JOIN tblStaffs ON " + MyDocTable + ".StfID = tblStaffs.StfID"
+                            + "FROM (" + MyDocTable + " LEFT OUTER JOIN tblStaffs ON " + MyDocTable + ".StfID = tblStaffs.StfID)"
                             + " INNER JOIN tblUsers ON " + MyDocTable + ".UserID = tblUsers.UserID";
                     break;
             }
@@ -507,10 +510,10 @@ namespace EasyAccounting.Financial
                     frmDocAddShow = new HarvestAddForm(0, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Income:
-                    frmDocAddShow = new IncomeAddForm(0, Constants.DocAccessEnter.Fund);
+                    frmDocAddShow = new IncomeAddForm(0, Constants.DocAccessEnter.ReceivePay);
                     break;
                 case DocTypes.Cost:
-                    frmDocAddShow = new CostAddForm(0, Constants.DocAccessEnter.Harvest);
+                    frmDocAddShow = new CostAddForm(0, Constants.DocAccessEnter.ReceivePay);
                     break;
                 case DocTypes.Creditor:
                     frmDocAddShow = new CreditorAddForm(0, Constants.DocAccessEnter.ObjectDoc);
@@ -543,10 +546,10 @@ namespace EasyAccounting.Financial
                     frmDocAddShow = new HarvestAddForm(intSID, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Income:
-                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.Fund);
+                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
                     break;
                 case DocTypes.Cost:
-                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.Harvest);
+                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
                     break;
                 case DocTypes.Creditor:
                     frmDocAddShow = new CreditorAddForm(intSID, Constants.DocAccessEnter.ObjectDoc);
@@ -571,10 +574,11 @@ namespace EasyAccounting.Financial
                 {
                     int iID = (int)LVData.SelectedItems[iCntr].Tag;
                     DataHelper.ExecuteCommand("DELETE FROM " + MyDocTable + " WHERE " + MyDocTable + ".ID = " + iID);
-                    // Check.CheckDelete runs only for rows whose column 4 text equals
-                    // Constants.DocLinks.AccountingDoc, and it runs after the row's own delete.
-                    if (LVData.SelectedItems[iCntr].SubItems[4].Text == Constants.DocLinks.AccountingDoc)
-                        Check.CheckDelete(MyDocTable, iID);
+                    // Check.CheckDelete runs only for rows whose column 4 shows the caption of
+                    // Constants.DocLinks.AccountingDoc, and it runs after the row's own delete. It
+                    // takes the kind name under which Check keeps the document's cheques.
+                    if (LVData.SelectedItems[iCntr].SubItems[4].Text == DocName1(Constants.DocLinks.AccountingDoc))
+                        Check.CheckDelete(Check.GetFinanceTypeName(DataHelper.ToFinanceType(MyDocType)), iID);
                 }
                 DataHelper.MainConnection.Close();
                 GetListFromDB();
@@ -601,10 +605,10 @@ namespace EasyAccounting.Financial
                     frmDocAddShow = new HarvestAddForm(intSID, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Income:
-                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.Fund);
+                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
                     break;
                 case DocTypes.Cost:
-                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.Harvest);
+                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
                     break;
                 case DocTypes.Creditor:
                     frmDocAddShow = new CreditorAddForm(intSID, Constants.DocAccessEnter.ObjectDoc);
@@ -720,8 +724,8 @@ namespace EasyAccounting.Financial
             {
                 TStripDelete.Enabled = TStripEdit.Enabled = TStripCopy.Enabled = TStripSMS.Enabled = TStripFish.Enabled = TStripCheck.Enabled = TStripDocFish.Enabled = true;
                 // The linked-document button is enabled only when the first selected row's column
-                // 4 text equals Constants.DocLinks.AccountingDoc.
-                if (LVData.SelectedItems[0].SubItems[4].Text == Constants.DocLinks.AccountingDoc) TStripLinkZCODE.Enabled = true;
+                // 4 shows the caption of Constants.DocLinks.AccountingDoc.
+                if (LVData.SelectedItems[0].SubItems[4].Text == DocName1(Constants.DocLinks.AccountingDoc)) TStripLinkZCODE.Enabled = true;
             }
             else
                 TStripDelete.Enabled = TStripEdit.Enabled = TStripCopy.Enabled = TStripSMS.Enabled = TStripFish.Enabled = TStripCheck.Enabled = TStripDocFish.Enabled = TStripLinkZCODE.Enabled = false;
@@ -816,7 +820,7 @@ namespace EasyAccounting.Financial
         }
         private void TStripLinkZCODE_Click(object sender, EventArgs e)
         {
-            if (LVData.SelectedItems[0].SubItems[4].Text == Constants.DocLinks.AccountingDoc)
+            if (LVData.SelectedItems[0].SubItems[4].Text == DocName1(Constants.DocLinks.AccountingDoc))
             {
                 int iSID = (int)LVData.SelectedItems[0].Tag;
                 // Pay, Cost, Harvest and Wage documents open the buy-side list, and all other

@@ -8,6 +8,8 @@ using DataAccess;
 using DateFormat;
 using PrintFormatting;
 using ReceiptPrinting;
+using Constants = ValdaLor.Classes.Constants;
+using ReceiptFormatter = PrintFormatting.ReceiptFormatter;
 
 namespace EasyAccounting.Financial
 {
@@ -30,9 +32,9 @@ namespace EasyAccounting.Financial
         PrintTypes PrintType;
 
         /// <summary>
-        /// These hold per-kind names, not data. RefreshPages joins PAY and TRANSFER to a suffix
-        /// ("Status", "Date", "Price", "Number") to get the reader column. An empty prefix means
-        /// the bare column name is used.
+        /// These hold per-kind names, not data. RefreshPages joins PAY to "Date" (and
+        /// "DateClearing") to get the reader column; the other columns have the same name in every
+        /// kind's query.
         /// </summary>
         string TABLE;
         string PAY;
@@ -365,9 +367,9 @@ namespace EasyAccounting.Financial
                 AppSetup.CurrentSoftware == Constants.Softwares.Building ||
                 AppSetup.CurrentSoftware == Constants.Softwares.Academy)
             {
-                PAYTableNameWithNumber = " P$" + "ayType as Num$" + "ber ";
+                PAYTableNameWithNumber = " PayType as Number ";
             }
-            string PriceTetherTableNameWithNumber = " $PriceTiether ";
+            string PriceTetherTableNameWithNumber = ", PriceTiether ";
             string TetherTrader = "";
             // Only Coin adds the trader name column. The Coin price value later reads
             // reader["TraderName"].
@@ -382,23 +384,23 @@ namespace EasyAccounting.Financial
             {
                 case FinanceTypes.Pay:
                     query = "Select " + PAYTableNameWithNumber + ",ModeType as Mode, " +
-                        "Pays.PayDate,PayTo,Description,Price,ExtraPrice,Users.UserFullname " + TetherTrader + " " +
+                        "Pays.PayDate,PayTo,Description,Price,ExtraPrice,Users.UserFullname,Status,CheckDate,CheckTo,CheckNumber " + TetherTrader + " " +
                         "From (Pays Left Join Users On Users.UserID=Pays.UserID) Left Join Traders On Pays.PayTraderID=Traders.TraderID " +
                         "Where PayID=" + ID;
                     break;
                 case FinanceTypes.Received:
                     query = "Select " + PAYTableNameWithNumber + ",ModeType as Mode, " +
-                        "Receiveds.ReceivedDate,ReceivedFrom,Description,Price,ExtraPrice,Users.UserFullname " + TetherTrader + " " +
+                        "Receiveds.ReceivedDate,ReceivedFrom,Description,Price,ExtraPrice,Users.UserFullname,Status,CheckDate,CheckTo,CheckNumber " + TetherTrader + " " +
                         "From (Receiveds Left Join Users On Users.UserID=Receiveds.UserID) Left Join Traders On Receiveds.ReceivedTraderID=Traders.TraderID " +
                         "Where ReceivedID=" + ID;
                     break;
                 case FinanceTypes.Cost:
-                    query = "Select Costs.CostID as Number,Costs.CostDate,CostType, Costs.Description, Costs.Price,Users.UserFullname " +
+                    query = "Select Costs.CostID as Number,Costs.CostDate,CostType, Costs.Description, Costs.Price,Users.UserFullname,Status,ExtraPrice " +
                         "From Costs Left Join Users On Users.UserID=Costs.UserID " +
                         "Where Costs.CostID=" + ID;
                     break;
                 case FinanceTypes.Income:
-                    query = "Select Incomes.IncomeID as Number,Incomes.IncomeDate,IncomeType, Incomes.Description, Incomes.Price,Users.UserFullname " +
+                    query = "Select Incomes.IncomeID as Number,Incomes.IncomeDate,IncomeType, Incomes.Description, Incomes.Price,Users.UserFullname,Status,ExtraPrice " +
                         "From Incomes Left Join Users On Users.UserID=Incomes.UserID " +
                         "Where Incomes.IncomeID=" + ID;
                     break;
@@ -435,12 +437,12 @@ namespace EasyAccounting.Financial
                         "Where ReceivedID=" + ID;
                     break;
                 case FinanceTypes.Harvest:
-                    query = "Select " + PAYTableNameWithNumber + ",ModeType as Mode,Harvests.HarvestDate,BuyerName,Description,Price,ExtraPrice,Users.UserFullname " +
+                    query = "Select " + PAYTableNameWithNumber + ",ModeType as Mode,Harvests.HarvestDate as BuyerDate,BuyerName,Description,Price,ExtraPrice,Users.UserFullname,Status,CheckDate,CheckTo,CheckNumber " +
                         "From (Harvests Left Join Users On Users.UserID=Harvests.UserID) Left Join Traders On Harvests.BuyerTraderID=Traders.TraderID " +
                         "Where HarvestID=" + ID;
                     break;
                 case FinanceTypes.Fund:
-                    query = "Select " + PAYTableNameWithNumber + ",ModeType as Mode,Funds.PayDate,DonatorName,Description,Price,ExtraPrice,Users.UserFullname " +
+                    query = "Select " + PAYTableNameWithNumber + ",ModeType as Mode,Funds.PayDate as DonatorDate,DonatorName,Description,Price,ExtraPrice,Users.UserFullname,Status,CheckDate,CheckTo,CheckNumber " +
                         "From (Funds Left Join Users On Users.UserID=Funds.UserID) Left Join Traders On Funds.PayTraderID=Traders.TraderID " +
                         "Where PayID=" + ID;
                     break;
@@ -487,15 +489,15 @@ namespace EasyAccounting.Financial
             string Type = "";
             if (FinanceType != FinanceTypes.Transfer && FinanceType != FinanceTypes.Dealing && FinanceType != FinanceTypes.SellCheck && FinanceType != FinanceTypes.BuyCheck)
             {
-                if ((int)reader[PAY + "Status"] == 1)
+                if ((int)reader["Status"] == 1)
                 {
                     Type = "Checkable";
                 }
-                else if ((int)reader[PAY + "Status"] == 2)
+                else if ((int)reader["Status"] == 2)
                 {
                     Type = "Debit";
                 }
-                else if ((int)reader[PAY + "Status"] == 3)
+                else if ((int)reader["Status"] == 3)
                 {
                     Type = "Inventory";
                 }
@@ -506,10 +508,10 @@ namespace EasyAccounting.Financial
             }
             // The extra price is parsed from its text form. It is formatted once here and reused
             // in both the Coin and the currency branches.
-            string pricestr = PersianDateHelper.FormatMoneyAmount(double.Parse(reader[PAY + "ExtraPrice"].ToString()));
+            string pricestr = PersianDateHelper.FormatMoneyAmount(double.Parse(reader["ExtraPrice"].ToString()));
             // Each checkbox decides whether its value is filled or left empty. An empty string is
             // still added so the slot count never changes.
-            values.Add(checkShowCode.Checked ? reader[TRANSFER + "Number"].ToString() : "");
+            values.Add(checkShowCode.Checked ? reader["Number"].ToString() : "");
             values.Add(PersianDateHelper.FormatDateByLanguage(DateTime.Parse(reader[PAY + "Date"].ToString())));
             values.Add(check);
             if (FinanceType == FinanceTypes.Transfer)
@@ -552,15 +554,15 @@ namespace EasyAccounting.Financial
             // currency. Other builds append the currency to the extra price.
             if (AppSetup.CurrentSoftware == Constants.Softwares.Coin)
             {
-                values.Add(Utils.ToNumberString((double)reader[PAY + "Price"], true) + " " + reader["TraderName"]?.ToString());
+                values.Add(Utils.ToNumberString((double)reader["Price"], true) + " " + reader["TraderName"]?.ToString());
                 values.Add(pricestr);
             }
             else
             {
-                values.Add(Utils.ToNumberString((double)reader[PAY + "Price"], true));
+                values.Add(Utils.ToNumberString((double)reader["Price"], true));
                 values.Add(pricestr + " " + ValdaLor.Controls.CurrencyLabel.Currency);
             }
-            values.Add(checkIncludeImage.Checked ? reader[PAY + "Description"].ToString() : "");
+            values.Add(checkIncludeImage.Checked ? reader["Description"].ToString() : "");
             // Check kinds append three more label/value pairs after the common fields: discount,
             // clearing date and status. The clearing date shows only when checkCheckNumber is
             // ticked, and the status only when checkCheckDate is ticked.
@@ -589,7 +591,7 @@ namespace EasyAccounting.Financial
                 )
             {
                 lables.Add("Img1");
-                values.Add(reader[PAY + "UserFullname"].ToString());
+                values.Add(reader["UserFullname"].ToString());
             }
 
             // The reader must be closed before Check.CheckFill runs on the same connection.
@@ -608,7 +610,7 @@ namespace EasyAccounting.Financial
                 FinanceType == FinanceTypes.Income)
             {
                 List<Check> checks = new List<Check>();
-                checks = Check.CheckFill(PAY, ID);
+                checks = Check.CheckFill(Check.GetFinanceTypeName(FinanceType), ID);
                 // The first column is a 1-based row counter. Three checks give the numbers 1, 2
                 // and 3.
                 if (checks.Count > 0)

@@ -14,6 +14,12 @@ namespace EasyAccounting.Properties
             return new Bitmap(size, size);
         }
 
+        // A window icon (Form.Icon) of the same kind.
+        private static Icon BlankIcon(int size)
+        {
+            return Icon.FromHandle(Blank(size).GetHicon());
+        }
+
         internal static Bitmap Back_BlueDark { get { return Blank(16); } }
         internal static Bitmap Back_BlueLight { get { return Blank(16); } }
         internal static Bitmap Back_BrownDark { get { return Blank(16); } }
@@ -29,7 +35,7 @@ namespace EasyAccounting.Properties
         internal static Bitmap Back_RedDark { get { return Blank(16); } }
         internal static Bitmap Back_RedLight { get { return Blank(16); } }
         internal static Bitmap BarcodeCircle_16 { get { return Blank(16); } }
-        internal static Bitmap Cost_48 { get { return Blank(48); } }
+        internal static Icon Cost_48 { get { return BlankIcon(48); } }
         internal static Bitmap Database_16 { get { return Blank(16); } }
         internal static Bitmap Database_48 { get { return Blank(48); } }
         internal static Bitmap Down_16 { get { return Blank(16); } }
@@ -50,14 +56,14 @@ namespace EasyAccounting.Properties
         internal static Bitmap FolderPrint_48 { get { return Blank(48); } }
         internal static Bitmap FolderSMS_48 { get { return Blank(48); } }
         internal static Bitmap FolderUp_48 { get { return Blank(48); } }
-        internal static Bitmap Income_64 { get { return Blank(64); } }
+        internal static Icon Income_64 { get { return BlankIcon(64); } }
         internal static Bitmap Pay_16 { get { return Blank(16); } }
         internal static Bitmap Pay_48 { get { return Blank(48); } }
         internal static Bitmap Pdf_16 { get { return Blank(16); } }
         internal static Bitmap Person_16 { get { return Blank(16); } }
         internal static Bitmap Person_48 { get { return Blank(48); } }
-        internal static Bitmap Person_Green_16 { get { return Blank(16); } }
-        internal static Bitmap Person_Red_16 { get { return Blank(16); } }
+        internal static Icon Person_Green_16 { get { return BlankIcon(16); } }
+        internal static Icon Person_Red_16 { get { return BlankIcon(16); } }
         internal static Bitmap PrintPreview_16 { get { return Blank(16); } }
         internal static Bitmap PrintSetup_16 { get { return Blank(16); } }
         internal static Bitmap Print_16 { get { return Blank(16); } }
@@ -75,7 +81,7 @@ namespace EasyAccounting.Properties
         internal static Bitmap Up_16 { get { return Blank(16); } }
         internal static Bitmap Up_Orange_48 { get { return Blank(48); } }
         internal static Bitmap down_1_16 { get { return Blank(16); } }
-        internal static Bitmap down_48 { get { return Blank(48); } }
+        internal static Icon down_48 { get { return BlankIcon(48); } }
         internal static Bitmap folderAdd { get { return Blank(16); } }
         internal static Bitmap folderDelete { get { return Blank(16); } }
         internal static Bitmap folderEdit { get { return Blank(16); } }
@@ -83,7 +89,7 @@ namespace EasyAccounting.Properties
         internal static Bitmap pdf_161 { get { return Blank(16); } }
         internal static Bitmap star { get { return Blank(16); } }
         internal static Bitmap up_1_16 { get { return Blank(16); } }
-        internal static Bitmap up_48 { get { return Blank(48); } }
+        internal static Icon up_48 { get { return BlankIcon(48); } }
 
         internal static string FalistForm_Title_Buy { get { return "فهرست فاکتورهای خرید"; } }
         internal static string SlistForm_Title_Buy { get { return "فهرست فاکتورهای فروش"; } }

@@ -32,6 +32,8 @@ namespace EasyAccounting.Report
 		private SaveFileDialog saveFileDialog;
 		private WebBrowser webBrowser;
 		private ToolStripButton btnPdf;
+		private ToolStripButton btnRefresh;
+		private ToolStripButton btnExcel;
 		public DocPrintForm(int id, DocTypes dt, PrintTypes pt)
 		{
 			this.InitializeComponent();
@@ -123,7 +125,7 @@ namespace EasyAccounting.Report
 			// selection, as in thermal mode, where the constructor never sets an index.
 			bool view = this.cmbPaperSize.SelectedIndex != 1;
 			// The lists are rebuilt on every load, so changing paper size never appends to the
-			// previous sheet. exportRows is reset here but never filled in this method.
+			// previous sheet. exportRows takes the same lines as rows, for the Excel export.
 			this.headers = new List<string>();
 			this.rows = new List<string[]>();
 			this.exportRows = new List<string[]>();
@@ -190,6 +192,7 @@ namespace EasyAccounting.Report
 					lin[k] = line[k];
 				}
 				this.rows.Add(lin);
+				this.exportRows.Add(lin);
 				line = new string[6];
 				line[0] = PersianDateHelper.FormatDateByLanguage(DateTime.Parse(producer[Strings.StringLookup.Lookup(-1798085353 ^ -1797676471)].ToString()));
 				line[1] = LedgerDataAccess.BuildNumberedLabel(int.Parse(producer[Strings.StringLookup.Lookup(2012006835 ^ -919502611 ^ -1093169584)].ToString()), int.Parse(producer[Strings.StringLookup.Lookup(2012006835 ^ -919502611 ^ -1093169614)].ToString()));
@@ -211,6 +214,7 @@ namespace EasyAccounting.Report
 					lin[k] = line[k];
 				}
 				this.rows.Add(lin);
+				this.exportRows.Add(lin);
 				// The total only adds one amount column per ledger row, never both sheet lines. So
 				// the total stands for one side of the balanced pairs; adding both would double
 				// it.
@@ -306,7 +310,7 @@ namespace EasyAccounting.Report
 		private void btnExcel_Click(object sender, EventArgs e)
 		{
 			// Export is refused when nothing is shown or no headers were built. Otherwise it
-			// writes exportRows, which LoadDocument leaves empty.
+			// writes exportRows, the lines that LoadDocument showed.
 			if (this.webBrowser.DocumentText == "" || this.headers.Count == 0)
 			{
 				MessageBoxFa.Show(Strings.StringLookup.Lookup(756291079 >> 1 ^ 377697557), Strings.StringLookup.Lookup(1993872155 << 4 ^ 1837218022), MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
@@ -349,6 +353,8 @@ namespace EasyAccounting.Report
 			this.toolStripSeparator = new ToolStripSeparator();
 			this.cmbPaperSize = new ToolStripComboBox();
 			this.btnPdf = new ToolStripButton();
+			this.btnRefresh = new ToolStripButton();
+			this.btnExcel = new ToolStripButton();
 			this.saveFileDialog = new SaveFileDialog();
 			this.webBrowser = new WebBrowser();
 			this.toolStrip.SuspendLayout();
@@ -381,7 +387,9 @@ namespace EasyAccounting.Report
 				this.btnPageSetup,
 				this.toolStripSeparator,
 				this.cmbPaperSize,
-				this.btnPdf
+				this.btnPdf,
+				this.btnExcel,
+				this.btnRefresh
 			});
 			this.toolStrip.Location = new Point(0, 0);
 			this.toolStrip.Name = Strings.StringLookup.Lookup(2136573552 >> 2 ^ 534169634);
@@ -407,6 +415,10 @@ namespace EasyAccounting.Report
 			this.btnPdf.Text = Strings.StringLookup.Lookup(385232044 ^ 385648992);
 			this.btnPdf.ToolTipText = Strings.StringLookup.Lookup(2018995296 ^ 2019412360);
 			this.btnPdf.Click += this.btnPdf_Click;
+			this.btnExcel.Text = "اکسل";
+			this.btnExcel.Click += this.btnExcel_Click;
+			this.btnRefresh.Text = "بازخوانی";
+			this.btnRefresh.Click += this.btnRefresh_Click;
 			this.saveFileDialog.FileName = Strings.StringLookup.Lookup(unchecked(-(-940260233)) ^ 939631793);
 			this.saveFileDialog.Filter = Strings.StringLookup.Lookup(~-280075468 ^ 280038353);
 			this.webBrowser.Dock = DockStyle.Fill;

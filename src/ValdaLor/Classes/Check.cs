@@ -540,5 +540,29 @@ namespace ValdaLor.Classes
             }
             return "";
         }
+
+        /// <summary>
+        /// The kind name above under which the cheques of a financial document kind are kept
+        /// (FinancialListForm, FinancialPrintForm and the cheque lists): a receipt is a cash
+        /// receipt, a payment a withdrawal, a fund deposit an account top-up and a cost an expense.
+        /// A kind with no name here gives an empty string, whose cheques CheckFill never finds.
+        /// </summary>
+        public static string GetFinanceTypeName(ValdaLor.Code.FinanceTypes type)
+        {
+            switch (type)
+            {
+                case ValdaLor.Code.FinanceTypes.Received:
+                    return "دریافت نقدی";
+                case ValdaLor.Code.FinanceTypes.ReceivedLoan:
+                    return "دریافت اقساط";
+                case ValdaLor.Code.FinanceTypes.Fund:
+                    return "شارژ حساب";
+                case ValdaLor.Code.FinanceTypes.Pay:
+                    return "برداشت";
+                case ValdaLor.Code.FinanceTypes.Cost:
+                    return "هزینه ها";
+            }
+            return "";
+        }
     }
 }

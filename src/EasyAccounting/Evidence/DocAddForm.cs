@@ -1,0 +1,193 @@
+using System;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Windows.Forms;
+using DataAccess;
+using EasyDateTime;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
+using Constants = ValdaLor.Classes.Constants;
+
+namespace EasyAccounting.Evidence
+{
+    /// <summary>
+    /// The entry form that the financial document forms (ReceiveAddForm, PayAddForm, ...) share:
+    /// it edits and saves the columns that FinancialListForm shows of one document of its table
+    /// (description, date, amount, linked document and its number, party), a new one for id 0.
+    /// Fund and Harvest documents belong to a fund member and Income and Cost documents to an
+    /// income or cost type, which the list joins on: these choose it from their table.
+    /// Creditor and Debtor documents share tblCredsDebs and are told apart by DocType.
+    /// </summary>
+    public class DocAddForm : LocalForm
+    {
+        protected readonly int DocID;
+        protected readonly DocTypes DocType;
+        protected readonly string DocTable;
+        public readonly Constants.DocAccessEnter AccessEnter;
+        private readonly string ownerColumn;
+
+        protected TextBox txtDocName;
+        protected EasyDateTimePicker dateDoc;
+        protected NumericTextBox txtAmount;
+        protected ComboBox cmbLink;
+        protected TextBox txtLinkNum;
+        protected TextBox txtParty;
+        protected ComboBox cmbOwner;
+        protected Button btnSave;
+        protected Button btnCancel;
+
+        private static readonly string[] LinkCodes = { "", Constants.DocLinks.Cashdesk, Constants.DocLinks.Bankdesk, Constants.DocLinks.FinanceBill, Constants.DocLinks.AccountingDoc };
+        private static readonly string[] LinkNames = { "", "صندوق حسابداری", "حساب بانکی", "چک بانکی", "سند حسابداری" };
+
+        public DocAddForm(int id, Constants.DocAccessEnter enter, DocTypes type, string table)
+        {
+            DocID = id;
+            AccessEnter = enter;
+            DocType = type;
+            DocTable = table;
+            if (type == DocTypes.Fund || type == DocTypes.Harvest) ownerColumn = "MemberID";
+            else if (type == DocTypes.Income || type == DocTypes.Cost) ownerColumn = "InCostID";
+            InitializeComponent();
+            ControlTools.SetFormFont(this);
+            Load += DocAddForm_Load;
+        }
+
+        private bool IsCredDeb
+        {
+            get { return DocType == DocTypes.Creditor || DocType == DocTypes.Debtor; }
+        }
+
+        private void DocAddForm_Load(object sender, EventArgs e)
+        {
+            dateDoc.Value = DateTime.Today;
+            Utils.OpenConnection();
+            if (ownerColumn != null)
+            {
+                string ownerSql = ownerColumn == "MemberID" ? "SELECT MemberID, StfName FROM tblFundMembers" : "SELECT InCostID, InCostID FROM tblCustIncomes";
+                OleDbDataReader owners = new OleDbCommand(ownerSql, DataHelper.MainConnection).ExecuteReader();
+                while (owners.Read())
+                    cmbOwner.Items.Add(new DBField { SubID = (int)owners[0], SubName = owners[1].ToString() });
+                owners.Close();
+            }
+            if (DocID > 0)
+            {
+                OleDbCommand cmd = new OleDbCommand("SELECT * FROM " + DocTable + " WHERE ID = @ID", DataHelper.MainConnection);
+                cmd.Parameters.AddWithValue("@ID", DocID);
+                OleDbDataReader oRead = cmd.ExecuteReader();
+                if (oRead.Read())
+                {
+                    txtDocName.Text = oRead["DocName"].ToString();
+                    dateDoc.Value = (DateTime)oRead["CreDate"];
+                    txtAmount.Text = oRead["MainRls"].ToString();
+                    if (!IsCredDeb)
+                    {
+                        cmbLink.SelectedIndex = Math.Max(0, Array.IndexOf(LinkCodes, oRead["LnkDocName"].ToString()));
+                        txtLinkNum.Text = oRead["LnkDocNum"].ToString();
+                        txtParty.Text = oRead["ContName"].ToString();
+                    }
+                    if (ownerColumn != null)
+                        foreach (DBField owner in cmbOwner.Items)
+                            if (owner.SubID.ToString() == oRead[ownerColumn].ToString()) cmbOwner.SelectedItem = owner;
+                }
+                oRead.Close();
+            }
+            DataHelper.MainConnection.Close();
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (txtAmount.GetValue() == 0)
+            {
+                MessageBoxFa.Show("مبلغ سند را وارد کنید", "ثبت سند", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            if (ownerColumn != null && cmbOwner.SelectedItem == null)
+            {
+                MessageBoxFa.Show(ownerColumn == "MemberID" ? "عضو صندوق را انتخاب کنید" : "نوع را انتخاب کنید", "ثبت سند", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            string columns = "DocName, CreDate, MainRls, UpdateUser";
+            if (IsCredDeb) columns += ", DocType";
+            else columns += ", LnkDocName, LnkDocNum, ContName, UserID";
+            if (ownerColumn != null) columns += ", " + ownerColumn;
+            string[] names = columns.Split(new[] { ", " }, StringSplitOptions.None);
+            string sql;
+            if (DocID > 0)
+                sql = "UPDATE " + DocTable + " SET " + string.Join(", ", Array.ConvertAll(names, n => n + " = ?")) + " WHERE ID = ?";
+            else
+                sql = "INSERT INTO " + DocTable + " (" + columns + ") VALUES (" + string.Join(", ", Array.ConvertAll(names, n => "?")) + ")";
+            Utils.OpenConnection();
+            OleDbCommand cmd = new OleDbCommand(sql, DataHelper.MainConnection);
+            cmd.Parameters.AddWithValue("@DocName", txtDocName.Text.Trim());
+            cmd.Parameters.AddWithValue("@CreDate", (dateDoc.Value ?? DateTime.Today).Date);
+            cmd.Parameters.AddWithValue("@MainRls", txtAmount.GetValue());
+            cmd.Parameters.AddWithValue("@UpdateUser", User.CurrentUser.FirstName + " " + User.CurrentUser.LastName);
+            if (IsCredDeb)
+                cmd.Parameters.AddWithValue("@DocType", (int)DocType);
+            else
+            {
+                cmd.Parameters.AddWithValue("@LnkDocName", LinkCodes[Math.Max(0, cmbLink.SelectedIndex)]);
+                cmd.Parameters.AddWithValue("@LnkDocNum", txtLinkNum.Text.Trim());
+                cmd.Parameters.AddWithValue("@ContName", txtParty.Text.Trim());
+                cmd.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
+            }
+            if (ownerColumn != null) cmd.Parameters.AddWithValue("@Owner", ((DBField)cmbOwner.SelectedItem).SubID);
+            if (DocID > 0) cmd.Parameters.AddWithValue("@ID", DocID);
+            cmd.ExecuteNonQuery();
+            DataHelper.MainConnection.Close();
+            DialogResult = DialogResult.OK;
+        }
+
+        private void InitializeComponent()
+        {
+            txtDocName = new TextBox();
+            dateDoc = new EasyDateTimePicker();
+            txtAmount = new NumericTextBox { HasDecimal = true };
+            cmbLink = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            txtLinkNum = new TextBox();
+            txtParty = new TextBox();
+            cmbOwner = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "SubName" };
+            btnSave = new Button { Text = "ثبت" };
+            btnCancel = new Button { Text = "انصراف", DialogResult = DialogResult.Cancel };
+            cmbLink.Items.AddRange(LinkNames);
+            cmbLink.SelectedIndex = 0;
+            SuspendLayout();
+            int y = 12;
+            AddRow(IsCredDeb ? "نام و نام خانوادگی" : "شرح", txtDocName, ref y);
+            AddRow("تاریخ", dateDoc, ref y);
+            AddRow("مبلغ", txtAmount, ref y);
+            if (!IsCredDeb)
+            {
+                AddRow("سند مرتبط", cmbLink, ref y);
+                AddRow("شماره سند مرتبط", txtLinkNum, ref y);
+                AddRow(DocType == DocTypes.Received ? "پرداخت کننده" : "طرف حساب", txtParty, ref y);
+            }
+            if (ownerColumn != null)
+                AddRow(ownerColumn == "MemberID" ? "عضو صندوق" : (DocType == DocTypes.Income ? "نوع درآمد" : "نوع هزینه"), cmbOwner, ref y);
+            btnSave.Location = new Point(12, y + 8);
+            btnCancel.Location = new Point(100, y + 8);
+            btnSave.Click += btnSave_Click;
+            Controls.Add(btnSave);
+            Controls.Add(btnCancel);
+            AcceptButton = btnSave;
+            CancelButton = btnCancel;
+            ClientSize = new Size(380, y + 44);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = DocID > 0 ? "ویرایش سند" : "سند جدید";
+            ResumeLayout(false);
+        }
+
+        private void AddRow(string caption, Control box, ref int y)
+        {
+            Controls.Add(new Label { Text = caption, Location = new Point(250, y + 3), Size = new Size(120, 20) });
+            box.Location = new Point(12, y);
+            box.Size = new Size(230, 24);
+            Controls.Add(box);
+            y += 30;
+        }
+    }
+}

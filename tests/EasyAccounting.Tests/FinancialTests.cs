@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataAccess;
+using DateFormat;
+using EasyAccounting.Evidence;
+using EasyAccounting.Financial;
+using ReceiptPrinting;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The financial documents: the list that MainForm opens for each kind (as an MDI child, with
+    /// the handlers' arguments), its entry form, its delete with the cheques, and its prints.
+    /// </summary>
+    [Collection("Program state")]
+    public class FinancialTests : ProgramSession
+    {
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        private static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        private FinancialListForm OpenList(DocTypes type)
+        {
+            var list = new FinancialListForm(type, 0, "") { MdiParent = Main };
+            list.Show();
+            Call(list, "GetListFromDB");
+            return list;
+        }
+
+        private static ListView Rows(FinancialListForm list) => Field<ListView>(list, "LVData");
+
+        private static int AddReceived(DateTime date, double amount, string party, string link = "")
+        {
+            TestDatabase.Execute("INSERT INTO tblReceived (DocName, CreDate, MainRls, LnkDocName, ContName, UserID) VALUES (?, ?, ?, ?, ?, 1)", "دریافت", date, amount, link, party);
+            DataHelper.MainConnection.Open();
+            int id = (int)new OleDbCommand("SELECT MAX(ID) FROM tblReceived", DataHelper.MainConnection).ExecuteScalar();
+            DataHelper.MainConnection.Close();
+            return id;
+        }
+
+        private static object Scalar(string sql)
+        {
+            DataHelper.MainConnection.Open();
+            object value = new OleDbCommand(sql, DataHelper.MainConnection).ExecuteScalar();
+            DataHelper.MainConnection.Close();
+            return value;
+        }
+
+        [Fact]
+        public void ReceivedDocumentsOfTheDateRangeAreListed()
+        {
+            AddReceived(DateTime.Today, 1500, "رضایی");
+            AddReceived(DateTime.Today.AddDays(-30), 900, "کریمی");
+
+            FinancialListForm list = OpenList(DocTypes.Received);
+
+            // The list opens on the last seven days.
+            ListViewItem row = Assert.Single(Rows(list).Items.Cast<ListViewItem>());
+            Assert.Equal(Utils.ToNumberStringList(1500, true), row.SubItems[3].Text);
+            Assert.Equal("رضایی", row.SubItems[7].Text);
+        }
+
+        [Fact]
+        public void PeriodOfTodayDropsEarlierDocuments()
+        {
+            AddReceived(DateTime.Today, 1500, "رضایی");
+            AddReceived(DateTime.Today.AddDays(-1), 900, "کریمی");
+            FinancialListForm list = OpenList(DocTypes.Received);
+            Assert.Equal(2, Rows(list).Items.Count);
+
+            Field<ToolStripComboBox>(list, "ToolCmbPeriod").SelectedIndex = 1;
+            Call(list, "GetListFromDB");
+
+            Assert.Equal(Utils.ToNumberStringList(1500, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
+        }
+
+        [Fact]
+        public void DocumentAddedThroughItsEntryFormIsListed()
+        {
+            FinancialListForm list = OpenList(DocTypes.Received);
+            WhenShown<ReceiveAddForm>(form =>
+            {
+                Field<TextBox>(form, "txtDocName").Text = "پیش پرداخت";
+                Field<NumericTextBox>(form, "txtAmount").Text = "2500";
+                Field<TextBox>(form, "txtParty").Text = "احمدی";
+                Field<Button>(form, "btnSave").PerformClick();
+            });
+
+            Field<ToolStripButton>(list, "TStripAdd").PerformClick();
+
+            ListViewItem row = Assert.Single(Rows(list).Items.Cast<ListViewItem>());
+            Assert.Equal("پیش پرداخت", row.SubItems[1].Text);
+            Assert.Equal(Utils.ToNumberStringList(2500, true), row.SubItems[3].Text);
+            Assert.Equal("احمدی", row.SubItems[7].Text);
+        }
+
+        [Fact]
+        public void DocumentIsDeletedWithItsCheque()
+        {
+            int id = AddReceived(DateTime.Today, 1500, "رضایی", ValdaLor.Classes.Constants.DocLinks.AccountingDoc);
+            AddReceived(DateTime.Today, 700, "کریمی");
+            TestDatabase.Execute("INSERT INTO easy_accounting_checks (Check_Number, Check_Price, Financial_CreditorFinanceType, Financial_CreditorFinanceID) VALUES ('123', 1500, ?, ?)",
+                Check.GetFinanceType(Check.GetFinanceTypeName(FinanceTypes.Received)), id);
+            FinancialListForm list = OpenList(DocTypes.Received);
+            // The question is answered Yes before the session closes it.
+            var yes = new Timer { Interval = 10 };
+            yes.Tick += (s, e) => Application.OpenForms.OfType<MessageBoxFa>().ToList().ForEach(box => ((Button)box.AcceptButton).PerformClick());
+            yes.Start();
+
+            Rows(list).Items.Cast<ListViewItem>().Single(r => (int)r.Tag == id).Selected = true;
+            Field<ToolStripButton>(list, "TStripDelete").PerformClick();
+            yes.Dispose();
+
+            Assert.Equal(Utils.ToNumberStringList(700, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
+            Assert.Equal(0, (int)Scalar("SELECT COUNT(*) FROM easy_accounting_checks"));
+        }
+
+        [Fact]
+        public void A5ReceiptHoldsTheAmountDateAndParty()
+        {
+            DateTime date = new DateTime(2026, 3, 1);
+            int id = AddReceived(date, 1500, "رضایی", ValdaLor.Classes.Constants.DocLinks.Cashdesk);
+            FinancialListForm list = OpenList(DocTypes.Received);
+            Field<ToolStripComboBox>(list, "ToolCmbPeriod").SelectedIndex = 0;
+            Field<ValdaLor.ToolStripEasyDateTime>(list, "ToolNumDatePrev").Value = date;
+            Call(list, "GetListFromDB");
+            Rows(list).Items[0].Selected = true;
+            List<string> labels = null, values = null;
+            WhenShown<FinancialPrintForm>(form =>
+            {
+                labels = Field<List<string>>(form, "lables");
+                values = Field<List<string>>(form, "values");
+                form.Close();
+            });
+
+            Field<ToolStripButton>(list, "TStripFish").PerformClick();
+
+            // The page that the form hands to its browser (which has no engine under Mono).
+            string html = ReceiptBuilder.BuildItemizedReceipt("Financial.Receiveds", false, labels, values, null, null);
+            Assert.Contains(PersianDateHelper.FormatNumberByLanguage(Utils.ToNumberString(1500, true)), html);
+            Assert.Contains(PersianDateHelper.FormatNumberByLanguage(PersianDateHelper.FormatDateByLanguage(date)), html);
+            Assert.Contains("رضایی", html);
+            Assert.Contains(PersianDateHelper.FormatNumberByLanguage(id.ToString()), html);
+        }
+
+        [Theory]
+        [InlineData(DocTypes.Received, "tblReceived", 9)]
+        [InlineData(DocTypes.Pay, "tblPays", 9)]
+        [InlineData(DocTypes.Fund, "tblFundDocs", 8)]
+        [InlineData(DocTypes.Harvest, "tblHarvestDocs", 8)]
+        [InlineData(DocTypes.Income, "tblIncomes", 8)]
+        [InlineData(DocTypes.Cost, "tblCosts", 8)]
+        [InlineData(DocTypes.Creditor, "tblCredsDebs", 5)]
+        [InlineData(DocTypes.Debtor, "tblCredsDebs", 5)]
+        public void EachKindListsItsOwnDocuments(DocTypes type, string table, int columns)
+        {
+            TestDatabase.Execute("INSERT INTO tblFundMembers (MemberID, StfName) VALUES (1, 'عضو')");
+            TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostID) VALUES (1)");
+            foreach (string other in new[] { "tblReceived", "tblPays", "tblFundDocs", "tblHarvestDocs", "tblIncomes", "tblCosts" })
+                TestDatabase.Execute("INSERT INTO " + other + " (DocName, CreDate, MainRls, UserID" + (other.Contains("Fund") || other.Contains("Harvest") ? ", MemberID" : other.Contains("Incomes") || other.Contains("Costs") ? ", InCostID" : "") + ") VALUES (?, ?, ?, 1" + (other.Contains("Received") || other.Contains("Pays") ? "" : ", 1") + ")", other, DateTime.Today, other == table ? 1500 : 900);
+            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('tblCreditors', ?, ?, ?)", DateTime.Today, type == DocTypes.Creditor ? 1500 : 900, (int)DocTypes.Creditor);
+            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('tblDebtors', ?, ?, ?)", DateTime.Today, type == DocTypes.Debtor ? 1500 : 900, (int)DocTypes.Debtor);
+
+            FinancialListForm list = OpenList(type);
+
+            Assert.Equal(columns, Rows(list).Columns.Count);
+            Assert.Equal(Utils.ToNumberStringList(1500, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
+        }
+
+        [Fact]
+        public void ChequesOfEachKindAreKeptApart()
+        {
+            FinanceTypes[] kinds = { FinanceTypes.Received, FinanceTypes.Pay, FinanceTypes.Fund, FinanceTypes.Cost };
+            int[] codes = kinds.Select(k => Check.GetFinanceType(Check.GetFinanceTypeName(k))).ToArray();
+
+            Assert.DoesNotContain(-1, codes);
+            Assert.Equal(codes.Length, codes.Distinct().Count());
+            // A table name is no kind of Check's: its cheques would be found under -1.
+            Assert.Equal(-1, Check.GetFinanceType("tblReceived"));
+        }
+
+        [Fact]
+        public void EntryFormRefusesAnEmptyAmount()
+        {
+            using (var form = new ReceiveAddForm(0, ValdaLor.Classes.Constants.DocAccessEnter.ReceivePay))
+            {
+                form.Show();
+                Field<TextBox>(form, "txtParty").Text = "رضایی";
+                Field<Button>(form, "btnSave").PerformClick();
+
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.Equal(0, (int)Scalar("SELECT COUNT(*) FROM tblReceived"));
+                Assert.Equal("مبلغ سند را وارد کنید", Assert.Single(Messages));
+            }
+        }
+    }
+}
