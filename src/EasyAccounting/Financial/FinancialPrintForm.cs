@@ -708,8 +708,15 @@ namespace EasyAccounting.Financial
                     ValdaLor.Controls.MessageBoxFaIcon.Error);
                 return;
             }
-            // For thermal slips the same button is captioned "Save Text File", but it still calls
-            // ExportPdf on the browser.
+            // For thermal slips the same button is captioned "Save Text File": it saves the
+            // slip's text.
+            if (PrintType == PrintTypes.Thermal)
+            {
+                SaveFileDialog saveText = new SaveFileDialog { Filter = "Text File (*.txt)|*.txt" };
+                if (saveText.ShowDialog() == DialogResult.OK)
+                    System.IO.File.WriteAllText(saveText.FileName, webPrint.Document.Body.InnerText);
+                return;
+            }
             Utils.ExportPdf(webPrint);
         }
 
