@@ -170,10 +170,13 @@ namespace EasyAccounting.Tests
         {
             TestDatabase.Execute("INSERT INTO tblFundMembers (MemberID, StfName) VALUES (1, 'عضو')");
             TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostID) VALUES (1)");
+            // One document in each table, the one of this kind's table of another amount.
             foreach (string other in new[] { "tblReceived", "tblPays", "tblFundDocs", "tblHarvestDocs", "tblIncomes", "tblCosts" })
-                TestDatabase.Execute("INSERT INTO " + other + " (DocName, CreDate, MainRls, UserID" + (other.Contains("Fund") || other.Contains("Harvest") ? ", MemberID" : other.Contains("Incomes") || other.Contains("Costs") ? ", InCostID" : "") + ") VALUES (?, ?, ?, 1" + (other.Contains("Received") || other.Contains("Pays") ? "" : ", 1") + ")", other, DateTime.Today, other == table ? 1500 : 900);
-            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('tblCreditors', ?, ?, ?)", DateTime.Today, type == DocTypes.Creditor ? 1500 : 900, (int)DocTypes.Creditor);
-            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('tblDebtors', ?, ?, ?)", DateTime.Today, type == DocTypes.Debtor ? 1500 : 900, (int)DocTypes.Debtor);
+                TestDatabase.Execute("INSERT INTO " + other + " (DocName, CreDate, MainRls, UserID, MemberID) VALUES (?, ?, ?, 1, 1)", other, DateTime.Today, other == table ? 1500 : 900);
+            TestDatabase.Execute("UPDATE tblIncomes SET InCostID = 1");
+            TestDatabase.Execute("UPDATE tblCosts SET InCostID = 1");
+            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('بستانکار', ?, ?, ?)", DateTime.Today, type == DocTypes.Creditor ? 1500 : 900, (int)DocTypes.Creditor);
+            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('بدهکار', ?, ?, ?)", DateTime.Today, type == DocTypes.Debtor ? 1500 : 900, (int)DocTypes.Debtor);
 
             FinancialListForm list = OpenList(type);
 
