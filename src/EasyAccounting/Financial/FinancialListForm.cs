@@ -510,10 +510,10 @@ namespace EasyAccounting.Financial
                     frmDocAddShow = new HarvestAddForm(0, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Income:
-                    frmDocAddShow = new IncomeAddForm(0, Constants.DocAccessEnter.ReceivePay);
+                    frmDocAddShow = new IncomeAddForm(0, Constants.DocAccessEnter.Fund);
                     break;
                 case DocTypes.Cost:
-                    frmDocAddShow = new CostAddForm(0, Constants.DocAccessEnter.ReceivePay);
+                    frmDocAddShow = new CostAddForm(0, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Creditor:
                     frmDocAddShow = new CreditorAddForm(0, Constants.DocAccessEnter.ObjectDoc);
@@ -546,10 +546,10 @@ namespace EasyAccounting.Financial
                     frmDocAddShow = new HarvestAddForm(intSID, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Income:
-                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
+                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.Fund);
                     break;
                 case DocTypes.Cost:
-                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
+                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Creditor:
                     frmDocAddShow = new CreditorAddForm(intSID, Constants.DocAccessEnter.ObjectDoc);
@@ -605,10 +605,10 @@ namespace EasyAccounting.Financial
                     frmDocAddShow = new HarvestAddForm(intSID, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Income:
-                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
+                    frmDocAddShow = new IncomeAddForm(intSID, Constants.DocAccessEnter.Fund);
                     break;
                 case DocTypes.Cost:
-                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.ReceivePay);
+                    frmDocAddShow = new CostAddForm(intSID, Constants.DocAccessEnter.Harvest);
                     break;
                 case DocTypes.Creditor:
                     frmDocAddShow = new CreditorAddForm(intSID, Constants.DocAccessEnter.ObjectDoc);
