@@ -34,16 +34,6 @@ namespace EasyAccounting.Tests
             return id;
         }
 
-        /// <summary>
-        /// ReadDisplayInfo reads the settings into the one DisplayInfo that the session keeps and
-        /// puts back; the tests without a database read the defaults, so a fresh one is left.
-        /// </summary>
-        public override void Dispose()
-        {
-            base.Dispose();
-            Utils.DisplayData = new DisplayInfo();
-        }
-
         [Fact]
         public void PaidChequePageHoldsItsAmountDateAndPayee()
         {

@@ -60,6 +60,8 @@ namespace EasyAccounting.Tests
                 boxes[1].Text = "admin";
                 login.AcceptButton.PerformClick();
             }
+            // ReadDisplayInfo fills the program's display settings in place: a fresh one, so that the saved one is restored untouched.
+            Utils.DisplayData = new DisplayInfo();
             Utils.ReadDisplayInfo();
             Main = new MainForm();
             Main.Show();
