@@ -237,3 +237,13 @@ CREATE TABLE manuproject (SubID INTEGER PRIMARY KEY, Code TEXT, Name TEXT, SubMa
 ALTER TABLE Products ADD COLUMN id INTEGER;
 ALTER TABLE Products ADD COLUMN title TEXT;
 CREATE TABLE units (id INTEGER PRIMARY KEY, title TEXT);
+
+-- invoices: the invoices of every list (FactorListForm.BuildTableSource; FactorKind is the list's
+-- DocTypes value, DocType the confirmed/waiting state of CsIB.DocType), their rows as SellAddForm
+-- writes them, and the code, stock kind and unit discount that the sale entries read of a product
+-- (beside its price, Selected1PriceCash).
+CREATE TABLE Factors (FactorID INTEGER PRIMARY KEY, FactorKind INTEGER, FactorNo INTEGER, DocDate DATETIME, DocType TEXT, CustID INTEGER, FactorDesc TEXT, FactorSumPrice DOUBLE DEFAULT 0, FactorSumDiscount DOUBLE DEFAULT 0, FactorSumDiscount2 DOUBLE DEFAULT 0, FactorSumAddition DOUBLE DEFAULT 0, FactorSumReduction DOUBLE DEFAULT 0, FactorTaxRate DOUBLE DEFAULT 0, FactorSumTax DOUBLE DEFAULT 0, FactorSumAll DOUBLE DEFAULT 0, FactorType BIT DEFAULT 0, PreFactorNo INTEGER DEFAULT 0, PreFactorPrice DOUBLE DEFAULT 0, PreFactorPrice1 DOUBLE DEFAULT 0, PreFactorCurrency INTEGER DEFAULT 0, PreFactorRate TEXT DEFAULT '', UserID INTEGER);
+CREATE TABLE FactorItems (FactorID INTEGER, RowNo INTEGER, ProductID INTEGER, ProductName TEXT, Quantity DOUBLE, Fee DOUBLE, RowSum DOUBLE, Discount DOUBLE, Charges DOUBLE, Rate DOUBLE, RowSubSum DOUBLE);
+ALTER TABLE Products ADD COLUMN code TEXT;
+ALTER TABLE Products ADD COLUMN StockKind INTEGER DEFAULT 0;
+ALTER TABLE Products ADD COLUMN UnitDiscount DOUBLE DEFAULT 0;

@@ -10,6 +10,7 @@ using EasyAccounting.Classes;
 using EasyAccounting.InventoryManagement;
 using AppShell;
 using DateFormat;
+using Constants = ValdaLor.Classes.Constants;
 
 namespace EasyAccounting.Factor
 {
@@ -27,8 +28,8 @@ namespace EasyAccounting.Factor
 
             LoadedItems.Clear();
 
-            // Index 0 leaves the filter empty, so the query matches DocType = ''. Index 1 selects
-            // confirmed documents and index 2 selects waiting ones.
+            // Index 0 lists every document, with no DocType condition. Index 1 selects confirmed
+            // documents and index 2 selects waiting ones.
             string docTypeFilter = "";
             if (DocumentFilterBox.SelectedIndex == 1)
             {
@@ -42,13 +43,14 @@ namespace EasyAccounting.Factor
             TotalAmount = 0;
 
             Utils.OpenConnection();
-            string query = @"select * from " + BuildTableSource() + " where DocType = '" + docTypeFilter + "'" + BuildSortExpression();
+            string docTypeCondition = DocumentFilterBox.SelectedIndex == 0 ? "" : " where DocType = '" + docTypeFilter + "'";
+            string query = @"select * from " + BuildTableSource() + docTypeCondition + BuildSortExpression();
 
             // These software variants read from the factor-specific table source instead of the
             // general one. The sort and DocType filter are unchanged.
             if (AppSetup.CurrentSoftware == Constants.Softwares.Factor || AppSetup.CurrentSoftware == Constants.Softwares.Asset || AppSetup.CurrentSoftware == Constants.Softwares.Taxpayer)
             {
-                query = @"select * from " + BuildFactorTableSource() + " where DocType = '" + docTypeFilter + "'" + BuildSortExpression();
+                query = @"select * from " + BuildFactorTableSource() + docTypeCondition + BuildSortExpression();
             }
 
             // The date range on DocDate is applied by GetDateCmd on top of the query text.
@@ -109,10 +111,10 @@ namespace EasyAccounting.Factor
 
                 }
 
-                // Cells are packed in match order, not by column position. Slot 0 is never written
-                // here. Each matched column fills the next slot, and a column that matches no case
-                // (or hits continue) uses no slot, so later values shift left.
-                int cellIndex = 1;
+                // Cells are packed in match order, not by column position, from slot 0. Each
+                // matched column fills the next slot, and a column that matches no case (or hits
+                // continue) uses no slot, so later values shift left.
+                int cellIndex = 0;
                 string[] cells = new string[ResultListView.Columns.Count];
                 for (int i = 0; i < ResultListView.Columns.Count; i++)
                 {
@@ -275,10 +277,12 @@ namespace EasyAccounting.Factor
             reader.Close();
             DataAccess.DataHelper.MainConnection.Close();
 
-            TotalAmountLabel.Text = Internal.Text.Item322 + Utils.ToNumberStringList(TotalAmount, true) + " " + CurrencyLabel.Currency;
+            totalLabel.Text = Internal.Text.Item322 + Utils.ToNumberStringList(TotalAmount, true) + " " + CurrencyLabel.Currency;
             RecordCountLabel.Text = ResultListView.Items.Count.ToString();
 
-            LastPageButton.Enabled = JumpPageButton.Enabled = NextPageButton.Enabled = PreviousPageButton.Enabled = AddButton.Enabled = DeleteButton.Enabled = FirstPageButton.Enabled = ViewButton.Enabled = EditButton.Enabled = CopyButton.Enabled = PrintButton.Enabled = ExportButton.Enabled = RefreshButton.Enabled = ImportButton.Enabled = false;
+            // A reload drops the selection: the buttons of a selected row wait for the next one.
+            // Add, export and refresh need no row and stay as they are.
+            LastPageButton.Enabled = JumpPageButton.Enabled = NextPageButton.Enabled = PreviousPageButton.Enabled = DeleteButton.Enabled = FirstPageButton.Enabled = ViewButton.Enabled = EditButton.Enabled = CopyButton.Enabled = printButton.Enabled = ImportButton.Enabled = false;
             ResultListView.Visible = true;
 
             // A SearchCount of zero or less turns the limit notice off. Otherwise the notice

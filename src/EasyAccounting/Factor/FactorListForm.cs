@@ -8,6 +8,7 @@ using ValdaLor.Code;
 using EasyAccounting.Properties;
 using DataAccess;
 using AppShell;
+using Constants = ValdaLor.Classes.Constants;
 
 namespace EasyAccounting.Factor
 {
@@ -284,10 +285,10 @@ namespace EasyAccounting.Factor
             DataHelper.MainConnection.Close();
             // The loop runs backwards so RemoveAt does not shift the columns still to be checked.
             // It stops at 1, so the first column is never hidden. Every remaining column needs a
-            // Tag, otherwise ToString throws.
+            // Tag, otherwise ToString throws. A hidden column is stored under its ColumnName.
             for (int i = ResultListView.Columns.Count - 1; i >= 1; i--)
             {
-                if (lstCustShow.FindIndex(delegate (CustomShow cs) { return cs.FieldName == ResultListView.Columns[i].Tag.ToString(); }) >= 0)
+                if (lstCustShow.FindIndex(delegate (CustomShow cs) { return cs.ColumnName == ResultListView.Columns[i].Tag.ToString(); }) >= 0)
                 {
                     ResultListView.Columns.RemoveAt(i);
                 }
@@ -303,6 +304,9 @@ namespace EasyAccounting.Factor
         private string BuildSortExpression()
         {
             CustomSort cs = CustomSort.Get(this.Text);
+            // A list with no saved sort has no row: no ORDER BY.
+            if (cs == null)
+                return "";
             string lvl1 = cs.Level1Name;
             string lvl2 = cs.Level2Name;
             // A level name may carry a trailing "(...)" annotation. Cutting at pos - 1 also drops
@@ -323,7 +327,8 @@ namespace EasyAccounting.Factor
 
             // Only level 2 is used when level 1 has no tag. The comma is added only when both
             // exist, so the clause never starts or ends with a separator.
-            string order = "ORDER BY ";
+            // The clause follows the WHERE text directly, so it begins with a space.
+            string order = " ORDER BY ";
             if (lvl1Tag != "")
             {
                 order += lvl1Tag;

@@ -9,6 +9,7 @@ using ValdaLor.Code;
 using static ValdaLor.Code.Utils;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
+using Constants = ValdaLor.Classes.Constants;
 
 namespace EasyAccounting.Factor
 {
@@ -120,10 +121,8 @@ namespace EasyAccounting.Factor
                         ItemSelectionFilter filter = new ItemSelectionFilter();
                         filter.ItemId = int.Parse(VList.Items[i].Tag.ToString());
 
-                        // The test here is StockKind != 0, while the check above uses > 0. A
-                        // negative StockKind therefore adds a line here without counting as
-                        // stock-tracked above.
-                        if (Products.Find(filter.Matches).StockKind != 0)
+                        // Only stock-tracked items (StockKind > 0, as in the check above) get a line.
+                        if (Products.Find(filter.Matches).StockKind > 0)
                         {
                             pnTag++;
                             query = Strings.StringLookup.Lookup(unchecked(1207511013 + 1515863608) ^ -1572638867);
@@ -138,8 +137,8 @@ namespace EasyAccounting.Factor
                             itemCommand.Parameters.AddWithValue(Strings.StringLookup.Lookup(1230958206 << 1 ^ -1833796972), double.Parse(VList.Items[i].SubItems[3].Text)); // Number
                             itemCommand.Parameters.AddWithValue(Strings.StringLookup.Lookup(-995025195 >> 2 ^ -248542333), priceTag); // Price
                             itemCommand.Parameters.AddWithValue(Strings.StringLookup.Lookup(1663411617 ^ 1663704641), currencyTag); // Currency
-                            // The rate is taken from column 9 here, but GuardarMM reads column 8.
-                            itemCommand.Parameters.AddWithValue(Strings.StringLookup.Lookup(322992122 << 5 ^ 1744918928), VList.Items[i].SubItems[9].Text); // CRate
+                            // The rate is column 8, as GuardarMM reads it.
+                            itemCommand.Parameters.AddWithValue(Strings.StringLookup.Lookup(322992122 << 5 ^ 1744918928), VList.Items[i].SubItems[8].Text); // CRate
                             itemCommand.ExecuteNonQuery();
                             // Pauses 10 ms after each inserted line.
                             System.Threading.Thread.Sleep(10);
@@ -273,13 +272,13 @@ namespace EasyAccounting.Factor
                     {
                     }
 
-                    // Same per-item rules as GuardarVarios, except the rate comes from column 8.
+                    // Same per-item rules as GuardarVarios.
                     for (int i = 0; i < VList.Items.Count; i++)
                     {
                         ItemTagFilter filter = new ItemTagFilter();
                         filter.ItemId = int.Parse(VList.Items[i].Tag.ToString());
 
-                        if (Products.Find(filter.Matches).StockKind != 0)
+                        if (Products.Find(filter.Matches).StockKind > 0)
                         {
                             tot++;
                             query = Strings.StringLookup.Lookup(unchecked(-379150090 + -348156870) ^ -726260672);

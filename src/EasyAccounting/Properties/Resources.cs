@@ -14,6 +14,12 @@ namespace EasyAccounting.Properties
             return new Bitmap(size, size);
         }
 
+        // A window icon (Form.Icon) of the same kind.
+        private static Icon BlankIcon(int size)
+        {
+            return Icon.FromHandle(Blank(size).GetHicon());
+        }
+
         internal static Bitmap Back_BlueDark { get { return Blank(16); } }
         internal static Bitmap Back_BlueLight { get { return Blank(16); } }
         internal static Bitmap Back_BrownDark { get { return Blank(16); } }
@@ -73,9 +79,9 @@ namespace EasyAccounting.Properties
         internal static Bitmap Search_16 { get { return Blank(16); } }
         internal static Bitmap UpOrange_16 { get { return Blank(16); } }
         internal static Bitmap Up_16 { get { return Blank(16); } }
-        internal static Bitmap Up_Orange_48 { get { return Blank(48); } }
+        internal static Icon Up_Orange_48 { get { return BlankIcon(48); } }
         internal static Bitmap down_1_16 { get { return Blank(16); } }
-        internal static Bitmap down_48 { get { return Blank(48); } }
+        internal static Icon down_48 { get { return BlankIcon(48); } }
         internal static Bitmap folderAdd { get { return Blank(16); } }
         internal static Bitmap folderDelete { get { return Blank(16); } }
         internal static Bitmap folderEdit { get { return Blank(16); } }
@@ -83,7 +89,7 @@ namespace EasyAccounting.Properties
         internal static Bitmap pdf_161 { get { return Blank(16); } }
         internal static Bitmap star { get { return Blank(16); } }
         internal static Bitmap up_1_16 { get { return Blank(16); } }
-        internal static Bitmap up_48 { get { return Blank(48); } }
+        internal static Icon up_48 { get { return BlankIcon(48); } }
 
         internal static string FalistForm_Title_Buy { get { return "فهرست فاکتورهای خرید"; } }
         internal static string SlistForm_Title_Buy { get { return "فهرست فاکتورهای فروش"; } }

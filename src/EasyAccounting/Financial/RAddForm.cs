@@ -1,0 +1,116 @@
+using System;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Windows.Forms;
+using DataAccess;
+using EasyAccounting.Factor;
+using EasyDateTime;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
+
+namespace EasyAccounting.Financial
+{
+    /// <summary>
+    /// A receipt for an invoice of the given type: its kind (cash, card or cheque/transfer), amount,
+    /// date, tracking number and description. OK saves it as a received document (tblReceived,
+    /// linked to the invoice type) and gives it to the invoice as Receive.
+    /// </summary>
+    public class RAddForm : LocalForm
+    {
+        private static readonly string[] FinanceTypes = { "نقدی", "پاکت", "چک" };
+        private readonly DocTypes docType;
+        private ComboBox typeBox;
+        private NumericTextBox priceBox;
+        private EasyDateTimePicker dateBox;
+        private TextBox peygiriBox;
+        private TextBox descBox;
+        private Button okButton;
+        private Button cancelButton;
+
+        public Finance Receive { get; private set; }
+
+        public RAddForm(DocTypes docType)
+        {
+            InitializeComponent();
+            ControlTools.SetFormFont(this);
+            this.docType = docType;
+        }
+
+        private void InitializeComponent()
+        {
+            this.typeBox = new ComboBox { Location = new Point(20, 12), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
+            this.priceBox = new NumericTextBox { Location = new Point(20, 42), Width = 200, HasDecimal = true };
+            this.dateBox = new EasyDateTimePicker { Location = new Point(20, 72), Width = 200, Value = DateTime.Today };
+            this.peygiriBox = new TextBox { Location = new Point(20, 102), Width = 200 };
+            this.descBox = new TextBox { Location = new Point(20, 132), Width = 200 };
+            this.okButton = new Button { Text = "ثبت", Location = new Point(20, 170), Width = 95 };
+            this.cancelButton = new Button { Text = "انصراف", Location = new Point(125, 170), Width = 95, DialogResult = DialogResult.Cancel };
+            foreach (string type in FinanceTypes)
+            {
+                this.typeBox.Items.Add(Finance.GetFinanceType(type));
+            }
+            this.typeBox.SelectedIndex = 0;
+            string[] captions = { "نوع دریافت:", "مبلغ:", "تاریخ:", "شماره پیگیری:", "توضیحات:" };
+            for (int i = 0; i < captions.Length; i++)
+            {
+                this.Controls.Add(new Label { Text = captions[i], Location = new Point(230, 15 + 30 * i), AutoSize = true });
+            }
+            this.okButton.Click += new EventHandler(this.okButton_Click);
+            this.Controls.AddRange(new Control[] { this.typeBox, this.priceBox, this.dateBox, this.peygiriBox, this.descBox, this.okButton, this.cancelButton });
+            this.AcceptButton = this.okButton;
+            this.CancelButton = this.cancelButton;
+            this.ClientSize = new Size(340, 210);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "دریافت وجه فاکتور";
+        }
+
+        /// <summary>
+        /// An amount is required.
+        /// </summary>
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            if (priceBox.GetValue() <= 0)
+            {
+                MessageBoxFa.Show("مبلغ دریافت را وارد کنید", this.Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            Receive = new Finance
+            {
+                FinanceType = FinanceTypes[typeBox.SelectedIndex],
+                FinancePrice = priceBox.GetValue(),
+                FinanceDate = dateBox.Value ?? DateTime.Today,
+                FinancePeygiri = peygiriBox.Text,
+                FinanceDesc = descBox.Text,
+                BankID = -1,
+                BankName = ""
+            };
+
+            Utils.OpenConnection();
+            int id = 0;
+            try
+            {
+                id = (int)DataHelper.ExecuteScalarQuery("SELECT MAX(ID) FROM tblReceived");
+            }
+            catch
+            {
+            }
+            OleDbCommand command = new OleDbCommand("INSERT INTO tblReceived (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, UserID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
+            command.Parameters.AddWithValue("@ID", id + 1);
+            command.Parameters.AddWithValue("@DocName", Finance.GetFinanceType(Receive.FinanceType));
+            command.Parameters.AddWithValue("@CreDate", Receive.FinanceDate);
+            command.Parameters.AddWithValue("@MainRls", Receive.FinancePrice);
+            command.Parameters.AddWithValue("@LnkDocName", SellAddForm.FinanceKind(docType));
+            command.Parameters.AddWithValue("@LnkDocNum", "");
+            command.Parameters.AddWithValue("@UpdateUser", Receive.FinanceDesc);
+            command.Parameters.AddWithValue("@ContName", "");
+            command.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
+            command.ExecuteNonQuery();
+            DataHelper.MainConnection.Close();
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+}

@@ -1,0 +1,245 @@
+using System;
+using System.Data.OleDb;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AppShell;
+using DataAccess;
+using EasyAccounting.Factor;
+using EasyAccounting.Financial;
+using ValdaLor.Classes.Constants;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The invoices: the lists that MainForm opens for each invoice type, the sale entry that a
+    /// list's add button opens with the receipt that it takes, and the quick sale.
+    /// </summary>
+    [Collection("Program state")]
+    public class InvoiceTests : ProgramSession
+    {
+        public InvoiceTests()
+        {
+            TestDatabase.Execute("INSERT INTO tblCusts (CustID, StfName) VALUES (1, 'Nima Stores')");
+            TestDatabase.Execute("INSERT INTO Products (id, title, code, Selected1PriceCash, StockKind, UnitDiscount) VALUES (1, 'pen', '101', 250, 1, 10)");
+            TestDatabase.Execute("INSERT INTO Products (id, title, code, Selected1PriceCash, StockKind, UnitDiscount) VALUES (2, 'book', '102', 800, 0, 0)");
+        }
+
+        private static T Get<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        private static object Call(object form, string name, params object[] args) =>
+            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+
+        private static object Scalar(string sql)
+        {
+            DataHelper.MainConnection.Open();
+            object value = new OleDbCommand(sql, DataHelper.MainConnection).ExecuteScalar();
+            DataHelper.MainConnection.Close();
+            return value;
+        }
+
+        private static void AddInvoice(int id, DocTypes type, DateTime date, double total, string state = "Confirm")
+        {
+            TestDatabase.Execute("INSERT INTO Factors (FactorID, FactorKind, FactorNo, DocDate, DocType, CustID, FactorSumPrice, FactorSumAll) VALUES (?, ?, ?, ?, ?, 1, ?, ?)",
+                id, (int)type, id, date, state, total, total);
+            TestDatabase.Execute("INSERT INTO FactorItems (FactorID, RowNo, ProductID, ProductName, Quantity, Fee, RowSum, Discount, Charges, Rate, RowSubSum) VALUES (?, 1, 2, 'book', 1, ?, ?, 0, 0, 0, ?)", id, total, total, total);
+        }
+
+        /// <summary>Opens the list as MainForm's Open*FactorList handlers do.</summary>
+        private FactorListForm OpenList(DocTypes type)
+        {
+            FactorListForm list = new FactorListForm(type) { MdiParent = Main };
+            list.Show();
+            return list;
+        }
+
+        private static int[] Listed(FactorListForm list) =>
+            Get<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().Select(i => (int)i.Tag).OrderBy(i => i).ToArray();
+
+        private static string Total(FactorListForm list) => Get<ToolStripStatusLabel>(list, "totalLabel").Text;
+
+        [Fact]
+        public void List_ShowsTheInvoicesOfItsTypeInTheLastWeek_WithTheirTotal()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 1200);
+            AddInvoice(2, DocTypes.SellFactor, DateTime.Today.AddDays(-3), 800);
+            AddInvoice(3, DocTypes.SellFactor, DateTime.Today.AddDays(-30), 5000);
+            AddInvoice(4, DocTypes.BuyFactor, DateTime.Today, 7000);
+
+            FactorListForm sales = OpenList(DocTypes.SellFactor);
+            FactorListForm purchases = OpenList(DocTypes.BuyFactor);
+
+            Assert.Equal(new[] { 1, 2 }, Listed(sales));
+            Assert.EndsWith("2000 " + CurrencyLabel.Currency, Total(sales));
+            Assert.Equal("2", Get<ToolStripStatusLabel>(sales, "RecordCountLabel").Text);
+            Assert.Equal(new[] { 4 }, Listed(purchases));
+            Assert.EndsWith("7000 " + CurrencyLabel.Currency, Total(purchases));
+        }
+
+        [Fact]
+        public void Sale_EnteredFromTheListsAddButton_IsSavedWithItsRowTotalsAndReceipt_AndListed()
+        {
+            FactorListForm list = OpenList(DocTypes.SellFactor);
+            WhenShown<RAddForm>(receipt =>
+            {
+                Get<NumericTextBox>(receipt, "priceBox").Text = "500";
+                Get<Button>(receipt, "okButton").PerformClick();
+            });
+            WhenShown<SellAddForm>(sale =>
+            {
+                Get<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+                Get<ComboBox>(sale, "VItems").SelectedIndex = 1; // pen, 250 a piece, 10 off each
+                Get<NumericTextBox>(sale, "VQ").Text = "3";
+                Get<NumericTextBox>(sale, "VBias").Text = "10"; // charges: 10% of 750 - 30
+                Get<Button>(sale, "addRowButton").PerformClick();
+                Get<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
+                Get<Button>(sale, "saveButton").PerformClick();
+            });
+
+            Get<ToolStripButton>(list, "AddButton").PerformClick();
+
+            Assert.Equal(new[] { 1 }, Listed(list));
+            Assert.EndsWith("792 " + CurrencyLabel.Currency, Total(list));
+            Assert.Equal("750.0|30.0|72.0|792.0|1|" + (int)DocTypes.SellFactor, Scalar("SELECT FactorSumPrice || '|' || FactorSumDiscount || '|' || FactorSumTax || '|' || FactorSumAll || '|' || CustID || '|' || FactorKind FROM Factors"));
+            Assert.Equal("pen|3.0|250.0|792.0", Scalar("SELECT ProductName || '|' || Quantity || '|' || Fee || '|' || RowSubSum FROM FactorItems WHERE FactorID = 1"));
+            Assert.Equal("500.0|Nima Stores", Scalar("SELECT FinancePrice || '|' || PersonName FROM djfinance WHERE FactorType = 1 AND FactorID = 1"));
+            Assert.Equal("500.0|pos", Scalar("SELECT MainRls || '|' || LnkDocName FROM tblReceived"));
+        }
+
+        [Fact]
+        public void StockExit_IsWrittenOnlyForStockTrackedProducts_AndStopsAtItsHiddenSql()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
+            Softwares software = AppSetup.CurrentSoftware;
+            int autoStore = Utils.DisplayData.AutoStore;
+            AppSetup.CurrentSoftware = Softwares.AccountingPlus;
+            Utils.DisplayData.AutoStore = 2;
+            try
+            {
+                SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 1);
+                sale.Show();
+                Utils.OpenConnection();
+                Call(sale, "GuardarVarios"); // a book only: no stock-tracked product, nothing to write
+                ListView rows = Get<ListView>(sale, "VList");
+                rows.Items[0].Tag = 1; // a pen instead
+                var error = Assert.Throws<TargetInvocationException>(() => Call(sale, "GuardarVarios"));
+                Assert.IsType<OleDbException>(error.InnerException);
+                DataHelper.MainConnection.Close();
+                sale.Dispose();
+            }
+            finally
+            {
+                AppSetup.CurrentSoftware = software;
+                Utils.DisplayData.AutoStore = autoStore;
+            }
+        }
+
+        [Fact]
+        public void List_DeletesTheSelectedInvoiceWithItsRowsAndPayments_WhenConfirmed()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
+            AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900);
+            TestDatabase.Execute("INSERT INTO djfinance (djFinanceID, FinancePrice, FinanceType, FactorType, FactorID) VALUES (1, 800, 'نقدی', 1, 1)");
+            FactorListForm list = OpenList(DocTypes.SellFactor);
+            ((Timer)typeof(ProgramSession).GetField("boxCloser", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this)).Stop();
+            WhenShown<MessageBoxFa>(box => box.AcceptButton.PerformClick());
+
+            Get<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 1).Selected = true;
+            Get<ToolStripButton>(list, "DeleteButton").PerformClick();
+
+            Assert.Equal(new[] { 2 }, Listed(list));
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM Factors"));
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM FactorItems"));
+            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM djfinance"));
+        }
+
+        [Fact]
+        public void List_PrintsTheSelectedInvoiceThroughTheInvoiceBuilder()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 1600);
+            FactorListForm list = OpenList(DocTypes.SellFactor);
+
+            string html = (string)Call(list, "BuildPrintHtml", 1);
+
+            Assert.Contains("Nima Stores", html);
+            Assert.Contains("book", html);
+            Assert.Contains(DateFormat.PersianDateHelper.ToPersianDigits("1600") + "</font>", html);
+        }
+
+        [Fact]
+        public void QuickSale_FindsProductsByCodeNameRowAndCustomer_AndSavesTheSale()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800); // Nima Stores bought a book
+            SellAddQuickForm quick = new SellAddQuickForm { MdiParent = Main };
+            quick.Show();
+            TextBox search = Get<TextBox>(quick, "j5wCN1HrxEf"), customer = Get<TextBox>(quick, "J1CCZQhdk0U");
+            ListView rows = Get<ListView>(quick, "CPWCZjkR4jD");
+            string Rows() => string.Join(",", rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "x" + i.SubItems[1].Text));
+            void Enter(TextBox box, string text)
+            {
+                box.Text = text;
+                Call(quick, box == search ? "j5wCN1HrxEf_KeyDown" : "J1CCZQhdk0U_KeyDown", box, new KeyEventArgs(Keys.Enter));
+            }
+
+            Enter(search, "101");
+            Enter(search, "pen");
+            Assert.Equal("penx2", Rows());
+            Enter(customer, "Nima Stores");
+            Assert.Equal("penx2,bookx1", Rows());
+            rows.Items[1].Selected = true;
+            Call(quick, "CPWCZjkR4jD_DoubleClick", rows, EventArgs.Empty);
+            Assert.Equal("penx2,bookx2", Rows());
+            Enter(search, "103");
+            Assert.Single(Messages);
+
+            Get<Button>(quick, "saveButton").PerformClick();
+            Assert.Equal(2100.0, Scalar("SELECT FactorSumAll FROM Factors WHERE FactorID = 2"));
+        }
+
+        [Fact]
+        public void List_FiltersByState_AndARangeWithoutInvoicesListsNoneWithAZeroTotal()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
+            AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900, "Wait");
+            FactorListForm list = OpenList(DocTypes.SellFactor);
+            ToolStripComboBox state = Get<ToolStripComboBox>(list, "DocumentFilterBox");
+            ToolStripButton refresh = Get<ToolStripButton>(list, "RefreshButton");
+            Assert.Equal(new[] { 1, 2 }, Listed(list));
+
+            state.SelectedIndex = 2;
+            refresh.PerformClick();
+            Assert.Equal(new[] { 2 }, Listed(list));
+
+            state.SelectedIndex = 0;
+            Get<ValdaLor.ToolStripEasyDateTime>(list, "StartDatePicker").Value = DateTime.Today.AddDays(-60);
+            Get<ValdaLor.ToolStripEasyDateTime>(list, "EndDatePicker").Value = DateTime.Today.AddDays(-30);
+            refresh.PerformClick();
+            Assert.Empty(Listed(list));
+            Assert.EndsWith("0 " + CurrencyLabel.Currency, Total(list));
+        }
+
+        [Fact]
+        public void Entry_RefusesASaleWithNoCustomerOrNoRow_AndAReceiptWithNoAmount()
+        {
+            SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 0);
+            sale.Show();
+            Get<Button>(sale, "saveButton").PerformClick();
+            Get<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+            Get<Button>(sale, "saveButton").PerformClick();
+            RAddForm receipt = new RAddForm(DocTypes.SellFactor);
+            receipt.Show();
+            Get<Button>(receipt, "okButton").PerformClick();
+
+            Assert.Equal(new[] { "مشتری را انتخاب کنید", "هیچ ردیفی در فاکتور نیست", "مبلغ دریافت را وارد کنید" }, Messages);
+            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM Factors"));
+            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM tblReceived"));
+            Assert.Null(receipt.Receive);
+            sale.Dispose();
+            receipt.Dispose();
+        }
+    }
+}
