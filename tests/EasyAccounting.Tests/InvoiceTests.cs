@@ -63,21 +63,49 @@ namespace EasyAccounting.Tests
         private static string Total(FactorListForm list) => Get<ToolStripStatusLabel>(list, "totalLabel").Text;
 
         [Fact]
-        public void List_ShowsTheInvoicesOfItsTypeInTheLastWeek_WithTheirTotal()
+        public void Lists_ShowTheInvoicesOfTheirTypeInTheLastWeek_WithTheirTotal()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 1200);
-            AddInvoice(2, DocTypes.SellFactor, DateTime.Today.AddDays(-3), 800);
-            AddInvoice(3, DocTypes.SellFactor, DateTime.Today.AddDays(-30), 5000);
-            AddInvoice(4, DocTypes.BuyFactor, DateTime.Today, 7000);
+            DocTypes[] types = { DocTypes.SellFactor, DocTypes.BuyFactor, DocTypes.PreSellFactor, DocTypes.BackFactor, DocTypes.ReturnFactor };
+            for (int i = 0; i < types.Length; i++)
+                AddInvoice(10 + i, types[i], DateTime.Today, 1000 + i);
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today.AddDays(-3), 800);
+            AddInvoice(2, DocTypes.SellFactor, DateTime.Today.AddDays(-30), 5000);
 
             FactorListForm sales = OpenList(DocTypes.SellFactor);
-            FactorListForm purchases = OpenList(DocTypes.BuyFactor);
-
-            Assert.Equal(new[] { 1, 2 }, Listed(sales));
-            Assert.EndsWith("2000 " + CurrencyLabel.Currency, Total(sales));
+            Assert.Equal(new[] { 1, 10 }, Listed(sales));
+            Assert.EndsWith("1800 " + CurrencyLabel.Currency, Total(sales));
             Assert.Equal("2", Get<ToolStripStatusLabel>(sales, "RecordCountLabel").Text);
-            Assert.Equal(new[] { 4 }, Listed(purchases));
-            Assert.EndsWith("7000 " + CurrencyLabel.Currency, Total(purchases));
+            ListViewItem today = Get<ListView>(sales, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 10);
+            Assert.Equal(new[] { DateFormat.PersianDateHelper.FormatDateByLanguage(DateTime.Today), "1000" }, new[] { today.SubItems[1].Text, today.SubItems[2].Text });
+            for (int i = 1; i < types.Length; i++)
+            {
+                FactorListForm list = OpenList(types[i]);
+                Assert.Equal(new[] { 10 + i }, Listed(list));
+                Assert.EndsWith((1000 + i) + " " + CurrencyLabel.Currency, Total(list));
+            }
+        }
+
+        [Fact]
+        public void List_OpensTheSelectedInvoice_WhoseEditIsSavedInPlace()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
+            FactorListForm list = OpenList(DocTypes.SellFactor);
+            string opened = null;
+            WhenShown<SellAddForm>(sale =>
+            {
+                opened = Get<ListView>(sale, "VList").Items[0].SubItems[1].Text + "|" + Get<ComboBox>(sale, "VCustomer").Text;
+                Get<ComboBox>(sale, "VItems").SelectedIndex = 1; // one pen, 250 less 10
+                Get<Button>(sale, "addRowButton").PerformClick();
+                Get<Button>(sale, "saveButton").PerformClick();
+            });
+
+            Get<ListView>(list, "ResultListView").Items[0].Selected = true;
+            Get<ToolStripButton>(list, "ViewButton").PerformClick();
+
+            Assert.Equal("book|Nima Stores", opened);
+            Assert.Equal(new[] { 1 }, Listed(list));
+            Assert.EndsWith("1040 " + CurrencyLabel.Currency, Total(list));
+            Assert.Equal(2, Scalar("SELECT COUNT(*) FROM FactorItems WHERE FactorID = 1"));
         }
 
         [Fact]
