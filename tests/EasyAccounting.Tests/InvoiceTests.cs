@@ -190,6 +190,8 @@ namespace EasyAccounting.Tests
         {
             AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 1600);
             FactorListForm list = OpenList(DocTypes.SellFactor);
+            Get<ListView>(list, "ResultListView").Items[0].Selected = true;
+            Get<ToolStripButton>(list, "printButton").PerformClick(); // the page goes to a browser that has no engine here
 
             string html = (string)Call(list, "BuildPrintHtml", 1);
 

@@ -167,7 +167,6 @@ namespace EasyAccounting.Factor
             this.sortComboBox.Visible = false;
             this.FirstPageButton.Visible = this.PreviousPageButton.Visible = this.NextPageButton.Visible = this.LastPageButton.Visible = this.JumpPageButton.Visible = false;
             this.SearchBox.TextChanged += new System.EventHandler(this.SearchBox_TextChanged);
-            this.ShowAllButton.Click += new System.EventHandler(this.RefreshButton_Click);
             // 
             // statusStrip
             // 
