@@ -253,6 +253,23 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
+        public void List_FollowsTheSortAndTheHiddenColumnsSavedForIt()
+        {
+            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
+            AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900);
+            AddInvoice(3, DocTypes.SellFactor, DateTime.Today, 700);
+            string title = EasyAccounting.Properties.Resources.SlistForm_Title_Buy;
+            TestDatabase.Execute("INSERT INTO CustomSorts (ID, FormName, Level1Name, Level1Asc, Level2Name, Level2Asc, UseCustomShow, RegTime, UserID) VALUES (1, ?, 'مبلغ سند (ریال)', 0, '', 1, 0, ?, 1)", title, DateTime.Now);
+            TestDatabase.Execute("INSERT INTO CustomShows (ID, FormName, ColumnName, ColumnNameFa, RegTime, UserID) VALUES (1, ?, 'FactorDesc', '', ?, 1)", title, DateTime.Now);
+
+            FactorListForm list = OpenList(DocTypes.SellFactor);
+
+            ListView rows = Get<ListView>(list, "ResultListView");
+            Assert.Equal(new[] { 2, 1, 3 }, rows.Items.Cast<ListViewItem>().Select(i => (int)i.Tag));
+            Assert.DoesNotContain(rows.Columns.Cast<ColumnHeader>(), c => (string)c.Tag == "FactorDesc");
+        }
+
+        [Fact]
         public void Entry_RefusesASaleWithNoCustomerOrNoRow_AndAReceiptWithNoAmount()
         {
             SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 0);
