@@ -79,7 +79,7 @@ namespace EasyAccounting.Properties
         internal static Bitmap Search_16 { get { return Blank(16); } }
         internal static Bitmap UpOrange_16 { get { return Blank(16); } }
         internal static Bitmap Up_16 { get { return Blank(16); } }
-        internal static Bitmap Up_Orange_48 { get { return Blank(48); } }
+        internal static Icon Up_Orange_48 { get { return BlankIcon(48); } }
         internal static Bitmap down_1_16 { get { return Blank(16); } }
         internal static Icon down_48 { get { return BlankIcon(48); } }
         internal static Bitmap folderAdd { get { return Blank(16); } }
