@@ -173,8 +173,7 @@ namespace EasyAccounting.Tests
             AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900);
             TestDatabase.Execute("INSERT INTO djfinance (djFinanceID, FinancePrice, FinanceType, FactorType, FactorID) VALUES (1, 800, 'نقدی', 1, 1)");
             FactorListForm list = OpenList(DocTypes.SellFactor);
-            ((Timer)typeof(ProgramSession).GetField("boxCloser", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this)).Stop();
-            WhenShown<MessageBoxFa>(box => box.AcceptButton.PerformClick());
+            AnswerYes = true;
 
             Get<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 1).Selected = true;
             Get<ToolStripButton>(list, "DeleteButton").PerformClick();
