@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using EasyAccounting.Charting;
+using EasyAccounting.Dafater;
+using EasyAccounting.Report;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The report forms that the main window's report menus open, each with its handler's
+    /// constructor as an MDI child, on rows seeded in March 2024 and one row of each table before it.
+    /// </summary>
+    [Collection("Program state")]
+    public class ReportFormTests : ProgramSession
+    {
+        private static readonly DateTime From = new DateTime(2024, 3, 1), To = new DateTime(2024, 3, 31);
+
+        public ReportFormTests()
+        {
+            foreach (string sql in new[]
+            {
+                "INSERT INTO tblCusts VALUES (1, 'علی'), (2, 'رضا')",
+                "INSERT INTO tblFundMembers VALUES (1, 'حسن')",
+                "INSERT INTO Traders VALUES (1, 'بازرگانی')",
+                "INSERT INTO tblReceived (ID, DocName, CreDate, MainRls, CustID, UserID, BankAccNo) VALUES (1, 'نقد', '2024-03-10 00:00:00', 1000, 1, 1, '111'), (2, 'نقد', '2024-01-05 00:00:00', 500, 1, 1, '')",
+                "INSERT INTO tblPays (ID, DocName, CreDate, MainRls, CustID, UserID, BankAccNo) VALUES (1, 'نقد', '2024-03-12 00:00:00', 300, 1, 1, '111'), (2, 'نقد', '2024-01-05 00:00:00', 50, 2, 1, ''), (3, 'نقد', '2024-03-11 00:00:00', 80, 2, 1, '')",
+                "INSERT INTO tblFundDocs (ID, DocName, CreDate, MainRls, MemberID, UserID) VALUES (1, 'واریز', '2024-03-10 00:00:00', 400, 1, 1), (2, 'واریز', '2024-01-05 00:00:00', 1, 1, 1)",
+                "INSERT INTO tblHarvestDocs (ID, DocName, CreDate, MainRls, MemberID, UserID) VALUES (1, 'برداشت', '2024-03-10 00:00:00', 100, 1, 1), (2, 'برداشت', '2024-01-05 00:00:00', 1, 1, 1)",
+                "INSERT INTO tblIncomes (ID, DocName, CreDate, MainRls, InCostID, UserID) VALUES (1, 'اجاره', '2024-03-10 00:00:00', 250, 1, 1), (2, 'اجاره', '2024-01-05 00:00:00', 1, 1, 1)",
+                "INSERT INTO tblCosts (ID, DocName, CreDate, MainRls, InCostID, UserID) VALUES (1, 'برق', '2024-03-10 00:00:00', 150, 1, 1), (2, 'برق', '2024-01-05 00:00:00', 1, 1, 1)",
+                "INSERT INTO tblCredsDebs (ID, DocName, CreDate, MainRls) VALUES (1, 'علی', '2024-03-10 00:00:00', 70), (2, 'رضا', '2024-01-05 00:00:00', 1)",
+                "INSERT INTO Transfers (TransferID, Pay, DateTransfer, FromName, ToName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'صندوق', 'بانک', 90), (2, 2, '2024-01-05 00:00:00', 'بانک', 'صندوق', 1)",
+                "INSERT INTO Dealings (TransferID, Pay, DatePay, FromName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'علی', 60), (2, 2, '2024-01-05 00:00:00', 'علی', 1)",
+                "INSERT INTO SellChecks (PayID, Pay, DatePay, STATUS, Price, Discount, SellerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 40, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
+                "INSERT INTO BuyChecks (PayID, Pay, DatePay, STATUS, Price, Discount, BuyerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 30, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
+                // Sales in two Persian months (Esfand 1402, Farvardin 1403), one before the range.
+                "INSERT INTO [فاکتور فروش] VALUES (1, '2024-03-10 00:00:00', 1), (2, '2024-03-25 00:00:00', 2), (3, '2024-01-05 00:00:00', 1)",
+                "INSERT INTO [داده های مالی فاکتور فروش] VALUES (1, 2000), (2, 500), (3, 999)",
+                "INSERT INTO [خرید] VALUES (1, '2024-03-10 00:00:00', 1), (2, '2024-01-05 00:00:00', 1)",
+                "INSERT INTO [داده های مالی خرید] VALUES (1, 700), (2, 999)",
+                "INSERT INTO [فاکتور برگشت از فروش] VALUES (1, '2024-03-10 00:00:00', 1)",
+                "INSERT INTO [داده های مالی فاکتور برگشت از فروش] VALUES (1, 100)",
+                "INSERT INTO [فاکتور برگشت از خرید] VALUES (1, '2024-03-10 00:00:00', 1)",
+                "INSERT INTO [داده های مالی فاکتور برگشت از خرید] VALUES (1, 50)",
+                "INSERT INTO Product (ID, Name, code) VALUES (1, 'پیچ', 10)",
+                "INSERT INTO Factor VALUES (1, '2024-03-10 00:00:00'), (2, '2024-01-05 00:00:00')",
+                "INSERT INTO ProductCounting VALUES (1, 1, 5, 1), (1, 1, 2, 2), (2, 1, 9, 2)",
+                "INSERT INTO BuyService (ID, Name, ServiceCost, UnitName) VALUES (1, 'نصب', 40, 'ساعت')",
+                "INSERT INTO BuyBill (ID, BillDate) VALUES (1, '2024-03-10 00:00:00'), (2, '2024-01-05 00:00:00')",
+                "INSERT INTO BuyBillService VALUES (1, 1, 3), (2, 1, 7)",
+                "INSERT INTO ProductSubGroup (id, title) VALUES (1, 'ابزار')",
+                "INSERT INTO Products (SubGroupId, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (1, 10, 12, 9, 11)",
+                "INSERT INTO tblLogs VALUES (1, 'پشتیبان دستی', 1, '2024-03-10 09:00:00', 'backup', 1), (2, 'ورود', 2, '2024-03-10 08:00:00', '', 1), (3, 'ورود', 2, '2024-01-05 08:00:00', '', 1)",
+            })
+                TestDatabase.Execute(sql);
+        }
+
+        /// <summary>Each form as its menu handler makes it, with the rows it lists for March 2024.</summary>
+        private static IEnumerable<(Func<DateReportForm> Open, int Rows)> Forms() => new (Func<DateReportForm>, int)[]
+        {
+            (() => new PersonReportForm(), 2), (() => new ProductReportForm(), 1), (() => new SellCheckReportForm(), 1),
+            (() => new BuyCheckReportForm(), 1), (() => new TransferReportForm(), 1), (() => new AllFinanceReportForm(DocTypes.Received), 1),
+            (() => new AllFinanceReportForm(DocTypes.Pay), 2), (() => new AllFinanceReportForm(DocTypes.Harvest), 1),
+            (() => new AllFinanceReportForm(DocTypes.Fund), 1), (() => new CostReportForm(), 1), (() => new BankReportForm(), 1),
+            (() => new ProfitReportForm(), 6), (() => new FullReportForm(), 7), (() => new CreditorDebtorReportForm(), 1),
+            (() => new ProfitFactorReportForm(0), 2), (() => new ServiceReportForm(), 1), (() => new FinancialReportForm(), 6),
+            (() => new IncomeReportForm(), 1), (() => new ProductPriceReportForm(), 1), (() => new BackupReportForm(), 1),
+            (() => new UserLogReportForm(), 2), (() => new DealingReportForm(), 1), (() => new GardeshReportForm(0), 7),
+            (() => new DaftarMoeenReportForm(0), 3), (() => new DaftarKolReportForm(), 6), (() => new DaftarRooznamehReportForm(), 7),
+            (() => new DaftarMHReportForm(-1), 2), (() => new TaraznamehReportForm(), 6), (() => new TarazAzmayeshiReportForm(), 6),
+            (() => new DaftarTejariReportForm(), 3), (() => new FactorChartForm(), 2), (() => new FinanceChartForm(), 6),
+        };
+
+        /// <summary>Opens the form as the handler does and lists the range through its show button.</summary>
+        private T Show<T>(T form, DateTime from, DateTime to) where T : DateReportForm
+        {
+            form.MdiParent = Main;
+            form.Show();
+            form.ToolNumDatePrev.Value = from;
+            form.ToolNumDateSlide.Value = to;
+            form.Controls.OfType<ToolStrip>().Single(t => !(t is StatusStrip)).Items.OfType<ToolStripButton>().First().PerformClick();
+            return form;
+        }
+
+        [Fact]
+        public void EachReportListsTheRowsOfItsRangeAndPrintsThem()
+        {
+            foreach (var (open, rows) in Forms())
+            {
+                DateReportForm form = Show(open(), From, To);
+                Assert.True(rows == form.Rows.Count, form.GetType().Name + ": " + form.Rows.Count + " rows");
+                Assert.Equal(rows, form.Controls.OfType<ListView>().Single().Items.Count);
+                // The sales chart labels its points by month (TheSalesChartHasAPointAPersianMonth).
+                if (!(form is FactorChartForm))
+                    Assert.Contains(Cell(form.Rows[0][0]), form.BuildHtml());
+                form.Close();
+            }
+            Assert.Empty(Messages);
+        }
+
+        /// <summary>A cell as the printed page writes it.</summary>
+        private static string Cell(string text) => DateFormat.PersianDateHelper.FormatNumberByLanguage(text);
+
+        [Fact]
+        public void TheLedgerOfOnePersonRunsTheirRemainder()
+        {
+            DaftarMoeenReportForm ledger = Show(new DaftarMoeenReportForm(1), From, To);
+
+            // Received 1000 from the person on the 10th (their credit), paid them 300 on the 12th (their debit).
+            Assert.Equal(new[] { "علی", "علی" }, ledger.Rows.Select(r => r[0]));
+            Assert.Equal(new[] { Utils.ToNumberStringList(-1000, true), Utils.ToNumberStringList(-700, true) }, ledger.Rows.Select(r => r[7]));
+            Assert.Equal(-700, ledger.Sum);
+        }
+
+        [Fact]
+        public void TheSalesChartHasAPointAPersianMonth()
+        {
+            FactorChartForm chart = Show(new FactorChartForm(), From, To);
+
+            Assert.Equal(new[] { (1402, 12, 2000d), (1403, 1, 500d) }, chart.Data.Select(p => (p.year, p.month, p.amount)));
+            Assert.Contains("2000", chart.BuildHtml());
+        }
+
+        [Fact]
+        public void TheProfitIsSalesLessReturnsAndPurchasesPlusIncomesLessCosts()
+        {
+            ProfitReportForm profit = Show(new ProfitReportForm(), From, To);
+
+            // 2500 - 100 - 700 + 50 + 250 - 150
+            Assert.Equal(1850, profit.Sum);
+            Assert.Contains(profit.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>(), i => i.Text.Contains(Utils.ToNumberStringList(1850, true)));
+        }
+
+        [Fact]
+        public void ARangeWithoutRowsListsNothingAndStillPrints()
+        {
+            foreach (var (open, _) in Forms())
+            {
+                DateReportForm form = Show(open(), new DateTime(2020, 1, 1), new DateTime(2020, 1, 31));
+                // Prices carry no date; the profit lists its six parts, each 0.
+                int rows = form is ProductPriceReportForm ? 1 : form is ProfitReportForm ? 6 : 0;
+                Assert.True(rows == form.Rows.Count, form.GetType().Name);
+                Assert.Equal(0, form.Sum);
+                Assert.NotEmpty(form.BuildHtml());
+                form.Close();
+            }
+        }
+    }
+}
