@@ -16,20 +16,22 @@ namespace EasyAccounting.Report
 
         protected override void FillRows(DateTime? from, DateTime? to)
         {
-            var names = new SortedDictionary<string, double[]>();
+            var sums = new SortedDictionary<int, double[]>();
+            var names = new Dictionary<int, string>();
             foreach (string table in new[] { "tblReceived", "tblPays" })
             {
                 int side = table == "tblReceived" ? 0 : 1;
-                ReadRows("SELECT tblCusts.StfName, SUM(" + table + ".MainRls) AS Total FROM " + table + " INNER JOIN tblCusts ON " + table + ".CustID = tblCusts.CustID GROUP BY tblCusts.StfName", table + ".CreDate", from, to, r =>
+                ReadRows("SELECT tblCusts.CustID, tblCusts.StfName, SUM(" + table + ".MainRls) AS Total FROM " + table + " INNER JOIN tblCusts ON " + table + ".CustID = tblCusts.CustID GROUP BY tblCusts.CustID, tblCusts.StfName", table + ".CreDate", from, to, r =>
                 {
-                    string name = r["StfName"].ToString();
-                    if (!names.ContainsKey(name))
-                        names[name] = new double[2];
-                    names[name][side] = Amount(r["Total"]);
+                    int id = (int)r["CustID"];
+                    if (!sums.ContainsKey(id))
+                        sums[id] = new double[2];
+                    names[id] = r["StfName"].ToString();
+                    sums[id][side] = Amount(r["Total"]);
                 });
             }
-            foreach (var person in names)
-                AddRow(person.Value[1] - person.Value[0], person.Key, Money(person.Value[0]), Money(person.Value[1]), Money(person.Value[1] - person.Value[0]));
+            foreach (var person in sums)
+                AddRow(person.Value[1] - person.Value[0], names[person.Key], Money(person.Value[0]), Money(person.Value[1]), Money(person.Value[1] - person.Value[0]));
         }
     }
 }
