@@ -77,6 +77,8 @@ namespace EasyAccounting.Report
             SSMain.Items.AddRange(new ToolStripItem[] { TSSLCount, TSSLSum });
             // The browser prints the page once it has loaded it.
             previewBrowser.DocumentCompleted += (s, e) => previewBrowser.ShowPrintPreviewDialog();
+            // The browser is no child of the form, so it goes with it here.
+            Disposed += (s, e) => previewBrowser.Dispose();
             Controls.Add(LVData);
             Controls.Add(TSMain);
             Controls.Add(SSMain);
