@@ -16,7 +16,7 @@ namespace EasyAccounting.Report
 
         protected override void FillRows(DateTime? from, DateTime? to)
         {
-            ReadRows("SELECT ProductSubGroup.title, Products.* FROM Products INNER JOIN ProductSubGroup ON Products.SubGroupId = ProductSubGroup.id ORDER BY ProductSubGroup.title", null, from, to,
+            ReadRows("SELECT ProductSubGroup.title, Products.Selected1PriceCash, Products.Selected1PriceCredit, Products.Selected2PriceCash, Products.Selected2PriceCredit FROM Products INNER JOIN ProductSubGroup ON Products.SubGroupId = ProductSubGroup.id ORDER BY ProductSubGroup.title", null, from, to,
                 r => AddRow(0, r["title"].ToString(), Money(r["Selected1PriceCash"]), Money(r["Selected1PriceCredit"]), Money(r["Selected2PriceCash"]), Money(r["Selected2PriceCredit"])));
         }
     }
