@@ -230,3 +230,13 @@ CREATE TABLE GL (UpdatedDate DATETIME);
 CREATE TABLE FinTrans (AutoCounter INTEGER);
 CREATE TABLE CompanyDetail (CompanyCode TEXT, CompanyName TEXT, CreateDate DATETIME);
 CREATE TABLE manuproject (SubID INTEGER PRIMARY KEY, Code TEXT, Name TEXT, SubMaster BIT, SubMasterID INTEGER, CreateDate DATETIME, WhoCreate TEXT, WhoModify TEXT);
+
+-- screens: the base lists of src/EasyAccounting/Framework, Tools, About and Assets (TableListForm).
+-- Cost and income kinds share tblCustIncomes, which the cost and income lists join: a name, and the
+-- kind (0 cost, 1 income) that CostTypeListForm and IncomeTypeListForm list.
+ALTER TABLE tblCustIncomes ADD COLUMN InCostName TEXT;
+ALTER TABLE tblCustIncomes ADD COLUMN InCostKind INTEGER;
+-- The cheque books whose IDs the cheques keep (easy_accounting_checks.Check_CheckBook_ID).
+CREATE TABLE easy_accounting_checkbooks (CheckBook_ID INTEGER PRIMARY KEY, CheckBook_Number TEXT, CheckBook_BankName TEXT);
+CREATE TABLE tblComments (CommentID INTEGER PRIMARY KEY, CommentText TEXT);
+CREATE TABLE tblAssets (AssetID INTEGER PRIMARY KEY, AssetName TEXT, AssetDesc TEXT);

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EasyAccounting.Framework;
+using ValdaLor.Classes;
+using ValdaLor.Controls;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The screens of the main window's people, tools, about and backup menus, each opened as its
+    /// handler in MainForm.2.cs/MainForm.3.cs opens it.
+    /// </summary>
+    [Collection("Program state")]
+    public class ScreenTests : ProgramSession
+    {
+        private static object Scalar(string sql)
+        {
+            DataAccess.DataHelper.MainConnection.Open();
+            object value = new OleDbCommand(sql, DataAccess.DataHelper.MainConnection).ExecuteScalar();
+            DataAccess.DataHelper.MainConnection.Close();
+            return value;
+        }
+
+        private static string[] Rows(Form form)
+        {
+            return form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
+        private static ToolStripItem Button(Form form, string text)
+        {
+            return form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(b => b.Text == text);
+        }
+
+        /// <summary>Answers each add/edit window with the next values: they are typed in and saved, or, with the window still open after the save, it is closed.</summary>
+        private void AnswerRows(params string[][] answers)
+        {
+            var queue = new Queue<string[]>(answers);
+            WhenShown<RowEditForm>(form =>
+            {
+                string[] values = queue.Dequeue();
+                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                for (int i = 0; i < values.Length; i++)
+                    boxes[i].Text = values[i];
+                ((Button)form.AcceptButton).PerformClick();
+                if (form.Visible)
+                    form.Close();
+            });
+        }
+
+        /// <summary>The yes of a question: the session's own closer, which answers no, waits meanwhile.</summary>
+        private void AnswerYes()
+        {
+            ((Timer)typeof(ProgramSession).GetField("boxCloser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this)).Stop();
+            WhenShown<MessageBoxFa>(box => box.Controls.OfType<Button>().Single(b => b.Text == "بله").PerformClick());
+        }
+
+        [Fact]
+        public void EachListShowsItsTablesRows()
+        {
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی رضایی')");
+            TestDatabase.Execute("INSERT INTO Banks_Tbl (Bank_Name) VALUES ('ملت')");
+            TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostName, InCostKind) VALUES ('اجاره', 0), ('فروش ضایعات', 1)");
+            TestDatabase.Execute("INSERT INTO Group_Tbl (Title_Group, Code_Group_Level) VALUES ('مشتریان', 1), ('زیرگروه', 2)");
+            TestDatabase.Execute("INSERT INTO easy_accounting_checkbooks (CheckBook_Number, CheckBook_BankName) VALUES ('1001', 'ملت')");
+            TestDatabase.Execute("INSERT INTO tblStaffs (StfName, StfMobile) VALUES ('مریم', '09120000000')");
+            TestDatabase.Execute("INSERT INTO tblComments (CommentText) VALUES ('خوب است')");
+            TestDatabase.Execute("INSERT INTO tblAssets (AssetName, AssetDesc) VALUES ('خودرو', '')");
+            TestDatabase.Execute("INSERT INTO reminders ([date], remind, IsSeen) VALUES (?, 'تمدید بیمه', 0)", DateTime.Today);
+
+            var lists = new Dictionary<Form, string[]>
+            {
+                { new PersonListForm(), new[] { "علی رضایی" } },
+                { new UserListForm(), new[] { "admin" } },
+                { new BankListForm(), new[] { "ملت" } },
+                { new Tools.AllBankListForm(), new[] { "ملت" } },
+                { new CostTypeListForm(), new[] { "اجاره" } },
+                { new IncomeTypeListForm(), new[] { "فروش ضایعات" } },
+                { new PersonGroupListForm(), new[] { "مشتریان" } },
+                { new CheckbookListForm(), new[] { "1001" } },
+                { new Tools.TellListForm(), new[] { "مریم" } },
+                { new About.CommentListForm(), new[] { "خوب است" } },
+                { new Assets.AssetListForm(), new[] { "خودرو" } },
+            };
+            foreach (var list in lists)
+            {
+                list.Key.MdiParent = Main;
+                list.Key.Show();
+                Assert.Equal(list.Value, Rows(list.Key));
+            }
+
+            var reminders = new Tools.ReminderListForm { MdiParent = Main };
+            reminders.Show();
+            Assert.Equal("تمدید بیمه", reminders.Controls.OfType<ListView>().Single().Items[0].SubItems[1].Text);
+        }
+
+        [Fact]
+        public void PersonIsAddedEditedAndDeletedThroughItsList()
+        {
+            var form = new PersonListForm { MdiParent = Main };
+            form.Show();
+            AnswerRows(new[] { "حسن" }, new[] { "حسین" });
+
+            Button(form, "جدید").PerformClick();
+            Assert.Equal("حسن", Scalar("SELECT StfName FROM tblCusts"));
+            Assert.Equal(new[] { "حسن" }, Rows(form));
+
+            form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+            Button(form, "ویرایش").PerformClick();
+            Assert.Equal("حسین", Scalar("SELECT StfName FROM tblCusts"));
+
+            AnswerYes();
+            form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+            Button(form, "حذف").PerformClick();
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Empty(Rows(form));
+        }
+
+        private bool LogsIn(string password)
+        {
+            using (LoginForm login = new LoginForm())
+            {
+                login.Show();
+                TextBox[] boxes = login.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "admin";
+                boxes[1].Text = password;
+                login.AcceptButton.PerformClick();
+                return login.DialogResult == DialogResult.OK;
+            }
+        }
+
+        private void AnswerPasswords(params string[][] answers)
+        {
+            var queue = new Queue<string[]>(answers);
+            WhenShown<UserPassForm>(form =>
+            {
+                foreach (string[] values in queue)
+                {
+                    TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                    for (int i = 0; i < 3; i++)
+                        boxes[i].Text = values[i];
+                    ((Button)form.AcceptButton).PerformClick();
+                }
+                if (form.Visible)
+                    form.Close();
+            });
+        }
+
+        [Fact]
+        public void PasswordIsChangedAndTheOldOneRefusedAtLogin()
+        {
+            AnswerPasswords(new[] { "admin", "new-secret", "new-secret" });
+            Assert.Equal(DialogResult.OK, new UserPassForm(User.CurrentUser.ID).ShowDialog());
+
+            Assert.False(LogsIn("admin"));
+            Assert.True(LogsIn("new-secret"));
+        }
+
+        [Fact]
+        public void BackupIsMadeAndRestoredThroughDataHelper()
+        {
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پیش از پشتیبان')");
+            WhenShown<Backup.BackupForm>(form => ((Button)form.AcceptButton).PerformClick());
+            new Backup.BackupForm().ShowDialog();
+            string copy = Messages.Single().Split('\n').Last();
+            Assert.True(File.Exists(copy));
+
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پس از پشتیبان')");
+            WhenShown<Backup.RestoreForm>(form =>
+            {
+                form.Controls.OfType<TextBox>().Single().Text = copy;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, new Backup.RestoreForm().ShowDialog());
+
+            Assert.Equal("پیش از پشتیبان", Scalar("SELECT StfName FROM tblCusts"));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+        }
+
+        [Fact]
+        public void WebBackupIsRefused()
+        {
+            WhenShown<Backup.WebBackupForm>(form =>
+            {
+                ((Button)form.AcceptButton).PerformClick();
+                form.Close();
+            });
+            Assert.Equal(DialogResult.Cancel, new Backup.WebBackupForm().ShowDialog());
+
+            Assert.StartsWith("ارسال پشتیبان انجام نشد", Messages.Single());
+            Assert.Equal(DBNull.Value, Scalar("SELECT LastBackupWeb FROM tblSettings"));
+        }
+
+        [Fact]
+        public void EmptyOrWrongEntriesAreRefused()
+        {
+            // A row without its name is not added.
+            var form = new PersonListForm { MdiParent = Main };
+            form.Show();
+            AnswerRows(new[] { "" });
+            Button(form, "جدید").PerformClick();
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+
+            // An empty new password, two that differ, and a wrong current one leave the password.
+            AnswerPasswords(new[] { "admin", "", "" }, new[] { "admin", "a", "b" }, new[] { "wrong", "a", "a" });
+            Assert.Equal(DialogResult.Cancel, new UserPassForm(User.CurrentUser.ID).ShowDialog());
+            Assert.Equal("admin", Scalar("SELECT UserPass FROM tblUsers WHERE UserID = 1"));
+
+            // A restore names a file that is there.
+            WhenShown<Backup.RestoreForm>(restore =>
+            {
+                ((Button)restore.AcceptButton).PerformClick();
+                restore.Close();
+            });
+            new Backup.RestoreForm().ShowDialog();
+
+            Assert.Equal(new[] { "نام را وارد کنید", "رمز جدید را وارد کنید", "رمز جدید و تکرار آن یکسان نیستند", "رمز فعلی اشتباه است", "فایل پشتیبان پیدا نشد" }, Messages);
+        }
+    }
+}
