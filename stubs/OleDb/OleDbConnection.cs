@@ -90,10 +90,29 @@ namespace System.Data.OleDb
             base.Dispose(disposing);
         }
 
-        // Only the Columns collection is asked for (src/DataAccess/DataHelper.cs:1136); its
-        // restrictions are catalog, schema, table name and column name, in that order.
+        // The Columns collection, whose restrictions are catalog, schema, table name and column
+        // name, in that order, and the Tables collection (src/DataAccess/DataHelper.cs:1139), whose
+        // fourth is the table type: "TABLE" for the user's tables, "SYSTEM TABLE" for SQLite's own.
         public override DataTable GetSchema(string collectionName, string[] restrictionValues)
         {
+            if (string.Equals(collectionName, "Tables", StringComparison.OrdinalIgnoreCase))
+            {
+                DataTable tableRows = new DataTable(collectionName);
+                foreach (string name in new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME", "TABLE_TYPE" })
+                {
+                    tableRows.Columns.Add(name);
+                }
+                OleDbDataReader names = new OleDbCommand("SELECT name FROM sqlite_master WHERE type = 'table'", this).ExecuteReader();
+                while (names.Read())
+                {
+                    string[] row = { null, null, names[0].ToString(), names[0].ToString().StartsWith("sqlite_") ? "SYSTEM TABLE" : "TABLE" };
+                    if (restrictionValues == null || !row.Where((value, i) => i < restrictionValues.Length && restrictionValues[i] != null && !string.Equals(value, restrictionValues[i], StringComparison.OrdinalIgnoreCase)).Any())
+                    {
+                        tableRows.Rows.Add(row);
+                    }
+                }
+                return tableRows;
+            }
             if (!string.Equals(collectionName, "Columns", StringComparison.OrdinalIgnoreCase))
             {
                 return base.GetSchema(collectionName, restrictionValues);

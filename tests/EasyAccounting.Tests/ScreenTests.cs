@@ -19,6 +19,14 @@ namespace EasyAccounting.Tests
     [Collection("Program state")]
     public class ScreenTests : ProgramSession
     {
+        /// <summary>The backups go beside the session's folder, in a folder named after it and the company.</summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            if (Directory.Exists(Folder + AppShell.AppSetup.CompanyName))
+                Directory.Delete(Folder + AppShell.AppSetup.CompanyName, true);
+        }
+
         private static object Scalar(string sql)
         {
             DataAccess.DataHelper.MainConnection.Open();
@@ -53,11 +61,11 @@ namespace EasyAccounting.Tests
             });
         }
 
-        /// <summary>The yes of a question: the session's own closer, which answers no, waits meanwhile.</summary>
+        /// <summary>Yes to questions (OK to other boxes): the session's own closer, which answers no, waits meanwhile.</summary>
         private void AnswerYes()
         {
             ((Timer)typeof(ProgramSession).GetField("boxCloser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this)).Stop();
-            WhenShown<MessageBoxFa>(box => box.Controls.OfType<Button>().Single(b => b.Text == "بله").PerformClick());
+            WhenShown<MessageBoxFa>(box => ((Button)box.AcceptButton).PerformClick());
         }
 
         [Fact]
@@ -180,6 +188,20 @@ namespace EasyAccounting.Tests
 
             Assert.Equal("پیش از پشتیبان", Scalar("SELECT StfName FROM tblCusts"));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+        }
+
+        [Fact]
+        public void NewYearEmptiesTheDocumentsAndKeepsTheLists()
+        {
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی')");
+            TestDatabase.Execute("INSERT INTO tblReceived (DocName, UserID, CustID) VALUES ('دریافت', 1, 1)");
+            AnswerYes();
+            WhenShown<Backup.NewYearForm>(form => form.Controls.OfType<Button>().Single(b => b.Text == "تایید").PerformClick());
+            Assert.Equal(DialogResult.OK, new Backup.NewYearForm().ShowDialog());
+
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblReceived")));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Equal("admin", Scalar("SELECT UserName FROM tblUsers"));
         }
 
         [Fact]

@@ -55,7 +55,7 @@ namespace EasyAccounting.Backup
                 return;
             }
             string path = DataHelper.CreateBackup(DataHelper.BackupKind.Maintenance);
-            string[] tables = DataHelper.GetTableNames(DataHelper.MainConnection).Distinct().Where(Clears).ToArray();
+            string[] tables = DataHelper.GetTableNames(DataHelper.MainConnection).Where(Clears).ToArray();
             Utils.OpenConnection();
             foreach (string table in tables)
             {
