@@ -8,7 +8,7 @@
 -- GlobalBuyer, GlobalSupplier, BankSubLedger, CashSubLedger, GLBatches, FinItems, CASH; the two
 -- sub-ledgers are also read by src/DataAccess/AccessChecker.cs, whose caller nothing reaches), the dbo.*
 -- tables of src/Reporting/FactorPrinter.2.cs (a "dbo." schema that neither engine has), and the
--- tables that SellReportForm and FactorListForm name through classes not in src.
+-- tables that FactorListForm names through classes not in src.
 
 -- Start: DataHelper.CheckDatabaseFile reads tblSettings; the backup, user-text and version checks
 -- read and write its columns (src/DataAccess/DataHelper.cs:749-761, 945, 982, 1203, 1242).
@@ -45,7 +45,7 @@ INSERT INTO Settings (ID, Val) VALUES (3, '');                                  
 INSERT INTO Settings (ID, Val) VALUES (4, 'B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#B Titr, 10pt#100#80#60#80');
 INSERT INTO Settings (ID, Val) VALUES (5, 'False#7#');                           -- backup: auto, days, folder
 INSERT INTO Settings (ID, Val) VALUES (6, '0#0');                                -- rounding of money and values: no decimals
-INSERT INTO Settings (ID, Val) VALUES (7, 'ریال');                               -- currency
+INSERT INTO Settings (ID, Val) VALUES (7, 'ريال');                               -- currency
 INSERT INTO Settings (ID, Val) VALUES (8, '1 0 0');                              -- table lines
 -- Show values: 94 flags (1 = hidden, 2 = shown), 7, 42 and 43 unused; number, date and entry-date language 0.
 INSERT INTO Settings (ID, Val) VALUES (9, '1#1#1#1#1#1#1##1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1###1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#1#0#0#1#1#1#1#1#1#1#1#1#1#1#1#0#1#1#1#1#1#1#1#1#1#1#1#1#1#1');
@@ -199,10 +199,8 @@ CREATE TABLE ServiceSub (ID INTEGER PRIMARY KEY, Name TEXT, Parent INTEGER);
 CREATE TABLE BuyBill (ID INTEGER PRIMARY KEY, BillRegData DATETIME, BillDate DATETIME, BillRegID INTEGER, BillNumber TEXT, Person INTEGER, BillData DATETIME, Payments DOUBLE, ServiceExtraCost DOUBLE, ServiceCost DOUBLE, ServicePayAmount DOUBLE, ServiceSub INTEGER, ServiceGroup INTEGER);
 CREATE TABLE BuyBillService (BillID INTEGER, ServiceID INTEGER, ServiceCount DOUBLE);
 
--- src/EasyAccounting/Report/ReceiveReportForm.cs. Both Bank_Tbl (:106, the bank list) and Banks_Tbl
--- (the report joins) are read, so both stand.
+-- src/EasyAccounting/Report/ReceiveReportForm.cs: the receipts with their banks, types, persons and groups.
 CREATE TABLE Group_Tbl (Group_Id INTEGER, Code_Group INTEGER PRIMARY KEY, Title_Group TEXT, Code_Group_Level INTEGER);
-CREATE TABLE Bank_Tbl (Bank_Id INTEGER PRIMARY KEY, Bank_Name TEXT);
 CREATE TABLE Banks_Tbl (Bank_Id INTEGER PRIMARY KEY, Bank_Name TEXT);
 CREATE TABLE Receive_Temp_Tbl (Number_Fish TEXT, Date_Pass DATETIME, Receiver_Sender_Id INTEGER, Amount DOUBLE, Code_Type INTEGER, Bank_Id INTEGER, Summary TEXT, Date_Doc DATETIME);
 CREATE TABLE Receive_Type (Type_Id INTEGER PRIMARY KEY, Type_Name TEXT);
@@ -230,6 +228,71 @@ CREATE TABLE GL (UpdatedDate DATETIME);
 CREATE TABLE FinTrans (AutoCounter INTEGER);
 CREATE TABLE CompanyDetail (CompanyCode TEXT, CompanyName TEXT, CreateDate DATETIME);
 CREATE TABLE manuproject (SubID INTEGER PRIMARY KEY, Code TEXT, Name TEXT, SubMaster BIT, SubMasterID INTEGER, CreateDate DATETIME, WhoCreate TEXT, WhoModify TEXT);
+
+-- products: the product list and its add/edit form (src/EasyAccounting/Products) keep a product's
+-- id and name in Products beside the columns above; the units that Framework.UnitListForm lists,
+-- which products.uid names (DBHelper.UnitHasProduct).
+ALTER TABLE Products ADD COLUMN id INTEGER;
+ALTER TABLE Products ADD COLUMN title TEXT;
+CREATE TABLE units (id INTEGER PRIMARY KEY, title TEXT);
+
+-- reports: src/EasyAccounting/Report/SellReportForm.cs, through its constant classes (Reg, Persons,
+-- Products): the sale lines with their invoice, joined to ProductGroup and Customer, and the products
+-- that the sale report lists.
+CREATE TABLE SaleReg ([ثبت] DATETIME, [کد] INTEGER, [گروه] INTEGER, [تاریخ] DATETIME, [شماره] TEXT, [مبلغ] DOUBLE, [تخفیف] DOUBLE, [نهایی] DOUBLE, [کالا] INTEGER, [شخص] INTEGER, [فی] DOUBLE, [توضیحات] TEXT, [تعداد] DOUBLE);
+CREATE TABLE SaleProduct (ProductID INTEGER PRIMARY KEY, ProductGroup TEXT, ProductSub TEXT, ProductName TEXT, ProductSerial TEXT, ProductUnit TEXT);
+-- The report texts that Reports.GetReport reads by row position (src/EasyAccounting/Reports.cs:186),
+-- without which no report of the old report forms is built: rows 1-3 the three heading lines (a
+-- non-empty flag hides a line, and row 1's second flag the logo image), row 7 the ten fonts, page
+-- size and margins, row 13 the colour of the footer cells; the other rows are not read.
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '0', '0');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '0', '0');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '0', '0');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#Tahoma, 9pt#PAGE-WIDTH: 214.6mm; PAGE-HEIGHT: 311.5mm#1cm', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('', '', '');
+INSERT INTO [Reports] (cscname, cscusecmp, cscdescmp) VALUES ('#e3e3e3', '', '');
+
+-- financial: FinancialListForm, its entry forms and FinancialPrintForm.
+-- Creditor and Debtor documents share tblCredsDebs: DocType (the DocTypes value) tells them apart.
+ALTER TABLE tblCredsDebs ADD COLUMN DocType INTEGER;
+-- FinancialPrintForm prints the documents that FinancialListForm lists, under its own names: each
+-- of its tables is the list's table under those names (number, mode = linked document, date, party,
+-- description, amount, status and cheque columns that its queries select), and Users the users.
+-- Status is the way of payment that it prints (1 cheque, 2 bank, 3 cash): the linked document's.
+DROP TABLE Pays;
+CREATE VIEW Pays AS SELECT ID AS PayID, ID AS Pay, LnkDocName AS ModeType, CreDate AS PayDate, ContName AS PayTo, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS PayTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblPays;
+DROP TABLE Receiveds;
+CREATE VIEW Receiveds AS SELECT ID AS ReceivedID, ID AS Pay, LnkDocName AS ModeType, CreDate AS ReceivedDate, ContName AS ReceivedFrom, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS ReceivedTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblReceived;
+-- Costs is also DBHelper's costs, which counts them by bank and type (neither is kept by the list).
+DROP TABLE Costs;
+CREATE VIEW Costs AS SELECT ID AS CostID, CreDate AS CostDate, DocName AS CostType, DocName AS Description, MainRls AS Price, UserID, NULL AS bank, InCostID AS ctid, 0 AS Status, 0 AS ExtraPrice FROM tblCosts;
+DROP TABLE Incomes;
+CREATE VIEW Incomes AS SELECT ID AS IncomeID, CreDate AS IncomeDate, DocName AS IncomeType, DocName AS Description, MainRls AS Price, UserID, 0 AS Status, 0 AS ExtraPrice FROM tblIncomes;
+DROP TABLE Harvests;
+CREATE VIEW Harvests AS SELECT ID AS HarvestID, ID AS Pay, LnkDocName AS ModeType, CreDate AS HarvestDate, ContName AS BuyerName, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS BuyerTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblHarvestDocs;
+DROP TABLE Funds;
+CREATE VIEW Funds AS SELECT ID AS PayID, ID AS Pay, LnkDocName AS ModeType, CreDate AS PayDate, ContName AS DonatorName, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS PayTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblFundDocs;
+DROP TABLE Users;
+CREATE VIEW Users AS SELECT UserID, FirstName || ' ' || LastName AS UserFullname FROM tblUsers;
+-- The tether price that FinancialPrintForm selects of a dealing.
+ALTER TABLE Dealings ADD COLUMN PriceTiether DOUBLE;
+
+-- invoices: the invoices of every list (FactorListForm.BuildTableSource; FactorKind is the list's
+-- DocTypes value, DocType the confirmed/waiting state of CsIB.DocType), their rows as SellAddForm
+-- writes them, and the code, stock kind and unit discount that the sale entries read of a product
+-- (beside its price, Selected1PriceCash).
+CREATE TABLE Factors (FactorID INTEGER PRIMARY KEY, FactorKind INTEGER, FactorNo INTEGER, DocDate DATETIME, DocType TEXT, CustID INTEGER, FactorDesc TEXT, FactorSumPrice DOUBLE DEFAULT 0, FactorSumDiscount DOUBLE DEFAULT 0, FactorSumDiscount2 DOUBLE DEFAULT 0, FactorSumAddition DOUBLE DEFAULT 0, FactorSumReduction DOUBLE DEFAULT 0, FactorTaxRate DOUBLE DEFAULT 0, FactorSumTax DOUBLE DEFAULT 0, FactorSumAll DOUBLE DEFAULT 0, FactorType BIT DEFAULT 0, PreFactorNo INTEGER DEFAULT 0, PreFactorPrice DOUBLE DEFAULT 0, PreFactorPrice1 DOUBLE DEFAULT 0, PreFactorCurrency INTEGER DEFAULT 0, PreFactorRate TEXT DEFAULT '', UserID INTEGER);
+CREATE TABLE FactorItems (FactorID INTEGER, RowNo INTEGER, ProductID INTEGER, ProductName TEXT, Quantity DOUBLE, Fee DOUBLE, RowSum DOUBLE, Discount DOUBLE, Charges DOUBLE, Rate DOUBLE, RowSubSum DOUBLE);
+ALTER TABLE Products ADD COLUMN code TEXT;
+ALTER TABLE Products ADD COLUMN StockKind INTEGER DEFAULT 0;
+ALTER TABLE Products ADD COLUMN UnitDiscount DOUBLE DEFAULT 0;
 
 -- screens: the base lists of src/EasyAccounting/Framework, Tools, About and Assets (TableListForm).
 -- Cost and income kinds share tblCustIncomes, which the cost and income lists join: a name, and the

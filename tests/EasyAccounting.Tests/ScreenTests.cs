@@ -35,30 +35,20 @@ namespace EasyAccounting.Tests
             return value;
         }
 
+        /// <summary>The rows of a list after its code column.</summary>
         private static string[] Rows(Form form)
         {
-            return form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            return form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
         }
 
-        private static ToolStripItem Button(Form form, string text)
+        private static void Click(Form form, string text)
         {
-            return form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(b => b.Text == text);
+            form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(b => b.Text == text).PerformClick();
         }
 
-        /// <summary>Answers each add/edit window with the next values: they are typed in and saved, or, with the window still open after the save, it is closed.</summary>
-        private void AnswerRows(params string[][] answers)
+        private static TextBox Box(Form form, string name)
         {
-            var queue = new Queue<string[]>(answers);
-            WhenShown<RowEditForm>(form =>
-            {
-                string[] values = queue.Dequeue();
-                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
-                for (int i = 0; i < values.Length; i++)
-                    boxes[i].Text = values[i];
-                ((Button)form.AcceptButton).PerformClick();
-                if (form.Visible)
-                    form.Close();
-            });
+            return (TextBox)form.Controls.Find(name, true).Single();
         }
 
         /// <summary>Yes to questions (OK to other boxes): the session's own closer, which answers no, waits meanwhile.</summary>
@@ -112,19 +102,20 @@ namespace EasyAccounting.Tests
         {
             var form = new PersonListForm { MdiParent = Main };
             form.Show();
-            AnswerRows(new[] { "حسن" }, new[] { "حسین" });
 
-            Button(form, "جدید").PerformClick();
+            Box(form, "StfName").Text = "حسن";
+            Click(form, "جدید");
             Assert.Equal("حسن", Scalar("SELECT StfName FROM tblCusts"));
             Assert.Equal(new[] { "حسن" }, Rows(form));
 
             form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
-            Button(form, "ویرایش").PerformClick();
+            Box(form, "StfName").Text = "حسین";
+            Click(form, "ویرایش");
             Assert.Equal("حسین", Scalar("SELECT StfName FROM tblCusts"));
 
             AnswerYes();
             form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
-            Button(form, "حذف").PerformClick();
+            Click(form, "حذف");
             Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
             Assert.Empty(Rows(form));
         }
@@ -224,8 +215,7 @@ namespace EasyAccounting.Tests
             // A row without its name is not added.
             var form = new PersonListForm { MdiParent = Main };
             form.Show();
-            AnswerRows(new[] { "" });
-            Button(form, "جدید").PerformClick();
+            Click(form, "جدید");
             Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
 
             // An empty new password, two that differ, and a wrong current one leave the password.
@@ -241,7 +231,7 @@ namespace EasyAccounting.Tests
             });
             new Backup.RestoreForm().ShowDialog();
 
-            Assert.Equal(new[] { "نام را وارد کنید", "رمز جدید را وارد کنید", "رمز جدید و تکرار آن یکسان نیستند", "رمز فعلی اشتباه است", "فایل پشتیبان پیدا نشد" }, Messages);
+            Assert.Equal(new[] { "رمز جدید را وارد کنید", "رمز جدید و تکرار آن یکسان نیستند", "رمز فعلی اشتباه است", "فایل پشتیبان پیدا نشد" }, Messages);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace EasyAccounting.About
     public class CommentListForm : EasyAccounting.Framework.TableListForm
     {
         public CommentListForm()
-            : base("نظرات", "tblComments", "CommentID", new[] { "CommentText" }, new[] { "نظر" })
+            : base("نظرات", "tblComments", "CommentID", new[] { "CommentText" }, new[] { "نظر" }, new bool[1])
         {
         }
     }

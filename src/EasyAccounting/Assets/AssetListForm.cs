@@ -6,7 +6,7 @@ namespace EasyAccounting.Assets
     public class AssetListForm : EasyAccounting.Framework.TableListForm
     {
         public AssetListForm()
-            : base("دارایی ها", "tblAssets", "AssetID", new[] { "AssetName", "AssetDesc" }, new[] { "نام دارایی", "توضیحات" })
+            : base("دارایی ها", "tblAssets", "AssetID", new[] { "AssetName", "AssetDesc" }, new[] { "نام دارایی", "توضیحات" }, new bool[2])
         {
         }
     }

@@ -6,7 +6,7 @@ namespace EasyAccounting.Framework
     public class BankListForm : TableListForm
     {
         public BankListForm()
-            : base("بانک ها", "Banks_Tbl", "Bank_Id", new[] { "Bank_Name" }, new[] { "نام بانک" })
+            : base("بانک ها", "Banks_Tbl", "Bank_Id", new[] { "Bank_Name" }, new[] { "نام بانک" }, new bool[1])
         {
         }
     }

@@ -6,7 +6,7 @@ namespace EasyAccounting.Framework
     public class CheckbookListForm : TableListForm
     {
         public CheckbookListForm()
-            : base("دسته چک ها", "easy_accounting_checkbooks", "CheckBook_ID", new[] { "CheckBook_Number", "CheckBook_BankName" }, new[] { "شماره دسته چک", "بانک" })
+            : base("دسته چک ها", "easy_accounting_checkbooks", "CheckBook_ID", new[] { "CheckBook_Number", "CheckBook_BankName" }, new[] { "شماره دسته چک", "بانک" }, new bool[2])
         {
         }
     }

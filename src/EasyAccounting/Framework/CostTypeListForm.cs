@@ -6,7 +6,7 @@ namespace EasyAccounting.Framework
     public class CostTypeListForm : TableListForm
     {
         public CostTypeListForm()
-            : base("انواع هزینه", "tblCustIncomes", "InCostID", new[] { "InCostName" }, new[] { "نوع هزینه" }, "InCostKind", 0)
+            : base("انواع هزینه", "tblCustIncomes", "InCostID", new[] { "InCostName" }, new[] { "نوع هزینه" }, new bool[1], "InCostKind", 0)
         {
         }
     }

@@ -6,7 +6,7 @@ namespace EasyAccounting.Framework
     public class IncomeTypeListForm : TableListForm
     {
         public IncomeTypeListForm()
-            : base("انواع درآمد", "tblCustIncomes", "InCostID", new[] { "InCostName" }, new[] { "نوع درآمد" }, "InCostKind", 1)
+            : base("انواع درآمد", "tblCustIncomes", "InCostID", new[] { "InCostName" }, new[] { "نوع درآمد" }, new bool[1], "InCostKind", 1)
         {
         }
     }

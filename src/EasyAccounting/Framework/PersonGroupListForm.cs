@@ -6,7 +6,7 @@ namespace EasyAccounting.Framework
     public class PersonGroupListForm : TableListForm
     {
         public PersonGroupListForm()
-            : base("گروه های اشخاص", "Group_Tbl", "Code_Group", new[] { "Title_Group" }, new[] { "نام گروه" }, "Code_Group_Level", 1)
+            : base("گروه های اشخاص", "Group_Tbl", "Code_Group", new[] { "Title_Group" }, new[] { "نام گروه" }, new bool[1], "Code_Group_Level", 1)
         {
         }
     }

@@ -6,7 +6,7 @@ namespace EasyAccounting.Framework
     public class PersonListForm : TableListForm
     {
         public PersonListForm()
-            : base("اشخاص", "tblCusts", "CustID", new[] { "StfName" }, new[] { "نام" })
+            : base("اشخاص", "tblCusts", "CustID", new[] { "StfName" }, new[] { "نام" }, new bool[1])
         {
         }
     }

@@ -1,199 +1,157 @@
 using System;
 using System.Data.OleDb;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using DataAccess;
+using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 
 namespace EasyAccounting.Framework
 {
     /// <summary>
-    /// The list windows of the program's base lists (persons, users, banks, groups, ...): the rows of
-    /// one table, with buttons to add, edit and delete them. Each column is edited as text; the first
-    /// one must not be empty. Fixed values (a kind column) limit the list to its rows and are written
-    /// with each new row.
+    /// A list of the rows of one table (its id and a few columns) that adds, edits and deletes
+    /// them: the boxes above the list hold the selected row's values, "جدید" adds them as a new
+    /// row, "ویرایش" writes them to the selected row. The unit, group and service lists are this
+    /// form over their tables. A fixed value (a kind column) limits the list to its rows and is
+    /// written with each new row: the cost and income kinds share one table.
     /// </summary>
     public class TableListForm : LocalForm
     {
-        private readonly string table;
-        private readonly string keyColumn;
-        private readonly string[] columns;
-        private readonly string[] captions;
-        private readonly string fixedColumn;
-        private readonly object fixedValue;
-        protected ListView listView;
-        protected ToolStripButton addButton;
-        protected ToolStripButton editButton;
-        protected ToolStripButton deleteButton;
-        private ToolStripStatusLabel countLabel;
+        private string table;
+        private string idColumn;
+        private string[] columns;
+        private bool[] numeric;
+        private string fixedColumn;
+        private object fixedValue;
+        protected ListView listView1;
+        protected TextBox[] boxes;
+        private ToolStrip toolStrip1;
+        private ToolStripButton toolStripButtonAdd;
+        private ToolStripButton toolStripButtonEdit;
+        private ToolStripButton toolStripButtonDelete;
+        private ValidatorExtender validatorExtender1;
 
-        public TableListForm(string title, string table, string keyColumn, string[] columns, string[] captions, string fixedColumn = null, object fixedValue = null)
+        public TableListForm(string title, string table, string idColumn, string[] columns, string[] captions, bool[] numeric, string fixedColumn = null, object fixedValue = null)
         {
             this.table = table;
-            this.keyColumn = keyColumn;
+            this.idColumn = idColumn;
             this.columns = columns;
-            this.captions = captions;
+            this.numeric = numeric;
             this.fixedColumn = fixedColumn;
             this.fixedValue = fixedValue;
-
-            Text = title;
-            ClientSize = new Size(560, 360);
-            listView = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true, HideSelection = false, MultiSelect = false, RightToLeftLayout = true };
-            foreach (string caption in captions)
-            {
-                listView.Columns.Add(caption, 160);
-            }
-            listView.DoubleClick += EditButton_Click;
-            var toolStrip = new ToolStrip();
-            addButton = new ToolStripButton("جدید");
-            editButton = new ToolStripButton("ویرایش");
-            deleteButton = new ToolStripButton("حذف");
-            addButton.Click += AddButton_Click;
-            editButton.Click += EditButton_Click;
-            deleteButton.Click += DeleteButton_Click;
-            toolStrip.Items.AddRange(new ToolStripItem[] { addButton, editButton, deleteButton });
-            var statusStrip = new StatusStrip();
-            countLabel = new ToolStripStatusLabel();
-            statusStrip.Items.Add(countLabel);
-            Controls.Add(listView);
-            Controls.Add(toolStrip);
-            Controls.Add(statusStrip);
-            Load += (s, e) => FillList();
+            InitializeComponent(title, captions);
         }
 
-        private string Where
+        private void FillMethod()
         {
-            get { return fixedColumn == null ? "" : " WHERE [" + fixedColumn + "] = ?"; }
-        }
-
-        private OleDbCommand Command(string sql, params object[] values)
-        {
-            OleDbCommand command = new OleDbCommand(sql, DataHelper.MainConnection);
-            foreach (object value in values)
-            {
-                command.Parameters.AddWithValue("?", value);
-            }
-            return command;
-        }
-
-        protected void FillList()
-        {
-            listView.Items.Clear();
-            ValdaLor.Code.Utils.OpenConnection();
-            OleDbCommand command = Command("SELECT [" + keyColumn + "], [" + string.Join("], [", columns) + "] FROM [" + table + "]" + Where + " ORDER BY [" + keyColumn + "]");
+            listView1.Items.Clear();
+            Program.connection.Open();
+            OleDbCommand select = new OleDbCommand("SELECT " + idColumn + ", [" + string.Join("], [", columns) + "] FROM " + table + (fixedColumn == null ? "" : " WHERE [" + fixedColumn + "]=?") + " ORDER BY " + idColumn, Program.connection);
             if (fixedColumn != null)
-            {
-                command.Parameters.AddWithValue("?", fixedValue);
-            }
-            OleDbDataReader reader = command.ExecuteReader();
+                select.Parameters.AddWithValue("@" + fixedColumn, fixedValue);
+            OleDbDataReader reader = select.ExecuteReader();
             while (reader.Read())
             {
-                ListViewItem item = new ListViewItem(Enumerable.Range(1, columns.Length).Select(i => reader[i].ToString()).ToArray());
-                item.Tag = reader[0];
-                listView.Items.Add(item);
+                string[] items = new string[columns.Length + 1];
+                for (int i = 0; i < items.Length; i++)
+                    items[i] = reader[i].ToString();
+                listView1.Items.Add(new ListViewItem(items) { Tag = (int)reader[0] });
             }
             reader.Close();
-            DataHelper.MainConnection.Close();
-            countLabel.Text = "تعداد: " + listView.Items.Count;
+            Program.connection.Close();
+            toolStripButtonEdit.Enabled = toolStripButtonDelete.Enabled = false;
         }
 
-        private void AddButton_Click(object sender, EventArgs e)
+        private void Save(int id)
         {
-            string[] values = RowEditForm.Ask(Text, captions, new string[columns.Length]);
-            if (values == null)
-            {
+            if (!validatorExtender1.Validate())
                 return;
+            string sql = id == 0
+                ? "INSERT INTO " + table + " ([" + string.Join("], [", columns) + "]" + (fixedColumn == null ? "" : ", [" + fixedColumn + "]") + ") VALUES (" + string.Join(", ", Array.ConvertAll(columns, c => "?")) + (fixedColumn == null ? "" : ", ?") + ")"
+                : "UPDATE " + table + " SET [" + string.Join("]=?, [", columns) + "]=? WHERE " + idColumn + "=?";
+            Program.connection.Open();
+            OleDbCommand cmd = new OleDbCommand(sql, Program.connection);
+            for (int i = 0; i < columns.Length; i++)
+            {
+                if (numeric[i])
+                    cmd.Parameters.AddWithValue("@" + columns[i], ((NumericTextBox)boxes[i]).GetValue());
+                else
+                    cmd.Parameters.AddWithValue("@" + columns[i], boxes[i].Text);
             }
-            string names = "[" + string.Join("], [", columns) + "]" + (fixedColumn == null ? "" : ", [" + fixedColumn + "]");
-            string marks = string.Join(", ", Enumerable.Repeat("?", columns.Length + (fixedColumn == null ? 0 : 1)));
-            Execute(Command("INSERT INTO [" + table + "] (" + names + ") VALUES (" + marks + ")", fixedColumn == null ? values : values.Cast<object>().Concat(new[] { fixedValue }).ToArray()));
+            if (id != 0)
+                cmd.Parameters.AddWithValue("@" + idColumn, id);
+            else if (fixedColumn != null)
+                cmd.Parameters.AddWithValue("@" + fixedColumn, fixedValue);
+            cmd.ExecuteNonQuery();
+            Program.connection.Close();
+            FillMethod();
         }
 
-        private void EditButton_Click(object sender, EventArgs e)
+        private void toolStripButtonAdd_Click(object sender, EventArgs e)
         {
-            if (listView.SelectedItems.Count == 0)
-            {
-                return;
-            }
-            ListViewItem item = listView.SelectedItems[0];
-            string[] values = RowEditForm.Ask(Text, captions, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
-            if (values == null)
-            {
-                return;
-            }
-            Execute(Command("UPDATE [" + table + "] SET [" + string.Join("] = ?, [", columns) + "] = ? WHERE [" + keyColumn + "] = ?", values.Cast<object>().Concat(new[] { item.Tag }).ToArray()));
+            Save(0);
         }
 
-        private void DeleteButton_Click(object sender, EventArgs e)
+        private void toolStripButtonEdit_Click(object sender, EventArgs e)
         {
-            if (listView.SelectedItems.Count == 0)
+            Save((int)listView1.SelectedItems[0].Tag);
+        }
+
+        private void toolStripButtonDelete_Click(object sender, EventArgs e)
+        {
+            if (MessageBoxFa.Show("آیا مطمئنید؟", "حذف اطلاعات", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Information) == MBFDialogResult.Yes)
             {
-                return;
-            }
-            if (MessageBoxFa.Show("آیا از حذف مورد انتخاب شده اطمینان دارید؟", Text, MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.Yes)
-            {
-                Execute(Command("DELETE FROM [" + table + "] WHERE [" + keyColumn + "] = ?", listView.SelectedItems[0].Tag));
+                Program.connection.Open();
+                OleDbCommand cmd = new OleDbCommand("DELETE FROM " + table + " WHERE " + idColumn + "=?", Program.connection);
+                cmd.Parameters.AddWithValue("@" + idColumn, (int)listView1.SelectedItems[0].Tag);
+                cmd.ExecuteNonQuery();
+                Program.connection.Close();
+                FillMethod();
             }
         }
 
-        private void Execute(OleDbCommand command)
+        private void listView1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ValdaLor.Code.Utils.OpenConnection();
-            command.ExecuteNonQuery();
-            DataHelper.MainConnection.Close();
-            FillList();
+            bool selected = listView1.SelectedItems.Count > 0;
+            toolStripButtonEdit.Enabled = toolStripButtonDelete.Enabled = selected;
+            if (selected)
+            {
+                for (int i = 0; i < boxes.Length; i++)
+                    boxes[i].Text = listView1.SelectedItems[0].SubItems[i + 1].Text;
+            }
         }
-    }
 
-    /// <summary>
-    /// The add/edit window of a list row: one text box a column. The first value must not be empty.
-    /// </summary>
-    public class RowEditForm : LocalForm
-    {
-        private readonly TextBox[] boxes;
-
-        private RowEditForm(string title, string[] captions, string[] values)
+        private void InitializeComponent(string title, string[] captions)
         {
-            Text = title;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MinimizeBox = MaximizeBox = false;
-            ClientSize = new Size(340, 36 * captions.Length + 56);
+            listView1 = new ListView { Dock = DockStyle.Fill, FullRowSelect = true, GridLines = true, HideSelection = false, MultiSelect = false, RightToLeftLayout = true, View = View.Details };
+            listView1.Columns.Add("کد", 60);
+            Panel panel = new Panel { Dock = DockStyle.Top, Height = 10 + captions.Length * 28 };
             boxes = new TextBox[captions.Length];
+            validatorExtender1 = new ValidatorExtender();
             for (int i = 0; i < captions.Length; i++)
             {
-                Controls.Add(new Label { Text = captions[i], Location = new Point(12, 15 + 36 * i), Size = new Size(100, 20) });
-                boxes[i] = new TextBox { Text = values[i], Location = new Point(118, 12 + 36 * i), Size = new Size(210, 24) };
-                Controls.Add(boxes[i]);
+                listView1.Columns.Add(captions[i], 150);
+                boxes[i] = numeric[i] ? new NumericTextBox { HasDecimal = true } : new TextBox();
+                boxes[i].Name = columns[i];
+                boxes[i].Location = new Point(10, 8 + i * 28);
+                boxes[i].Size = new Size(200, 21);
+                boxes[i].TabIndex = i;
+                panel.Controls.Add(boxes[i]);
+                panel.Controls.Add(new Label { Text = captions[i] + ":", Location = new Point(220, 11 + i * 28), AutoSize = true });
             }
-            var okButton = new Button { Text = "ذخیره", Location = new Point(80, 36 * captions.Length + 16), Size = new Size(80, 28) };
-            okButton.Click += OkButton_Click;
-            var cancelButton = new Button { Text = "انصراف", Location = new Point(180, 36 * captions.Length + 16), Size = new Size(80, 28), DialogResult = DialogResult.Cancel };
-            Controls.Add(okButton);
-            Controls.Add(cancelButton);
-            AcceptButton = okButton;
-            CancelButton = cancelButton;
-        }
-
-        /// <summary>The values entered, or null when the window was cancelled.</summary>
-        public static string[] Ask(string title, string[] captions, string[] values)
-        {
-            using (RowEditForm form = new RowEditForm(title, captions, values))
-            {
-                return form.ShowDialog() == DialogResult.OK ? form.boxes.Select(b => b.Text.Trim()).ToArray() : null;
-            }
-        }
-
-        private void OkButton_Click(object sender, EventArgs e)
-        {
-            if (boxes[0].Text.Trim() == "")
-            {
-                MessageBoxFa.Show(Controls[0].Text + " را وارد کنید", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
-                return;
-            }
-            DialogResult = DialogResult.OK;
+            validatorExtender1.SetRequired(boxes[0], true);
+            toolStrip1 = new ToolStrip { ImageScalingSize = new Size(48, 48) };
+            toolStripButtonAdd = new ToolStripButton("جدید", EasyAccounting.Properties.Resources.folderAdd, toolStripButtonAdd_Click) { TextImageRelation = TextImageRelation.ImageAboveText };
+            toolStripButtonEdit = new ToolStripButton("ویرایش", EasyAccounting.Properties.Resources.folderEdit, toolStripButtonEdit_Click) { TextImageRelation = TextImageRelation.ImageAboveText, Enabled = false };
+            toolStripButtonDelete = new ToolStripButton("حذف", EasyAccounting.Properties.Resources.folderDelete, toolStripButtonDelete_Click) { TextImageRelation = TextImageRelation.ImageAboveText, Enabled = false };
+            toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripButtonAdd, toolStripButtonEdit, toolStripButtonDelete });
+            listView1.SelectedIndexChanged += new EventHandler(listView1_SelectedIndexChanged);
+            Controls.Add(listView1);
+            Controls.Add(panel);
+            Controls.Add(toolStrip1);
+            ClientSize = new Size(500, 400);
+            Text = title;
+            Load += (s, e) => FillMethod();
         }
     }
 }

@@ -6,7 +6,7 @@ namespace EasyAccounting.Framework
     public class UserListForm : TableListForm
     {
         public UserListForm()
-            : base("کاربران", "tblUsers", "UserID", new[] { "UserName", "FirstName", "LastName", "UserPass" }, new[] { "نام کاربری", "نام", "نام خانوادگی", "رمز عبور" })
+            : base("کاربران", "tblUsers", "UserID", new[] { "UserName", "FirstName", "LastName", "UserPass" }, new[] { "نام کاربری", "نام", "نام خانوادگی", "رمز عبور" }, new bool[4])
         {
         }
     }

@@ -6,7 +6,7 @@ namespace EasyAccounting.Tools
     public class TellListForm : EasyAccounting.Framework.TableListForm
     {
         public TellListForm()
-            : base("دفترچه تلفن", "tblStaffs", "StfID", new[] { "StfName", "StfMobile" }, new[] { "نام", "تلفن همراه" })
+            : base("دفترچه تلفن", "tblStaffs", "StfID", new[] { "StfName", "StfMobile" }, new[] { "نام", "تلفن همراه" }, new bool[2])
         {
         }
     }
