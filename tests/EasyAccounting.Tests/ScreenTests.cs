@@ -231,7 +231,15 @@ namespace EasyAccounting.Tests
             });
             new Backup.RestoreForm().ShowDialog();
 
-            Assert.Equal(new[] { "رمز جدید را وارد کنید", "رمز جدید و تکرار آن یکسان نیستند", "رمز فعلی اشتباه است", "فایل پشتیبان پیدا نشد" }, Messages);
+            // A group message has a text.
+            WhenShown<Tools.SMSGroupSendForm>(sms =>
+            {
+                sms.Controls.OfType<Button>().Single(b => b.Text == "ارسال").PerformClick();
+                sms.Close();
+            });
+            new Tools.SMSGroupSendForm().ShowDialog();
+
+            Assert.Equal(new[] { "رمز جدید را وارد کنید", "رمز جدید و تکرار آن یکسان نیستند", "رمز فعلی اشتباه است", "فایل پشتیبان پیدا نشد", "متن پیامک و گیرندگان را وارد کنید" }, Messages);
         }
     }
 }
