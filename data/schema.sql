@@ -303,3 +303,7 @@ ALTER TABLE tblCustIncomes ADD COLUMN InCostKind INTEGER;
 CREATE TABLE easy_accounting_checkbooks (CheckBook_ID INTEGER PRIMARY KEY, CheckBook_Number TEXT, CheckBook_BankName TEXT);
 CREATE TABLE tblComments (CommentID INTEGER PRIMARY KEY, CommentText TEXT);
 CREATE TABLE tblAssets (AssetID INTEGER PRIMARY KEY, AssetName TEXT, AssetDesc TEXT);
+-- The backup dates are kept beside the backup rows of Settings (Val2 of rows 5 and 21), where
+-- DisplayInfo reads them, so nothing writes these two columns now.
+ALTER TABLE tblSettings DROP COLUMN LastBackup;
+ALTER TABLE tblSettings DROP COLUMN LastBackupWeb;

@@ -182,6 +182,29 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
+        public void AutomaticBackupSetHereIsMadeAtTheCloseAndRecorded()
+        {
+            string folder = Path.Combine(Folder, "backups");
+            WhenShown<Backup.AutoBackupForm>(form =>
+            {
+                form.Controls.OfType<CheckBox>().Single().Checked = true;
+                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "3";
+                boxes[1].Text = folder;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+            new Backup.AutoBackupForm().ShowDialog();
+            Assert.True(ValdaLor.Code.Utils.DisplayData.BackupAuto);
+            Assert.Equal(3, ValdaLor.Code.Utils.DisplayData.BackupDays);
+
+            // The close makes the backup that is due, and the next start reads its date.
+            Assert.True(DataAccess.DataHelper.RunAutoBackup());
+            Assert.NotEmpty(Directory.GetFiles(folder, "*", SearchOption.AllDirectories));
+            ValdaLor.Code.Utils.DisplayData.Read();
+            Assert.Equal(DateTime.Today, ValdaLor.Code.Utils.DisplayData.LastBackup);
+        }
+
+        [Fact]
         public void NewYearEmptiesTheDocumentsAndKeepsTheLists()
         {
             TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی')");
@@ -206,7 +229,7 @@ namespace EasyAccounting.Tests
             Assert.Equal(DialogResult.Cancel, new Backup.WebBackupForm().ShowDialog());
 
             Assert.StartsWith("ارسال پشتیبان انجام نشد", Messages.Single());
-            Assert.Equal(DBNull.Value, Scalar("SELECT LastBackupWeb FROM tblSettings"));
+            Assert.Equal(DBNull.Value, Scalar("SELECT Val2 FROM Settings WHERE ID = 21"));
         }
 
         [Fact]

@@ -41,7 +41,7 @@ namespace EasyAccounting.Backup
             {
                 return;
             }
-            OleDbCommand command = new OleDbCommand("UPDATE [tblSettings] SET [LastBackupWeb] = @Date", DataHelper.MainConnection);
+            OleDbCommand command = new OleDbCommand("UPDATE [Settings] SET [Val2] = @Date WHERE [ID] = 21", DataHelper.MainConnection);
             command.Parameters.AddWithValue("@Date", DateTime.Today);
             Utils.OpenConnection();
             command.ExecuteNonQuery();
