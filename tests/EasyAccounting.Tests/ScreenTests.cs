@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using EasyAccounting.Framework;
 using ValdaLor.Classes;
@@ -49,13 +48,6 @@ namespace EasyAccounting.Tests
         private static TextBox Box(Form form, string name)
         {
             return (TextBox)form.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>Yes to questions (OK to other boxes): the session's own closer, which answers no, waits meanwhile.</summary>
-        private void AnswerYes()
-        {
-            ((Timer)typeof(ProgramSession).GetField("boxCloser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this)).Stop();
-            WhenShown<MessageBoxFa>(box => ((Button)box.AcceptButton).PerformClick());
         }
 
         [Fact]
@@ -113,7 +105,7 @@ namespace EasyAccounting.Tests
             Click(form, "ویرایش");
             Assert.Equal("حسین", Scalar("SELECT StfName FROM tblCusts"));
 
-            AnswerYes();
+            AnswerYes = true;
             form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
             Click(form, "حذف");
             Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
@@ -209,7 +201,7 @@ namespace EasyAccounting.Tests
         {
             TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی')");
             TestDatabase.Execute("INSERT INTO tblReceived (DocName, UserID, CustID) VALUES ('دریافت', 1, 1)");
-            AnswerYes();
+            AnswerYes = true;
             WhenShown<Backup.NewYearForm>(form => form.Controls.OfType<Button>().Single(b => b.Text == "تایید").PerformClick());
             Assert.Equal(DialogResult.OK, new Backup.NewYearForm().ShowDialog());
 
