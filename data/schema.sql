@@ -293,3 +293,17 @@ CREATE TABLE FactorItems (FactorID INTEGER, RowNo INTEGER, ProductID INTEGER, Pr
 ALTER TABLE Products ADD COLUMN code TEXT;
 ALTER TABLE Products ADD COLUMN StockKind INTEGER DEFAULT 0;
 ALTER TABLE Products ADD COLUMN UnitDiscount DOUBLE DEFAULT 0;
+
+-- screens: the base lists of src/EasyAccounting/Framework, Tools, About and Assets (TableListForm).
+-- Cost and income kinds share tblCustIncomes, which the cost and income lists join: a name, and the
+-- kind (0 cost, 1 income) that CostTypeListForm and IncomeTypeListForm list.
+ALTER TABLE tblCustIncomes ADD COLUMN InCostName TEXT;
+ALTER TABLE tblCustIncomes ADD COLUMN InCostKind INTEGER;
+-- The cheque books whose IDs the cheques keep (easy_accounting_checks.Check_CheckBook_ID).
+CREATE TABLE easy_accounting_checkbooks (CheckBook_ID INTEGER PRIMARY KEY, CheckBook_Number TEXT, CheckBook_BankName TEXT);
+CREATE TABLE tblComments (CommentID INTEGER PRIMARY KEY, CommentText TEXT);
+CREATE TABLE tblAssets (AssetID INTEGER PRIMARY KEY, AssetName TEXT, AssetDesc TEXT);
+-- The backup dates are kept beside the backup rows of Settings (Val2 of rows 5 and 21), where
+-- DisplayInfo reads them, so nothing writes these two columns now.
+ALTER TABLE tblSettings DROP COLUMN LastBackup;
+ALTER TABLE tblSettings DROP COLUMN LastBackupWeb;

@@ -12,7 +12,8 @@ namespace EasyAccounting.Framework
     /// A list of the rows of one table (its id and a few columns) that adds, edits and deletes
     /// them: the boxes above the list hold the selected row's values, "جدید" adds them as a new
     /// row, "ویرایش" writes them to the selected row. The unit, group and service lists are this
-    /// form over their tables.
+    /// form over their tables. A fixed value (a kind column) limits the list to its rows and is
+    /// written with each new row: the cost and income kinds share one table.
     /// </summary>
     public class TableListForm : LocalForm
     {
@@ -20,6 +21,8 @@ namespace EasyAccounting.Framework
         private string idColumn;
         private string[] columns;
         private bool[] numeric;
+        private string fixedColumn;
+        private object fixedValue;
         protected ListView listView1;
         protected TextBox[] boxes;
         private ToolStrip toolStrip1;
@@ -28,12 +31,14 @@ namespace EasyAccounting.Framework
         private ToolStripButton toolStripButtonDelete;
         private ValidatorExtender validatorExtender1;
 
-        public TableListForm(string title, string table, string idColumn, string[] columns, string[] captions, bool[] numeric)
+        public TableListForm(string title, string table, string idColumn, string[] columns, string[] captions, bool[] numeric, string fixedColumn = null, object fixedValue = null)
         {
             this.table = table;
             this.idColumn = idColumn;
             this.columns = columns;
             this.numeric = numeric;
+            this.fixedColumn = fixedColumn;
+            this.fixedValue = fixedValue;
             InitializeComponent(title, captions);
         }
 
@@ -41,7 +46,10 @@ namespace EasyAccounting.Framework
         {
             listView1.Items.Clear();
             Program.connection.Open();
-            OleDbDataReader reader = new OleDbCommand("SELECT " + idColumn + ", [" + string.Join("], [", columns) + "] FROM " + table + " ORDER BY " + idColumn, Program.connection).ExecuteReader();
+            OleDbCommand select = new OleDbCommand("SELECT " + idColumn + ", [" + string.Join("], [", columns) + "] FROM " + table + (fixedColumn == null ? "" : " WHERE [" + fixedColumn + "]=?") + " ORDER BY " + idColumn, Program.connection);
+            if (fixedColumn != null)
+                select.Parameters.AddWithValue("@" + fixedColumn, fixedValue);
+            OleDbDataReader reader = select.ExecuteReader();
             while (reader.Read())
             {
                 string[] items = new string[columns.Length + 1];
@@ -59,7 +67,7 @@ namespace EasyAccounting.Framework
             if (!validatorExtender1.Validate())
                 return;
             string sql = id == 0
-                ? "INSERT INTO " + table + " ([" + string.Join("], [", columns) + "]) VALUES (" + string.Join(", ", Array.ConvertAll(columns, c => "?")) + ")"
+                ? "INSERT INTO " + table + " ([" + string.Join("], [", columns) + "]" + (fixedColumn == null ? "" : ", [" + fixedColumn + "]") + ") VALUES (" + string.Join(", ", Array.ConvertAll(columns, c => "?")) + (fixedColumn == null ? "" : ", ?") + ")"
                 : "UPDATE " + table + " SET [" + string.Join("]=?, [", columns) + "]=? WHERE " + idColumn + "=?";
             Program.connection.Open();
             OleDbCommand cmd = new OleDbCommand(sql, Program.connection);
@@ -72,6 +80,8 @@ namespace EasyAccounting.Framework
             }
             if (id != 0)
                 cmd.Parameters.AddWithValue("@" + idColumn, id);
+            else if (fixedColumn != null)
+                cmd.Parameters.AddWithValue("@" + fixedColumn, fixedValue);
             cmd.ExecuteNonQuery();
             Program.connection.Close();
             FillMethod();

@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EasyAccounting.Framework;
+using ValdaLor.Classes;
+using ValdaLor.Controls;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The screens of the main window's people, tools, about and backup menus, each opened as its
+    /// handler in MainForm.2.cs/MainForm.3.cs opens it.
+    /// </summary>
+    [Collection("Program state")]
+    public class ScreenTests : ProgramSession
+    {
+        /// <summary>The backups go beside the session's folder, in a folder named after it and the company.</summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            if (Directory.Exists(Folder + AppShell.AppSetup.CompanyName))
+                Directory.Delete(Folder + AppShell.AppSetup.CompanyName, true);
+        }
+
+        private static object Scalar(string sql)
+        {
+            DataAccess.DataHelper.MainConnection.Open();
+            object value = new OleDbCommand(sql, DataAccess.DataHelper.MainConnection).ExecuteScalar();
+            DataAccess.DataHelper.MainConnection.Close();
+            return value;
+        }
+
+        /// <summary>The rows of a list after its code column.</summary>
+        private static string[] Rows(Form form)
+        {
+            return form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+        }
+
+        private static void Click(Form form, string text)
+        {
+            form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(b => b.Text == text).PerformClick();
+        }
+
+        private static TextBox Box(Form form, string name)
+        {
+            return (TextBox)form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void EachListShowsItsTablesRows()
+        {
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی رضایی')");
+            TestDatabase.Execute("INSERT INTO Banks_Tbl (Bank_Name) VALUES ('ملت')");
+            TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostName, InCostKind) VALUES ('اجاره', 0), ('فروش ضایعات', 1)");
+            TestDatabase.Execute("INSERT INTO Group_Tbl (Title_Group, Code_Group_Level) VALUES ('مشتریان', 1), ('زیرگروه', 2)");
+            TestDatabase.Execute("INSERT INTO easy_accounting_checkbooks (CheckBook_Number, CheckBook_BankName) VALUES ('1001', 'ملت')");
+            TestDatabase.Execute("INSERT INTO tblStaffs (StfName, StfMobile) VALUES ('مریم', '09120000000')");
+            TestDatabase.Execute("INSERT INTO tblComments (CommentText) VALUES ('خوب است')");
+            TestDatabase.Execute("INSERT INTO tblAssets (AssetName, AssetDesc) VALUES ('خودرو', '')");
+            TestDatabase.Execute("INSERT INTO reminders ([date], remind, IsSeen) VALUES (?, 'تمدید بیمه', 0)", DateTime.Today);
+
+            var lists = new Dictionary<Form, string[]>
+            {
+                { new PersonListForm(), new[] { "علی رضایی" } },
+                { new UserListForm(), new[] { "admin" } },
+                { new BankListForm(), new[] { "ملت" } },
+                { new Tools.AllBankListForm(), new[] { "ملت" } },
+                { new CostTypeListForm(), new[] { "اجاره" } },
+                { new IncomeTypeListForm(), new[] { "فروش ضایعات" } },
+                { new PersonGroupListForm(), new[] { "مشتریان" } },
+                { new CheckbookListForm(), new[] { "1001" } },
+                { new Tools.TellListForm(), new[] { "مریم" } },
+                { new About.CommentListForm(), new[] { "خوب است" } },
+                { new Assets.AssetListForm(), new[] { "خودرو" } },
+            };
+            foreach (var list in lists)
+            {
+                list.Key.MdiParent = Main;
+                list.Key.Show();
+                Assert.Equal(list.Value, Rows(list.Key));
+            }
+
+            var reminders = new Tools.ReminderListForm { MdiParent = Main };
+            reminders.Show();
+            Assert.Equal("تمدید بیمه", reminders.Controls.OfType<ListView>().Single().Items[0].SubItems[1].Text);
+        }
+
+        [Fact]
+        public void PersonIsAddedEditedAndDeletedThroughItsList()
+        {
+            var form = new PersonListForm { MdiParent = Main };
+            form.Show();
+
+            Box(form, "StfName").Text = "حسن";
+            Click(form, "جدید");
+            Assert.Equal("حسن", Scalar("SELECT StfName FROM tblCusts"));
+            Assert.Equal(new[] { "حسن" }, Rows(form));
+
+            form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+            Box(form, "StfName").Text = "حسین";
+            Click(form, "ویرایش");
+            Assert.Equal("حسین", Scalar("SELECT StfName FROM tblCusts"));
+
+            AnswerYes = true;
+            form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+            Click(form, "حذف");
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Empty(Rows(form));
+        }
+
+        private bool LogsIn(string password)
+        {
+            using (LoginForm login = new LoginForm())
+            {
+                login.Show();
+                TextBox[] boxes = login.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "admin";
+                boxes[1].Text = password;
+                login.AcceptButton.PerformClick();
+                return login.DialogResult == DialogResult.OK;
+            }
+        }
+
+        private void AnswerPasswords(params string[][] answers)
+        {
+            var queue = new Queue<string[]>(answers);
+            WhenShown<UserPassForm>(form =>
+            {
+                foreach (string[] values in queue)
+                {
+                    TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                    for (int i = 0; i < 3; i++)
+                        boxes[i].Text = values[i];
+                    ((Button)form.AcceptButton).PerformClick();
+                }
+                if (form.Visible)
+                    form.Close();
+            });
+        }
+
+        [Fact]
+        public void PasswordIsChangedAndTheOldOneRefusedAtLogin()
+        {
+            AnswerPasswords(new[] { "admin", "new-secret", "new-secret" });
+            Assert.Equal(DialogResult.OK, new UserPassForm(User.CurrentUser.ID).ShowDialog());
+
+            Assert.False(LogsIn("admin"));
+            Assert.True(LogsIn("new-secret"));
+        }
+
+        [Fact]
+        public void BackupIsMadeAndRestoredThroughDataHelper()
+        {
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پیش از پشتیبان')");
+            WhenShown<Backup.BackupForm>(form => ((Button)form.AcceptButton).PerformClick());
+            new Backup.BackupForm().ShowDialog();
+            string copy = Messages.Single().Split('\n').Last();
+            Assert.True(File.Exists(copy));
+
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پس از پشتیبان')");
+            WhenShown<Backup.RestoreForm>(form =>
+            {
+                form.Controls.OfType<TextBox>().Single().Text = copy;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, new Backup.RestoreForm().ShowDialog());
+
+            Assert.Equal("پیش از پشتیبان", Scalar("SELECT StfName FROM tblCusts"));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+        }
+
+        [Fact]
+        public void AutomaticBackupSetHereIsMadeAtTheCloseAndRecorded()
+        {
+            string folder = Path.Combine(Folder, "backups");
+            WhenShown<Backup.AutoBackupForm>(form =>
+            {
+                form.Controls.OfType<CheckBox>().Single().Checked = true;
+                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "3";
+                boxes[1].Text = folder;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+            new Backup.AutoBackupForm().ShowDialog();
+            Assert.True(ValdaLor.Code.Utils.DisplayData.BackupAuto);
+            Assert.Equal(3, ValdaLor.Code.Utils.DisplayData.BackupDays);
+
+            // The close makes the backup that is due, and the next start reads its date.
+            Assert.True(DataAccess.DataHelper.RunAutoBackup());
+            Assert.NotEmpty(Directory.GetFiles(folder, "*", SearchOption.AllDirectories));
+            ValdaLor.Code.Utils.DisplayData.Read();
+            Assert.Equal(DateTime.Today, ValdaLor.Code.Utils.DisplayData.LastBackup);
+        }
+
+        [Fact]
+        public void NewYearEmptiesTheDocumentsAndKeepsTheLists()
+        {
+            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی')");
+            TestDatabase.Execute("INSERT INTO tblReceived (DocName, UserID, CustID) VALUES ('دریافت', 1, 1)");
+            AnswerYes = true;
+            WhenShown<Backup.NewYearForm>(form => form.Controls.OfType<Button>().Single(b => b.Text == "تایید").PerformClick());
+            Assert.Equal(DialogResult.OK, new Backup.NewYearForm().ShowDialog());
+
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblReceived")));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Equal("admin", Scalar("SELECT UserName FROM tblUsers"));
+        }
+
+        [Fact]
+        public void WebBackupIsRefused()
+        {
+            WhenShown<Backup.WebBackupForm>(form =>
+            {
+                ((Button)form.AcceptButton).PerformClick();
+                form.Close();
+            });
+            Assert.Equal(DialogResult.Cancel, new Backup.WebBackupForm().ShowDialog());
+
+            Assert.StartsWith("ارسال پشتیبان انجام نشد", Messages.Single());
+            Assert.Equal(DBNull.Value, Scalar("SELECT Val2 FROM Settings WHERE ID = 21"));
+        }
+
+        [Fact]
+        public void EmptyOrWrongEntriesAreRefused()
+        {
+            // A row without its name is not added.
+            var form = new PersonListForm { MdiParent = Main };
+            form.Show();
+            Click(form, "جدید");
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+
+            // An empty new password, two that differ, and a wrong current one leave the password.
+            AnswerPasswords(new[] { "admin", "", "" }, new[] { "admin", "a", "b" }, new[] { "wrong", "a", "a" });
+            Assert.Equal(DialogResult.Cancel, new UserPassForm(User.CurrentUser.ID).ShowDialog());
+            Assert.Equal("admin", Scalar("SELECT UserPass FROM tblUsers WHERE UserID = 1"));
+
+            // A restore names a file that is there.
+            WhenShown<Backup.RestoreForm>(restore =>
+            {
+                ((Button)restore.AcceptButton).PerformClick();
+                restore.Close();
+            });
+            new Backup.RestoreForm().ShowDialog();
+
+            // A group message has a text.
+            WhenShown<Tools.SMSGroupSendForm>(sms =>
+            {
+                sms.Controls.OfType<Button>().Single(b => b.Text == "ارسال").PerformClick();
+                sms.Close();
+            });
+            new Tools.SMSGroupSendForm().ShowDialog();
+
+            Assert.Equal(new[] { "رمز جدید را وارد کنید", "رمز جدید و تکرار آن یکسان نیستند", "رمز فعلی اشتباه است", "فایل پشتیبان پیدا نشد", "متن پیامک و گیرندگان را وارد کنید" }, Messages);
+        }
+    }
+}
