@@ -31,7 +31,7 @@ namespace EasyAccounting.Tests
             }
         }
 
-        /// <summary>Clicks the item and gives the types of the screens it opened, as MDI children or dialogs; each is closed again.</summary>
+        /// <summary>Clicks the item and gives the types of the screens it opened, as MDI children, windows or dialogs; each is closed again.</summary>
         private List<Type> Open(ToolStripItem item)
         {
             var opened = new List<Type>();
@@ -48,10 +48,10 @@ namespace EasyAccounting.Tests
             closer.Start();
             item.PerformClick();
             closer.Dispose();
-            foreach (Form child in Main.MdiChildren.Where(f => !before.Contains(f)))
+            foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).ToList())
             {
-                opened.Add(child.GetType());
-                child.Close();
+                opened.Add(window.GetType());
+                window.Close();
             }
             return opened;
         }
@@ -69,9 +69,11 @@ namespace EasyAccounting.Tests
             Assert.Equal(typeof(Report.AllFactorReportForm), Assert.Single(screens["/گزارش فروش"]));
             Assert.Equal(typeof(LoginForm), Assert.Single(screens["تنظیمات/تنظیمات سیستم"]));
             Assert.Equal(typeof(Backup.BackupForm), Assert.Single(screens["/پشتیبان"]));
-            // The items that the code gives no handler open nothing; every other one opens its screen.
-            string[] none = screens.Where(s => s.Value.Count == 0).Select(s => s.Key).ToArray();
-            Assert.Equal(new string[0], none);
+            Assert.Equal(typeof(Tools.ZamanForm), Assert.Single(screens["ابزارها/ساعت"]));
+            // Every item that the code gives a handler opens one screen; the others, and the window
+            // and toolbar toggles, open nothing.
+            Assert.Equal(115, screens.Count(s => s.Value.Count == 1));
+            Assert.Equal(0, screens.Count(s => s.Value.Count > 1));
         }
 
         [Fact]
@@ -81,6 +83,7 @@ namespace EasyAccounting.Tests
             using (MainForm main = new MainForm())
             {
                 main.Show();
+                Messages.Clear();
                 ToolStripItem persons = Leaves(main.MainMenuStrip.Items).Single(i => i.Text == "مشتریان");
                 ToolStripItem products = Leaves(main.MainMenuStrip.Items).Single(i => i.Text == "کالاها");
                 Assert.False(persons.Visible);
@@ -105,7 +108,8 @@ namespace EasyAccounting.Tests
         public void Exit_AsksWhenTheAutomaticBackupFails_AndNoKeepsTheWindowOpen()
         {
             Utils.DisplayData.BackupAuto = true;
-            Utils.DisplayData.BackupPath = System.IO.Path.Combine(Folder, "missing", "folder");
+            // A folder under the database file can't be made: the backup fails.
+            Utils.DisplayData.BackupPath = System.IO.Path.Combine(Folder, "450196", "backup");
             Main.Close();
             Assert.Contains("آیا مطمئن هستید که می خواهید از نرم افزار خارج شوید؟", Messages);
             Assert.True(Main.Visible);

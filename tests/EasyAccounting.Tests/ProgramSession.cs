@@ -64,6 +64,7 @@ namespace EasyAccounting.Tests
             Utils.DisplayData = new DisplayInfo();
             Utils.ReadDisplayInfo();
             Main = new MainForm();
+            Launcher.Program.MainForm = Main;
             Main.Show();
             // A new database warns that no backup was made: the session begins after it.
             Messages.Clear();
@@ -90,6 +91,7 @@ namespace EasyAccounting.Tests
             Disposed?.Invoke();
             boxCloser.Dispose();
             Main.Dispose();
+            Launcher.Program.MainForm = null;
             DataHelper.MainConnection.Close();
             DataHelper.MainConnection = savedConnection;
             AppSetup.ExecutableDirectory = savedDirectory;

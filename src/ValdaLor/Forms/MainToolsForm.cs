@@ -7,9 +7,9 @@ using ValdaLor.Classes;
 namespace ValdaLor.Forms
 {
     /// <summary>
-    /// The tools window: the unit converter of ValdaLor.Classes.UnitConverter. A kind of unit (each
-    /// list of UnitConverter.Units, named by its base unit), two units and a value give the value in
-    /// the second unit.
+    /// The tools window: the unit converter of ValdaLor.Classes.UnitConverter (a kind of unit, each
+    /// list of UnitConverter.Units named by its base unit, two units and a value give the value in
+    /// the second unit), and below it the clock and calendar tool of ValdaLor.ToolsUC.
     /// </summary>
     public class MainToolsForm : LocalForm
     {
@@ -22,14 +22,14 @@ namespace ValdaLor.Forms
         public MainToolsForm()
         {
             Text = "ابزارها - تبدیل واحد";
-            ClientSize = new Size(420, 170);
+            ClientSize = new Size(447, 380);
 
             groupBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 12), Size = new Size(396, 24) };
             fromBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 48), Size = new Size(194, 24) };
             toBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(214, 48), Size = new Size(194, 24) };
             valueBox = new TextBox { Text = "1", Location = new Point(12, 84), Size = new Size(194, 24) };
             resultLabel = new Label { Location = new Point(214, 87), Size = new Size(194, 40) };
-            Controls.AddRange(new Control[] { groupBox, fromBox, toBox, valueBox, resultLabel });
+            Controls.AddRange(new Control[] { groupBox, fromBox, toBox, valueBox, resultLabel, new ValdaLor.ToolsUC.ZamanTools { Dock = DockStyle.Bottom } });
 
             groupBox.Items.AddRange(UnitConverter.Units.Select(units => (object)units[0].UnitPersianName).ToArray());
             groupBox.SelectedIndexChanged += GroupBox_SelectedIndexChanged;
