@@ -116,14 +116,9 @@ namespace EasyAccounting.Tests
             TestDatabase.Execute("INSERT INTO easy_accounting_checks (Check_Number, Check_Price, Financial_CreditorFinanceType, Financial_CreditorFinanceID) VALUES ('123', 1500, ?, ?)",
                 Check.GetFinanceType(Check.GetFinanceTypeName(FinanceTypes.Received)), id);
             FinancialListForm list = OpenList(DocTypes.Received);
-            // The question is answered Yes before the session closes it.
-            var yes = new Timer { Interval = 10 };
-            yes.Tick += (s, e) => Application.OpenForms.OfType<MessageBoxFa>().ToList().ForEach(box => ((Button)box.AcceptButton).PerformClick());
-            yes.Start();
-
+            AnswerYes = true;
             Rows(list).Items.Cast<ListViewItem>().Single(r => (int)r.Tag == id).Selected = true;
             Field<ToolStripButton>(list, "TStripDelete").PerformClick();
-            yes.Dispose();
 
             Assert.Equal(Utils.ToNumberStringList(700, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
             Assert.Equal(0, (int)Scalar("SELECT COUNT(*) FROM easy_accounting_checks"));

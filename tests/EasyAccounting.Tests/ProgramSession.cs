@@ -9,6 +9,10 @@ using DataAccess;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
+using Xunit;
+
+// The windows of one test are found through Application.OpenForms, which all tests share: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EasyAccounting.Tests
 {
