@@ -201,12 +201,8 @@ namespace EasyAccounting.Factor
     }
 }
 
-// SellAddQuickForm.cs imports these two namespaces, whose classes are not in the repository and of
-// which nothing is called; they are kept for it.
-namespace ValdaLor.Globalization
-{
-}
-
+// SellAddQuickForm.cs imports this namespace, whose classes are not in the repository and of which
+// nothing is called; it is kept for it.
 namespace Properties
 {
 }
