@@ -15,7 +15,7 @@ namespace DocumentService
         /// <summary>Creditor or debtor documents: the rows of tblCredsDebs of that DocType.</summary>
         public static void ExportCredDebToExcel(string table, DocTypes type)
         {
-            Export("SELECT * FROM " + table + " WHERE DocType = " + (int)type, type);
+            Export("SELECT * FROM " + table + " WHERE DocType = ?", type, (int)type);
         }
 
         /// <summary>Income or cost documents, with the type each belongs to.</summary>
@@ -30,7 +30,7 @@ namespace DocumentService
             Export("SELECT * FROM " + table, type);
         }
 
-        private static void Export(string sql, DocTypes type)
+        private static void Export(string sql, DocTypes type, params object[] values)
         {
             using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Excel (*.xlsx)|*.xlsx", FileName = type + ".xlsx" })
             {
@@ -38,7 +38,9 @@ namespace DocumentService
                 List<string> headers = new List<string>();
                 List<string[]> rows = new List<string[]>();
                 Utils.OpenConnection();
-                OleDbDataReader oRead = new OleDbCommand(sql, DataHelper.MainConnection).ExecuteReader();
+                OleDbCommand command = new OleDbCommand(sql, DataHelper.MainConnection);
+                foreach (object value in values) command.Parameters.AddWithValue("?", value);
+                OleDbDataReader oRead = command.ExecuteReader();
                 for (int i = 0; i < oRead.FieldCount; i++) headers.Add(oRead.GetName(i));
                 while (oRead.Read())
                 {

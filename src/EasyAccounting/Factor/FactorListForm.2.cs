@@ -55,6 +55,8 @@ namespace EasyAccounting.Factor
 
             // The date range on DocDate is applied by GetDateCmd on top of the query text.
             OleDbCommand command = Utils.GetDateCmd(query, "DocDate", startDate, endDate);
+            // The table source's placeholder, the list's kind, comes before the dates.
+            command.Parameters.Insert(0, new OleDbParameter { Value = (int)docType });
             OleDbDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {

@@ -44,7 +44,7 @@ namespace EasyAccounting.Factor
         /// </summary>
         private string BuildTableSource()
         {
-            return "(SELECT Factors.*, tblCusts.StfName AS LedgerName FROM Factors LEFT OUTER JOIN tblCusts ON Factors.CustID = tblCusts.CustID WHERE Factors.FactorKind = " + (int)docType + ")";
+            return "(SELECT Factors.*, tblCusts.StfName AS LedgerName FROM Factors LEFT OUTER JOIN tblCusts ON Factors.CustID = tblCusts.CustID WHERE Factors.FactorKind = ?)";
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace EasyAccounting.Factor
         /// </summary>
         private string BuildFactorTableSource()
         {
-            return "(SELECT * FROM Factors WHERE FactorKind = " + (int)docType + ")";
+            return "(SELECT * FROM Factors WHERE FactorKind = ?)";
         }
 
         /// <summary>
@@ -141,10 +141,10 @@ namespace EasyAccounting.Factor
             if (!UserAccess.GetFromTag(accessTag).HasAccess(AccessRules.Add, true)) return;
             int factorId = (int)ResultListView.SelectedItems[0].Tag;
             Utils.OpenConnection();
-            int newId = SellAddForm.NextValue("FactorID", "");
+            int newId = DataHelper.GetNextIdentity("Factors", "FactorID");
             OleDbCommand command = new OleDbCommand("INSERT INTO Factors (FactorID, FactorKind, FactorNo, DocDate, DocType, CustID, FactorDesc, FactorSumPrice, FactorSumDiscount, FactorSumTax, FactorSumAll, UserID) SELECT ?, FactorKind, ?, ?, DocType, CustID, FactorDesc, FactorSumPrice, FactorSumDiscount, FactorSumTax, FactorSumAll, ? FROM Factors WHERE FactorID = ?", DataHelper.MainConnection);
             command.Parameters.AddWithValue("@NewID", newId);
-            command.Parameters.AddWithValue("@FactorNo", SellAddForm.NextValue("FactorNo", " WHERE FactorKind = " + (int)docType));
+            command.Parameters.AddWithValue("@FactorNo", SellAddForm.NextFactorNo(docType));
             command.Parameters.AddWithValue("@DocDate", DateTime.Today);
             command.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
             command.Parameters.AddWithValue("@FactorID", factorId);

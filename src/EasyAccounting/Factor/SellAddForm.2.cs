@@ -128,20 +128,15 @@ namespace EasyAccounting.Factor
         }
 
         /// <summary>
-        /// One more than the largest value of field in Factors (under condition), or 1 when there
-        /// is none. The connection must be open.
+        /// One more than the largest invoice number of this kind, or 1 when there is none. The
+        /// connection must be open.
         /// </summary>
-        public static int NextValue(string field, string condition)
+        public static int NextFactorNo(DocTypes kind)
         {
-            int value = 0;
-            try
-            {
-                value = (int)DataHelper.ExecuteScalarQuery("SELECT MAX(" + field + ") FROM Factors" + condition);
-            }
-            catch
-            {
-            }
-            return value + 1;
+            OleDbCommand command = new OleDbCommand("SELECT MAX(FactorNo) FROM Factors WHERE FactorKind = ?", DataHelper.MainConnection);
+            command.Parameters.AddWithValue("@FactorKind", (int)kind);
+            object max = command.ExecuteScalar();
+            return max is DBNull ? 1 : (int)max + 1;
         }
 
         /// <summary>
@@ -172,7 +167,7 @@ namespace EasyAccounting.Factor
             if (FactorTag == 0)
             {
                 DateControl.Value = DateTime.Today;
-                PNum.Text = NextValue("FactorNo", " WHERE FactorKind = " + (int)docType).ToString();
+                PNum.Text = NextFactorNo(docType).ToString();
             }
             else
             {
@@ -295,7 +290,7 @@ namespace EasyAccounting.Factor
             OleDbCommand command;
             if (isNew)
             {
-                FactorTag = NextValue("FactorID", "");
+                FactorTag = DataHelper.GetNextIdentity("Factors", "FactorID");
                 command = new OleDbCommand("INSERT INTO Factors (FactorNo, DocDate, CustID, FactorSumPrice, FactorSumDiscount, FactorSumTax, FactorSumAll, UserID, FactorID, FactorKind, DocType) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
             }
             else

@@ -163,11 +163,11 @@ namespace EasyAccounting.Factor
             {
                 total += double.Parse(row.SubItems[3].Text);
             }
-            int factorId = SellAddForm.NextValue("FactorID", "");
+            int factorId = DataHelper.GetNextIdentity("Factors", "FactorID");
             command = new OleDbCommand("INSERT INTO Factors (FactorID, FactorKind, FactorNo, DocDate, DocType, CustID, FactorSumPrice, FactorSumAll, UserID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
             command.Parameters.AddWithValue("@FactorID", factorId);
             command.Parameters.AddWithValue("@FactorKind", (int)DocTypes.SellFactor);
-            command.Parameters.AddWithValue("@FactorNo", SellAddForm.NextValue("FactorNo", " WHERE FactorKind = " + (int)DocTypes.SellFactor));
+            command.Parameters.AddWithValue("@FactorNo", SellAddForm.NextFactorNo(DocTypes.SellFactor));
             command.Parameters.AddWithValue("@DocDate", DateTime.Today);
             command.Parameters.AddWithValue("@DocType", EasyAccounting.Classes.CsIB.DocType.FactorConfirm);
             command.Parameters.AddWithValue("@CustID", custId);

@@ -7,12 +7,14 @@ using System.Resources;
 using System.Windows.Forms;
 using DataAccess;
 using DateFormat;
+using EasyAccounting.Classes;
 using EasyAccounting.Properties;
 using EasyDateTime;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Forms;
 using ValdaLor.Globalization;
+using Properties;
 
 namespace EasyAccounting.Factor
 {

@@ -258,7 +258,7 @@ namespace EasyAccounting.Financial
                     // TSTFTo is appended after SelectStatement, so the list keeps only documents
                     // linked to this invoice (LnkDocName its kind, LnkDocNum its number). Adding,
                     // adding a group and Excel export are disabled in this mode.
-                    TSTFTo = " AND LnkDocName = '" + tmpFactorType + "' AND LnkDocNum = " + MyContractID;
+                    TSTFTo = " AND LnkDocName = ? AND LnkDocNum = ?";
                     TSLCurrectDate.Visible = TSSLPr.Visible = true;
                     TSSLPr.Text = @"پیش فاکتور خرید شماره " + Finance.GetFactorName(tmpFactorType) + @" به شماره " + MyContractID;
                     TStripAdd.Enabled = TStripAddGroup.Enabled = TStripExcel.Enabled = false;
@@ -286,7 +286,17 @@ namespace EasyAccounting.Financial
             mySumRls = 0;
             Utils.OpenConnection();
 
-            OleDbDataReader oRead = Utils.GetDateCmd(SelectStatement() + TSTFTo + " ORDER BY ID", "CreDate", cFrom, cTo).ExecuteReader();
+            OleDbCommand listCommand = Utils.GetDateCmd(SelectStatement() + TSTFTo + " ORDER BY ID", "CreDate", cFrom, cTo);
+            // The values of the placeholders of SelectStatement (the kind) and TSTFTo (the invoice) come before the dates.
+            int at = 0;
+            if (MyDocType == DocTypes.Creditor || MyDocType == DocTypes.Debtor)
+                listCommand.Parameters.Insert(at++, new OleDbParameter { Value = (int)MyDocType });
+            if (TSTFTo != "")
+            {
+                listCommand.Parameters.Insert(at++, new OleDbParameter { Value = tmpFactorType });
+                listCommand.Parameters.Insert(at, new OleDbParameter { Value = MyContractID });
+            }
+            OleDbDataReader oRead = listCommand.ExecuteReader();
             while (oRead.Read())
             {
                 int i = 0;
@@ -379,7 +389,7 @@ namespace EasyAccounting.Financial
                 case DocTypes.Creditor:
                 case DocTypes.Debtor:
                     // Creditor and Debtor share the table: DocType tells their rows apart.
-                    retStr = "SELECT * FROM " + MyDocTable + " WHERE DocType = " + (int)MyDocType;
+                    retStr = "SELECT * FROM " + MyDocTable + " WHERE DocType = ?";
                     break;
                 case DocTypes.Wage:
                     if (AppSetup.CurrentSoftware == Constants.Softwares.Salary || AppSetup.CurrentSoftware == Constants.Softwares.SalaryPlus)

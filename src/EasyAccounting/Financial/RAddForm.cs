@@ -89,16 +89,9 @@ namespace EasyAccounting.Financial
             };
 
             Utils.OpenConnection();
-            int id = 0;
-            try
-            {
-                id = (int)DataHelper.ExecuteScalarQuery("SELECT MAX(ID) FROM tblReceived");
-            }
-            catch
-            {
-            }
+            int id = DataHelper.GetNextIdentity("tblReceived", "ID");
             OleDbCommand command = new OleDbCommand("INSERT INTO tblReceived (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, UserID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
-            command.Parameters.AddWithValue("@ID", id + 1);
+            command.Parameters.AddWithValue("@ID", id);
             command.Parameters.AddWithValue("@DocName", Finance.GetFinanceType(Receive.FinanceType));
             command.Parameters.AddWithValue("@CreDate", Receive.FinanceDate);
             command.Parameters.AddWithValue("@MainRls", Receive.FinancePrice);
