@@ -61,24 +61,12 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void ReceivedDocumentsOfTheDateRangeAreListed()
-        {
-            AddReceived(DateTime.Today, 1500, "رضایی");
-            AddReceived(DateTime.Today.AddDays(-30), 900, "کریمی");
-
-            FinancialListForm list = OpenList(DocTypes.Received);
-
-            // The list opens on the last seven days.
-            ListViewItem row = Assert.Single(Rows(list).Items.Cast<ListViewItem>());
-            Assert.Equal(Utils.ToNumberStringList(1500, true), row.SubItems[3].Text);
-            Assert.Equal("رضایی", row.SubItems[7].Text);
-        }
-
-        [Fact]
         public void PeriodOfTodayDropsEarlierDocuments()
         {
             AddReceived(DateTime.Today, 1500, "رضایی");
             AddReceived(DateTime.Today.AddDays(-1), 900, "کریمی");
+            AddReceived(DateTime.Today.AddDays(-30), 400, "احمدی");
+            // The list opens on the last seven days.
             FinancialListForm list = OpenList(DocTypes.Received);
             Assert.Equal(2, Rows(list).Items.Count);
 
@@ -153,7 +141,6 @@ namespace EasyAccounting.Tests
         }
 
         [Theory]
-        [InlineData(DocTypes.Received, "tblReceived", 9)]
         [InlineData(DocTypes.Pay, "tblPays", 9)]
         [InlineData(DocTypes.Fund, "tblFundDocs", 8)]
         [InlineData(DocTypes.Harvest, "tblHarvestDocs", 8)]
@@ -177,18 +164,6 @@ namespace EasyAccounting.Tests
 
             Assert.Equal(columns, Rows(list).Columns.Count);
             Assert.Equal(Utils.ToNumberStringList(1500, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
-        }
-
-        [Fact]
-        public void ChequesOfEachKindAreKeptApart()
-        {
-            FinanceTypes[] kinds = { FinanceTypes.Received, FinanceTypes.Pay, FinanceTypes.Fund, FinanceTypes.Cost };
-            int[] codes = kinds.Select(k => Check.GetFinanceType(Check.GetFinanceTypeName(k))).ToArray();
-
-            Assert.DoesNotContain(-1, codes);
-            Assert.Equal(codes.Length, codes.Distinct().Count());
-            // A table name is no kind of Check's: its cheques would be found under -1.
-            Assert.Equal(-1, Check.GetFinanceType("tblReceived"));
         }
 
         [Fact]

@@ -189,10 +189,15 @@ namespace EasyAccounting.Tests
         {
             AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 1600);
             FactorListForm list = OpenList(DocTypes.SellFactor);
-            Get<ListView>(list, "ResultListView").Items[0].Selected = true;
-            Get<ToolStripButton>(list, "printButton").PerformClick(); // the page goes to a browser that has no engine here
+            ListViewItem selected = Get<ListView>(list, "ResultListView").Items[0];
+            selected.Selected = true;
+            // The button hands the page to a browser of its own, which has no engine here and keeps
+            // nothing to read: the click runs through without a message, and the page is the builder's
+            // for the selected invoice.
+            Get<ToolStripButton>(list, "printButton").PerformClick();
+            Assert.Empty(Messages);
 
-            string html = (string)Call(list, "BuildPrintHtml", 1);
+            string html = (string)Call(list, "BuildPrintHtml", (int)selected.Tag);
 
             Assert.Contains("Nima Stores", html);
             Assert.Contains("book", html);

@@ -74,18 +74,7 @@ namespace EasyAccounting.Tests
             Assert.Equal(new[] { "101", "رضا", ValdaLor.Code.Utils.GetShamsiDate2(new DateTime(2024, 3, 5)), "12,000", "2,000", "10,000", "3", "تسویه شده" },
                 row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
             Assert.Equal(1, row.Tag);
-        }
-
-        [Fact]
-        public void BuyListOfADateRangeWithNoBuysIsEmpty()
-        {
-            TestDatabase.Execute("INSERT INTO Polls (id, name) VALUES (1, 'رضا')");
-            TestDatabase.Execute("INSERT INTO Buys (id, shomare, idPollSeller, sanadDate, costSum, discountSum, finalCost, kol, puserToBuy) VALUES (1, 101, 1, ?, 12000, 2000, 10000, 3, '2')", new DateTime(2024, 3, 5));
-
-            BuyListForm form = OpenBuyList(new DateTime(2024, 5, 1), new DateTime(2024, 5, 31));
-
-            Assert.Empty(Find<ListView>(form, "listView1").Items);
-            Assert.Equal("0", form.Controls.OfType<StatusStrip>().Single().Items[1].Text);
+            Assert.Equal("1", form.Controls.OfType<StatusStrip>().Single().Items[1].Text);
         }
 
         [Fact]

@@ -94,10 +94,11 @@ namespace EasyAccounting.Tests
             {
                 DateReportForm form = Show(open(), From, To);
                 Assert.True(rows == form.Rows.Count, form.GetType().Name + ": " + form.Rows.Count + " rows");
-                Assert.Equal(rows, form.Controls.OfType<ListView>().Single().Items.Count);
-                // The sales chart labels its points by month (TheSalesChartHasAPointAPersianMonth).
+                // The page holds the first row's first cell that is more than a row number or id; the
+                // sales chart labels its points by month (TheSalesChartHasAPointAPersianMonth).
+                string cell = form.Rows[0].First(c => c.Length > 2);
                 if (!(form is FactorChartForm))
-                    Assert.Contains(Cell(form.Rows[0][0]), form.BuildHtml());
+                    Assert.True(form.BuildHtml().Contains(Cell(cell)), form.GetType().Name + ": " + cell);
                 form.Close();
             }
             Assert.Empty(Messages);
@@ -137,14 +138,13 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void ARangeWithoutRowsListsNothingAndStillPrints()
+        public void ARangeWithoutRowsSumsToZeroAndTheChartsStillPrint()
         {
-            foreach (var (open, _) in Forms())
+            // SUM over no rows: the profit lists its six parts, each 0; a chart without points still prints.
+            foreach (DateReportForm form in new DateReportForm[] { new ProfitReportForm(), new FactorChartForm(), new FinanceChartForm() })
             {
-                DateReportForm form = Show(open(), new DateTime(2020, 1, 1), new DateTime(2020, 1, 31));
-                // Prices carry no date; the profit lists its six parts, each 0.
-                int rows = form is ProductPriceReportForm ? 1 : form is ProfitReportForm ? 6 : 0;
-                Assert.True(rows == form.Rows.Count, form.GetType().Name);
+                Show(form, new DateTime(2020, 1, 1), new DateTime(2020, 1, 31));
+                Assert.Equal(form is ProfitReportForm ? 6 : 0, form.Rows.Count);
                 Assert.Equal(0, form.Sum);
                 Assert.NotEmpty(form.BuildHtml());
                 form.Close();

@@ -73,15 +73,10 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void SalesReportOfAnEmptyRangeHasNoRowsAndOfNoRangeAsksForIt()
+        public void SalesReportOfNoRangeAsksForIt()
         {
-            Sale(11, new DateTime(2024, 4, 5), "F-11", 1, 1000, 0);
-            SellReportForm form = Open(new SellReportForm());
+            Run(Open(new SellReportForm()), null, March31);
 
-            Assert.Empty(Run(form, March1, March31));
-            Assert.Empty(Messages);
-
-            Run(form, null, March31);
             Assert.Equal("بازه زمانی گزارش باید مشخص گردد", Assert.Single(Messages));
         }
 

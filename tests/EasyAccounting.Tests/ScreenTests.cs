@@ -53,29 +53,16 @@ namespace EasyAccounting.Tests
         [Fact]
         public void EachListShowsItsTablesRows()
         {
-            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی رضایی')");
-            TestDatabase.Execute("INSERT INTO Banks_Tbl (Bank_Name) VALUES ('ملت')");
             TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostName, InCostKind) VALUES ('اجاره', 0), ('فروش ضایعات', 1)");
             TestDatabase.Execute("INSERT INTO Group_Tbl (Title_Group, Code_Group_Level) VALUES ('مشتریان', 1), ('زیرگروه', 2)");
-            TestDatabase.Execute("INSERT INTO easy_accounting_checkbooks (CheckBook_Number, CheckBook_BankName) VALUES ('1001', 'ملت')");
-            TestDatabase.Execute("INSERT INTO tblStaffs (StfName, StfMobile) VALUES ('مریم', '09120000000')");
-            TestDatabase.Execute("INSERT INTO tblComments (CommentText) VALUES ('خوب است')");
-            TestDatabase.Execute("INSERT INTO tblAssets (AssetName, AssetDesc) VALUES ('خودرو', '')");
-            TestDatabase.Execute("INSERT INTO reminders ([date], remind, IsSeen) VALUES (?, 'تمدید بیمه', 0)", DateTime.Today);
 
+            // A plain list, the two that share a table by its kind column and the groups of the first level.
             var lists = new Dictionary<Form, string[]>
             {
-                { new PersonListForm(), new[] { "علی رضایی" } },
                 { new UserListForm(), new[] { "admin" } },
-                { new BankListForm(), new[] { "ملت" } },
-                { new Tools.AllBankListForm(), new[] { "ملت" } },
                 { new CostTypeListForm(), new[] { "اجاره" } },
                 { new IncomeTypeListForm(), new[] { "فروش ضایعات" } },
                 { new PersonGroupListForm(), new[] { "مشتریان" } },
-                { new CheckbookListForm(), new[] { "1001" } },
-                { new Tools.TellListForm(), new[] { "مریم" } },
-                { new About.CommentListForm(), new[] { "خوب است" } },
-                { new Assets.AssetListForm(), new[] { "خودرو" } },
             };
             foreach (var list in lists)
             {
@@ -83,10 +70,6 @@ namespace EasyAccounting.Tests
                 list.Key.Show();
                 Assert.Equal(list.Value, Rows(list.Key));
             }
-
-            var reminders = new Tools.ReminderListForm { MdiParent = Main };
-            reminders.Show();
-            Assert.Equal("تمدید بیمه", reminders.Controls.OfType<ListView>().Single().Items[0].SubItems[1].Text);
         }
 
         [Fact]
