@@ -12,6 +12,7 @@ using ReceiptPrinting;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
+using ValdaLor.Forms;
 using Xunit;
 
 namespace EasyAccounting.Tests
@@ -94,6 +95,26 @@ namespace EasyAccounting.Tests
             Assert.Equal("پیش پرداخت", row.SubItems[1].Text);
             Assert.Equal(Utils.ToNumberStringList(2500, true), row.SubItems[3].Text);
             Assert.Equal("احمدی", row.SubItems[7].Text);
+        }
+
+        [Fact]
+        public void TextMessageOfASelectedDocumentIsForItsPersonsMobile()
+        {
+            // A person without a mobile number (AppSetup.SmsSections holds no text for receipts, so
+            // a message with a number stops at its missing text): the message has no number, not the
+            // document's account number.
+            int id = AddReceived(DateTime.Today, 1500, "رضایی");
+            TestDatabase.Execute("INSERT INTO tblStaffs (StfID, StfName, StfMobile) VALUES (1, 'رضایی', '')");
+            TestDatabase.Execute("UPDATE tblReceived SET StfID = 1, BankAccNo = '4455' WHERE ID = ?", id);
+            FinancialListForm list = OpenList(DocTypes.Received);
+            WhenShown<SMSSendingForm>(form => form.Close());
+
+            Rows(list).Items[0].Selected = true;
+            Field<ToolStripButton>(list, "TStripSMS").PerformClick();
+
+            SMSMessage message = Assert.Single(Field<List<SMSMessage>>(list, "smsMessages"));
+            Assert.Equal("", message.Number);
+            Assert.Equal("رضایی", message.Name);
         }
 
         [Fact]

@@ -695,10 +695,13 @@ namespace EasyAccounting.Financial
             OleDbDataReader oRead = new OleDbCommand(StrReceiveSMS, DataHelper.MainConnection).ExecuteReader();
             while (oRead.Read())
             {
+                // The message goes to the person's mobile; the name is the staff member's (the
+                // joined tblFundMembers has a StfName too), and creditor and debtor rows carry none.
+                string name = MyDocType == DocTypes.Creditor || MyDocType == DocTypes.Debtor ? "" : oRead["tblStaffs.StfName"].ToString();
                 // A row without a mobile number still adds a message, but with empty text. The
                 // sending form therefore receives one entry for every selected document.
                 if (oRead["StfMobile"].ToString() == "")
-                    smsMessages.Add(new SMSMessage(oRead["BankAccNo"].ToString().Trim(), oRead["StfName"].ToString(), ""));
+                    smsMessages.Add(new SMSMessage(oRead["StfMobile"].ToString().Trim(), name, ""));
                 else
                 {
                     string smsText = SMSSection.Text;
@@ -711,12 +714,12 @@ namespace EasyAccounting.Financial
                     smsText = smsText.Replace("«موجودی»", Utils.ToNumberString(double.Parse(oRead[MyDocTable + ".MainRls"].ToString()), true));
                     smsText = smsText.Replace("«شماره حساب»", oRead[MyDocTable + ".BankAccNo"].ToString());
                     if (MyDocType != DocTypes.Creditor && MyDocType != DocTypes.Debtor)
-                        smsText = smsText.Replace("«کسردار»", oRead["StfName"].ToString());
+                        smsText = smsText.Replace("«کسردار»", name);
                     smsText = smsText.Replace("«تاریخ امروز»", PersianDateHelper.FormatDateByLanguage(DateTime.Today));
                     if (MyDocType != DocTypes.Creditor && MyDocType != DocTypes.Debtor)
                         smsText = smsText.Replace("«شماره»", oRead[MyDocTable + ".ID"].ToString());
-                    smsMessages.Add(new SMSMessage(oRead["BankAccNo"].ToString().Trim(),
-                        oRead["StfName"].ToString(), PersianDateHelper.FormatNumberByLanguage(smsText)));
+                    smsMessages.Add(new SMSMessage(oRead["StfMobile"].ToString().Trim(),
+                        name, PersianDateHelper.FormatNumberByLanguage(smsText)));
                 }
             }
             oRead.Close();
