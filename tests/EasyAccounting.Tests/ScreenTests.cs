@@ -239,5 +239,29 @@ namespace EasyAccounting.Tests
 
             Assert.Equal(new[] { "رمز جدید را وارد کنید", "رمز جدید و تکرار آن یکسان نیستند", "رمز فعلی اشتباه است", "فایل پشتیبان پیدا نشد", "متن پیامک و گیرندگان را وارد کنید" }, Messages);
         }
+
+        [Fact]
+        public void ToolsWindowConvertsAreasLengthsAndSpeeds()
+        {
+            // The tools window as MainForm opens it after the login.
+            var tools = new ValdaLor.Forms.MainToolsForm { MdiParent = Main };
+            tools.Show();
+            ComboBox[] boxes = tools.Controls.OfType<ComboBox>().ToArray();
+            TextBox value = tools.Controls.OfType<TextBox>().Single();
+            Label result = tools.Controls.OfType<Label>().Single();
+            string Convert(string unit, string to, string amount)
+            {
+                boxes[0].SelectedIndex = Array.FindIndex(UnitConverter.Units, units => units.Any(u => u.UnitSymbol == unit));
+                boxes[1].SelectedItem = UnitConverter.Units[boxes[0].SelectedIndex].Single(u => u.UnitSymbol == unit);
+                boxes[2].SelectedItem = UnitConverter.Units[boxes[0].SelectedIndex].Single(u => u.UnitSymbol == to);
+                value.Text = amount;
+                return result.Text;
+            }
+
+            Assert.Equal("20000", Convert("ha", "m²", "2"));
+            Assert.Equal("1", Convert("Å", "nm", "10"));
+            Assert.Equal("25", Convert("km/h", "m/s", "90"));
+            Assert.Equal("13.4112", Convert("mi/h", "m/s", "30"));
+        }
     }
 }

@@ -252,7 +252,7 @@ namespace ValdaLor.Classes
                    new UnitConverter(UnitGroup.UnitGroups[0],"micrometer","میکرو متر","μm",1e-6),
                    new UnitConverter(UnitGroup.UnitGroups[0],"nanometer","نانو متر","nm",1e-9),
                    new UnitConverter(UnitGroup.UnitGroups[0],"picometer","پیکو متر","pm",1e-12),
-                   new UnitConverter(UnitGroup.UnitGroups[0],"Angstrom","آنگستروم","Å",1e-6),
+                   new UnitConverter(UnitGroup.UnitGroups[0],"Angstrom","آنگستروم","Å",1e-10),
                    new UnitConverter(UnitGroup.UnitGroups[0],"mile","مایل","mi",1609.344),
                    new UnitConverter(UnitGroup.UnitGroups[0],"yard","یارد","yd",0.9144),
                    new UnitConverter(UnitGroup.UnitGroups[0],"foot","فوت","ft",0.3048),
@@ -273,7 +273,7 @@ namespace ValdaLor.Classes
                new List<UnitConverter>(){
                    new UnitConverter(UnitGroup.UnitGroups[2],"square meter","متر مربع","m²",1),
                    new UnitConverter(UnitGroup.UnitGroups[2],"square  kilometer","کیلومتر مربع","km²",1e+06),
-                   new UnitConverter(UnitGroup.UnitGroups[2],"hectare"," هکتار","ha",0.0001),
+                   new UnitConverter(UnitGroup.UnitGroups[2],"hectare"," هکتار","ha",10000),
                    new UnitConverter(UnitGroup.UnitGroups[2],"","","",1e-06),
                    new UnitConverter(UnitGroup.UnitGroups[2],"surface","سطح","surf",10000),
                    new UnitConverter(UnitGroup.UnitGroups[2],"acre","آکر","ac",4046.8564224),
@@ -313,8 +313,8 @@ namespace ValdaLor.Classes
                },
                new List<UnitConverter>(){
                    new UnitConverter(UnitGroup.UnitGroups[6],"Meter / Second","متر بر ثانیه","m/s",1){},
-                   new UnitConverter(UnitGroup.UnitGroups[6],"Kilometer / Hour","کیلومتر بر ساعت","km/h",1){},
-                   new UnitConverter(UnitGroup.UnitGroups[6],"Mile / Hour","مایل بر ساعت","mi/h",1){},
+                   new UnitConverter(UnitGroup.UnitGroups[6],"Kilometer / Hour","کیلومتر بر ساعت","km/h",1 / 3.6){},
+                   new UnitConverter(UnitGroup.UnitGroups[6],"Mile / Hour","مایل بر ساعت","mi/h",0.44704){},
                },
         
         };
