@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 using DataAccess;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
@@ -11,31 +9,17 @@ namespace EasyAccounting.Backup
     /// The reminder that the main window shows when nothing has been entered for over a week
     /// (DataHelper.CheckLastBackupDate): it offers to back up the database now.
     /// </summary>
-    public class CheckBackupForm : LocalForm
+    public class CheckBackupForm : ActionForm
     {
         public CheckBackupForm()
+            : base("پشتیبان اطلاعات", "از اطلاعات برنامه پشتیبان تهیه کنید.", "تهیه پشتیبان", "بعدا")
         {
-            Text = "پشتیبان اطلاعات";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MinimizeBox = MaximizeBox = false;
-            ClientSize = new Size(360, 120);
-
-            Controls.Add(new Label { Text = "از اطلاعات برنامه پشتیبان تهیه کنید.", Location = new Point(12, 16), Size = new Size(336, 40) });
-            var backupButton = new Button { Text = "تهیه پشتیبان", Location = new Point(80, 76), Size = new Size(100, 28) };
-            backupButton.Click += BackupButton_Click;
-            var laterButton = new Button { Text = "بعدا", Location = new Point(190, 76), Size = new Size(90, 28), DialogResult = DialogResult.Cancel };
-            Controls.Add(backupButton);
-            Controls.Add(laterButton);
-            AcceptButton = backupButton;
-            CancelButton = laterButton;
         }
 
-        private void BackupButton_Click(object sender, EventArgs e)
+        protected override void Act()
         {
             string path = DataHelper.CreateBackup(DataHelper.BackupKind.DatabaseBackup);
             MessageBoxFa.Show("پشتیبان تهیه شد" + Environment.NewLine + path, Text);
-            DialogResult = DialogResult.OK;
         }
     }
 }
