@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
-using System.Reflection;
 using System.Windows.Forms;
 using DataAccess;
 using DateFormat;
@@ -19,11 +18,6 @@ namespace EasyAccounting.Tests
     [Collection("Program state")]
     public class CheckPrintTests : ProgramSession
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         /// <summary>Stores one cheque of a document of the given kind name through Check.CheckAdd; returns its Check_ID.</summary>
         private static int AddCheck(string financeType, DateTime date, double price, string to)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DataAccess;
 using DateFormat;
@@ -24,16 +23,6 @@ namespace EasyAccounting.Tests
     [Collection("Program state")]
     public class FinancialTests : ProgramSession
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
-        private static object Call(object form, string name, params object[] args)
-        {
-            return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
         private FinancialListForm OpenList(DocTypes type)
         {
             var list = new FinancialListForm(type, 0, "") { MdiParent = Main };
@@ -51,14 +40,6 @@ namespace EasyAccounting.Tests
             int id = (int)new OleDbCommand("SELECT MAX(ID) FROM tblReceived", DataHelper.MainConnection).ExecuteScalar();
             DataHelper.MainConnection.Close();
             return id;
-        }
-
-        private static object Scalar(string sql)
-        {
-            DataHelper.MainConnection.Open();
-            object value = new OleDbCommand(sql, DataHelper.MainConnection).ExecuteScalar();
-            DataHelper.MainConnection.Close();
-            return value;
         }
 
         [Fact]
@@ -130,7 +111,7 @@ namespace EasyAccounting.Tests
             Field<ToolStripButton>(list, "TStripDelete").PerformClick();
 
             Assert.Equal(Utils.ToNumberStringList(700, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
-            Assert.Equal(0, (int)Scalar("SELECT COUNT(*) FROM easy_accounting_checks"));
+            Assert.Equal(0, (int)TestDatabase.Scalar("SELECT COUNT(*) FROM easy_accounting_checks"));
         }
 
         [Fact]
@@ -197,7 +178,7 @@ namespace EasyAccounting.Tests
                 Field<Button>(form, "btnSave").PerformClick();
 
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
-                Assert.Equal(0, (int)Scalar("SELECT COUNT(*) FROM tblReceived"));
+                Assert.Equal(0, (int)TestDatabase.Scalar("SELECT COUNT(*) FROM tblReceived"));
                 Assert.Equal("مبلغ سند را وارد کنید", Assert.Single(Messages));
             }
         }

@@ -28,20 +28,6 @@ namespace EasyAccounting.Tests
             TestDatabase.Execute("INSERT INTO Products (id, title, code, Selected1PriceCash, StockKind, UnitDiscount) VALUES (2, 'book', '102', 800, 0, 0)");
         }
 
-        private static T Get<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
-        private static object Call(object form, string name, params object[] args) =>
-            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-
-        private static object Scalar(string sql)
-        {
-            DataHelper.MainConnection.Open();
-            object value = new OleDbCommand(sql, DataHelper.MainConnection).ExecuteScalar();
-            DataHelper.MainConnection.Close();
-            return value;
-        }
-
         private static void AddInvoice(int id, DocTypes type, DateTime date, double total, string state = "Confirm")
         {
             TestDatabase.Execute("INSERT INTO Factors (FactorID, FactorKind, FactorNo, DocDate, DocType, CustID, FactorSumPrice, FactorSumAll) VALUES (?, ?, ?, ?, ?, 1, ?, ?)",
@@ -58,9 +44,9 @@ namespace EasyAccounting.Tests
         }
 
         private static int[] Listed(FactorListForm list) =>
-            Get<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().Select(i => (int)i.Tag).OrderBy(i => i).ToArray();
+            Field<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().Select(i => (int)i.Tag).OrderBy(i => i).ToArray();
 
-        private static string Total(FactorListForm list) => Get<ToolStripStatusLabel>(list, "totalLabel").Text;
+        private static string Total(FactorListForm list) => Field<ToolStripStatusLabel>(list, "totalLabel").Text;
 
         [Fact]
         public void Lists_ShowTheInvoicesOfTheirTypeInTheLastWeek_WithTheirTotal()
@@ -74,8 +60,8 @@ namespace EasyAccounting.Tests
             FactorListForm sales = OpenList(DocTypes.SellFactor);
             Assert.Equal(new[] { 1, 10 }, Listed(sales));
             Assert.EndsWith("1800 " + CurrencyLabel.Currency, Total(sales));
-            Assert.Equal("2", Get<ToolStripStatusLabel>(sales, "RecordCountLabel").Text);
-            ListViewItem today = Get<ListView>(sales, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 10);
+            Assert.Equal("2", Field<ToolStripStatusLabel>(sales, "RecordCountLabel").Text);
+            ListViewItem today = Field<ListView>(sales, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 10);
             Assert.Equal(new[] { DateFormat.PersianDateHelper.FormatDateByLanguage(DateTime.Today), "1000" }, new[] { today.SubItems[1].Text, today.SubItems[2].Text });
             for (int i = 1; i < types.Length; i++)
             {
@@ -93,19 +79,19 @@ namespace EasyAccounting.Tests
             string opened = null;
             WhenShown<SellAddForm>(sale =>
             {
-                opened = Get<ListView>(sale, "VList").Items[0].SubItems[1].Text + "|" + Get<ComboBox>(sale, "VCustomer").Text;
-                Get<ComboBox>(sale, "VItems").SelectedIndex = 1; // one pen, 250 less 10
-                Get<Button>(sale, "addRowButton").PerformClick();
-                Get<Button>(sale, "saveButton").PerformClick();
+                opened = Field<ListView>(sale, "VList").Items[0].SubItems[1].Text + "|" + Field<ComboBox>(sale, "VCustomer").Text;
+                Field<ComboBox>(sale, "VItems").SelectedIndex = 1; // one pen, 250 less 10
+                Field<Button>(sale, "addRowButton").PerformClick();
+                Field<Button>(sale, "saveButton").PerformClick();
             });
 
-            Get<ListView>(list, "ResultListView").Items[0].Selected = true;
-            Get<ToolStripButton>(list, "ViewButton").PerformClick();
+            Field<ListView>(list, "ResultListView").Items[0].Selected = true;
+            Field<ToolStripButton>(list, "ViewButton").PerformClick();
 
             Assert.Equal("book|Nima Stores", opened);
             Assert.Equal(new[] { 1 }, Listed(list));
             Assert.EndsWith("1040 " + CurrencyLabel.Currency, Total(list));
-            Assert.Equal(2, Scalar("SELECT COUNT(*) FROM FactorItems WHERE FactorID = 1"));
+            Assert.Equal(2, TestDatabase.Scalar("SELECT COUNT(*) FROM FactorItems WHERE FactorID = 1"));
         }
 
         [Fact]
@@ -114,28 +100,28 @@ namespace EasyAccounting.Tests
             FactorListForm list = OpenList(DocTypes.SellFactor);
             WhenShown<RAddForm>(receipt =>
             {
-                Get<NumericTextBox>(receipt, "priceBox").Text = "500";
-                Get<Button>(receipt, "okButton").PerformClick();
+                Field<NumericTextBox>(receipt, "priceBox").Text = "500";
+                Field<Button>(receipt, "okButton").PerformClick();
             });
             WhenShown<SellAddForm>(sale =>
             {
-                Get<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
-                Get<ComboBox>(sale, "VItems").SelectedIndex = 1; // pen, 250 a piece, 10 off each
-                Get<NumericTextBox>(sale, "VQ").Text = "3";
-                Get<NumericTextBox>(sale, "VBias").Text = "10"; // charges: 10% of 750 - 30
-                Get<Button>(sale, "addRowButton").PerformClick();
-                Get<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
-                Get<Button>(sale, "saveButton").PerformClick();
+                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+                Field<ComboBox>(sale, "VItems").SelectedIndex = 1; // pen, 250 a piece, 10 off each
+                Field<NumericTextBox>(sale, "VQ").Text = "3";
+                Field<NumericTextBox>(sale, "VBias").Text = "10"; // charges: 10% of 750 - 30
+                Field<Button>(sale, "addRowButton").PerformClick();
+                Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
+                Field<Button>(sale, "saveButton").PerformClick();
             });
 
-            Get<ToolStripButton>(list, "AddButton").PerformClick();
+            Field<ToolStripButton>(list, "AddButton").PerformClick();
 
             Assert.Equal(new[] { 1 }, Listed(list));
             Assert.EndsWith("792 " + CurrencyLabel.Currency, Total(list));
-            Assert.Equal("750.0|30.0|72.0|792.0|1|" + (int)DocTypes.SellFactor, Scalar("SELECT FactorSumPrice || '|' || FactorSumDiscount || '|' || FactorSumTax || '|' || FactorSumAll || '|' || CustID || '|' || FactorKind FROM Factors"));
-            Assert.Equal("pen|3.0|250.0|792.0", Scalar("SELECT ProductName || '|' || Quantity || '|' || Fee || '|' || RowSubSum FROM FactorItems WHERE FactorID = 1"));
-            Assert.Equal("500.0|Nima Stores", Scalar("SELECT FinancePrice || '|' || PersonName FROM djfinance WHERE FactorType = 1 AND FactorID = 1"));
-            Assert.Equal("500.0|pos", Scalar("SELECT MainRls || '|' || LnkDocName FROM tblReceived"));
+            Assert.Equal("750.0|30.0|72.0|792.0|1|" + (int)DocTypes.SellFactor, TestDatabase.Scalar("SELECT FactorSumPrice || '|' || FactorSumDiscount || '|' || FactorSumTax || '|' || FactorSumAll || '|' || CustID || '|' || FactorKind FROM Factors"));
+            Assert.Equal("pen|3.0|250.0|792.0", TestDatabase.Scalar("SELECT ProductName || '|' || Quantity || '|' || Fee || '|' || RowSubSum FROM FactorItems WHERE FactorID = 1"));
+            Assert.Equal("500.0|Nima Stores", TestDatabase.Scalar("SELECT FinancePrice || '|' || PersonName FROM djfinance WHERE FactorType = 1 AND FactorID = 1"));
+            Assert.Equal("500.0|pos", TestDatabase.Scalar("SELECT MainRls || '|' || LnkDocName FROM tblReceived"));
         }
 
         [Fact]
@@ -152,7 +138,7 @@ namespace EasyAccounting.Tests
                 sale.Show();
                 Utils.OpenConnection();
                 Call(sale, "GuardarVarios"); // a book only: no stock-tracked product, nothing to write
-                ListView rows = Get<ListView>(sale, "VList");
+                ListView rows = Field<ListView>(sale, "VList");
                 rows.Items[0].Tag = 1; // a pen instead
                 var error = Assert.Throws<TargetInvocationException>(() => Call(sale, "GuardarVarios"));
                 Assert.IsType<OleDbException>(error.InnerException);
@@ -175,13 +161,13 @@ namespace EasyAccounting.Tests
             FactorListForm list = OpenList(DocTypes.SellFactor);
             AnswerYes = true;
 
-            Get<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 1).Selected = true;
-            Get<ToolStripButton>(list, "DeleteButton").PerformClick();
+            Field<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 1).Selected = true;
+            Field<ToolStripButton>(list, "DeleteButton").PerformClick();
 
             Assert.Equal(new[] { 2 }, Listed(list));
-            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM Factors"));
-            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM FactorItems"));
-            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM djfinance"));
+            Assert.Equal(1, TestDatabase.Scalar("SELECT COUNT(*) FROM Factors"));
+            Assert.Equal(1, TestDatabase.Scalar("SELECT COUNT(*) FROM FactorItems"));
+            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM djfinance"));
         }
 
         [Fact]
@@ -189,12 +175,12 @@ namespace EasyAccounting.Tests
         {
             AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 1600);
             FactorListForm list = OpenList(DocTypes.SellFactor);
-            ListViewItem selected = Get<ListView>(list, "ResultListView").Items[0];
+            ListViewItem selected = Field<ListView>(list, "ResultListView").Items[0];
             selected.Selected = true;
             // The button hands the page to a browser of its own, which has no engine here and keeps
             // nothing to read: the click runs through without a message, and the page is the builder's
             // for the selected invoice.
-            Get<ToolStripButton>(list, "printButton").PerformClick();
+            Field<ToolStripButton>(list, "printButton").PerformClick();
             Assert.Empty(Messages);
 
             string html = (string)Call(list, "BuildPrintHtml", (int)selected.Tag);
@@ -210,8 +196,8 @@ namespace EasyAccounting.Tests
             AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800); // Nima Stores bought a book
             SellAddQuickForm quick = new SellAddQuickForm { MdiParent = Main };
             quick.Show();
-            TextBox search = Get<TextBox>(quick, "j5wCN1HrxEf"), customer = Get<TextBox>(quick, "J1CCZQhdk0U");
-            ListView rows = Get<ListView>(quick, "CPWCZjkR4jD");
+            TextBox search = Field<TextBox>(quick, "j5wCN1HrxEf"), customer = Field<TextBox>(quick, "J1CCZQhdk0U");
+            ListView rows = Field<ListView>(quick, "CPWCZjkR4jD");
             string Rows() => string.Join(",", rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "x" + i.SubItems[1].Text));
             void Enter(TextBox box, string text)
             {
@@ -230,8 +216,8 @@ namespace EasyAccounting.Tests
             Enter(search, "103");
             Assert.Single(Messages);
 
-            Get<Button>(quick, "saveButton").PerformClick();
-            Assert.Equal(2100.0, Scalar("SELECT FactorSumAll FROM Factors WHERE FactorID = 2"));
+            Field<Button>(quick, "saveButton").PerformClick();
+            Assert.Equal(2100.0, TestDatabase.Scalar("SELECT FactorSumAll FROM Factors WHERE FactorID = 2"));
         }
 
         [Fact]
@@ -240,8 +226,8 @@ namespace EasyAccounting.Tests
             AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
             AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900, "Wait");
             FactorListForm list = OpenList(DocTypes.SellFactor);
-            ToolStripComboBox state = Get<ToolStripComboBox>(list, "DocumentFilterBox");
-            ToolStripButton refresh = Get<ToolStripButton>(list, "RefreshButton");
+            ToolStripComboBox state = Field<ToolStripComboBox>(list, "DocumentFilterBox");
+            ToolStripButton refresh = Field<ToolStripButton>(list, "RefreshButton");
             Assert.Equal(new[] { 1, 2 }, Listed(list));
 
             state.SelectedIndex = 2;
@@ -249,8 +235,8 @@ namespace EasyAccounting.Tests
             Assert.Equal(new[] { 2 }, Listed(list));
 
             state.SelectedIndex = 0;
-            Get<ValdaLor.ToolStripEasyDateTime>(list, "StartDatePicker").Value = DateTime.Today.AddDays(-60);
-            Get<ValdaLor.ToolStripEasyDateTime>(list, "EndDatePicker").Value = DateTime.Today.AddDays(-30);
+            Field<ValdaLor.ToolStripEasyDateTime>(list, "StartDatePicker").Value = DateTime.Today.AddDays(-60);
+            Field<ValdaLor.ToolStripEasyDateTime>(list, "EndDatePicker").Value = DateTime.Today.AddDays(-30);
             refresh.PerformClick();
             Assert.Empty(Listed(list));
             Assert.EndsWith("0 " + CurrencyLabel.Currency, Total(list));
@@ -268,7 +254,7 @@ namespace EasyAccounting.Tests
 
             FactorListForm list = OpenList(DocTypes.SellFactor);
 
-            ListView rows = Get<ListView>(list, "ResultListView");
+            ListView rows = Field<ListView>(list, "ResultListView");
             Assert.Equal(new[] { 2, 1, 3 }, rows.Items.Cast<ListViewItem>().Select(i => (int)i.Tag));
             Assert.DoesNotContain(rows.Columns.Cast<ColumnHeader>(), c => (string)c.Tag == "FactorDesc");
         }
@@ -278,16 +264,16 @@ namespace EasyAccounting.Tests
         {
             SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 0);
             sale.Show();
-            Get<Button>(sale, "saveButton").PerformClick();
-            Get<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
-            Get<Button>(sale, "saveButton").PerformClick();
+            Field<Button>(sale, "saveButton").PerformClick();
+            Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+            Field<Button>(sale, "saveButton").PerformClick();
             RAddForm receipt = new RAddForm(DocTypes.SellFactor);
             receipt.Show();
-            Get<Button>(receipt, "okButton").PerformClick();
+            Field<Button>(receipt, "okButton").PerformClick();
 
             Assert.Equal(new[] { "مشتری را انتخاب کنید", "هیچ ردیفی در فاکتور نیست", "مبلغ دریافت را وارد کنید" }, Messages);
-            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM Factors"));
-            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM tblReceived"));
+            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM Factors"));
+            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM tblReceived"));
             Assert.Null(receipt.Receive);
             sale.Dispose();
             receipt.Dispose();

@@ -41,14 +41,6 @@ namespace EasyAccounting.Tests
             return ValdaLor.Code.Utils.ToNumberStringList(amount, true);
         }
 
-        private static object Scalar(string sql)
-        {
-            DataHelper.MainConnection.Open();
-            object value = new OleDbCommand(sql, DataHelper.MainConnection).ExecuteScalar();
-            DataHelper.MainConnection.Close();
-            return value;
-        }
-
         private BuyListForm OpenBuyList(DateTime from, DateTime to)
         {
             var form = new BuyListForm { MdiParent = Main };
@@ -97,7 +89,7 @@ namespace EasyAccounting.Tests
 
             ListViewItem row = list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { "1", "خودکار آبی", "قلم", "عدد", "" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
-            Assert.Equal(4L, Convert.ToInt64(Scalar("SELECT stid FROM Products WHERE id = 1")));
+            Assert.Equal(4L, Convert.ToInt64(TestDatabase.Scalar("SELECT stid FROM Products WHERE id = 1")));
         }
 
         private static void SeedPriceGroups()
@@ -127,8 +119,8 @@ namespace EasyAccounting.Tests
             using (ProductPriceForm form = OpenPriceForm("5000"))
                 Assert.Equal(DialogResult.OK, form.DialogResult);
 
-            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 = 1 AND Selected2PriceCredit = 5000 AND SubGroupId IN (1, 2)")));
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 IS NOT NULL AND SubGroupId = 3")));
+            Assert.Equal(2L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 = 1 AND Selected2PriceCredit = 5000 AND SubGroupId IN (1, 2)")));
+            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 IS NOT NULL AND SubGroupId = 3")));
         }
 
         [Fact]
@@ -139,7 +131,7 @@ namespace EasyAccounting.Tests
             using (ProductPriceForm form = OpenPriceForm(""))
                 Assert.True(form.Visible);
 
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 IS NOT NULL")));
+            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM Products WHERE Selected2 IS NOT NULL")));
         }
 
         [Fact]
@@ -182,7 +174,7 @@ namespace EasyAccounting.Tests
             }
 
             Assert.Equal(new[] { "سرفصل تفصیلی نمیتواند حذف گردد", "این آیتم تفصیلی به مجموعه ای از محصول اختصاص یافته، بنابراین امکان حذف کردن آن وجود ندارد" }, Messages);
-            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblSubGroupItem")));
+            Assert.Equal(2L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblSubGroupItem")));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AppShell;
 using DataAccess;
@@ -72,6 +73,18 @@ namespace EasyAccounting.Tests
             Main.Show();
             // A new database warns that no backup was made: the session begins after it.
             Messages.Clear();
+        }
+
+        /// <summary>A field of a screen, as the screen's own code reads it.</summary>
+        protected static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        /// <summary>Runs a handler or step of a screen, as the screen's own code calls it.</summary>
+        protected static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
         }
 
         /// <summary>Runs answer on each form of type T that opens (a dialog waits for it) until the session ends.</summary>

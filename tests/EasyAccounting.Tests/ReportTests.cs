@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using EasyAccounting.Report;
 using FarsiLibrary.Win.Controls;
@@ -22,9 +21,6 @@ namespace EasyAccounting.Tests
     {
         private static readonly DateTime March1 = new DateTime(2024, 3, 1), March31 = new DateTime(2024, 3, 31);
 
-        private static T Get<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
         private T Open<T>(T form) where T : Form
         {
             form.MdiParent = Main;
@@ -35,15 +31,15 @@ namespace EasyAccounting.Tests
         /// <summary>Sets the range on the form's two date pickers and presses its report button.</summary>
         private static List<string[]> Run(Form form, DateTime? from, DateTime? to)
         {
-            Get<FADatePickerStrip>(form, "faDatePickerStrip1").FADatePicker.SelectedDateTime = from;
-            Get<FADatePickerStrip>(form, "faDatePickerStrip2").FADatePicker.SelectedDateTime = to;
-            Get<ToolStripButton>(form, "toolStripButton3").PerformClick();
-            return Get<List<string[]>>(form, "dataExcel");
+            Field<FADatePickerStrip>(form, "faDatePickerStrip1").FADatePicker.SelectedDateTime = from;
+            Field<FADatePickerStrip>(form, "faDatePickerStrip2").FADatePicker.SelectedDateTime = to;
+            Field<ToolStripButton>(form, "toolStripButton3").PerformClick();
+            return Field<List<string[]>>(form, "dataExcel");
         }
 
         private static void Choose(Form form, string combo, string text)
         {
-            ComboBox box = Get<ToolStripComboBox>(form, combo).ComboBox;
+            ComboBox box = Field<ToolStripComboBox>(form, combo).ComboBox;
             box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == text);
         }
 
@@ -144,7 +140,7 @@ namespace EasyAccounting.Tests
             // Before the range 5 bought; in it 4 bought, 3 sold and 1 returned; FactorType 1 buy, 2 sale, 3 return.
             TestDatabase.Execute("INSERT INTO ProductCounting (FactorID, ProductID, [Count], FactorType) VALUES (1, 1, 5, 1), (2, 1, 3, 2), (3, 1, 4, 1), (3, 1, 1, 3), (3, 2, 2, 2)");
             ProductKardeksReportForm form = Open(new ProductKardeksReportForm());
-            Get<EasyCompletionToolStripComboBox>(form, "cmbProduct").Text = "شیر پاکتی";
+            Field<EasyCompletionToolStripComboBox>(form, "cmbProduct").Text = "شیر پاکتی";
 
             List<string[]> rows = Run(form, March1, March31);
 
@@ -182,13 +178,13 @@ namespace EasyAccounting.Tests
                 TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور فروش] ([شماره فاکتور], [مبلغ فاکتور]) VALUES (?, ?)", invoice[0], invoice[3]);
             }
             AllFactorReportForm form = Open(new AllFactorReportForm(DocTypes.SellFactor));
-            Get<ValdaLor.ToolStripEasyDateTime>(form, "fromDate").Value = March1;
-            Get<ValdaLor.ToolStripEasyDateTime>(form, "toDate").Value = March31;
+            Field<ValdaLor.ToolStripEasyDateTime>(form, "fromDate").Value = March1;
+            Field<ValdaLor.ToolStripEasyDateTime>(form, "toDate").Value = March31;
 
-            Get<ToolStripComboBox>(form, "reportTypeBox").SelectedIndex = 1;
+            Field<ToolStripComboBox>(form, "reportTypeBox").SelectedIndex = 1;
 
             Assert.Equal("گزارش فاکتورهای فروش", form.Text);
-            List<string[]> rows = Get<List<string[]>>(form, "reportRows");
+            List<string[]> rows = Field<List<string[]>>(form, "reportRows");
             Assert.Equal(new[] { "1", "1", DateFormat.PersianDateHelper.FormatDateByLanguage(new DateTime(2024, 3, 5)), "7", Money(1200) }, rows[0]);
             Assert.Equal(new[] { "2", "2" }, rows[1].Take(2));
             Assert.Equal(2, rows.Count);

@@ -26,14 +26,6 @@ namespace EasyAccounting.Tests
                 Directory.Delete(Folder + AppShell.AppSetup.CompanyName, true);
         }
 
-        private static object Scalar(string sql)
-        {
-            DataAccess.DataHelper.MainConnection.Open();
-            object value = new OleDbCommand(sql, DataAccess.DataHelper.MainConnection).ExecuteScalar();
-            DataAccess.DataHelper.MainConnection.Close();
-            return value;
-        }
-
         /// <summary>The rows of a list after its code column.</summary>
         private static string[] Rows(Form form)
         {
@@ -80,18 +72,18 @@ namespace EasyAccounting.Tests
 
             Box(form, "StfName").Text = "حسن";
             Click(form, "جدید");
-            Assert.Equal("حسن", Scalar("SELECT StfName FROM tblCusts"));
+            Assert.Equal("حسن", TestDatabase.Scalar("SELECT StfName FROM tblCusts"));
             Assert.Equal(new[] { "حسن" }, Rows(form));
 
             form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
             Box(form, "StfName").Text = "حسین";
             Click(form, "ویرایش");
-            Assert.Equal("حسین", Scalar("SELECT StfName FROM tblCusts"));
+            Assert.Equal("حسین", TestDatabase.Scalar("SELECT StfName FROM tblCusts"));
 
             AnswerYes = true;
             form.Controls.OfType<ListView>().Single().Items[0].Selected = true;
             Click(form, "حذف");
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
             Assert.Empty(Rows(form));
         }
 
@@ -152,8 +144,8 @@ namespace EasyAccounting.Tests
             });
             Assert.Equal(DialogResult.OK, new Backup.RestoreForm().ShowDialog());
 
-            Assert.Equal("پیش از پشتیبان", Scalar("SELECT StfName FROM tblCusts"));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Equal("پیش از پشتیبان", TestDatabase.Scalar("SELECT StfName FROM tblCusts"));
+            Assert.Equal(1L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
         }
 
         [Fact]
@@ -188,9 +180,9 @@ namespace EasyAccounting.Tests
             WhenShown<Backup.NewYearForm>(form => form.Controls.OfType<Button>().Single(b => b.Text == "تایید").PerformClick());
             Assert.Equal(DialogResult.OK, new Backup.NewYearForm().ShowDialog());
 
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblReceived")));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
-            Assert.Equal("admin", Scalar("SELECT UserName FROM tblUsers"));
+            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblReceived")));
+            Assert.Equal(1L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Equal("admin", TestDatabase.Scalar("SELECT UserName FROM tblUsers"));
         }
 
         [Fact]
@@ -204,7 +196,7 @@ namespace EasyAccounting.Tests
             Assert.Equal(DialogResult.Cancel, new Backup.WebBackupForm().ShowDialog());
 
             Assert.StartsWith("ارسال پشتیبان انجام نشد", Messages.Single());
-            Assert.Equal(DBNull.Value, Scalar("SELECT Val2 FROM Settings WHERE ID = 21"));
+            Assert.Equal(DBNull.Value, TestDatabase.Scalar("SELECT Val2 FROM Settings WHERE ID = 21"));
         }
 
         [Fact]
@@ -214,12 +206,12 @@ namespace EasyAccounting.Tests
             var form = new PersonListForm { MdiParent = Main };
             form.Show();
             Click(form, "جدید");
-            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblCusts")));
+            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
 
             // An empty new password, two that differ, and a wrong current one leave the password.
             AnswerPasswords(new[] { "admin", "", "" }, new[] { "admin", "a", "b" }, new[] { "wrong", "a", "a" });
             Assert.Equal(DialogResult.Cancel, new UserPassForm(User.CurrentUser.ID).ShowDialog());
-            Assert.Equal("admin", Scalar("SELECT UserPass FROM tblUsers WHERE UserID = 1"));
+            Assert.Equal("admin", TestDatabase.Scalar("SELECT UserPass FROM tblUsers WHERE UserID = 1"));
 
             // A restore names a file that is there.
             WhenShown<Backup.RestoreForm>(restore =>

@@ -32,5 +32,14 @@ namespace EasyAccounting.Tests
             command.ExecuteNonQuery();
             DataAccess.DataHelper.MainConnection.Close();
         }
+
+        /// <summary>The one value of a query on the program's closed main connection.</summary>
+        public static object Scalar(string sql)
+        {
+            DataAccess.DataHelper.MainConnection.Open();
+            object value = new OleDbCommand(sql, DataAccess.DataHelper.MainConnection).ExecuteScalar();
+            DataAccess.DataHelper.MainConnection.Close();
+            return value;
+        }
     }
 }
