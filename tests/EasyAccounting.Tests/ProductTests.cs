@@ -70,7 +70,7 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void ProductAddedThroughTheAddFormIsFoundInTheProductList()
+        public void ProductAddedThroughTheAddFormIsListedAndTheQuickSaleSellsItByItsCodeAtItsPrice()
         {
             TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لوازم')");
             TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (4, 'A4', 'قلم', 1)");
@@ -80,8 +80,11 @@ namespace EasyAccounting.Tests
             WhenShown<ProductAddForm>(add =>
             {
                 Find<TextBox>(add, "txtTitle").Text = "خودکار آبی";
+                Find<TextBox>(add, "txtCode").Text = "P-1001";
                 Find<ComboBox>(add, "cmbSub").SelectedIndex = 1;
                 Find<ComboBox>(add, "cmbUnit").SelectedIndex = 1;
+                Find<NumericTextBox>(add, "txtPrice").Text = "12,500";
+                Find<CheckBox>(add, "chkStock").Checked = true;
                 ((Button)add.AcceptButton).PerformClick();
             });
 
@@ -89,7 +92,13 @@ namespace EasyAccounting.Tests
 
             ListViewItem row = list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { "1", "خودکار آبی", "قلم", "عدد", "" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
-            Assert.Equal(4L, Convert.ToInt64(TestDatabase.Scalar("SELECT stid FROM Products WHERE id = 1")));
+            Assert.Equal("4|4|1", TestDatabase.Scalar("SELECT stid || '|' || SubGroupId || '|' || StockKind FROM Products WHERE id = 1"));
+            var quick = new SellAddQuickForm { MdiParent = Main };
+            quick.Show();
+            Field<TextBox>(quick, "j5wCN1HrxEf").Text = "P-1001";
+            Call(quick, "j5wCN1HrxEf_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Assert.Equal(new[] { "خودکار آبی", "1", "12500", "12500" }, Field<ListView>(quick, "CPWCZjkR4jD").Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Empty(Messages);
         }
 
         private static void SeedPriceGroups()
