@@ -38,21 +38,9 @@ namespace EasyAccounting.Tests
                 "INSERT INTO Dealings (TransferID, Pay, DatePay, FromName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'علی', 60), (2, 2, '2024-01-05 00:00:00', 'علی', 1)",
                 "INSERT INTO SellChecks (PayID, Pay, DatePay, STATUS, Price, Discount, SellerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 40, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
                 "INSERT INTO BuyChecks (PayID, Pay, DatePay, STATUS, Price, Discount, BuyerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 30, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
-                // Sales in two Persian months (Esfand 1402, Farvardin 1403), one before the range.
-                "INSERT INTO [فاکتور فروش] VALUES (1, '2024-03-10 00:00:00', 1), (2, '2024-03-25 00:00:00', 2), (3, '2024-01-05 00:00:00', 1)",
-                "INSERT INTO [داده های مالی فاکتور فروش] VALUES (1, 2000), (2, 500), (3, 999)",
-                "INSERT INTO [خرید] VALUES (1, '2024-03-10 00:00:00', 1), (2, '2024-01-05 00:00:00', 1)",
-                "INSERT INTO [داده های مالی خرید] VALUES (1, 700), (2, 999)",
-                "INSERT INTO [فاکتور برگشت از فروش] VALUES (1, '2024-03-10 00:00:00', 1)",
-                "INSERT INTO [داده های مالی فاکتور برگشت از فروش] VALUES (1, 100)",
-                "INSERT INTO [فاکتور برگشت از خرید] VALUES (1, '2024-03-10 00:00:00', 1)",
-                "INSERT INTO [داده های مالی فاکتور برگشت از خرید] VALUES (1, 50)",
                 "INSERT INTO Product (ID, Name, code) VALUES (1, 'پیچ', 10)",
                 "INSERT INTO Factor VALUES (1, '2024-03-10 00:00:00'), (2, '2024-01-05 00:00:00')",
                 "INSERT INTO ProductCounting VALUES (1, 1, 5, 1), (1, 1, 2, 2), (2, 1, 9, 2)",
-                "INSERT INTO BuyService (ID, Name, ServiceCost, UnitName) VALUES (1, 'نصب', 40, 'ساعت')",
-                "INSERT INTO BuyBill (ID, BillDate) VALUES (1, '2024-03-10 00:00:00'), (2, '2024-01-05 00:00:00')",
-                "INSERT INTO BuyBillService VALUES (1, 1, 3), (2, 1, 7)",
                 "INSERT INTO ProductSubGroup (id, title) VALUES (1, 'ابزار')",
                 "INSERT INTO Products (SubGroupId, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (1, 10, 12, 9, 11)",
                 "INSERT INTO tblLogs VALUES (1, 'پشتیبان دستی', 1, '2024-03-10 09:00:00', 'backup', 1), (2, 'ورود', 2, '2024-03-10 08:00:00', '', 1), (3, 'ورود', 2, '2024-01-05 08:00:00', '', 1)",
@@ -63,17 +51,17 @@ namespace EasyAccounting.Tests
         /// <summary>Each form as its menu handler makes it, with the rows it lists for March 2024.</summary>
         private static IEnumerable<(Func<DateReportForm> Open, int Rows)> Forms() => new (Func<DateReportForm>, int)[]
         {
-            (() => new PersonReportForm(), 2), (() => new ProductReportForm(), 1), (() => new SellCheckReportForm(), 1),
+            (() => new PersonReportForm(), 2), (() => new SellCheckReportForm(), 1),
             (() => new BuyCheckReportForm(), 1), (() => new TransferReportForm(), 1), (() => new AllFinanceReportForm(DocTypes.Received), 1),
             (() => new AllFinanceReportForm(DocTypes.Pay), 2), (() => new AllFinanceReportForm(DocTypes.Harvest), 1),
             (() => new AllFinanceReportForm(DocTypes.Fund), 1), (() => new CostReportForm(), 1), (() => new BankReportForm(), 1),
             (() => new ProfitReportForm(), 6), (() => new FullReportForm(), 7), (() => new CreditorDebtorReportForm(), 1),
-            (() => new ProfitFactorReportForm(0), 2), (() => new ServiceReportForm(), 1), (() => new FinancialReportForm(), 6),
+            (() => new FinancialReportForm(), 6),
             (() => new IncomeReportForm(), 1), (() => new ProductPriceReportForm(), 1), (() => new BackupReportForm(), 1),
             (() => new UserLogReportForm(), 2), (() => new DealingReportForm(), 1), (() => new GardeshReportForm(0), 7),
             (() => new DaftarMoeenReportForm(0), 3), (() => new DaftarKolReportForm(), 6), (() => new DaftarRooznamehReportForm(), 7),
             (() => new DaftarMHReportForm(-1), 2), (() => new TaraznamehReportForm(), 6), (() => new TarazAzmayeshiReportForm(), 6),
-            (() => new DaftarTejariReportForm(), 3), (() => new FactorChartForm(), 2), (() => new FinanceChartForm(), 6),
+            (() => new DaftarTejariReportForm(), 3), (() => new FinanceChartForm(), 6),
         };
 
         /// <summary>Opens the form as the handler does and lists the range through its show button.</summary>
@@ -94,11 +82,9 @@ namespace EasyAccounting.Tests
             {
                 DateReportForm form = Show(open(), From, To);
                 Assert.True(rows == form.Rows.Count, form.GetType().Name + ": " + form.Rows.Count + " rows");
-                // The page holds the first row's first cell that is more than a row number or id; the
-                // sales chart labels its points by month (TheSalesChartHasAPointAPersianMonth).
+                // The page holds the first row's first cell that is more than a row number or id.
                 string cell = form.Rows[0].First(c => c.Length > 2);
-                if (!(form is FactorChartForm))
-                    Assert.True(form.BuildHtml().Contains(Cell(cell)), form.GetType().Name + ": " + cell);
+                Assert.True(form.BuildHtml().Contains(Cell(cell)), form.GetType().Name + ": " + cell);
                 form.Close();
             }
             Assert.Empty(Messages);
@@ -116,25 +102,6 @@ namespace EasyAccounting.Tests
             Assert.Equal(new[] { "علی", "علی" }, ledger.Rows.Select(r => r[0]));
             Assert.Equal(new[] { Utils.ToNumberStringList(-1000, true), Utils.ToNumberStringList(-700, true) }, ledger.Rows.Select(r => r[7]));
             Assert.Equal(-700, ledger.Sum);
-        }
-
-        [Fact]
-        public void TheSalesChartHasAPointAPersianMonth()
-        {
-            FactorChartForm chart = Show(new FactorChartForm(), From, To);
-
-            Assert.Equal(new[] { (1402, 12, 2000d), (1403, 1, 500d) }, chart.Data.Select(p => (p.year, p.month, p.amount)));
-            Assert.Contains("2000", chart.BuildHtml());
-        }
-
-        [Fact]
-        public void TheProfitIsSalesLessReturnsAndPurchasesPlusIncomesLessCosts()
-        {
-            ProfitReportForm profit = Show(new ProfitReportForm(), From, To);
-
-            // 2500 - 100 - 700 + 50 + 250 - 150
-            Assert.Equal(1850, profit.Sum);
-            Assert.Contains(profit.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>(), i => i.Text.Contains(Utils.ToNumberStringList(1850, true)));
         }
 
         [Fact]

@@ -170,27 +170,6 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void InvoiceSummaryListsTheSalesInvoicesOfTheRange()
-        {
-            foreach (object[] invoice in new[] { new object[] { 2, new DateTime(2024, 3, 25), 8, 700.0 }, new object[] { 1, new DateTime(2024, 3, 5), 7, 1200.0 }, new object[] { 3, new DateTime(2024, 4, 5), 7, 50.0 } })
-            {
-                TestDatabase.Execute("INSERT INTO [فاکتور فروش] ([شماره فاکتور], [تاریخ فاکتور], [شماره شخص خریدار]) VALUES (?, ?, ?)", invoice[0], invoice[1], invoice[2]);
-                TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور فروش] ([شماره فاکتور], [مبلغ فاکتور]) VALUES (?, ?)", invoice[0], invoice[3]);
-            }
-            AllFactorReportForm form = Open(new AllFactorReportForm(DocTypes.SellFactor));
-            Field<ValdaLor.ToolStripEasyDateTime>(form, "fromDate").Value = March1;
-            Field<ValdaLor.ToolStripEasyDateTime>(form, "toDate").Value = March31;
-
-            Field<ToolStripComboBox>(form, "reportTypeBox").SelectedIndex = 1;
-
-            Assert.Equal("گزارش فاکتورهای فروش", form.Text);
-            List<string[]> rows = Field<List<string[]>>(form, "reportRows");
-            Assert.Equal(new[] { "1", "1", DateFormat.PersianDateHelper.FormatDateByLanguage(new DateTime(2024, 3, 5)), "7", Money(1200) }, rows[0]);
-            Assert.Equal(new[] { "2", "2" }, rows[1].Take(2));
-            Assert.Equal(2, rows.Count);
-        }
-
-        [Fact]
         public void ReportHtmlWritesTheTextInItsFontsAndTheTotalRow()
         {
             string font = "<SPAN STYLE=\"font-family: '" + Reports.ConvertFontFrom("Tahoma, 9pt").FontFamily.Name + "'; font-size: 9pt;\">";

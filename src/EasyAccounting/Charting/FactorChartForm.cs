@@ -9,8 +9,8 @@ using ValdaLor.Code;
 namespace EasyAccounting.Charting
 {
     /// <summary>
-    /// The sales of a date range month by month (Persian months), from the invoice tables that the
-    /// person summary reads, as a list and as ReportPrinter's chart.
+    /// The sales of a date range month by month (Persian months), from the sale invoices (Factors),
+    /// as a list and as ReportPrinter's chart.
     /// </summary>
     public class FactorChartForm : DateReportForm
     {
@@ -26,14 +26,14 @@ namespace EasyAccounting.Charting
         {
             Data.Clear();
             PersianCalendar calendar = new PersianCalendar();
-            ReadRows("SELECT [فاکتور فروش].[تاریخ فاکتور] AS FactorDate, [داده های مالی فاکتور فروش].[مبلغ فاکتور] AS Amount FROM [فاکتور فروش] INNER JOIN [داده های مالی فاکتور فروش] ON [فاکتور فروش].[شماره فاکتور] = [داده های مالی فاکتور فروش].[شماره فاکتور] ORDER BY [فاکتور فروش].[تاریخ فاکتور]", "[فاکتور فروش].[تاریخ فاکتور]", from, to, r =>
+            ReadRows("SELECT DocDate AS FactorDate, FactorSumAll AS Amount FROM Factors WHERE FactorKind = ? ORDER BY DocDate", "DocDate", from, to, r =>
             {
                 DateTime date = (DateTime)r["FactorDate"];
                 int year = calendar.GetYear(date), month = calendar.GetMonth(date);
                 if (Data.Count == 0 || Data[Data.Count - 1].year != year || Data[Data.Count - 1].month != month)
                     Data.Add(new ChartData { date = date, year = year, month = month });
                 Data[Data.Count - 1].amount += Amount(r["Amount"]);
-            });
+            }, (int)DocTypes.SellFactor);
             foreach (ChartData point in Data)
                 AddRow(point.amount, point.year.ToString(), point.month.ToString(), Utils.ToNumberStringList(point.amount, true));
         }

@@ -18,9 +18,10 @@ namespace EasyAccounting.Report
     {
         // The invoice type the report is for.
         private DocTypes QCc133Tijr;
-        // The captions and rows of the report last built.
+        // The captions, rows and totals row of the report last built.
         private List<string> checkedItemNames;
         private List<string[]> reportRows;
+        private string[] reportTotal;
         // Whether account 1 and account 2 are reported in detail.
         private bool Asc1Detail;
         private bool Asc2Detail;
@@ -56,6 +57,7 @@ namespace EasyAccounting.Report
             return "";
         }
 
+        // The returns are named as their lists name them (FactorListForm's titles).
         private string BuildReportHeader()
         {
             switch (this.QCc133Tijr)
@@ -67,9 +69,9 @@ namespace EasyAccounting.Report
                 case DocTypes.PreSellFactor:
                     return "گزارش پیش فاکتورهای فروش";
                 case DocTypes.BackFactor:
-                    return "گزارش فاکتورهای برگشت از فروش";
-                case DocTypes.ReturnFactor:
                     return "گزارش فاکتورهای برگشت از خرید";
+                case DocTypes.ReturnFactor:
+                    return "گزارش فاکتورهای برگشت از فروش";
                 default:
                     return "گزارش فاکتورها";
             }
@@ -107,31 +109,12 @@ namespace EasyAccounting.Report
 
         /// <summary>
         /// One row an invoice of the type, in date order: its number, date, person and amount, with
-        /// the total. The invoices are the tables that the person screen reads them from: sale
-        /// (also the invoices of the Factor edition), purchase, and the returns of each; pre-sale
-        /// invoices have no table of their own there, so their summary stays empty.
+        /// the total, from the invoices of the type's list (Factors); the invoices report
+        /// (DocTypes.Factor) reads the sale invoices.
         /// </summary>
         private void GenerateSummaryReport()
         {
-            string table, amounts, number, date, person, amount;
-            switch (this.QCc133Tijr)
-            {
-                case DocTypes.Factor:
-                case DocTypes.SellFactor:
-                    table = "فاکتور فروش"; amounts = "داده های مالی فاکتور فروش"; number = "شماره فاکتور"; date = "تاریخ فاکتور"; person = "شماره شخص خریدار"; amount = "مبلغ فاکتور";
-                    break;
-                case DocTypes.BuyFactor:
-                    table = "خرید"; amounts = "داده های مالی خرید"; number = "شماره خرید"; date = "تاریخ خرید"; person = "شماره شخص فروشنده"; amount = "مبلغ کل در فاکتور";
-                    break;
-                case DocTypes.BackFactor:
-                    table = "فاکتور برگشت از فروش"; amounts = "داده های مالی فاکتور برگشت از فروش"; number = "شماره فاکتور"; date = "تاریخ فاکتور"; person = "شماره شخص خریدار"; amount = "مبلغ در فاکتور";
-                    break;
-                case DocTypes.ReturnFactor:
-                    table = "فاکتور برگشت از خرید"; amounts = "داده های مالی فاکتور برگشت از خرید"; number = "شماره فاکتور"; date = "تاریخ فاکتور"; person = "شماره شخص فروشنده"; amount = "مبلغ در فاکتور";
-                    break;
-                default:
-                    return;
-            }
+            DocTypes kind = this.QCc133Tijr == DocTypes.Factor ? DocTypes.SellFactor : this.QCc133Tijr;
             DateTime? fromValue = this.fromDate.Value;
             DateTime? toValue = this.toDate.Value;
             string reportTitle = this.BuildReportHeader();
@@ -143,12 +126,15 @@ namespace EasyAccounting.Report
             {
                 reportTitle += " تا " + PersianDateHelper.FormatDateByLanguage(toValue.Value);
             }
-            this.checkedItemNames = new List<string> { "ردیف", "شماره فاکتور", "تاریخ فاکتور", "شماره شخص", "مبلغ فاکتور" };
+            this.checkedItemNames = new List<string> { "ردیف", "شماره فاکتور", "تاریخ فاکتور", "شخص", "مبلغ فاکتور" };
             this.reportRows = new List<string[]>();
 
             ValdaLor.Code.Utils.OpenConnection();
-            string query = "SELECT f.[" + number + "] AS FactorNo, f.[" + date + "] AS FactorDate, f.[" + person + "] AS PersonNo, d.[" + amount + "] AS FactorSum FROM [" + table + "] AS f INNER JOIN [" + amounts + "] AS d ON f.[" + number + "] = d.[" + number + "] ORDER BY f.[" + date + "]";
-            OleDbDataReader reader = ValdaLor.Code.Utils.GetDateCmd(query, "f.[" + date + "]", fromValue, toValue).ExecuteReader();
+            string query = "SELECT Factors.FactorNo, Factors.DocDate AS FactorDate, tblCusts.StfName AS PersonName, Factors.FactorSumAll AS FactorSum FROM Factors LEFT JOIN tblCusts ON Factors.CustID = tblCusts.CustID WHERE Factors.FactorKind = ? ORDER BY Factors.DocDate, Factors.FactorNo";
+            OleDbCommand command = ValdaLor.Code.Utils.GetDateCmd(query, "Factors.DocDate", fromValue, toValue);
+            // The kind's placeholder comes before the dates.
+            command.Parameters.Insert(0, new OleDbParameter { Value = (int)kind });
+            OleDbDataReader reader = command.ExecuteReader();
             double sum = 0;
             while (reader.Read())
             {
@@ -158,7 +144,7 @@ namespace EasyAccounting.Report
                     (this.reportRows.Count + 1).ToString(),
                     reader["FactorNo"].ToString(),
                     PersianDateHelper.FormatDateByLanguage((DateTime)reader["FactorDate"]),
-                    reader["PersonNo"].ToString(),
+                    reader["PersonName"].ToString(),
                     ValdaLor.Code.Utils.ToNumberString(factorSum, true)
                 });
                 sum += factorSum;
@@ -166,9 +152,9 @@ namespace EasyAccounting.Report
             reader.Close();
             DataHelper.MainConnection.Close();
 
-            string[] total = { "جمع کل", ValdaLor.Code.Utils.ToNumberString(sum, true) };
+            this.reportTotal = new string[] { "جمع کل", ValdaLor.Code.Utils.ToNumberString(sum, true) };
             this.previewBrowser.Refresh();
-            this.previewBrowser.DocumentText = ReceiptFormatter.BuildItemTableWithNotes(reportTitle, this.checkedItemNames, this.reportRows, total, this.orientationBox.SelectedIndex != 1, null);
+            this.previewBrowser.DocumentText = ReceiptFormatter.BuildItemTableWithNotes(reportTitle, this.checkedItemNames, this.reportRows, this.reportTotal, this.orientationBox.SelectedIndex != 1, null);
         }
     }
 }

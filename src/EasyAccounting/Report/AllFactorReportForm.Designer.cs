@@ -132,6 +132,8 @@ namespace EasyAccounting.Report
             // fromDate
             // 
             this.fromDate.Name = "fromDate";
+            // As wide as a typed date (the tool strip sizes the item by its control, as DateReportForm's).
+            this.fromDate.Control.MinimumSize = new Size(100, 22);
             this.fromDate.UsePersianFormat = true;
             // 
             // toLabel
@@ -142,6 +144,8 @@ namespace EasyAccounting.Report
             // toDate
             // 
             this.toDate.Name = "toDate";
+            // As wide as a typed date (the tool strip sizes the item by its control, as DateReportForm's).
+            this.toDate.Control.MinimumSize = new Size(100, 22);
             this.toDate.UsePersianFormat = true;
             // 
             // splitContainer1

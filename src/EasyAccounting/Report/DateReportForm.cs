@@ -132,11 +132,15 @@ namespace EasyAccounting.Report
             Sum += amount;
         }
 
-        /// <summary>Runs the query on the range of dateField (no range when dateField is null) and hands each row to read.</summary>
-        protected static void ReadRows(string query, string dateField, DateTime? from, DateTime? to, Action<OleDbDataReader> read)
+        /// <summary>
+        /// Runs the query on the range of dateField (no range when dateField is null) and hands each row to read.
+        /// The values are the query's own placeholders, which come before the range's.
+        /// </summary>
+        protected static void ReadRows(string query, string dateField, DateTime? from, DateTime? to, Action<OleDbDataReader> read, params object[] values)
         {
             bool opened = DataHelper.EnsureConnectionOpen();
             OleDbCommand command = dateField == null ? new OleDbCommand(query, DataHelper.MainConnection) : Utils.GetDateCmd(query, dateField, from, to);
+            Bind(command, values);
             OleDbDataReader reader = command.ExecuteReader();
             while (reader.Read())
                 read(reader);
@@ -144,13 +148,22 @@ namespace EasyAccounting.Report
             DataHelper.CloseIfOpened(opened);
         }
 
-        /// <summary>The one value of a SUM query on the range of dateField; 0 when no row is in the range.</summary>
-        protected static double SumOf(string query, string dateField, DateTime? from, DateTime? to)
+        /// <summary>The one value of a SUM query on the range of dateField; 0 when no row is in the range. The values as ReadRows takes them.</summary>
+        protected static double SumOf(string query, string dateField, DateTime? from, DateTime? to, params object[] values)
         {
             bool opened = DataHelper.EnsureConnectionOpen();
-            double sum = Amount(Utils.GetDateCmd(query, dateField, from, to).ExecuteScalar());
+            OleDbCommand command = Utils.GetDateCmd(query, dateField, from, to);
+            Bind(command, values);
+            double sum = Amount(command.ExecuteScalar());
             DataHelper.CloseIfOpened(opened);
             return sum;
+        }
+
+        /// <summary>Binds the values to the first placeholders, before those of the range.</summary>
+        private static void Bind(OleDbCommand command, object[] values)
+        {
+            for (int i = 0; i < values.Length; i++)
+                command.Parameters.Insert(i, new OleDbParameter { Value = values[i] });
         }
 
         protected static string Money(object value)

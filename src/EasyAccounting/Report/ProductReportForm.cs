@@ -1,38 +1,48 @@
 using System;
 using System.Collections.Generic;
+using ValdaLor.Code;
 
 namespace EasyAccounting.Report
 {
     /// <summary>
-    /// How much of each product was bought, sold and returned in a date range, from the invoice
-    /// counts that the product kardex reads (FactorType 1 purchases, 2 sales, 3 returns).
+    /// How much of each product was bought, sold and returned in a date range, from the rows of the
+    /// invoices (FactorItems of Factors, by the invoice's kind) and the products (Products).
     /// </summary>
     public class ProductReportForm : DateReportForm
     {
+        /// <summary>The kinds of the columns: purchases, sales, returns from sale, returns from purchase.</summary>
+        private static readonly DocTypes[] Kinds = { DocTypes.BuyFactor, DocTypes.SellFactor, DocTypes.ReturnFactor, DocTypes.BackFactor };
+
         public ProductReportForm()
-            : base("گزارش کالاها", "کد", "نام کالا", "خرید", "فروش", "برگشتی", "گردش")
+            : base("گزارش کالاها", "کد", "نام کالا", "خرید", "فروش", "برگشت از فروش", "برگشت از خرید", "گردش")
         {
         }
 
         protected override void FillRows(DateTime? from, DateTime? to)
         {
-            var products = new SortedDictionary<int, double[]>();
-            var names = new Dictionary<int, string>();
-            ReadRows("SELECT Product.code, Product.Name, ProductCounting.FactorType, SUM(ProductCounting.[Count]) AS Total FROM (ProductCounting INNER JOIN Factor ON ProductCounting.FactorID = Factor.ID) INNER JOIN Product ON ProductCounting.ProductID = Product.ID GROUP BY Product.code, Product.Name, ProductCounting.FactorType", "Factor.FactorDate", from, to, r =>
+            var ids = new List<int>();
+            var products = new Dictionary<int, double[]>();
+            var names = new Dictionary<int, string[]>();
+            ReadRows("SELECT Products.id, Products.code, Products.title, Factors.FactorKind, SUM(FactorItems.Quantity) AS Total FROM (FactorItems INNER JOIN Factors ON FactorItems.FactorID = Factors.FactorID) INNER JOIN Products ON FactorItems.ProductID = Products.id GROUP BY Products.id, Products.code, Products.title, Factors.FactorKind ORDER BY Products.code, Products.id", "Factors.DocDate", from, to, r =>
             {
-                int code = (int)r["code"];
-                int type = (int)r["FactorType"];
-                if (!products.ContainsKey(code))
-                    products[code] = new double[4];
-                names[code] = r["Name"].ToString();
-                if (type >= 1 && type <= 3)
-                    products[code][type] = Amount(r["Total"]);
+                int id = (int)r["id"];
+                int column = Array.IndexOf(Kinds, (DocTypes)(int)r["FactorKind"]);
+                // A pre-sale moves no goods.
+                if (column < 0)
+                    return;
+                if (!products.ContainsKey(id))
+                {
+                    ids.Add(id);
+                    products[id] = new double[Kinds.Length];
+                    names[id] = new[] { r["code"].ToString(), r["title"].ToString() };
+                }
+                products[id][column] = Amount(r["Total"]);
             });
-            // Purchases and returns come in, sales go out.
-            foreach (var product in products)
+            // Purchases and returns from sale come in, sales and returns from purchase go out.
+            foreach (int id in ids)
             {
-                double[] c = product.Value;
-                AddRow(0, product.Key.ToString(), names[product.Key], c[1].ToString(), c[2].ToString(), c[3].ToString(), (c[1] - c[2] + c[3]).ToString());
+                double[] c = products[id];
+                AddRow(0, names[id][0], names[id][1], c[0].ToString(), c[1].ToString(), c[2].ToString(), c[3].ToString(), (c[0] - c[1] + c[2] - c[3]).ToString());
             }
         }
     }

@@ -3,7 +3,11 @@ using ValdaLor.Code;
 
 namespace EasyAccounting.Report
 {
-    /// <summary>The services bought in a date range, with their counts and costs, from the purchase bills that the purchase report reads.</summary>
+    /// <summary>
+    /// The services sold in a date range, with their counts, average fees and amounts, from the rows
+    /// of the sale invoices (FactorItems of Factors). A service is a product that keeps no stock
+    /// (Products.StockKind 0): the invoice entries write a stock-exit line only for the others.
+    /// </summary>
     public class ServiceReportForm : DateReportForm
     {
         public ServiceReportForm()
@@ -13,11 +17,11 @@ namespace EasyAccounting.Report
 
         protected override void FillRows(DateTime? from, DateTime? to)
         {
-            ReadRows("SELECT BuyService.Name, BuyService.UnitName, BuyService.ServiceCost, SUM(BuyBillService.ServiceCount) AS Total FROM (BuyBillService INNER JOIN BuyBill ON BuyBillService.BillID = BuyBill.ID) INNER JOIN BuyService ON BuyBillService.ServiceID = BuyService.ID GROUP BY BuyService.Name, BuyService.UnitName, BuyService.ServiceCost ORDER BY BuyService.Name", "BuyBill.BillDate", from, to, r =>
+            ReadRows("SELECT Products.id, Products.title, units.title AS UnitName, SUM(FactorItems.Quantity) AS Total, SUM(FactorItems.RowSum) AS Amount FROM ((FactorItems INNER JOIN Factors ON FactorItems.FactorID = Factors.FactorID) INNER JOIN Products ON FactorItems.ProductID = Products.id) LEFT JOIN units ON Products.uid = units.id WHERE Factors.FactorKind = ? AND Products.StockKind = ? GROUP BY Products.id, Products.title, units.title ORDER BY Products.title", "Factors.DocDate", from, to, r =>
             {
-                double amount = Amount(r["Total"]) * Amount(r["ServiceCost"]);
-                AddRow(amount, r["Name"].ToString(), r["UnitName"].ToString(), r["Total"].ToString(), Money(r["ServiceCost"]), Utils.ToNumberStringList(amount, true));
-            });
+                double count = Amount(r["Total"]), amount = Amount(r["Amount"]);
+                AddRow(amount, r["title"].ToString(), r["UnitName"].ToString(), count.ToString(), Money(amount / count), Money(amount));
+            }, (int)DocTypes.SellFactor, 0);
         }
     }
 }
