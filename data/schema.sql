@@ -307,3 +307,24 @@ CREATE TABLE tblAssets (AssetID INTEGER PRIMARY KEY, AssetName TEXT, AssetDesc T
 -- DisplayInfo reads them, so nothing writes these two columns now.
 ALTER TABLE tblSettings DROP COLUMN LastBackup;
 ALTER TABLE tblSettings DROP COLUMN LastBackupWeb;
+
+-- stock: the products, groups and invoices that the screens save, under the names of the first-commit
+-- readers (ProductKardeksReportForm, BackReportForm, ProductPriceForm). The groups are tblSubGroup and
+-- their sub-groups tblSubGroupItem (GroupListForm, SubListForm), which are also the price groups: a
+-- product's sub-group (stid) is its price sub-group. Product.code is the product's number (Products.id),
+-- as the product list shows it and the kardex reads it (an integer). A product of no sub-group (stid 0)
+-- stands in the sub-group -1, a row that no group holds, so that the kardex's inner join keeps it.
+DROP TABLE ProductGroup;
+CREATE VIEW ProductGroup AS SELECT ID AS id, GroupName AS title FROM tblSubGroup;
+DROP TABLE PriceGroups;
+CREATE VIEW PriceGroups AS SELECT ID AS id, GroupName AS title FROM tblSubGroup;
+DROP TABLE ProductSubGroup;
+CREATE VIEW ProductSubGroup AS SELECT ID AS id, SubGroupName AS title, SubGroup AS parent_id, SubGroup AS ProductGroupID FROM tblSubGroupItem UNION ALL SELECT -1, '', NULL, NULL;
+DROP TABLE Product;
+CREATE VIEW Product AS SELECT Products.id AS ID, Products.title AS Name, Products.id AS code, Products.title AS title, units.title AS unit, NULL AS subunit, NULL AS ratio, Products.title AS fulltitle, CASE WHEN Products.stid > 0 THEN Products.stid ELSE -1 END AS ProductGroupID, 0 AS FirstCount FROM Products LEFT JOIN units ON Products.uid = units.id;
+DROP TABLE Factor;
+CREATE VIEW Factor AS SELECT FactorID AS ID, DocDate AS FactorDate FROM Factors;
+-- The rows of the invoices that move stock, by the kardex's FactorType: 1 bought (BuyFactor), 2 gone
+-- out (SellFactor, and BackFactor, a purchase given back), 3 returned in (ReturnFactor, a sale brought back).
+DROP TABLE ProductCounting;
+CREATE VIEW ProductCounting AS SELECT FactorItems.FactorID AS FactorID, FactorItems.ProductID AS ProductID, FactorItems.Quantity AS [Count], CASE Factors.FactorKind WHEN 1 THEN 1 WHEN 5 THEN 3 ELSE 2 END AS FactorType FROM FactorItems INNER JOIN Factors ON FactorItems.FactorID = Factors.FactorID WHERE Factors.FactorKind IN (1, 2, 4, 5);

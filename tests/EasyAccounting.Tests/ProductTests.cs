@@ -69,8 +69,11 @@ namespace EasyAccounting.Tests
             Assert.Equal("1", form.Controls.OfType<StatusStrip>().Single().Items[1].Text);
         }
 
-        [Fact]
-        public void ProductAddedThroughTheAddFormIsListedAndTheQuickSaleSellsItByItsCodeAtItsPrice()
+        /// <summary>
+        /// Enters pen P-1001 at 12,500, stock kept, of the sub-group "قلم" and unit "عدد", through the
+        /// add form of the product list as "اشخاص و کالا/کالاها" opens it.
+        /// </summary>
+        private ProductListForm EnterProduct()
         {
             TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لوازم')");
             TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (4, 'A4', 'قلم', 1)");
@@ -87,11 +90,17 @@ namespace EasyAccounting.Tests
                 Find<CheckBox>(add, "chkStock").Checked = true;
                 ((Button)add.AcceptButton).PerformClick();
             });
-
             Click(list, "جدید");
+            return list;
+        }
+
+        [Fact]
+        public void ProductAddedThroughTheAddFormIsListedAndTheQuickSaleSellsItByItsCodeAtItsPrice()
+        {
+            ProductListForm list = EnterProduct();
 
             ListViewItem row = list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single();
-            Assert.Equal(new[] { "1", "خودکار آبی", "قلم", "عدد", "" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(new[] { "1", "خودکار آبی", "قلم", "عدد", "قلم" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
             Assert.Equal("4|4|1", TestDatabase.Scalar("SELECT stid || '|' || SubGroupId || '|' || StockKind FROM Products WHERE id = 1"));
             var quick = new SellAddQuickForm { MdiParent = Main };
             quick.Show();
@@ -101,10 +110,23 @@ namespace EasyAccounting.Tests
             Assert.Empty(Messages);
         }
 
+        [Fact]
+        public void PriceListShowsEachProductEnteredWithItsPrices()
+        {
+            EnterProduct();
+            var report = new EasyAccounting.Report.ProductPriceReportForm { MdiParent = Main };
+            report.Show();
+
+            report.Controls.OfType<ToolStrip>().Single(t => !(t is StatusStrip)).Items.OfType<ToolStripButton>().First().PerformClick();
+
+            Assert.Equal(new[] { "P-1001", "خودکار آبی", Num(12500), Num(0), Num(0), Num(0) }, Assert.Single(report.Rows));
+        }
+
         private static void SeedPriceGroups()
         {
-            TestDatabase.Execute("INSERT INTO PriceGroups (id, title) VALUES (1, 'عمده'), (2, 'خرده')");
-            TestDatabase.Execute("INSERT INTO ProductSubGroup (id, title, parent_id) VALUES (1, 'الف', 1), (2, 'ب', 1), (3, 'ج', 2)");
+            // The price groups and their sub-groups are the product groups and sub-groups.
+            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'عمده'), (2, 'خرده')");
+            TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (1, 'A1', 'الف', 1), (2, 'A2', 'ب', 1), (3, 'A3', 'ج', 2)");
             TestDatabase.Execute("INSERT INTO Products (id, title, SubGroupId) VALUES (1, 'یک', 1), (2, 'دو', 2), (3, 'سه', 3)");
         }
 

@@ -47,14 +47,13 @@ namespace EasyAccounting.Tests
                 "INSERT INTO [داده های مالی فاکتور برگشت از فروش] VALUES (1, 100)",
                 "INSERT INTO [فاکتور برگشت از خرید] VALUES (1, '2024-03-10 00:00:00', 1)",
                 "INSERT INTO [داده های مالی فاکتور برگشت از خرید] VALUES (1, 50)",
-                "INSERT INTO Product (ID, Name, code) VALUES (1, 'پیچ', 10)",
-                "INSERT INTO Factor VALUES (1, '2024-03-10 00:00:00'), (2, '2024-01-05 00:00:00')",
-                "INSERT INTO ProductCounting VALUES (1, 1, 5, 1), (1, 1, 2, 2), (2, 1, 9, 2)",
+                "INSERT INTO Products (id, title, code, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (10, 'پیچ', 'P-10', 10, 12, 9, 11)",
+                // 5 bought and 2 sold in the range, 9 sold before it (FactorKind 1 buy, 2 sale).
+                "INSERT INTO Factors (FactorID, FactorKind, DocDate) VALUES (1, 1, '2024-03-10 00:00:00'), (3, 2, '2024-03-10 00:00:00'), (2, 2, '2024-01-05 00:00:00')",
+                "INSERT INTO FactorItems (FactorID, ProductID, Quantity) VALUES (1, 10, 5), (3, 10, 2), (2, 10, 9)",
                 "INSERT INTO BuyService (ID, Name, ServiceCost, UnitName) VALUES (1, 'نصب', 40, 'ساعت')",
                 "INSERT INTO BuyBill (ID, BillDate) VALUES (1, '2024-03-10 00:00:00'), (2, '2024-01-05 00:00:00')",
                 "INSERT INTO BuyBillService VALUES (1, 1, 3), (2, 1, 7)",
-                "INSERT INTO ProductSubGroup (id, title) VALUES (1, 'ابزار')",
-                "INSERT INTO Products (SubGroupId, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (1, 10, 12, 9, 11)",
                 "INSERT INTO tblLogs VALUES (1, 'پشتیبان دستی', 1, '2024-03-10 09:00:00', 'backup', 1), (2, 'ورود', 2, '2024-03-10 08:00:00', '', 1), (3, 'ورود', 2, '2024-01-05 08:00:00', '', 1)",
             })
                 TestDatabase.Execute(sql);

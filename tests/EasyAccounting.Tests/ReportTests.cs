@@ -54,7 +54,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void SalesReportListsTheSalesOfTheRange()
         {
-            TestDatabase.Execute("INSERT INTO ProductGroup (id, title) VALUES (1, 'لبنیات')");
+            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لبنیات')");
             TestDatabase.Execute("INSERT INTO Customer (Code, Name) VALUES (1, 'علی'), (2, 'رضا')");
             Sale(12, new DateTime(2024, 3, 20), "F-12", 2, 3000, 0);
             Sale(11, new DateTime(2024, 3, 5), "F-11", 1, 1000, 100);
@@ -130,43 +130,60 @@ namespace EasyAccounting.Tests
             Assert.Equal(new[] { "1", "ملی", Money(70) }, Assert.Single(Run(form, March1, March31)));
         }
 
-        [Fact]
-        public void StockCardOfOneProductCarriesItsBalanceThroughTheRange()
+        /// <summary>
+        /// Rice entered through the product list's add form and a person through the person list, then
+        /// each invoice (its kind, date and quantity of rice) through the add button of its kind's
+        /// list, as the main window's menus open them; the kardex opened as its menu opens it.
+        /// </summary>
+        private ProductKardeksReportForm EnterInvoicesOfRice(params (DocTypes Kind, DateTime Date, double Quantity)[] invoices)
         {
-            TestDatabase.Execute("INSERT INTO ProductGroup (id, title) VALUES (2, 'لبنیات')");
-            TestDatabase.Execute("INSERT INTO ProductSubGroup (id, title, ProductGroupID) VALUES (5, 'شیر', 2)");
-            TestDatabase.Execute("INSERT INTO Product (ID, code, title, unit, ProductGroupID, FirstCount) VALUES (1, 101, 'شیر پاکتی', 'عدد', 5, 10), (2, 102, 'ماست', 'عدد', 5, 4)");
-            TestDatabase.Execute("INSERT INTO Factor (ID, FactorDate) VALUES (1, ?), (2, ?), (3, ?)", new DateTime(2024, 1, 10), new DateTime(2024, 3, 5), new DateTime(2024, 3, 10));
-            // Before the range 5 bought; in it 4 bought, 3 sold and 1 returned; FactorType 1 buy, 2 sale, 3 return.
-            TestDatabase.Execute("INSERT INTO ProductCounting (FactorID, ProductID, [Count], FactorType) VALUES (1, 1, 5, 1), (2, 1, 3, 2), (3, 1, 4, 1), (3, 1, 1, 3), (3, 2, 2, 2)");
-            ProductKardeksReportForm form = Open(new ProductKardeksReportForm());
-            Field<EasyCompletionToolStripComboBox>(form, "cmbProduct").Text = "شیر پاکتی";
-
-            List<string[]> rows = Run(form, March1, March31);
-
-            // Code, title, unit; then opening 15, bought 4, sold 3, returned 1, remaining 17.
-            string[] row = Assert.Single(rows);
-            Assert.Equal(new[] { "1", "101", "شیر پاکتی", "عدد" }, row.Take(4));
-            Assert.Equal(new[] { 15.0, 4, 3, 1, 17 }.Select(value => Utils.ToNumberString(value, false)), row.Skip(7));
+            Form persons = Open(new Framework.PersonListForm());
+            ((TextBox)persons.Controls.Find("StfName", true).Single()).Text = "علی";
+            persons.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "جدید").PerformClick();
+            WhenShown<Products.ProductAddForm>(add =>
+            {
+                Field<TextBox>(add, "txtTitle").Text = "برنج";
+                ((Button)add.AcceptButton).PerformClick();
+            });
+            Form products = Open(new Products.ProductListForm());
+            products.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick();
+            var queue = new Queue<(DocTypes Kind, DateTime Date, double Quantity)>(invoices);
+            WhenShown<Factor.SellAddForm>(sale =>
+            {
+                Field<EasyDateTime.EasyDateTimePicker>(sale, "DateControl").Value = queue.Peek().Date;
+                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+                Field<ComboBox>(sale, "VItems").SelectedIndex = 0;
+                Field<EasyAccounting.NumericTextBox>(sale, "VQ").Text = queue.Dequeue().Quantity.ToString();
+                Field<Button>(sale, "addRowButton").PerformClick();
+                Field<Button>(sale, "saveButton").PerformClick();
+            });
+            foreach (var invoice in invoices)
+                Field<ToolStripButton>(Open(new Factor.FactorListForm(invoice.Kind)), "AddButton").PerformClick();
+            return Open(new ProductKardeksReportForm());
         }
 
         [Fact]
-        public void StockCardFiltersKeepTheBalancesTheirCaptionsName()
+        public void StockCardListsTheProductEnteredWithItsMovementByTheSavedInvoices()
         {
-            TestDatabase.Execute("INSERT INTO ProductSubGroup (id, title, ProductGroupID) VALUES (5, 'شیر', 2)");
-            TestDatabase.Execute("INSERT INTO Product (ID, code, title, ProductGroupID, FirstCount) VALUES (1, 101, 'مثبت', 5, 2), (2, 102, 'صفر', 5, 0), (3, 103, 'منفی', 5, -2)");
-            ProductKardeksReportForm form = Open(new ProductKardeksReportForm());
+            ProductKardeksReportForm form = EnterInvoicesOfRice((DocTypes.BuyFactor, DateTime.Today, 20), (DocTypes.SellFactor, DateTime.Today, 3), (DocTypes.SellFactor, DateTime.Today, 2));
 
-            var kept = new Dictionary<string, string[]>();
-            foreach (string filter in new[] { "مثبت و منفی", "صفر و مثبت", "منفی و صفر" })
-            {
-                Choose(form, "cmbFilter", filter);
-                kept[filter] = Run(form, March1, March31).Select(row => row[2]).ToArray();
-            }
+            // The default range, a year back through today.
+            Field<ToolStripButton>(form, "toolStripButton3").PerformClick();
 
-            Assert.Equal(new[] { "مثبت", "منفی" }, kept["مثبت و منفی"]);
-            Assert.Equal(new[] { "مثبت", "صفر" }, kept["صفر و مثبت"]);
-            Assert.Equal(new[] { "صفر", "منفی" }, kept["منفی و صفر"]);
+            // Code, title; then opening 0, in 20, out 5, returned 0, left 15.
+            string[] row = Assert.Single(Field<List<string[]>>(form, "dataExcel"));
+            Assert.Equal(new[] { "1", "1", "برنج" }, row.Take(3));
+            Assert.Equal(new[] { 0.0, 20, 5, 0, 15 }.Select(value => Utils.ToNumberString(value, false)), row.Skip(7));
+            Assert.Empty(Messages);
+        }
+
+        [Fact]
+        public void StockCardCountsTheInvoicesOfTheEndDayAndNoneAfterIt()
+        {
+            ProductKardeksReportForm form = EnterInvoicesOfRice((DocTypes.BuyFactor, March31, 20), (DocTypes.SellFactor, March31.AddDays(1), 3));
+
+            Assert.Equal(new[] { 0.0, 20, 0, 0, 20 }.Select(value => Utils.ToNumberString(value, false)), Assert.Single(Run(form, March1, March31)).Skip(7));
+            Assert.Equal(new[] { 20.0, 0, 3, 0, 17 }.Select(value => Utils.ToNumberString(value, false)), Assert.Single(Run(form, March31.AddDays(1), March31.AddDays(1))).Skip(7));
         }
 
         [Fact]

@@ -652,9 +652,9 @@ namespace EasyAccounting.Report
                 preBackFactor.Add(factor);
             }
             reader.Close();
-            // The range covers dates from StDate inclusive up to FiDate exclusive. A factor whose
-            // FactorDate equals FiDate.Date falls outside the range. The "before" queries above
-            // use the same StDate bound, so no factor is counted in both the opening and the
+            // The range covers dates from StDate inclusive through FiDate inclusive: the bound is
+            // the day after FiDate, so a factor dated on the end day counts. The "before" queries
+            // above use the same StDate bound, so no factor is counted in both the opening and the
             // in-range totals.
             query = " AND Factor.FactorDate >= @Param1 AND Factor.FactorDate < @Param2";
             if (searchQuery == "")
@@ -664,7 +664,7 @@ namespace EasyAccounting.Report
             str = "SELECT Product.Code, SUM(ProductCounting.[Count]) FROM ((ProductCounting INNER JOIN Factor ON ProductCounting.FactorID=Factor.ID) INNER JOIN Product ON ProductCounting.ProductID=Product.ID) INNER JOIN ProductSubGroup ON Product.ProductGroupID=ProductSubGroup.ID WHERE ProductCounting.FactorType=1 AND" + searchQuery + query + " GROUP BY Product.Code";
             cmd = new OleDbCommand(str, Program.connection);
             cmd.Parameters.AddWithValue("@Param1", StDate.Date);
-            cmd.Parameters.AddWithValue("@Param2", FiDate.Date);
+            cmd.Parameters.AddWithValue("@Param2", FiDate.Date.AddDays(1));
             reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -683,7 +683,7 @@ namespace EasyAccounting.Report
             str = "SELECT Product.Code, SUM(ProductCounting.[Count]) FROM ((ProductCounting INNER JOIN Factor ON ProductCounting.FactorID=Factor.ID) INNER JOIN Product ON ProductCounting.ProductID=Product.ID) INNER JOIN ProductSubGroup ON Product.ProductGroupID=ProductSubGroup.ID WHERE ProductCounting.FactorType=2 AND" + searchQuery + query + " GROUP BY Product.Code";
             cmd = new OleDbCommand(str, Program.connection);
             cmd.Parameters.AddWithValue("@Param1", StDate.Date);
-            cmd.Parameters.AddWithValue("@Param2", FiDate.Date);
+            cmd.Parameters.AddWithValue("@Param2", FiDate.Date.AddDays(1));
             reader = cmd.ExecuteReader();
             while (reader.Read())
             {
@@ -702,7 +702,7 @@ namespace EasyAccounting.Report
             str = "SELECT Product.Code, SUM(ProductCounting.[Count]) FROM ((ProductCounting INNER JOIN Factor ON ProductCounting.FactorID=Factor.ID) INNER JOIN Product ON ProductCounting.ProductID=Product.ID) INNER JOIN ProductSubGroup ON Product.ProductGroupID=ProductSubGroup.ID WHERE ProductCounting.FactorType=3 AND" + searchQuery + query + " GROUP BY Product.Code";
             cmd = new OleDbCommand(str, Program.connection);
             cmd.Parameters.AddWithValue("@Param1", StDate.Date);
-            cmd.Parameters.AddWithValue("@Param2", FiDate.Date);
+            cmd.Parameters.AddWithValue("@Param2", FiDate.Date.AddDays(1));
             reader = cmd.ExecuteReader();
             while (reader.Read())
             {
