@@ -38,11 +38,7 @@ namespace EasyAccounting.Tests
                 "INSERT INTO Dealings (TransferID, Pay, DatePay, FromName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'علی', 60), (2, 2, '2024-01-05 00:00:00', 'علی', 1)",
                 "INSERT INTO SellChecks (PayID, Pay, DatePay, STATUS, Price, Discount, SellerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 40, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
                 "INSERT INTO BuyChecks (PayID, Pay, DatePay, STATUS, Price, Discount, BuyerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 30, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
-                "INSERT INTO Product (ID, Name, code) VALUES (1, 'پیچ', 10)",
-                "INSERT INTO Factor VALUES (1, '2024-03-10 00:00:00'), (2, '2024-01-05 00:00:00')",
-                "INSERT INTO ProductCounting VALUES (1, 1, 5, 1), (1, 1, 2, 2), (2, 1, 9, 2)",
-                "INSERT INTO ProductSubGroup (id, title) VALUES (1, 'ابزار')",
-                "INSERT INTO Products (SubGroupId, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (1, 10, 12, 9, 11)",
+                "INSERT INTO Products (id, title, code, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (10, 'پیچ', 'P-10', 10, 12, 9, 11)",
                 "INSERT INTO tblLogs VALUES (1, 'پشتیبان دستی', 1, '2024-03-10 09:00:00', 'backup', 1), (2, 'ورود', 2, '2024-03-10 08:00:00', '', 1), (3, 'ورود', 2, '2024-01-05 08:00:00', '', 1)",
             })
                 TestDatabase.Execute(sql);
