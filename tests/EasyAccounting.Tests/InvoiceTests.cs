@@ -278,5 +278,19 @@ namespace EasyAccounting.Tests
             sale.Dispose();
             receipt.Dispose();
         }
+
+        [Fact]
+        public void Entry_TheChargesFollowTheFee_AsTheyFollowTheQuantity()
+        {
+            SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 0);
+            sale.Show();
+            Field<ComboBox>(sale, "VItems").SelectedIndex = 0; // book, 800, no discount
+            Field<NumericTextBox>(sale, "VQ").Text = "4";
+            Field<NumericTextBox>(sale, "VBias").Text = "9";
+            Field<NumericTextBox>(sale, "VFee").Text = "1000";
+
+            Assert.Equal("360|4360", Field<NumericTextBox>(sale, "VCharges").Text + "|" + Field<NumericTextBox>(sale, "VRowSubSum").Text);
+            sale.Dispose();
+        }
     }
 }

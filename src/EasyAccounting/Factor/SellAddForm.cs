@@ -371,7 +371,8 @@ namespace EasyAccounting.Factor
         }
 
         /// <summary>
-        /// Recomputes only the row total. A text that fails to parse leaves the last total shown.
+        /// Recomputes the row total, then the discount and charges as a change of quantity does. A
+        /// text that fails to parse leaves the last total shown.
         /// </summary>
         private void VFee_TextChanged(object sender, EventArgs e)
         {
@@ -387,6 +388,7 @@ namespace EasyAccounting.Factor
             catch
             {
             }
+            CalcPrice_TextChanged(sender, e);
         }
 
         /// <summary>
