@@ -172,15 +172,29 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void NewYearEmptiesTheDocumentsAndKeepsTheLists()
+        public void NewYearEmptiesTheDocumentsAndInvoicesAndKeepsTheLists()
         {
             TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی')");
-            TestDatabase.Execute("INSERT INTO tblReceived (DocName, UserID, CustID) VALUES ('دریافت', 1, 1)");
+            TestDatabase.Execute("INSERT INTO Products (id, title, Selected1PriceCash, StockKind, UnitDiscount) VALUES (1, 'قلم', 250, 0, 0)");
+            // A sale with its receipt, entered in the sale list's entry.
+            WhenShown<Financial.RAddForm>(receipt =>
+            {
+                Field<NumericTextBox>(receipt, "priceBox").Text = "250";
+                Field<Button>(receipt, "okButton").PerformClick();
+            });
+            var sale = new Factor.SellAddForm(ValdaLor.Code.DocTypes.SellFactor, 0);
+            sale.Show();
+            Field<ComboBox>(sale, "VCustomer").SelectedIndex = Field<ComboBox>(sale, "VItems").SelectedIndex = 0;
+            Field<Button>(sale, "addRowButton").PerformClick();
+            Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
+            Field<Button>(sale, "saveButton").PerformClick();
+            const string yearRows = "SELECT (SELECT COUNT(*) FROM Factors) + (SELECT COUNT(*) FROM FactorItems) + (SELECT COUNT(*) FROM tblReceived)";
+            Assert.Equal(3L, Convert.ToInt64(TestDatabase.Scalar(yearRows)));
             AnswerYes = true;
             WhenShown<Backup.NewYearForm>(form => form.Controls.OfType<Button>().Single(b => b.Text == "تایید").PerformClick());
             Assert.Equal(DialogResult.OK, new Backup.NewYearForm().ShowDialog());
 
-            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblReceived")));
+            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar(yearRows)));
             Assert.Equal(1L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
             Assert.Equal("admin", TestDatabase.Scalar("SELECT UserName FROM tblUsers"));
         }
