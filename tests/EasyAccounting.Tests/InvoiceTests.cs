@@ -48,6 +48,41 @@ namespace EasyAccounting.Tests
 
         private static string Total(FactorListForm list) => Field<ToolStripStatusLabel>(list, "totalLabel").Text;
 
+        /// <summary>
+        /// Enters an invoice through the list's add button: pens for the customer with a 10% charge,
+        /// and one payment of the kind given (0 cash, 2 cheque) with its tracking number.
+        /// </summary>
+        private void EnterInvoice(FactorListForm list, int pens, double payment, int kind = 0)
+        {
+            WhenShown<RAddForm>(receipt =>
+            {
+                Field<ComboBox>(receipt, "typeBox").SelectedIndex = kind;
+                Field<NumericTextBox>(receipt, "priceBox").Text = payment.ToString();
+                Field<TextBox>(receipt, "peygiriBox").Text = "7788";
+                Field<Button>(receipt, "okButton").PerformClick();
+            });
+            WhenShown<SellAddForm>(sale =>
+            {
+                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+                Field<ComboBox>(sale, "VItems").SelectedIndex = 1; // pen, 250 a piece, 10 off each
+                Field<NumericTextBox>(sale, "VQ").Text = pens.ToString();
+                Field<NumericTextBox>(sale, "VBias").Text = "10"; // charges: 10% of the row less its discount
+                Field<Button>(sale, "addRowButton").PerformClick();
+                Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
+                Field<Button>(sale, "saveButton").PerformClick();
+            });
+            Field<ToolStripButton>(list, "AddButton").PerformClick();
+        }
+
+        /// <summary>The receipts or payments list as MainForm opens it: each row's amount, person and invoice.</summary>
+        private string[] FinanceRows(DocTypes type)
+        {
+            FinancialListForm list = new FinancialListForm(type, 0, "") { MdiParent = Main };
+            list.Show();
+            Call(list, "GetListFromDB");
+            return Field<ListView>(list, "LVData").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + "|" + i.SubItems[7].Text + "|" + i.SubItems[8].Text).ToArray();
+        }
+
         [Fact]
         public void Lists_ShowTheInvoicesOfTheirTypeInTheLastWeek_WithTheirTotal()
         {
@@ -95,33 +130,17 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void Sale_EnteredFromTheListsAddButton_IsSavedWithItsRowTotalsAndReceipt_AndListed()
+        public void Sale_EnteredFromTheListsAddButton_IsSavedWithItsRowTotals_AndListedWithItsReceipt()
         {
             FactorListForm list = OpenList(DocTypes.SellFactor);
-            WhenShown<RAddForm>(receipt =>
-            {
-                Field<NumericTextBox>(receipt, "priceBox").Text = "500";
-                Field<Button>(receipt, "okButton").PerformClick();
-            });
-            WhenShown<SellAddForm>(sale =>
-            {
-                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
-                Field<ComboBox>(sale, "VItems").SelectedIndex = 1; // pen, 250 a piece, 10 off each
-                Field<NumericTextBox>(sale, "VQ").Text = "3";
-                Field<NumericTextBox>(sale, "VBias").Text = "10"; // charges: 10% of 750 - 30
-                Field<Button>(sale, "addRowButton").PerformClick();
-                Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
-                Field<Button>(sale, "saveButton").PerformClick();
-            });
-
-            Field<ToolStripButton>(list, "AddButton").PerformClick();
+            EnterInvoice(list, 3, 500);
 
             Assert.Equal(new[] { 1 }, Listed(list));
             Assert.EndsWith("792 " + CurrencyLabel.Currency, Total(list));
             Assert.Equal("750.0|30.0|72.0|792.0|1|" + (int)DocTypes.SellFactor, TestDatabase.Scalar("SELECT FactorSumPrice || '|' || FactorSumDiscount || '|' || FactorSumTax || '|' || FactorSumAll || '|' || CustID || '|' || FactorKind FROM Factors"));
             Assert.Equal("pen|3.0|250.0|792.0", TestDatabase.Scalar("SELECT ProductName || '|' || Quantity || '|' || Fee || '|' || RowSubSum FROM FactorItems WHERE FactorID = 1"));
             Assert.Equal("500.0|Nima Stores", TestDatabase.Scalar("SELECT FinancePrice || '|' || PersonName FROM djfinance WHERE FactorType = 1 AND FactorID = 1"));
-            Assert.Equal("500.0|pos", TestDatabase.Scalar("SELECT MainRls || '|' || LnkDocName FROM tblReceived"));
+            Assert.Equal(new[] { Utils.ToNumberStringList(500, true) + "|Nima Stores|djFact: 1" }, FinanceRows(DocTypes.Received));
         }
 
         [Fact]
@@ -155,19 +174,21 @@ namespace EasyAccounting.Tests
         [Fact]
         public void List_DeletesTheSelectedInvoiceWithItsRowsAndPayments_WhenConfirmed()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
-            AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900);
-            TestDatabase.Execute("INSERT INTO djfinance (djFinanceID, FinancePrice, FinanceType, FactorType, FactorID) VALUES (1, 800, 'نقدی', 1, 1)");
-            FactorListForm list = OpenList(DocTypes.SellFactor);
+            AddInvoice(1, DocTypes.ReturnFactor, DateTime.Today, 900);
+            FactorListForm list = OpenList(DocTypes.ReturnFactor);
+            EnterInvoice(list, 2, 500);
+            // A sale's return pays the customer back.
+            Assert.Equal(new[] { Utils.ToNumberStringList(500, true) + "|Nima Stores|djFact: 2" }, FinanceRows(DocTypes.Pay));
             AnswerYes = true;
 
-            Field<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 1).Selected = true;
+            Field<ListView>(list, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 2).Selected = true;
             Field<ToolStripButton>(list, "DeleteButton").PerformClick();
 
-            Assert.Equal(new[] { 2 }, Listed(list));
+            Assert.Equal(new[] { 1 }, Listed(list));
             Assert.Equal(1, TestDatabase.Scalar("SELECT COUNT(*) FROM Factors"));
             Assert.Equal(1, TestDatabase.Scalar("SELECT COUNT(*) FROM FactorItems"));
-            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM djfinance"));
+            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM Drsfactfinance"));
+            Assert.Empty(FinanceRows(DocTypes.Pay));
         }
 
         [Fact]
@@ -260,23 +281,26 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void Entry_RefusesASaleWithNoCustomerOrNoRow_AndAReceiptWithNoAmount()
+        public void Entry_RefusesASaleWithNoCustomerOrNoRow_AndAReceiptWithNoAmount_AndStoresNoReceiptOfAnUnsavedSale()
         {
+            WhenShown<RAddForm>(receipt =>
+            {
+                Field<Button>(receipt, "okButton").PerformClick();
+                Field<NumericTextBox>(receipt, "priceBox").Text = "500";
+                Field<Button>(receipt, "okButton").PerformClick();
+            });
             SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 0);
             sale.Show();
             Field<Button>(sale, "saveButton").PerformClick();
             Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
             Field<Button>(sale, "saveButton").PerformClick();
-            RAddForm receipt = new RAddForm(DocTypes.SellFactor);
-            receipt.Show();
-            Field<Button>(receipt, "okButton").PerformClick();
+            Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
+            Assert.Single(Field<ListView>(sale, "VFinanceList").Items);
+            sale.Close();
 
             Assert.Equal(new[] { "مشتری را انتخاب کنید", "هیچ ردیفی در فاکتور نیست", "مبلغ دریافت را وارد کنید" }, Messages);
             Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM Factors"));
-            Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM tblReceived"));
-            Assert.Null(receipt.Receive);
-            sale.Dispose();
-            receipt.Dispose();
+            Assert.Empty(FinanceRows(DocTypes.Received));
         }
 
         [Fact]

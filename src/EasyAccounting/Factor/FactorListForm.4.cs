@@ -111,7 +111,8 @@ namespace EasyAccounting.Factor
         }
 
         /// <summary>
-        /// Deletes the selected invoices with their rows and their payments.
+        /// Deletes the selected invoices with their rows and their payments (with their receipt or
+        /// payment documents).
         /// </summary>
         private void DeleteButton_Click(object sender, EventArgs e)
         {
@@ -121,6 +122,7 @@ namespace EasyAccounting.Factor
             foreach (ListViewItem item in ResultListView.SelectedItems)
             {
                 int factorId = (int)item.Tag;
+                SellAddForm.DeleteFinanceDocs(docType, factorId);
                 OleDbCommand command = new OleDbCommand("DELETE FROM FactorItems WHERE FactorID = ?", DataHelper.MainConnection);
                 command.Parameters.AddWithValue("@FactorID", factorId);
                 command.ExecuteNonQuery();

@@ -128,6 +128,53 @@ namespace EasyAccounting.Factor
         }
 
         /// <summary>
+        /// The documents that keep an invoice type's payments: receipts (tblReceived) for a sale and
+        /// a buy's return, payments (tblPays) for a buy and a sale's return.
+        /// </summary>
+        public static string FinanceTable(DocTypes docType)
+        {
+            return docType == DocTypes.BuyFactor || docType == DocTypes.ReturnFactor ? "tblPays" : "tblReceived";
+        }
+
+        /// <summary>
+        /// Deletes the receipts or payments of a saved invoice: the documents linked to its kind
+        /// (LnkDocName) and its number (LnkDocNum). The connection must be open.
+        /// </summary>
+        public static void DeleteFinanceDocs(DocTypes docType, int factorId)
+        {
+            OleDbCommand command = new OleDbCommand("SELECT FactorNo FROM Factors WHERE FactorID = ?", DataHelper.MainConnection);
+            command.Parameters.AddWithValue("@FactorID", factorId);
+            object number = command.ExecuteScalar();
+            command = new OleDbCommand("DELETE FROM " + FinanceTable(docType) + " WHERE LnkDocName = ? AND LnkDocNum = ?", DataHelper.MainConnection);
+            command.Parameters.AddWithValue("@LnkDocName", FinanceKind(docType));
+            command.Parameters.AddWithValue("@LnkDocNum", number.ToString());
+            command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Stores each payment of the invoice as a receipt or payment (FinanceTable) of its person,
+        /// linked to the invoice's kind and number, as the financial lists show them.
+        /// </summary>
+        private void AddFinanceDocs(CustomerItem customer)
+        {
+            foreach (Finance finance in banking)
+            {
+                OleDbCommand command = new OleDbCommand("INSERT INTO " + FinanceTable(docType) + " (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, CustID, UserID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
+                command.Parameters.AddWithValue("@ID", DataHelper.GetNextIdentity(FinanceTable(docType), "ID"));
+                command.Parameters.AddWithValue("@DocName", Finance.GetFinanceType(finance.FinanceType));
+                command.Parameters.AddWithValue("@CreDate", finance.FinanceDate);
+                command.Parameters.AddWithValue("@MainRls", finance.FinancePrice);
+                command.Parameters.AddWithValue("@LnkDocName", FinanceKind(docType));
+                command.Parameters.AddWithValue("@LnkDocNum", PNum.Text);
+                command.Parameters.AddWithValue("@UpdateUser", finance.FinanceDesc);
+                command.Parameters.AddWithValue("@ContName", customer.Name);
+                command.Parameters.AddWithValue("@CustID", customer.Tag);
+                command.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
         /// One more than the largest invoice number of this kind, or 1 when there is none. The
         /// connection must be open.
         /// </summary>
@@ -267,7 +314,8 @@ namespace EasyAccounting.Factor
         }
 
         /// <summary>
-        /// Saves the invoice with its rows and payments: a new one under the next key, followed by
+        /// Saves the invoice with its rows and payments (and the payments' receipt or payment
+        /// documents, those of the last save replaced): a new one under the next key, followed by
         /// its stock-exit document (GuardarVarios); a saved one in place, its stock-exit document
         /// brought in line (GuardarMM). A customer and at least one row are required.
         /// </summary>
@@ -295,6 +343,7 @@ namespace EasyAccounting.Factor
             }
             else
             {
+                DeleteFinanceDocs(docType, FactorTag);
                 command = new OleDbCommand("UPDATE Factors SET FactorNo = ?, DocDate = ?, CustID = ?, FactorSumPrice = ?, FactorSumDiscount = ?, FactorSumTax = ?, FactorSumAll = ?, UserID = ? WHERE FactorID = ?", DataHelper.MainConnection);
             }
             command.Parameters.AddWithValue("@FactorNo", PNum.Text);
@@ -332,6 +381,7 @@ namespace EasyAccounting.Factor
 
             Finance.FinanceDelete(FinanceKind(docType), FactorTag);
             Finance.FinanceAdd(FinanceKind(docType), FactorTag, banking, customer.Tag, customer.Name);
+            AddFinanceDocs(customer);
 
             if (isNew)
             {

@@ -1,9 +1,7 @@
 using System;
-using System.Data.OleDb;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using DataAccess;
-using EasyAccounting.Factor;
 using EasyDateTime;
 using ValdaLor.Classes;
 using ValdaLor.Code;
@@ -13,14 +11,13 @@ using ValdaLor.Forms;
 namespace EasyAccounting.Financial
 {
     /// <summary>
-    /// A receipt for an invoice of the given type: its kind (cash, card or cheque/transfer), amount,
-    /// date, tracking number and description. OK saves it as a received document (tblReceived,
-    /// linked to the invoice type) and gives it to the invoice as Receive.
+    /// A payment of an invoice: its kind (cash, card or cheque/transfer), amount, date, tracking
+    /// number (a cheque's number) and description. OK gives it to the invoice as Receive, a cheque
+    /// in its CheckList; the invoice's save stores it (SellAddForm).
     /// </summary>
     public class RAddForm : LocalForm
     {
         private static readonly string[] FinanceTypes = { "نقدی", "پاکت", "چک" };
-        private readonly DocTypes docType;
         private ComboBox typeBox;
         private NumericTextBox priceBox;
         private EasyDateTimePicker dateBox;
@@ -35,7 +32,6 @@ namespace EasyAccounting.Financial
         {
             InitializeComponent();
             ControlTools.SetFormFont(this);
-            this.docType = docType;
         }
 
         private void InitializeComponent()
@@ -87,21 +83,10 @@ namespace EasyAccounting.Financial
                 BankID = -1,
                 BankName = ""
             };
-
-            Utils.OpenConnection();
-            int id = DataHelper.GetNextIdentity("tblReceived", "ID");
-            OleDbCommand command = new OleDbCommand("INSERT INTO tblReceived (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, UserID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
-            command.Parameters.AddWithValue("@ID", id);
-            command.Parameters.AddWithValue("@DocName", Finance.GetFinanceType(Receive.FinanceType));
-            command.Parameters.AddWithValue("@CreDate", Receive.FinanceDate);
-            command.Parameters.AddWithValue("@MainRls", Receive.FinancePrice);
-            command.Parameters.AddWithValue("@LnkDocName", SellAddForm.FinanceKind(docType));
-            command.Parameters.AddWithValue("@LnkDocNum", "");
-            command.Parameters.AddWithValue("@UpdateUser", Receive.FinanceDesc);
-            command.Parameters.AddWithValue("@ContName", "");
-            command.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
-            command.ExecuteNonQuery();
-            DataHelper.MainConnection.Close();
+            if (Receive.FinanceType == "چک")
+            {
+                Receive.CheckList = new List<Check> { new Check { CheckNumber = Receive.FinancePeygiri, CheckPrice = Receive.FinancePrice, CheckDate = Receive.FinanceDate, CheckDesc = Receive.FinanceDesc, BankID = -1, BankName = "" } };
+            }
             DialogResult = DialogResult.OK;
             Close();
         }
