@@ -144,6 +144,22 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
+        public void Buy_EnteredFromTheBuyList_ShowsEachValueUnderItsHeading_AndItsChequeIsAPayment()
+        {
+            FactorListForm list = OpenList(DocTypes.BuyFactor);
+            EnterInvoice(list, 4, 1056, 2); // 1000 less 40, 96 charges
+
+            ListView rows = Field<ListView>(list, "ResultListView");
+            string Under(string heading) => rows.Items[0].SubItems[rows.Columns.Cast<ColumnHeader>().Single(c => c.Text == heading).Index].Text;
+            string tax = EasyAccounting.Properties.Resources.NetTax2.Replace(EasyAccounting.Properties.Resources.TaxoonText, Utils.DisplayData.TaxText);
+            Assert.Equal(new[] { "1056", "1000", "96" }, new[] { Under("مبلغ سند"), Under(EasyAccounting.Properties.Resources.RefColumn), Under(tax) });
+            Assert.Equal(new[] { Utils.ToNumberStringList(1056, true) + "|Nima Stores|DrsFact: 1" }, FinanceRows(DocTypes.Pay));
+            Assert.Empty(FinanceRows(DocTypes.Received));
+            // The cheque screens don't list it yet: it is kept where they read cheques.
+            Assert.Equal("7788|1056.0|Nima Stores", TestDatabase.Scalar("SELECT Check_Number || '|' || Check_Price || '|' || Debtor_PersonName FROM easy_accounting_checks"));
+        }
+
+        [Fact]
         public void StockExit_IsWrittenOnlyForStockTrackedProducts_AndStopsAtItsHiddenSql()
         {
             AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);

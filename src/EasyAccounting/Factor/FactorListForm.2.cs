@@ -113,13 +113,13 @@ namespace EasyAccounting.Factor
 
                 }
 
-                // Cells are packed in match order, not by column position, from slot 0. Each
-                // matched column fills the next slot, and a column that matches no case (or hits
-                // continue) uses no slot, so later values shift left.
+                // Each column's cell is written at the column's own position: a column that hits
+                // continue stays empty, and no later value moves under another heading.
                 int cellIndex = 0;
                 string[] cells = new string[ResultListView.Columns.Count];
                 for (int i = 0; i < ResultListView.Columns.Count; i++)
                 {
+                    cellIndex = i;
 
                     string columnTitle = ResultListView.Columns[i].Text;
                     // A column title may carry a suffix in parentheses. Only the text before the
@@ -201,7 +201,7 @@ namespace EasyAccounting.Factor
                                 {
                                     // continue moves to the next column without writing a cell, so
                                     // for these software variants and PreSellFactor the number
-                                    // column takes no slot.
+                                    // column stays empty.
                                     continue;
                                 }
 
@@ -253,6 +253,12 @@ namespace EasyAccounting.Factor
                                 if (columnTitle == taxTitle)
                                 {
                                     cells[cellIndex++] = Utils.ToNumberStringList(double.Parse(reader[fieldName].ToString()), true) + discountShareText;
+                                }
+                                // A caption that the list's type gave its column (the constructor's
+                                // reference and tax captions) shows the field of the column's Tag.
+                                if (columnTitle != taxPercentTitle && columnTitle != taxTitle)
+                                {
+                                    cells[cellIndex++] = reader[fieldName].ToString();
                                 }
                                 break;
                             }
