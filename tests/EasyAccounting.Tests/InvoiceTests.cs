@@ -141,6 +141,11 @@ namespace EasyAccounting.Tests
             Assert.Equal("pen|3.0|250.0|792.0", TestDatabase.Scalar("SELECT ProductName || '|' || Quantity || '|' || Fee || '|' || RowSubSum FROM FactorItems WHERE FactorID = 1"));
             Assert.Equal("500.0|Nima Stores", TestDatabase.Scalar("SELECT FinancePrice || '|' || PersonName FROM djfinance WHERE FactorType = 1 AND FactorID = 1"));
             Assert.Equal(new[] { Utils.ToNumberStringList(500, true) + "|Nima Stores|djFact: 1" }, FinanceRows(DocTypes.Received));
+
+            // Opened and saved again, with one more row and receipt: its receipts are replaced, not repeated.
+            Field<ListView>(list, "ResultListView").Items[0].Selected = true;
+            Field<ToolStripButton>(list, "ViewButton").PerformClick();
+            Assert.Equal(2, FinanceRows(DocTypes.Received).Length);
         }
 
         [Fact]
