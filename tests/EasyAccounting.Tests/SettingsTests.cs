@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DataAccess;
+using EasyAccounting.Setting;
 using EasyAccounting.Tools;
 using ValdaLor.Classes;
 using ValdaLor.Code;
@@ -116,12 +117,22 @@ namespace EasyAccounting.Tests
             patterns.SaveButton.PerformClick();
             Assert.Equal("yyyy0000", Scalar(DataHelper.MainConnection, "SELECT PatternCode FROM tblPatterns WHERE ID=0"));
 
+            // The print layout set in the print settings, as MainForm opens them, stays.
+            WhenShown<PrintSettingForm>(print =>
+            {
+                print.Controls.OfType<NumericUpDown>().First().Value = 3;
+                ((Button)print.AcceptButton).PerformClick();
+            });
+            new PrintSettingForm().ShowDialog();
             FactorSettings factor = Page<FactorSettings>(form);
             CheckedListBox flags = (CheckedListBox)Fields(factor)[0];
             flags.SetItemChecked(flags.Items.IndexOf("FactorNumber"), false);
             flags.SetItemChecked(flags.Items.IndexOf("FactorDate"), true);
             factor.SaveButton.PerformClick();
-            Assert.Equal((1, 2), (Stored().FactorNumber, Stored().FactorDate));
+            Assert.Equal((1, 2, 3), (Stored().FactorNumber, Stored().FactorDate, Stored().FactorA4));
+            // And the print settings saved again keep the invoice page's values.
+            new PrintSettingForm().ShowDialog();
+            Assert.Equal((1, 2, 3), (Stored().FactorNumber, Stored().FactorDate, Stored().FactorA4));
 
             DataHelper.LocalConnection = new OleDbConnection(DataHelper.MainConnection.ConnectionString);
             NetworkSettings network = Page<NetworkSettings>(form);

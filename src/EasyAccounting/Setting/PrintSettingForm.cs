@@ -45,6 +45,8 @@ namespace EasyAccounting.Setting
         private void OkButton_Click(object sender, EventArgs e)
         {
             DisplayInfo d = Utils.DisplayData;
+            // The settings as stored, so that the show values saved by the settings window stay.
+            d.Read();
             d.FactorA4 = (int)boxes[0].Value;
             d.FactorA5 = (int)boxes[1].Value;
             d.FactorRoll = (int)boxes[2].Value;

@@ -56,13 +56,16 @@ namespace ValdaLor.SettingsUC
 
     /// <summary>
     /// Which parts a printed invoice shows: the show values of DisplayInfo named Factor…, 2 shown
-    /// and 1 hidden (Settings row 9).
+    /// and 1 hidden (Settings row 9), less the print layouts, which are numbers of the print
+    /// settings (PrintSettingForm) and not shown here.
     /// </summary>
     public class FactorSettings : SettingsPage
     {
+        private static readonly string[] Layouts = { "FactorA4", "FactorA5", "FactorRoll", "FactorRasmi", "FactorPrint" };
+
         public void Init()
         {
-            FieldInfo[] flags = typeof(DisplayInfo).GetFields().Where(f => f.Name.StartsWith("Factor") && f.FieldType == typeof(int)).ToArray();
+            FieldInfo[] flags = typeof(DisplayInfo).GetFields().Where(f => f.Name.StartsWith("Factor") && f.FieldType == typeof(int) && !Layouts.Contains(f.Name)).ToArray();
             CheckedListBox list = Add("نمایش در فاکتور", new CheckedListBox { Height = 300, CheckOnClick = true });
             foreach (FieldInfo flag in flags)
                 list.Items.Add(flag.Name, (int)flag.GetValue(Utils.DisplayData) == 2);
