@@ -98,13 +98,16 @@ namespace EasyAccounting.Tests
             MainSettingsForm form = Open(0);
             DisplaySettings page = Page<DisplaySettings>(form);
             Fields(page)[0].Text = "تومان";
+            // The rounding of amounts and of values, the two numbers of its row.
+            ((NumericUpDown)Fields(page)[1]).Value = 2;
+            ((NumericUpDown)Fields(page)[2]).Value = -1;
             Assert.Contains("تومان", form.PrintMethod(0));
             page.SaveButton.PerformClick();
             Assert.Equal("تومان", Stored().Currency);
 
-            // Closing the window takes the saved settings into the program.
+            // Closing the window takes the saved settings into the program (Utils.ReadDisplayInfo).
             form.Close();
-            Assert.Equal("تومان", Utils.DisplayData.Currency);
+            Assert.Equal(("تومان", 2, -1), (Utils.DisplayData.Currency, Utils.DisplayData.FormatMoney, Utils.DisplayData.FormatValue));
         }
 
         [Fact]

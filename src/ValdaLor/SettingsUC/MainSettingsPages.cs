@@ -53,12 +53,13 @@ namespace ValdaLor.SettingsUC
         {
             DisplayInfo info = form.Info;
             currency = AddBox("واحد پول", info.Currency);
-            TextBox round = AddBox("گرد کردن مبلغ و مقدار", info.RoundText);
+            NumericUpDown roundMoney = AddNumber("گرد کردن مبلغ", info.FormatMoney);
+            NumericUpDown roundValue = AddNumber("گرد کردن مقدار", info.FormatValue);
             line = AddBox("رنگ خط (R,G,B)", info.Line);
             colors = new[] { AddBox("رنگ عنوان", info.BackColorTitle), AddBox("رنگ سرستون", info.BackColorHeader), AddBox("رنگ ردیف فرد", info.BackColorOdd), AddBox("رنگ ردیف زوج", info.BackColorEven) };
             AddSave(() =>
             {
-                SaveRow(6, round.Text);
+                SaveRow(6, (int)roundMoney.Value + "#" + (int)roundValue.Value);
                 SaveRow(7, currency.Text);
                 SaveRow(8, line.Text.Replace(',', ' ') + " " + string.Join(" ", GetColorsHtml()));
             });
@@ -197,12 +198,12 @@ namespace ValdaLor.SettingsUC
 
         public void Init()
         {
-            TextBox[] boxes = Names.Select((name, i) => AddBox(Captions[i], typeof(DisplayInfo).GetField(name).GetValue(Utils.DisplayData))).ToArray();
+            NumericUpDown[] boxes = Names.Select((name, i) => AddNumber(Captions[i], (int)typeof(DisplayInfo).GetField(name).GetValue(Utils.DisplayData))).ToArray();
             AddSave(() =>
             {
                 DisplayInfo info = ReadStored();
                 for (int i = 0; i < Names.Length; i++)
-                    typeof(DisplayInfo).GetField(Names[i]).SetValue(info, int.Parse(boxes[i].Text));
+                    typeof(DisplayInfo).GetField(Names[i]).SetValue(info, (int)boxes[i].Value);
                 info.Save();
             });
         }

@@ -33,6 +33,12 @@ namespace ValdaLor.SettingsUC
             return Add(caption, new TextBox { Text = value.ToString() });
         }
 
+        /// <summary>A whole number, in the range of the int that DisplayInfo.Read parses it into.</summary>
+        protected NumericUpDown AddNumber(string caption, int value)
+        {
+            return Add(caption, new NumericUpDown { Minimum = int.MinValue, Maximum = int.MaxValue, Value = value });
+        }
+
         protected CheckBox AddCheck(string caption, bool value)
         {
             CheckBox box = new CheckBox { Text = caption, Checked = value, AutoSize = true };
