@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyAccounting.Framework;
 using ValdaLor.Classes;
@@ -202,11 +203,14 @@ namespace EasyAccounting.Tests
         [Fact]
         public void EmptyOrWrongEntriesAreRefused()
         {
-            // A row without its name is not added.
+            // A row without its name is not added: the balloon names the missing field.
             var form = new PersonListForm { MdiParent = Main };
             form.Show();
             Click(form, "جدید");
             Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
+            // The balloon as Mono's ToolTip shows it.
+            ToolTip balloon = Field<ToolTip>(typeof(TableListForm).GetField("validatorExtender1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form), "prvErrorMessage");
+            Assert.Equal("نام را وارد کنید", Field<Control>(balloon, "tooltip_window").Text);
 
             // An empty new password, two that differ, and a wrong current one leave the password.
             AnswerPasswords(new[] { "admin", "", "" }, new[] { "admin", "a", "b" }, new[] { "wrong", "a", "a" });

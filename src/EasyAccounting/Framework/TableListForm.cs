@@ -139,7 +139,7 @@ namespace EasyAccounting.Framework
                 panel.Controls.Add(boxes[i]);
                 panel.Controls.Add(new Label { Text = captions[i] + ":", Location = new Point(220, 11 + i * 28), AutoSize = true });
             }
-            validatorExtender1.SetRequired(boxes[0], true);
+            validatorExtender1.SetRequiredErrorMessage(boxes[0], captions[0] + " را وارد کنید");
             toolStrip1 = new ToolStrip { ImageScalingSize = new Size(48, 48) };
             toolStripButtonAdd = new ToolStripButton("جدید", EasyAccounting.Properties.Resources.folderAdd, toolStripButtonAdd_Click) { TextImageRelation = TextImageRelation.ImageAboveText };
             toolStripButtonEdit = new ToolStripButton("ویرایش", EasyAccounting.Properties.Resources.folderEdit, toolStripButtonEdit_Click) { TextImageRelation = TextImageRelation.ImageAboveText, Enabled = false };
