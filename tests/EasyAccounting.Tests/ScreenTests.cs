@@ -237,7 +237,7 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void ToolsWindowConvertsAreasLengthsAndSpeeds()
+        public void ToolsWindowConvertsAreasLengthsSpeedsWeightsAndTemperatures()
         {
             // The tools window as MainForm opens it after the login.
             var tools = new ValdaLor.Forms.MainToolsForm { MdiParent = Main };
@@ -258,6 +258,10 @@ namespace EasyAccounting.Tests
             Assert.Equal("1", Convert("Å", "nm", "10"));
             Assert.Equal("25", Convert("km/h", "m/s", "90"));
             Assert.Equal("13.4112", Convert("mi/h", "m/s", "30"));
+            Assert.Equal("3.106856", Convert("km", "mi", "5"));
+            Assert.Equal("4.4092452", Convert("kg", "lb", "2"));
+            Assert.Equal("373.15", Convert("C", "K", "100"));
+            Assert.Equal("212", Convert("C", "F", "100"));
         }
     }
 }

@@ -95,15 +95,15 @@ namespace ValdaLor.Classes
         public static double Convert(double value, UnitConverter fromUnit, UnitConverter toUnit)
         {
             //اگر این دو واحد هر دو واحد دما باشند باید به این صورت عمل کنیم
-            if (fromUnit.Group.Name == "دما")
-                return Temperature(value, fromUnit.UnitName, toUnit.UnitName);
+            if (fromUnit.Group.PersianName == "دما")
+                return Temperature(value, fromUnit.UnitSymbol, toUnit.UnitSymbol);
             //در غیر این صورت مقدار باید در ضریب واحد مبدا ضرب و بر ضریب واحد مقصد تقسیم شود
             else
                 return value * fromUnit.Coefficient / toUnit.Coefficient;
         }
         /// <summary>
         /// Temperature cannot use a single multiplying coefficient because the scales have offsets.
-        /// Each switch matches the unit name exactly and is case-sensitive, and any name it does
+        /// Each switch matches the unit symbol exactly and is case-sensitive, and any symbol it does
         /// not list throws ArgumentException.
         /// </summary>
         private static double Temperature(double t, string fromUnit, string toUnit)
@@ -119,10 +119,19 @@ namespace ValdaLor.Classes
                     t2 = t;
                     break;
                 case "C":
-                    t2 = (t - 32) * 5 / 9;
+                    t2 = t + 273.15;
                     break;
                 case "F":
-                    t2 = t - 273.15;
+                    t2 = (t - 32) * 5 / 9 + 273.15;
+                    break;
+                case "Re":
+                    t2 = t * 5 / 4 + 273.15;
+                    break;
+                case "°R":
+                    t2 = t * 5 / 9;
+                    break;
+                case "°N":
+                    t2 = t * 100 / 33 + 273.15;
                     break;
                 default:
                     throw new ArgumentException("Invalid temperature unit: " + fromUnit);
@@ -134,9 +143,15 @@ namespace ValdaLor.Classes
                 case "K":
                     return t2;
                 case "C":
-                    return t2 * 9 / 5 + 32;
+                    return t2 - 273.15;
                 case "F":
-                    return t2 + 273.15;
+                    return (t2 - 273.15) * 9 / 5 + 32;
+                case "Re":
+                    return (t2 - 273.15) * 4 / 5;
+                case "°R":
+                    return t2 * 9 / 5;
+                case "°N":
+                    return (t2 - 273.15) * 33 / 100;
                 default:
                     throw new ArgumentException("Invalid temperature unit: " + toUnit);
             }
@@ -259,15 +274,17 @@ namespace ValdaLor.Classes
                    new UnitConverter(UnitGroup.UnitGroups[0],"inch","اینچ","in",0.0254),
                },
                new List<UnitConverter>(){
+                   // Gram is the base weight unit, and every other weight coefficient is a count
+                   // of grams.
                    new UnitConverter(UnitGroup.UnitGroups[1],"gram","گرم","g",1),
                    new UnitConverter(UnitGroup.UnitGroups[1],"kilogram","کیلوگرم","kg",1000),
                    new UnitConverter(UnitGroup.UnitGroups[1],"milligram","میلی گرم","mg",1e-3),
                    new UnitConverter(UnitGroup.UnitGroups[1],"microgram","میکروگرم","μg",1e-6),
                    new UnitConverter(UnitGroup.UnitGroups[1],"nanogram","نانوگرم","ng",1e-9),
-                   new UnitConverter(UnitGroup.UnitGroups[1],"pound","پوند","lb",0.45359237),
-                   new UnitConverter(UnitGroup.UnitGroups[1],"ounce","اونس","oz",0.02834952),
-                   new UnitConverter(UnitGroup.UnitGroups[1],"stone","سنگ","st",0.004608),
-                   new UnitConverter(UnitGroup.UnitGroups[1],"carat","قیراط","ct",0.0002),
+                   new UnitConverter(UnitGroup.UnitGroups[1],"pound","پوند","lb",453.59237),
+                   new UnitConverter(UnitGroup.UnitGroups[1],"ounce","اونس","oz",28.349523125),
+                   new UnitConverter(UnitGroup.UnitGroups[1],"stone","سنگ","st",6350.29318),
+                   new UnitConverter(UnitGroup.UnitGroups[1],"carat","قیراط","ct",0.2),
                    new UnitConverter(UnitGroup.UnitGroups[1],"technical","فنی","tech.",1e-06),
                },
                new List<UnitConverter>(){
@@ -283,12 +300,12 @@ namespace ValdaLor.Classes
                    new UnitConverter(UnitGroup.UnitGroups[2],"square inch"," اینچ مربع","in²",0.00064516),
                },
                new List<UnitConverter>(){
-                   new UnitConverter(UnitGroup.UnitGroups[3],"kelvin","کلوین","K",1),
-                   new UnitConverter(UnitGroup.UnitGroups[3],"Celsius"," سانتی گراد","C",0.001){},
-                   new UnitConverter(UnitGroup.UnitGroups[3],"Fahrenheit","فارنهایت","F",1e-06){},
-                   new UnitConverter(UnitGroup.UnitGroups[3],"Réaumur","رئومور","Re",0.00378541),
-                   new UnitConverter(UnitGroup.UnitGroups[3],"Rankine","رانکین","°R",1e-06),
-                   new UnitConverter(UnitGroup.UnitGroups[3],"Newton","نیوتن","°N",1e-06),
+                   new UnitConverter(UnitGroup.UnitGroups[7],"kelvin","کلوین","K",1),
+                   new UnitConverter(UnitGroup.UnitGroups[7],"Celsius"," سانتی گراد","C",0.001){},
+                   new UnitConverter(UnitGroup.UnitGroups[7],"Fahrenheit","فارنهایت","F",1e-06){},
+                   new UnitConverter(UnitGroup.UnitGroups[7],"Réaumur","رئومور","Re",0.00378541),
+                   new UnitConverter(UnitGroup.UnitGroups[7],"Rankine","رانکین","°R",1e-06),
+                   new UnitConverter(UnitGroup.UnitGroups[7],"Newton","نیوتن","°N",1e-06),
                },
                new List<UnitConverter>(){
                    new UnitConverter(UnitGroup.UnitGroups[4],"second","ثانیه","s",1),

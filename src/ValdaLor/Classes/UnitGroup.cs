@@ -24,6 +24,7 @@ namespace ValdaLor.Classes
             unitGroups.Add(new UnitGroup("Word", "كلمه"));
             unitGroups.Add(new UnitGroup("Image", "تصوير"));
             unitGroups.Add(new UnitGroup("Time", "زمان"));
+            unitGroups.Add(new UnitGroup("Temperature", "دما"));
             UnitGroups = unitGroups;
         }
 
