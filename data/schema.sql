@@ -23,6 +23,7 @@ CREATE TABLE tblDialogs ([version] CHAR(20) NOT NULL);
 INSERT INTO tblDialogs ([version]) VALUES ('0.0.0.0');
 
 CREATE TABLE tblUserMngr (adrs TEXT, activate BIT);
+-- The backups' times: DataHelper.CreateBackupCopy writes one with each logged backup, CheckLastBackupDate reads the newest.
 CREATE TABLE tblProducts ([time] DATETIME);
 
 -- The licence (src/Licensing/LicenseManager.cs).

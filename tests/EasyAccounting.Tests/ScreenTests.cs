@@ -137,6 +137,17 @@ namespace EasyAccounting.Tests
             string copy = Messages.Single().Split('\n').Last();
             Assert.True(File.Exists(copy));
 
+            // The next start no longer warns that no backup was made; a week on, it reminds again.
+            var reminders = new List<Form>();
+            WhenShown<Backup.CheckBackupForm>(form => { reminders.Add(form); form.Close(); });
+            using (MainForm next = new MainForm())
+                next.Show();
+            TestDatabase.Execute("UPDATE tblProducts SET [time] = ?", DateTime.Now.AddDays(-8));
+            using (MainForm next = new MainForm())
+                next.Show();
+            Assert.Single(Messages);
+            Assert.Single(reminders);
+
             TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پس از پشتیبان')");
             WhenShown<Backup.RestoreForm>(form =>
             {

@@ -71,6 +71,8 @@ namespace EasyAccounting.Tests
             Utils.DisplayData = savedDisplay;
             User.CurrentUser = savedUser;
             Directory.Delete(folder, true);
+            if (Directory.Exists(folder + AppSetup.CompanyName))
+                Directory.Delete(folder + AppSetup.CompanyName, true);
         }
 
         private static OleDbConnection Connect(string file)
@@ -160,8 +162,8 @@ namespace EasyAccounting.Tests
         [Fact]
         public void MainWindow_BehindTheLicence_OpensWithItsMenus_TheUsersNameAndTodaysPersianDate()
         {
-            // An entry made today: no backup reminder.
-            TestDatabase.Execute("INSERT INTO tblProducts ([time]) VALUES (?)", DateTime.Now);
+            // A backup made today (beside the folder, as the program makes it): no backup reminder.
+            DataHelper.CreateBackup(DataHelper.BackupKind.DatabaseBackup);
             using (MainForm main = OpenMainWindow())
             {
                 string[] status = main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
