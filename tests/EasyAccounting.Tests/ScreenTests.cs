@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EasyAccounting.Framework;
 using ValdaLor.Classes;
@@ -136,6 +137,17 @@ namespace EasyAccounting.Tests
             string copy = Messages.Single().Split('\n').Last();
             Assert.True(File.Exists(copy));
 
+            // The next start no longer warns that no backup was made; a week on, it reminds again.
+            var reminders = new List<Form>();
+            WhenShown<Backup.CheckBackupForm>(form => { reminders.Add(form); form.Close(); });
+            using (MainForm next = new MainForm())
+                next.Show();
+            TestDatabase.Execute("UPDATE tblProducts SET [time] = ?", DateTime.Now.AddDays(-8));
+            using (MainForm next = new MainForm())
+                next.Show();
+            Assert.Single(Messages);
+            Assert.Single(reminders);
+
             TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پس از پشتیبان')");
             WhenShown<Backup.RestoreForm>(form =>
             {
@@ -216,11 +228,14 @@ namespace EasyAccounting.Tests
         [Fact]
         public void EmptyOrWrongEntriesAreRefused()
         {
-            // A row without its name is not added.
+            // A row without its name is not added: the balloon names the missing field.
             var form = new PersonListForm { MdiParent = Main };
             form.Show();
             Click(form, "جدید");
             Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
+            // The balloon as Mono's ToolTip shows it.
+            ToolTip balloon = Field<ToolTip>(typeof(TableListForm).GetField("validatorExtender1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form), "prvErrorMessage");
+            Assert.Equal("نام را وارد کنید", Field<Control>(balloon, "tooltip_window").Text);
 
             // An empty new password, two that differ, and a wrong current one leave the password.
             AnswerPasswords(new[] { "admin", "", "" }, new[] { "admin", "a", "b" }, new[] { "wrong", "a", "a" });
@@ -247,7 +262,7 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void ToolsWindowConvertsAreasLengthsAndSpeeds()
+        public void ToolsWindowConvertsAreasLengthsSpeedsWeightsAndTemperatures()
         {
             // The tools window as MainForm opens it after the login.
             var tools = new ValdaLor.Forms.MainToolsForm { MdiParent = Main };
@@ -268,6 +283,10 @@ namespace EasyAccounting.Tests
             Assert.Equal("1", Convert("Å", "nm", "10"));
             Assert.Equal("25", Convert("km/h", "m/s", "90"));
             Assert.Equal("13.4112", Convert("mi/h", "m/s", "30"));
+            Assert.Equal("3.106856", Convert("km", "mi", "5"));
+            Assert.Equal("4.4092452", Convert("kg", "lb", "2"));
+            Assert.Equal("373.15", Convert("C", "K", "100"));
+            Assert.Equal("212", Convert("C", "F", "100"));
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DataAccess;
+using EasyAccounting.Setting;
 using EasyAccounting.Tools;
 using ValdaLor.Classes;
 using ValdaLor.Code;
@@ -97,13 +98,16 @@ namespace EasyAccounting.Tests
             MainSettingsForm form = Open(0);
             DisplaySettings page = Page<DisplaySettings>(form);
             Fields(page)[0].Text = "تومان";
+            // The rounding of amounts and of values, the two numbers of its row.
+            ((NumericUpDown)Fields(page)[1]).Value = 2;
+            ((NumericUpDown)Fields(page)[2]).Value = -1;
             Assert.Contains("تومان", form.PrintMethod(0));
             page.SaveButton.PerformClick();
             Assert.Equal("تومان", Stored().Currency);
 
-            // Closing the window takes the saved settings into the program.
+            // Closing the window takes the saved settings into the program (Utils.ReadDisplayInfo).
             form.Close();
-            Assert.Equal("تومان", Utils.DisplayData.Currency);
+            Assert.Equal(("تومان", 2, -1), (Utils.DisplayData.Currency, Utils.DisplayData.FormatMoney, Utils.DisplayData.FormatValue));
         }
 
         [Fact]
@@ -116,12 +120,22 @@ namespace EasyAccounting.Tests
             patterns.SaveButton.PerformClick();
             Assert.Equal("yyyy0000", Scalar(DataHelper.MainConnection, "SELECT PatternCode FROM tblPatterns WHERE ID=0"));
 
+            // The print layout set in the print settings, as MainForm opens them, stays.
+            WhenShown<PrintSettingForm>(print =>
+            {
+                print.Controls.OfType<NumericUpDown>().First().Value = 3;
+                ((Button)print.AcceptButton).PerformClick();
+            });
+            new PrintSettingForm().ShowDialog();
             FactorSettings factor = Page<FactorSettings>(form);
             CheckedListBox flags = (CheckedListBox)Fields(factor)[0];
             flags.SetItemChecked(flags.Items.IndexOf("FactorNumber"), false);
             flags.SetItemChecked(flags.Items.IndexOf("FactorDate"), true);
             factor.SaveButton.PerformClick();
-            Assert.Equal((1, 2), (Stored().FactorNumber, Stored().FactorDate));
+            Assert.Equal((1, 2, 3), (Stored().FactorNumber, Stored().FactorDate, Stored().FactorA4));
+            // And the print settings saved again keep the invoice page's values.
+            new PrintSettingForm().ShowDialog();
+            Assert.Equal((1, 2, 3), (Stored().FactorNumber, Stored().FactorDate, Stored().FactorA4));
 
             DataHelper.LocalConnection = new OleDbConnection(DataHelper.MainConnection.ConnectionString);
             NetworkSettings network = Page<NetworkSettings>(form);
