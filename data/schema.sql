@@ -328,3 +328,10 @@ CREATE VIEW Factor AS SELECT FactorID AS ID, DocDate AS FactorDate FROM Factors;
 -- out (SellFactor, and BackFactor, a purchase given back), 3 returned in (ReturnFactor, a sale brought back).
 DROP TABLE ProductCounting;
 CREATE VIEW ProductCounting AS SELECT FactorItems.FactorID AS FactorID, FactorItems.ProductID AS ProductID, FactorItems.Quantity AS [Count], CASE Factors.FactorKind WHEN 1 THEN 1 WHEN 5 THEN 3 ELSE 2 END AS FactorType FROM FactorItems INNER JOIN Factors ON FactorItems.FactorID = Factors.FactorID WHERE Factors.FactorKind IN (1, 2, 4, 5);
+
+-- Cheques: one store, easy_accounting_checks (src/ValdaLor/Classes/Check.cs), received on its credit
+-- side, paid on its debit side; FinancialPrintForm reads them as SellChecks and BuyChecks.
+DROP TABLE SellChecks;
+CREATE VIEW SellChecks AS SELECT Check_ID AS PayID, Check_Number AS Pay, Check_IssueDate AS DatePay, Check_Status AS STATUS, Check_Price AS Price, 0 AS Discount, User_ID AS UserID, Creditor_PersonID AS SellerID FROM easy_accounting_checks WHERE Financial_CreditorFinanceID IS NOT NULL;
+DROP TABLE BuyChecks;
+CREATE VIEW BuyChecks AS SELECT Check_ID AS PayID, Check_Number AS Pay, Check_IssueDate AS DatePay, Check_Status AS STATUS, Check_Price AS Price, 0 AS Discount, User_ID AS UserID, Debtor_PersonID AS BuyerID FROM easy_accounting_checks WHERE Financial_DebtorFinanceID IS NOT NULL;

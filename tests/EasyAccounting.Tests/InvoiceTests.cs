@@ -160,8 +160,11 @@ namespace EasyAccounting.Tests
             Assert.Equal(new[] { "1056", "1000", "96" }, new[] { Under("مبلغ سند"), Under(EasyAccounting.Properties.Resources.RefColumn), Under(tax) });
             Assert.Equal(new[] { Utils.ToNumberStringList(1056, true) + "|Nima Stores|DrsFact: 1" }, FinanceRows(DocTypes.Pay));
             Assert.Empty(FinanceRows(DocTypes.Received));
-            // The cheque screens don't list it yet: it is kept where they read cheques.
-            Assert.Equal("7788|1056.0|Nima Stores", TestDatabase.Scalar("SELECT Check_Number || '|' || Check_Price || '|' || Debtor_PersonName FROM easy_accounting_checks"));
+            // Its cheque is among the paid ones, as the main window opens them.
+            EasyAccounting.Evidence.BuyCheckListForm cheques = new EasyAccounting.Evidence.BuyCheckListForm(0, "") { MdiParent = Main };
+            cheques.Show();
+            ListViewItem cheque = Assert.Single(Field<ListView>(cheques, "lvChecks").Items.Cast<ListViewItem>());
+            Assert.Equal("7788|Nima Stores|" + Utils.ToNumberStringList(1056, true), cheque.Text + "|" + cheque.SubItems[1].Text + "|" + cheque.SubItems[3].Text);
         }
 
         [Fact]

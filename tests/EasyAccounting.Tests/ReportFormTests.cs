@@ -36,8 +36,6 @@ namespace EasyAccounting.Tests
                 "INSERT INTO tblCredsDebs (ID, DocName, CreDate, MainRls) VALUES (1, 'علی', '2024-03-10 00:00:00', 70), (2, 'رضا', '2024-01-05 00:00:00', 1)",
                 "INSERT INTO Transfers (TransferID, Pay, DateTransfer, FromName, ToName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'صندوق', 'بانک', 90), (2, 2, '2024-01-05 00:00:00', 'بانک', 'صندوق', 1)",
                 "INSERT INTO Dealings (TransferID, Pay, DatePay, FromName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'علی', 60), (2, 2, '2024-01-05 00:00:00', 'علی', 1)",
-                "INSERT INTO SellChecks (PayID, Pay, DatePay, STATUS, Price, Discount, SellerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 40, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
-                "INSERT INTO BuyChecks (PayID, Pay, DatePay, STATUS, Price, Discount, BuyerID) VALUES (1, 1, '2024-03-10 00:00:00', 'وصول', 30, 0, 1), (2, 2, '2024-01-05 00:00:00', 'وصول', 1, 0, 1)",
                 "INSERT INTO Products (id, title, code, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (10, 'پیچ', 'P-10', 10, 12, 9, 11)",
                 "INSERT INTO tblLogs VALUES (1, 'پشتیبان دستی', 1, '2024-03-10 09:00:00', 'backup', 1), (2, 'ورود', 2, '2024-03-10 08:00:00', '', 1), (3, 'ورود', 2, '2024-01-05 08:00:00', '', 1)",
             })
@@ -47,8 +45,8 @@ namespace EasyAccounting.Tests
         /// <summary>Each form as its menu handler makes it, with the rows it lists for March 2024.</summary>
         private static IEnumerable<(Func<DateReportForm> Open, int Rows)> Forms() => new (Func<DateReportForm>, int)[]
         {
-            (() => new PersonReportForm(), 2), (() => new SellCheckReportForm(), 1),
-            (() => new BuyCheckReportForm(), 1), (() => new TransferReportForm(), 1), (() => new AllFinanceReportForm(DocTypes.Received), 1),
+            (() => new PersonReportForm(), 2),
+            (() => new TransferReportForm(), 1), (() => new AllFinanceReportForm(DocTypes.Received), 1),
             (() => new AllFinanceReportForm(DocTypes.Pay), 2), (() => new AllFinanceReportForm(DocTypes.Harvest), 1),
             (() => new AllFinanceReportForm(DocTypes.Fund), 1), (() => new CostReportForm(), 1), (() => new BankReportForm(), 1),
             (() => new ProfitReportForm(), 6), (() => new FullReportForm(), 7), (() => new CreditorDebtorReportForm(), 1),

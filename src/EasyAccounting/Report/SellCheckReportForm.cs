@@ -2,18 +2,18 @@ using System;
 
 namespace EasyAccounting.Report
 {
-    /// <summary>The sale cheques of a date range, with their traders, from the cheques that the financial print reads.</summary>
+    /// <summary>The received cheques of a date range (the credit side of the cheques that ValdaLor.Classes.Check keeps), by their date.</summary>
     public class SellCheckReportForm : DateReportForm
     {
         public SellCheckReportForm()
-            : base("گزارش چک های فروش", "شماره", "تاریخ", "نام", "وضعیت", "تخفیف", "مبلغ")
+            : base("گزارش چک دریافتی", "شماره", "تاریخ", "نام", "بانک", "وضعیت", "مبلغ")
         {
         }
 
         protected override void FillRows(DateTime? from, DateTime? to)
         {
-            ReadRows("SELECT SellChecks.*, Traders.TraderName FROM SellChecks LEFT JOIN Traders ON SellChecks.SellerID = Traders.TraderID ORDER BY SellChecks.DatePay", "SellChecks.DatePay", from, to,
-                r => AddRow(Amount(r["Price"]), r["Pay"].ToString(), Date(r["DatePay"]), r["TraderName"].ToString(), r["STATUS"].ToString(), Money(r["Discount"]), Money(r["Price"])));
+            ReadRows("SELECT * FROM easy_accounting_checks WHERE Financial_CreditorFinanceID IS NOT NULL ORDER BY Check_IssueDate", "Check_IssueDate", from, to,
+                r => AddRow(Amount(r["Check_Price"]), r["Check_Number"].ToString(), Date(r["Check_IssueDate"]), r["Creditor_PersonName"].ToString(), r["Check_BankName"].ToString(), r["Check_Status"].ToString(), Money(r["Check_Price"])));
         }
     }
 }

@@ -385,8 +385,10 @@ namespace ValdaLor.Classes
 
         /// <summary>
         /// Maps a record type name to its side: cash receipts, account top-ups, credit sales and
-        /// expenses are credit; instalment receipts, cash sales and withdrawals are debit. Any
-        /// other name returns an empty string, which every caller here treats as the debit side.
+        /// expenses are credit; instalment receipts, cash sales and withdrawals are debit. Of the
+        /// invoice kinds that Finance names, the cheques received (a sale's, a buy's return's) are
+        /// credit. Any other name returns an empty string, which every caller here treats as the
+        /// debit side.
         /// </summary>
         public static string GetCheckEvidence(string financeType)
         {
@@ -426,13 +428,20 @@ namespace ValdaLor.Classes
                     {
                         return "بستانکار";
                     }
+
+                case "pos":
+                case "prchBack":
+                    {
+                        return "بستانکار";
+                    }
             }
             return "";
         }
 
         /// <summary>
         /// Numeric code stored in the FinanceType columns. The codes 1 to 9 must stay stable
-        /// because saved cheques are found by them; 8 and 9 are the payment tables of Finance;
+        /// because saved cheques are found by them; 8 and 9 are the invoice kinds of Finance's two
+        /// payment tables (djfinance, Drsfactfinance), whose IDs each table counts;
         /// -1 is returned for an unknown name.
         /// </summary>
         public static int GetFinanceType(string financeType)
@@ -474,12 +483,14 @@ namespace ValdaLor.Classes
                         return 7;
                     }
 
-                case "djfinance":
+                case "pos":
+                case "prchs":
                     {
                         return 8;
                     }
 
-                case "Drsfactfinance":
+                case "posBack":
+                case "prchBack":
                     {
                         return 9;
                     }

@@ -89,7 +89,7 @@ namespace ValdaLor.Classes
             {
                 // The ID column is the table name plus "ID", e.g. "djfinanceID" or
                 // "DrsfactfinanceID".
-                Check.CheckDelete(key, int.Parse(sqlr[key + "ID"].ToString()) );
+                Check.CheckDelete(factorType, int.Parse(sqlr[key + "ID"].ToString()) );
             }
             sqlr.Close();
             
@@ -152,9 +152,10 @@ namespace ValdaLor.Classes
                     // CheckList.
                     if (finance.FinanceType == "چک" && finance.CheckList != null && finance.CheckList.Count > 0)
                     {
-                        // Cheque rows are keyed by the payment table name and this payment's ID.
-                        // The payment row must therefore exist before them.
-                        Check.CheckAdd("djfinance", finance.FinanceID, finance.CheckList, personID, personName, finance.FinanceDate);
+                        // Cheque rows are keyed by the invoice kind (Check keeps a sale's on the
+                        // received side) and this payment's ID. The payment row must therefore
+                        // exist before them.
+                        Check.CheckAdd(factorType, finance.FinanceID, finance.CheckList, personID, personName, finance.FinanceDate);
                     }
 
 
@@ -202,7 +203,7 @@ namespace ValdaLor.Classes
 
                     if (finance.FinanceType == "چک" && finance.CheckList != null && finance.CheckList.Count > 0)
                     {
-                        Check.CheckAdd("Drsfactfinance", finance.FinanceID, finance.CheckList, personID, personName, finance.FinanceDate);
+                        Check.CheckAdd(factorType, finance.FinanceID, finance.CheckList, personID, personName, finance.FinanceDate);
                     }
                 }
 
@@ -240,7 +241,7 @@ namespace ValdaLor.Classes
                     finance.FinanceType = sqlr["FinanceType"].ToString();
                     if (finance.FinanceType == "چک")
                     {
-                        finance.CheckList = Check.CheckFill("djfinance", finance.FinanceID);
+                        finance.CheckList = Check.CheckFill(factorType, finance.FinanceID);
                     }
 
                     lf.Add(finance);
@@ -268,7 +269,7 @@ namespace ValdaLor.Classes
 
                     if (finance.FinanceType == "چک")
                     {
-                        finance.CheckList = Check.CheckFill("Drsfactfinance", finance.FinanceID);
+                        finance.CheckList = Check.CheckFill(factorType, finance.FinanceID);
                     }
                     lf.Add(finance);
                 }
