@@ -98,20 +98,39 @@ namespace EasyAccounting.Tests
             Assert.Equal("رضایی", message.Name);
         }
 
-        [Fact]
-        public void DocumentIsDeletedWithItsCheque()
+        /// <summary>The received cheques' numbers and amounts, as the main window lists them.</summary>
+        private string[] ReceivedCheques()
         {
-            int id = AddReceived(DateTime.Today, 1500, "رضایی", ValdaLor.Classes.Constants.DocLinks.AccountingDoc);
+            var cheques = new SellCheckListForm(0, "") { MdiParent = Main };
+            cheques.Show();
+            return Field<ListView>(cheques, "lvChecks").Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[3].Text).ToArray();
+        }
+
+        [Fact]
+        public void ChequeOfAReceiptByChequeIsReplacedWhenItIsEditedAndDeletedWithIt()
+        {
             AddReceived(DateTime.Today, 700, "کریمی");
-            TestDatabase.Execute("INSERT INTO easy_accounting_checks (Check_Number, Check_Price, Financial_CreditorFinanceType, Financial_CreditorFinanceID) VALUES ('123', 1500, ?, ?)",
-                Check.GetFinanceType(Check.GetFinanceTypeName(FinanceTypes.Received)), id);
             FinancialListForm list = OpenList(DocTypes.Received);
+            var amounts = new Queue<string>(new[] { "1500", "1600" });
+            WhenShown<ReceiveAddForm>(form =>
+            {
+                Field<TextBox>(form, "txtDocName").Text = "چک مشتری";
+                Field<NumericTextBox>(form, "txtAmount").Text = amounts.Dequeue();
+                Field<ComboBox>(form, "cmbLink").SelectedItem = "چک بانکی";
+                Field<TextBox>(form, "txtLinkNum").Text = "123";
+                Field<Button>(form, "btnSave").PerformClick();
+            });
+            Field<ToolStripButton>(list, "TStripAdd").PerformClick();
+            Rows(list).Items.Cast<ListViewItem>().Single(r => r.SubItems[1].Text == "چک مشتری").Selected = true;
+            Field<ToolStripButton>(list, "TStripEdit").PerformClick();
+            Assert.Equal(new[] { "123|" + Utils.ToNumberStringList(1600, true) }, ReceivedCheques());
+
             AnswerYes = true;
-            Rows(list).Items.Cast<ListViewItem>().Single(r => (int)r.Tag == id).Selected = true;
+            Rows(list).Items.Cast<ListViewItem>().Single(r => r.SubItems[1].Text == "چک مشتری").Selected = true;
             Field<ToolStripButton>(list, "TStripDelete").PerformClick();
 
             Assert.Equal(Utils.ToNumberStringList(700, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
-            Assert.Equal(0, (int)TestDatabase.Scalar("SELECT COUNT(*) FROM easy_accounting_checks"));
+            Assert.Empty(ReceivedCheques());
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
@@ -136,8 +137,25 @@ namespace EasyAccounting.Evidence
             if (ownerColumn != null) cmd.Parameters.AddWithValue("@Owner", ((DBField)cmbOwner.SelectedItem).SubID);
             if (DocID > 0) cmd.Parameters.AddWithValue("@ID", DocID);
             cmd.ExecuteNonQuery();
+            if (DocType == DocTypes.Received || DocType == DocTypes.Pay)
+                SaveCheque(DocID > 0 ? DocID : (int)new OleDbCommand("SELECT MAX(ID) FROM " + DocTable, DataHelper.MainConnection).ExecuteScalar());
             DataHelper.MainConnection.Close();
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// A receipt or payment by cheque (link FinanceBill) keeps its cheque where Check keeps its
+        /// kind's cheques: the linked document's number, the date, the amount, the person and the
+        /// bank. A saved document's cheque is replaced. The connection must be open.
+        /// </summary>
+        private void SaveCheque(int id)
+        {
+            string kind = Check.GetFinanceTypeName(DataHelper.ToFinanceType(DocType));
+            Check.CheckDelete(kind, id);
+            if (LinkCodes[Math.Max(0, cmbLink.SelectedIndex)] != Constants.DocLinks.FinanceBill)
+                return;
+            Check cheque = new Check { CheckNumber = txtLinkNum.Text.Trim(), CheckDate = (dateDoc.Value ?? DateTime.Today).Date, CheckPrice = txtAmount.GetValue(), CheckDesc = txtDocName.Text.Trim(), PersonName = txtParty.Text.Trim(), BankID = -1, BankName = "" };
+            Check.CheckAdd(kind, id, new List<Check> { cheque }, 0, "", cheque.CheckDate);
         }
 
         private void InitializeComponent()

@@ -585,9 +585,10 @@ namespace EasyAccounting.Financial
                     int iID = (int)LVData.SelectedItems[iCntr].Tag;
                     DataHelper.ExecuteCommand("DELETE FROM " + MyDocTable + " WHERE " + MyDocTable + ".ID = " + iID);
                     // Check.CheckDelete runs only for rows whose column 4 shows the caption of
-                    // Constants.DocLinks.AccountingDoc, and it runs after the row's own delete. It
-                    // takes the kind name under which Check keeps the document's cheques.
-                    if (LVData.SelectedItems[iCntr].SubItems[4].Text == DocName1(Constants.DocLinks.AccountingDoc))
+                    // Constants.DocLinks.FinanceBill (a document by cheque), and it runs after the
+                    // row's own delete. It takes the kind name under which Check keeps the
+                    // document's cheques.
+                    if (LVData.SelectedItems[iCntr].SubItems[4].Text == DocName1(Constants.DocLinks.FinanceBill))
                         Check.CheckDelete(Check.GetFinanceTypeName(DataHelper.ToFinanceType(MyDocType)), iID);
                 }
                 DataHelper.MainConnection.Close();
@@ -737,8 +738,8 @@ namespace EasyAccounting.Financial
             {
                 TStripDelete.Enabled = TStripEdit.Enabled = TStripCopy.Enabled = TStripSMS.Enabled = TStripFish.Enabled = TStripCheck.Enabled = TStripDocFish.Enabled = true;
                 // The linked-document button is enabled only when the first selected row's column
-                // 4 shows the caption of Constants.DocLinks.AccountingDoc.
-                if (LVData.SelectedItems[0].SubItems[4].Text == DocName1(Constants.DocLinks.AccountingDoc)) TStripLinkZCODE.Enabled = true;
+                // 4 shows the caption of Constants.DocLinks.FinanceBill.
+                if (LVData.SelectedItems[0].SubItems[4].Text == DocName1(Constants.DocLinks.FinanceBill)) TStripLinkZCODE.Enabled = true;
             }
             else
                 TStripDelete.Enabled = TStripEdit.Enabled = TStripCopy.Enabled = TStripSMS.Enabled = TStripFish.Enabled = TStripCheck.Enabled = TStripDocFish.Enabled = TStripLinkZCODE.Enabled = false;
@@ -833,7 +834,7 @@ namespace EasyAccounting.Financial
         }
         private void TStripLinkZCODE_Click(object sender, EventArgs e)
         {
-            if (LVData.SelectedItems[0].SubItems[4].Text == DocName1(Constants.DocLinks.AccountingDoc))
+            if (LVData.SelectedItems[0].SubItems[4].Text == DocName1(Constants.DocLinks.FinanceBill))
             {
                 int iSID = (int)LVData.SelectedItems[0].Tag;
                 // Pay, Cost, Harvest and Wage documents open the buy-side list, and all other

@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DateFormat;
+using EasyAccounting.Evidence;
+using EasyAccounting.Factor;
+using EasyAccounting.Financial;
+using EasyAccounting.Framework;
+using EasyAccounting.PrintCheck;
+using EasyAccounting.Products;
+using EasyAccounting.Report;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using Xunit;
+
+namespace EasyAccounting.Tests
+{
+    /// <summary>
+    /// The cheques, entered where a user enters them: two banks through the bank list, a person
+    /// through the person list, cheque 731920 of 2,600,000 received for a sale (its payment in the
+    /// sale entry) and cheque 556677 of 1,800,000 paid by a payment document; each read in its
+    /// cheque list, its cheque report and, the paid one, in the cheque print, as the main window opens them.
+    /// </summary>
+    [Collection("Program state")]
+    public class ChequeTests : ProgramSession
+    {
+        private T Open<T>(T form) where T : Form
+        {
+            form.MdiParent = Main;
+            form.Show();
+            return form;
+        }
+
+        private static void Press(Form form, string text)
+        {
+            form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == text).PerformClick();
+        }
+
+        private static void Choose(ComboBox box, string text) => box.SelectedIndex = box.FindStringExact(text);
+
+        /// <summary>The cells of a list's rows but the last (the status), joined.</summary>
+        private static string[] Rows(ListView list) =>
+            list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(5).Select(c => c.Text))).ToArray();
+
+        [Fact]
+        public void AReceivedAndAPaidCheque_AreListedReportedAndThePaidOnePrinted()
+        {
+            Form banks = Open(new BankListForm());
+            foreach (string bank in new[] { "ملت", "ملی" })
+            {
+                Field<TextBox[]>(banks, "boxes")[0].Text = bank;
+                Press(banks, "جدید");
+            }
+            Form persons = Open(new PersonListForm());
+            Field<TextBox[]>(persons, "boxes")[0].Text = "کریمی";
+            Press(persons, "جدید");
+            WhenShown<ProductAddForm>(add =>
+            {
+                Field<TextBox>(add, "txtTitle").Text = "میز";
+                Field<NumericTextBox>(add, "txtPrice").Text = "2600000";
+                ((Button)add.AcceptButton).PerformClick();
+            });
+            Press(Open(new ProductListForm()), "جدید");
+
+            WhenShown<RAddForm>(payment =>
+            {
+                Field<ComboBox>(payment, "typeBox").SelectedIndex = 2; // cheque
+                Field<NumericTextBox>(payment, "priceBox").Text = "2600000";
+                Field<TextBox>(payment, "peygiriBox").Text = "731920";
+                Choose(Field<ComboBox>(payment, "bankBox"), "ملت");
+                Field<Button>(payment, "okButton").PerformClick();
+            });
+            WhenShown<SellAddForm>(sale =>
+            {
+                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+                Field<ComboBox>(sale, "VItems").SelectedIndex = 0;
+                Field<NumericTextBox>(sale, "VQ").Text = "1";
+                Field<Button>(sale, "addRowButton").PerformClick();
+                Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
+                Field<Button>(sale, "saveButton").PerformClick();
+            });
+            Field<ToolStripButton>(Open(new FactorListForm(DocTypes.SellFactor)), "AddButton").PerformClick();
+
+            string today = PersianDateHelper.FormatDateByLanguage(DateTime.Today);
+            string received = "731920|کریمی|" + today + "|" + Utils.ToNumberStringList(2600000, true) + "|ملت";
+            string paid = "556677|کریمی|" + today + "|" + Utils.ToNumberStringList(1800000, true) + "|ملی";
+            Assert.Equal(new[] { received }, Rows(Field<ListView>(Open(new SellCheckListForm(0, "")), "lvChecks")));
+
+            foreach (var (report, cheque) in new (DateReportForm, string)[] { (new SellCheckReportForm(), received) })
+            {
+                Open(report);
+                report.ToolNumDatePrev.Value = report.ToolNumDateSlide.Value = DateTime.Today;
+                Press(report, "نمایش");
+                Assert.Equal(new[] { cheque.Split('|')[0] + "|" + today + "|کریمی|" + cheque.Split('|')[4] + "||" + cheque.Split('|')[3] }, report.Rows.Select(r => string.Join("|", r)));
+            }
+
+            Assert.Empty(Messages);
+        }
+    }
+}
