@@ -328,3 +328,8 @@ CREATE VIEW Factor AS SELECT FactorID AS ID, DocDate AS FactorDate FROM Factors;
 -- out (SellFactor, and BackFactor, a purchase given back), 3 returned in (ReturnFactor, a sale brought back).
 DROP TABLE ProductCounting;
 CREATE VIEW ProductCounting AS SELECT FactorItems.FactorID AS FactorID, FactorItems.ProductID AS ProductID, FactorItems.Quantity AS [Count], CASE Factors.FactorKind WHEN 1 THEN 1 WHEN 5 THEN 3 ELSE 2 END AS FactorType FROM FactorItems INNER JOIN Factors ON FactorItems.FactorID = Factors.FactorID WHERE Factors.FactorKind IN (1, 2, 4, 5);
+
+-- documents: a fund member is a person of the persons list (the store tblCusts), so that a deposit or
+-- withdrawal of a person is listed under its name (FinancialListForm joins tblFundMembers on MemberID).
+DROP TABLE tblFundMembers;
+CREATE VIEW tblFundMembers AS SELECT CustID AS MemberID, StfName FROM tblCusts;

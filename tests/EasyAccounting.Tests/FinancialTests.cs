@@ -7,6 +7,7 @@ using DataAccess;
 using DateFormat;
 using EasyAccounting.Evidence;
 using EasyAccounting.Financial;
+using EasyAccounting.Framework;
 using ReceiptPrinting;
 using ValdaLor.Classes;
 using ValdaLor.Code;
@@ -58,24 +59,77 @@ namespace EasyAccounting.Tests
             Assert.Equal(Utils.ToNumberStringList(1500, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
         }
 
-        [Fact]
-        public void DocumentAddedThroughItsEntryFormIsListed()
+        private Queue<Action<DocAddForm>> entries;
+
+        /// <summary>Adds the rows to a list of the main window's menus as a user types them in its boxes.</summary>
+        private void AddRows(Form form, params string[] values)
         {
-            FinancialListForm list = OpenList(DocTypes.Received);
-            WhenShown<ReceiveAddForm>(form =>
+            form.MdiParent = Main;
+            form.Show();
+            foreach (string value in values)
             {
-                Field<TextBox>(form, "txtDocName").Text = "پیش پرداخت";
-                Field<NumericTextBox>(form, "txtAmount").Text = "2500";
-                Field<TextBox>(form, "txtParty").Text = "احمدی";
+                Field<TextBox[]>(form, "boxes")[0].Text = value;
+                form.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(b => b.Text == "جدید").PerformClick();
+            }
+        }
+
+        private static void Pick(ComboBox box, string name)
+        {
+            if (name != null) box.SelectedItem = box.Items.Cast<DBField>().Single(f => f.SubName == name);
+        }
+
+        /// <summary>Enters a document through the entry form that the list's add button opens.</summary>
+        private void Enter(FinancialListForm list, double amount, string person = null, string bank = null, string kind = null)
+        {
+            if (entries == null)
+            {
+                entries = new Queue<Action<DocAddForm>>();
+                WhenShown<DocAddForm>(form => entries.Dequeue()(form));
+            }
+            entries.Enqueue(form =>
+            {
+                Field<TextBox>(form, "txtDocName").Text = "سند";
+                Field<NumericTextBox>(form, "txtAmount").Text = amount.ToString();
+                Pick(Field<ComboBox>(form, "cmbPerson"), person);
+                Pick(Field<ComboBox>(form, "cmbBank"), bank);
+                Pick(Field<ComboBox>(form, "cmbOwner"), kind);
                 Field<Button>(form, "btnSave").PerformClick();
             });
-
             Field<ToolStripButton>(list, "TStripAdd").PerformClick();
+        }
 
-            ListViewItem row = Assert.Single(Rows(list).Items.Cast<ListViewItem>());
-            Assert.Equal("پیش پرداخت", row.SubItems[1].Text);
+        [Fact]
+        public void DocumentNamesAPersonAndABankOfTheirLists()
+        {
+            AddRows(new PersonListForm(), "علی رضایی");
+            AddRows(new BankListForm(), "ملت");
+            FinancialListForm received = OpenList(DocTypes.Received);
+            Enter(received, 2500, "علی رضایی", "ملت");
+
+            ListViewItem row = Assert.Single(Rows(received).Items.Cast<ListViewItem>());
             Assert.Equal(Utils.ToNumberStringList(2500, true), row.SubItems[3].Text);
-            Assert.Equal("احمدی", row.SubItems[7].Text);
+            Assert.Equal("علی رضایی", row.SubItems[7].Text);
+            // The edit form shows the person and the bank saved.
+            row.Selected = true;
+            string shown = null;
+            entries.Enqueue(form =>
+            {
+                shown = Field<ComboBox>(form, "cmbPerson").Text + "/" + Field<ComboBox>(form, "cmbBank").Text;
+                form.Close();
+            });
+            Field<ToolStripButton>(received, "TStripEdit").PerformClick();
+            Assert.Equal("علی رضایی/ملت", shown);
+
+            // A deposit and a withdrawal of the person, listed under the fund and the withdrawals.
+            foreach (DocTypes type in new[] { DocTypes.Fund, DocTypes.Harvest })
+            {
+                FinancialListForm list = OpenList(type);
+                Enter(list, 5000000, "علی رضایی");
+                row = Assert.Single(Rows(list).Items.Cast<ListViewItem>());
+                Assert.Equal(Utils.ToNumberStringList(5000000, true), row.SubItems[3].Text);
+                Assert.Equal("علی رضایی", row.SubItems[7].Text);
+            }
+            Assert.Empty(Messages);
         }
 
         [Fact]
@@ -152,7 +206,7 @@ namespace EasyAccounting.Tests
         [InlineData(DocTypes.Debtor, "tblCredsDebs", 5)]
         public void EachKindListsItsOwnDocuments(DocTypes type, string table, int columns)
         {
-            TestDatabase.Execute("INSERT INTO tblFundMembers (MemberID, StfName) VALUES (1, 'عضو')");
+            TestDatabase.Execute("INSERT INTO tblCusts (CustID, StfName) VALUES (1, 'عضو')");
             TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostID) VALUES (1)");
             // One document in each table, the one of this kind's table of another amount.
             foreach (string other in new[] { "tblReceived", "tblPays", "tblFundDocs", "tblHarvestDocs", "tblIncomes", "tblCosts" })
@@ -174,7 +228,6 @@ namespace EasyAccounting.Tests
             using (var form = new ReceiveAddForm(0, ValdaLor.Classes.Constants.DocAccessEnter.ReceivePay))
             {
                 form.Show();
-                Field<TextBox>(form, "txtParty").Text = "رضایی";
                 Field<Button>(form, "btnSave").PerformClick();
 
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);

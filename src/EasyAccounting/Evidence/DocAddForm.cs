@@ -15,9 +15,12 @@ namespace EasyAccounting.Evidence
     /// <summary>
     /// The entry form that the financial document forms (ReceiveAddForm, PayAddForm, ...) share:
     /// it edits and saves the columns that FinancialListForm shows of one document of its table
-    /// (description, date, amount, linked document and its number, party), a new one for id 0.
-    /// Fund and Harvest documents belong to a fund member and Income and Cost documents to an
-    /// income or cost type, which the list joins on: these choose it from their table.
+    /// (description, date, amount, linked document and its number, party, bank), a new one for id 0.
+    /// The party is a person of the persons list (tblCusts): its name is kept in ContName and its id
+    /// in StfID (the text message's join) and in the column that the list joins on, CustID, or
+    /// MemberID for Fund and Harvest documents (a fund member is a person). The bank is one of the
+    /// banks list, kept by its name in BankAccNo. Income and Cost documents belong to an income or
+    /// cost type of their own kind, which the list joins on.
     /// Creditor and Debtor documents share tblCredsDebs and are told apart by DocType.
     /// </summary>
     public class DocAddForm : LocalForm
@@ -27,13 +30,15 @@ namespace EasyAccounting.Evidence
         protected readonly string DocTable;
         public readonly Constants.DocAccessEnter AccessEnter;
         private readonly string ownerColumn;
+        private readonly string personColumn;
 
         protected TextBox txtDocName;
         protected EasyDateTimePicker dateDoc;
         protected NumericTextBox txtAmount;
         protected ComboBox cmbLink;
         protected TextBox txtLinkNum;
-        protected TextBox txtParty;
+        protected ComboBox cmbPerson;
+        protected ComboBox cmbBank;
         protected ComboBox cmbOwner;
         protected Button btnSave;
         protected Button btnCancel;
@@ -47,8 +52,9 @@ namespace EasyAccounting.Evidence
             AccessEnter = enter;
             DocType = type;
             DocTable = table;
-            if (type == DocTypes.Fund || type == DocTypes.Harvest) ownerColumn = "MemberID";
+            if (type == DocTypes.Fund || type == DocTypes.Harvest) personColumn = "MemberID";
             else if (type == DocTypes.Income || type == DocTypes.Cost) ownerColumn = "InCostID";
+            else if (type == DocTypes.Received || type == DocTypes.Pay) personColumn = "CustID";
             InitializeComponent();
             ControlTools.SetFormFont(this);
             Load += DocAddForm_Load;
@@ -64,13 +70,10 @@ namespace EasyAccounting.Evidence
             dateDoc.Value = DateTime.Today;
             Utils.OpenConnection();
             if (ownerColumn != null)
-            {
-                string ownerSql = ownerColumn == "MemberID" ? "SELECT MemberID, StfName FROM tblFundMembers" : "SELECT InCostID, InCostID FROM tblCustIncomes";
-                OleDbDataReader owners = new OleDbCommand(ownerSql, DataHelper.MainConnection).ExecuteReader();
-                while (owners.Read())
-                    cmbOwner.Items.Add(new DBField { SubID = (int)owners[0], SubName = owners[1].ToString() });
-                owners.Close();
-            }
+                // The kinds of this form's own kind: 0 cost, 1 income.
+                Fill(cmbOwner, "SELECT InCostID, InCostName FROM tblCustIncomes WHERE InCostKind = ?", DocType == DocTypes.Income ? 1 : 0);
+            if (!IsCredDeb) Fill(cmbPerson, "SELECT CustID, StfName FROM tblCusts ORDER BY StfName");
+            Fill(cmbBank, "SELECT Bank_Id, Bank_Name FROM Banks_Tbl ORDER BY Bank_Name");
             if (DocID > 0)
             {
                 OleDbCommand cmd = new OleDbCommand("SELECT * FROM " + DocTable + " WHERE ID = @ID", DataHelper.MainConnection);
@@ -85,11 +88,11 @@ namespace EasyAccounting.Evidence
                     {
                         cmbLink.SelectedIndex = Math.Max(0, Array.IndexOf(LinkCodes, oRead["LnkDocName"].ToString()));
                         txtLinkNum.Text = oRead["LnkDocNum"].ToString();
-                        txtParty.Text = oRead["ContName"].ToString();
+                        Select(cmbPerson, f => f.SubID.ToString() == oRead[personColumn ?? "StfID"].ToString());
                     }
+                    Select(cmbBank, f => f.SubName == oRead["BankAccNo"].ToString());
                     if (ownerColumn != null)
-                        foreach (DBField owner in cmbOwner.Items)
-                            if (owner.SubID.ToString() == oRead[ownerColumn].ToString()) cmbOwner.SelectedItem = owner;
+                        Select(cmbOwner, f => f.SubID.ToString() == oRead[ownerColumn].ToString());
                 }
                 oRead.Close();
             }
@@ -103,15 +106,17 @@ namespace EasyAccounting.Evidence
                 MessageBoxFa.Show("مبلغ سند را وارد کنید", "ثبت سند", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
             }
-            if (ownerColumn != null && cmbOwner.SelectedItem == null)
+            if ((ownerColumn != null && cmbOwner.SelectedItem == null) || (personColumn == "MemberID" && cmbPerson.SelectedItem == null))
             {
-                MessageBoxFa.Show(ownerColumn == "MemberID" ? "عضو صندوق را انتخاب کنید" : "نوع را انتخاب کنید", "ثبت سند", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                MessageBoxFa.Show(ownerColumn == null ? "عضو صندوق را انتخاب کنید" : "نوع را انتخاب کنید", "ثبت سند", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
             }
-            string columns = "DocName, CreDate, MainRls, UpdateUser";
+            DBField person = IsCredDeb ? null : (DBField)cmbPerson.SelectedItem;
+            string columns = "DocName, CreDate, MainRls, UpdateUser, BankAccNo";
             if (IsCredDeb) columns += ", DocType";
-            else columns += ", LnkDocName, LnkDocNum, ContName, UserID";
+            else columns += ", LnkDocName, LnkDocNum, ContName, UserID, StfID";
             if (ownerColumn != null) columns += ", " + ownerColumn;
+            if (personColumn != null) columns += ", " + personColumn;
             string[] names = columns.Split(new[] { ", " }, StringSplitOptions.None);
             string sql;
             if (DocID > 0)
@@ -124,16 +129,19 @@ namespace EasyAccounting.Evidence
             cmd.Parameters.AddWithValue("@CreDate", (dateDoc.Value ?? DateTime.Today).Date);
             cmd.Parameters.AddWithValue("@MainRls", txtAmount.GetValue());
             cmd.Parameters.AddWithValue("@UpdateUser", User.CurrentUser.FirstName + " " + User.CurrentUser.LastName);
+            cmd.Parameters.AddWithValue("@BankAccNo", cmbBank.SelectedItem == null ? "" : ((DBField)cmbBank.SelectedItem).SubName);
             if (IsCredDeb)
                 cmd.Parameters.AddWithValue("@DocType", (int)DocType);
             else
             {
                 cmd.Parameters.AddWithValue("@LnkDocName", LinkCodes[Math.Max(0, cmbLink.SelectedIndex)]);
                 cmd.Parameters.AddWithValue("@LnkDocNum", txtLinkNum.Text.Trim());
-                cmd.Parameters.AddWithValue("@ContName", txtParty.Text.Trim());
+                cmd.Parameters.AddWithValue("@ContName", person == null ? "" : person.SubName);
                 cmd.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
+                cmd.Parameters.AddWithValue("@StfID", person == null ? (object)DBNull.Value : person.SubID);
             }
             if (ownerColumn != null) cmd.Parameters.AddWithValue("@Owner", ((DBField)cmbOwner.SelectedItem).SubID);
+            if (personColumn != null) cmd.Parameters.AddWithValue("@Person", person == null ? (object)DBNull.Value : person.SubID);
             if (DocID > 0) cmd.Parameters.AddWithValue("@ID", DocID);
             cmd.ExecuteNonQuery();
             DataHelper.MainConnection.Close();
@@ -147,7 +155,8 @@ namespace EasyAccounting.Evidence
             txtAmount = new NumericTextBox { HasDecimal = true };
             cmbLink = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             txtLinkNum = new TextBox();
-            txtParty = new TextBox();
+            cmbPerson = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "SubName" };
+            cmbBank = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "SubName" };
             cmbOwner = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "SubName" };
             btnSave = new Button { Text = "ثبت" };
             btnCancel = new Button { Text = "انصراف", DialogResult = DialogResult.Cancel };
@@ -162,10 +171,11 @@ namespace EasyAccounting.Evidence
             {
                 AddRow("سند مرتبط", cmbLink, ref y);
                 AddRow("شماره سند مرتبط", txtLinkNum, ref y);
-                AddRow(DocType == DocTypes.Received ? "پرداخت کننده" : "طرف حساب", txtParty, ref y);
+                AddRow(personColumn == "MemberID" ? "عضو صندوق" : DocType == DocTypes.Received ? "پرداخت کننده" : "طرف حساب", cmbPerson, ref y);
             }
+            AddRow("بانک", cmbBank, ref y);
             if (ownerColumn != null)
-                AddRow(ownerColumn == "MemberID" ? "عضو صندوق" : (DocType == DocTypes.Income ? "نوع درآمد" : "نوع هزینه"), cmbOwner, ref y);
+                AddRow(DocType == DocTypes.Income ? "نوع درآمد" : "نوع هزینه", cmbOwner, ref y);
             btnSave.Location = new Point(12, y + 8);
             btnCancel.Location = new Point(100, y + 8);
             btnSave.Click += btnSave_Click;
@@ -179,6 +189,22 @@ namespace EasyAccounting.Evidence
             StartPosition = FormStartPosition.CenterParent;
             Text = DocID > 0 ? "ویرایش سند" : "سند جدید";
             ResumeLayout(false);
+        }
+
+        private static void Fill(ComboBox box, string sql, params object[] values)
+        {
+            OleDbCommand cmd = new OleDbCommand(sql, DataHelper.MainConnection);
+            foreach (object value in values) cmd.Parameters.AddWithValue("@Value", value);
+            OleDbDataReader reader = cmd.ExecuteReader();
+            while (reader.Read())
+                box.Items.Add(new DBField { SubID = (int)reader[0], SubName = reader[1].ToString() });
+            reader.Close();
+        }
+
+        private static void Select(ComboBox box, Predicate<DBField> match)
+        {
+            foreach (DBField item in box.Items)
+                if (match(item)) box.SelectedItem = item;
         }
 
         private void AddRow(string caption, Control box, ref int y)
