@@ -329,6 +329,11 @@ CREATE VIEW Factor AS SELECT FactorID AS ID, DocDate AS FactorDate FROM Factors;
 DROP TABLE ProductCounting;
 CREATE VIEW ProductCounting AS SELECT FactorItems.FactorID AS FactorID, FactorItems.ProductID AS ProductID, FactorItems.Quantity AS [Count], CASE Factors.FactorKind WHEN 1 THEN 1 WHEN 5 THEN 3 ELSE 2 END AS FactorType FROM FactorItems INNER JOIN Factors ON FactorItems.FactorID = Factors.FactorID WHERE Factors.FactorKind IN (1, 2, 4, 5);
 
+-- documents: a fund member is a person of the persons list (the store tblCusts), so that a deposit or
+-- withdrawal of a person is listed under its name (FinancialListForm joins tblFundMembers on MemberID).
+DROP TABLE tblFundMembers;
+CREATE VIEW tblFundMembers AS SELECT CustID AS MemberID, StfName FROM tblCusts;
+
 -- Cheques: one store, easy_accounting_checks (src/ValdaLor/Classes/Check.cs), received on its credit
 -- side, paid on its debit side; FinancialPrintForm reads them as SellChecks and BuyChecks.
 DROP TABLE SellChecks;

@@ -81,12 +81,24 @@ namespace EasyAccounting.Tests
             });
             Field<ToolStripButton>(Open(new FactorListForm(DocTypes.SellFactor)), "AddButton").PerformClick();
 
+            WhenShown<PayAddForm>(doc =>
+            {
+                Field<TextBox>(doc, "txtDocName").Text = "خرید میز";
+                Field<NumericTextBox>(doc, "txtAmount").Text = "1800000";
+                Choose(Field<ComboBox>(doc, "cmbLink"), "چک بانکی");
+                Field<TextBox>(doc, "txtLinkNum").Text = "556677";
+                Choose(Field<ComboBox>(doc, "cmbPerson"), "کریمی");
+                Choose(Field<ComboBox>(doc, "cmbBank"), "ملی");
+                Field<Button>(doc, "btnSave").PerformClick();
+            });
+            Field<ToolStripButton>(Open(new FinancialListForm(DocTypes.Pay, 0, "")), "TStripAdd").PerformClick();
+
             string today = PersianDateHelper.FormatDateByLanguage(DateTime.Today);
             string received = "731920|کریمی|" + today + "|" + Utils.ToNumberStringList(2600000, true) + "|ملت";
             string paid = "556677|کریمی|" + today + "|" + Utils.ToNumberStringList(1800000, true) + "|ملی";
             Assert.Equal(new[] { received }, Rows(Field<ListView>(Open(new SellCheckListForm(0, "")), "lvChecks")));
-
-            foreach (var (report, cheque) in new (DateReportForm, string)[] { (new SellCheckReportForm(), received) })
+            Assert.Equal(new[] { paid }, Rows(Field<ListView>(Open(new BuyCheckListForm(0, "")), "lvChecks")));
+            foreach (var (report, cheque) in new (DateReportForm, string)[] { (new SellCheckReportForm(), received), (new BuyCheckReportForm(), paid) })
             {
                 Open(report);
                 report.ToolNumDatePrev.Value = report.ToolNumDateSlide.Value = DateTime.Today;
@@ -94,6 +106,17 @@ namespace EasyAccounting.Tests
                 Assert.Equal(new[] { cheque.Split('|')[0] + "|" + today + "|کریمی|" + cheque.Split('|')[4] + "||" + cheque.Split('|')[3] }, report.Rows.Select(r => string.Join("|", r)));
             }
 
+            string page = null;
+            WhenShown<CheckPrintForm>(print =>
+            {
+                ToolStripComboBox choice = Field<ToolStripComboBox>(print, "comboChecks");
+                choice.SelectedIndex = choice.Items.Cast<string>().ToList().FindIndex(c => c.StartsWith("556677"));
+                page = Field<string>(print, "page");
+                print.Close();
+            });
+            new CheckPrintForm(0, DocTypes.BuyCheck).ShowDialog();
+            Assert.Contains(PersianDateHelper.FormatNumberByLanguage("556677"), page);
+            Assert.Contains(PersianDateHelper.FormatNumberByLanguage(Utils.ToNumberString(1800000, true)), page);
             Assert.Empty(Messages);
         }
     }
