@@ -93,30 +93,35 @@ namespace EasyAccounting.Tests
             });
             Field<ToolStripButton>(Open(new FinancialListForm(DocTypes.Pay, 0, "")), "TStripAdd").PerformClick();
 
+            // Each in its list (number, person, date, amount, bank) and in its report (number, date, person, bank, status, amount).
             string today = PersianDateHelper.FormatDateByLanguage(DateTime.Today);
-            string received = "731920|کریمی|" + today + "|" + Utils.ToNumberStringList(2600000, true) + "|ملت";
-            string paid = "556677|کریمی|" + today + "|" + Utils.ToNumberStringList(1800000, true) + "|ملی";
-            Assert.Equal(new[] { received }, Rows(Field<ListView>(Open(new SellCheckListForm(0, "")), "lvChecks")));
-            Assert.Equal(new[] { paid }, Rows(Field<ListView>(Open(new BuyCheckListForm(0, "")), "lvChecks")));
-            foreach (var (report, cheque) in new (DateReportForm, string)[] { (new SellCheckReportForm(), received), (new BuyCheckReportForm(), paid) })
+            string received = Utils.ToNumberStringList(2600000, true), paid = Utils.ToNumberStringList(1800000, true);
+            Assert.Equal(new[] { "731920|کریمی|" + today + "|" + received + "|ملت" }, Rows(Field<ListView>(Open(new SellCheckListForm(0, "")), "lvChecks")));
+            Assert.Equal(new[] { "556677|کریمی|" + today + "|" + paid + "|ملی" }, Rows(Field<ListView>(Open(new BuyCheckListForm(0, "")), "lvChecks")));
+            foreach (var (report, row) in new (DateReportForm, string)[] { (new SellCheckReportForm(), "731920|" + today + "|کریمی|ملت||" + received), (new BuyCheckReportForm(), "556677|" + today + "|کریمی|ملی||" + paid) })
             {
                 Open(report);
                 report.ToolNumDatePrev.Value = report.ToolNumDateSlide.Value = DateTime.Today;
                 Press(report, "نمایش");
-                Assert.Equal(new[] { cheque.Split('|')[0] + "|" + today + "|کریمی|" + cheque.Split('|')[4] + "||" + cheque.Split('|')[3] }, report.Rows.Select(r => string.Join("|", r)));
+                Assert.Equal(new[] { row }, report.Rows.Select(r => string.Join("|", r)));
             }
 
             string page = null;
+            int listed = 0;
             WhenShown<CheckPrintForm>(print =>
             {
                 ToolStripComboBox choice = Field<ToolStripComboBox>(print, "comboChecks");
+                listed = choice.Items.Count;
                 choice.SelectedIndex = choice.Items.Cast<string>().ToList().FindIndex(c => c.StartsWith("556677"));
                 page = Field<string>(print, "page");
                 print.Close();
             });
             new CheckPrintForm(0, DocTypes.BuyCheck).ShowDialog();
+            Assert.Equal(1, listed); // the paid cheque alone
             Assert.Contains(PersianDateHelper.FormatNumberByLanguage("556677"), page);
             Assert.Contains(PersianDateHelper.FormatNumberByLanguage(Utils.ToNumberString(1800000, true)), page);
+            // The amount in words, as NumberToWords joins its groups.
+            Assert.Contains("یک میلیون وهشتصد هزار", page);
             Assert.Empty(Messages);
         }
     }
