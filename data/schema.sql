@@ -333,3 +333,15 @@ CREATE VIEW ProductCounting AS SELECT FactorItems.FactorID AS FactorID, FactorIt
 -- withdrawal of a person is listed under its name (FinancialListForm joins tblFundMembers on MemberID).
 DROP TABLE tblFundMembers;
 CREATE VIEW tblFundMembers AS SELECT CustID AS MemberID, StfName FROM tblCusts;
+
+-- documents-data, reports: the receipt report (src/EasyAccounting/Report/ReceiveReportForm.cs) reads
+-- the receipts that the receipt form saves (tblReceived) and the persons of the person list (tblCusts)
+-- under its own names. A receipt's slip number is its number, its two dates its date, its bank the
+-- row of Banks_Tbl (the bank list) whose name the receipt keeps in BankAccNo, and its type 2
+-- (واگذار) when it came by cheque, else 1 (حاضر): the two types of Receive_Type.
+DROP TABLE Receive_Temp_Tbl;
+CREATE VIEW Receive_Temp_Tbl AS SELECT ID AS Number_Fish, CreDate AS Date_Pass, CustID AS Receiver_Sender_Id, MainRls AS Amount, CASE LnkDocName WHEN 'FinanceBill' THEN 2 ELSE 1 END AS Code_Type, (SELECT Bank_Id FROM Banks_Tbl WHERE Bank_Name = tblReceived.BankAccNo) AS Bank_Id, DocName AS Summary, CreDate AS Date_Doc FROM tblReceived;
+DROP TABLE Receive_Type;
+CREATE VIEW Receive_Type AS SELECT 1 AS Type_Id, 'حاضر' AS Type_Name UNION ALL SELECT 2, 'واگذار';
+DROP TABLE Persons;
+CREATE VIEW Persons AS SELECT CustID AS Code_Master, StfName AS Name_Master FROM tblCusts;

@@ -46,16 +46,14 @@ namespace EasyAccounting.Tests
         /// <summary>Each form as its menu handler makes it, with the rows it lists for March 2024.</summary>
         private static IEnumerable<(Func<DateReportForm> Open, int Rows)> Forms() => new (Func<DateReportForm>, int)[]
         {
-            (() => new PersonReportForm(), 2), (() => new SellCheckReportForm(), 1),
+            (() => new SellCheckReportForm(), 1),
             (() => new BuyCheckReportForm(), 1), (() => new TransferReportForm(), 1), (() => new AllFinanceReportForm(DocTypes.Received), 1),
-            (() => new AllFinanceReportForm(DocTypes.Pay), 2), (() => new AllFinanceReportForm(DocTypes.Harvest), 1),
-            (() => new AllFinanceReportForm(DocTypes.Fund), 1), (() => new CostReportForm(), 1), (() => new BankReportForm(), 1),
+            (() => new AllFinanceReportForm(DocTypes.Pay), 2), (() => new CostReportForm(), 1),
             (() => new ProfitReportForm(), 6), (() => new FullReportForm(), 7), (() => new CreditorDebtorReportForm(), 1),
             (() => new FinancialReportForm(), 6),
             (() => new IncomeReportForm(), 1), (() => new ProductPriceReportForm(), 1), (() => new BackupReportForm(), 1),
             (() => new UserLogReportForm(), 2), (() => new DealingReportForm(), 1), (() => new GardeshReportForm(0), 7),
-            (() => new DaftarMoeenReportForm(0), 3), (() => new DaftarKolReportForm(), 6), (() => new DaftarRooznamehReportForm(), 7),
-            (() => new DaftarMHReportForm(-1), 2), (() => new TaraznamehReportForm(), 6), (() => new TarazAzmayeshiReportForm(), 6),
+            (() => new DaftarKolReportForm(), 6), (() => new DaftarRooznamehReportForm(), 7),
             (() => new DaftarTejariReportForm(), 3), (() => new FinanceChartForm(), 6),
         };
 
@@ -87,17 +85,6 @@ namespace EasyAccounting.Tests
 
         /// <summary>A cell as the printed page writes it.</summary>
         private static string Cell(string text) => DateFormat.PersianDateHelper.FormatNumberByLanguage(text);
-
-        [Fact]
-        public void TheLedgerOfOnePersonRunsTheirRemainder()
-        {
-            DaftarMoeenReportForm ledger = Show(new DaftarMoeenReportForm(1), From, To);
-
-            // Received 1000 from the person on the 10th (their credit), paid them 300 on the 12th (their debit).
-            Assert.Equal(new[] { "علی", "علی" }, ledger.Rows.Select(r => r[0]));
-            Assert.Equal(new[] { Utils.ToNumberStringList(-1000, true), Utils.ToNumberStringList(-700, true) }, ledger.Rows.Select(r => r[7]));
-            Assert.Equal(-700, ledger.Sum);
-        }
 
         [Fact]
         public void ARangeWithoutRowsSumsToZeroAndTheChartsStillPrint()

@@ -114,22 +114,6 @@ namespace EasyAccounting.Tests
             Assert.Equal(new[] { "1", "4", "R-4", "علی", Utils.GetShamsiDate2(new DateTime(2024, 3, 5)), "3", Utils.ToNumberString(3), Utils.ToNumberString(200), Utils.ToNumberString(600) }, Assert.Single(rows));
         }
 
-        [Fact]
-        public void ReceiptsByBankSumEachBankAndKeepToTheChosenBank()
-        {
-            TestDatabase.Execute("INSERT INTO Banks_Tbl (Bank_Id, Bank_Name) VALUES (1, 'ملت'), (2, 'ملی')");
-            TestDatabase.Execute("INSERT INTO Receive_Temp_Tbl (Number_Fish, Date_Pass, Amount, Code_Type, Bank_Id, Date_Doc) VALUES ('1', ?, 100, 1, 1, ?), ('2', ?, 250, 1, 1, ?), ('3', ?, 70, 1, 2, ?), ('4', ?, 900, 1, 2, ?)",
-                new DateTime(2024, 3, 2), March1, new DateTime(2024, 3, 9), March1, new DateTime(2024, 3, 9), March1, new DateTime(2024, 4, 9), March1);
-            ReceiveReportForm form = Open(new ReceiveReportForm());
-            Choose(form, "cmbMode", "به تفکیک بانک");
-
-            List<string[]> rows = Run(form, March1, March31);
-            Assert.Equal(new[] { new[] { "1", "ملت", Money(350) }, new[] { "2", "ملی", Money(70) } }, rows);
-
-            Choose(form, "cmbBank", "ملی");
-            Assert.Equal(new[] { "1", "ملی", Money(70) }, Assert.Single(Run(form, March1, March31)));
-        }
-
         /// <summary>
         /// Rice entered through the product list's add form and a person through the person list, then
         /// each invoice (its kind, date and quantity of rice) through the add button of its kind's

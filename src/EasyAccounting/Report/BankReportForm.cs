@@ -4,13 +4,13 @@ using System.Collections.Generic;
 namespace EasyAccounting.Report
 {
     /// <summary>
-    /// What went into and out of each bank account in a date range: the received and paid documents
-    /// that name the account.
+    /// What went into and out of each bank in a date range: the received and paid documents that
+    /// name the bank (its name, which the entry form keeps in BankAccNo).
     /// </summary>
     public class BankReportForm : DateReportForm
     {
         public BankReportForm()
-            : base("گزارش بانک ها", "شماره حساب", "واریز", "برداشت", "مانده")
+            : base("گزارش بانک ها", "بانک", "واریز", "برداشت", "مانده")
         {
         }
 
