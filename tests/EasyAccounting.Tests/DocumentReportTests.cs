@@ -116,5 +116,18 @@ namespace EasyAccounting.Tests
             Field<ToolStripButton>(form, "toolStripButton3").PerformClick();
             Assert.Equal("مریم احمدی", Assert.Single(Field<List<string[]>>(form, "dataExcel"))[3]);
         }
+
+        [Fact]
+        public void TrialBalancePostsEachDocumentToItsAccountAndToTheCashOrBank()
+        {
+            // Each document once on each side.
+            string[] totals = (string[])Call(Open(new TarazAzmayeshiReportForm()), "Totals");
+            Assert.Equal(new[] { Money(34000000), Money(34000000) }, totals.Skip(1).Take(2));
+
+            // The cash holds the receipt and the deposit less the withdrawal; the remainders sum to nothing.
+            TaraznamehReportForm balance = Open(new TaraznamehReportForm());
+            Assert.Equal(Money(9000000), balance.Rows.Single(r => r[0] == "صندوق")[1]);
+            Assert.Equal(0, balance.Sum);
+        }
     }
 }

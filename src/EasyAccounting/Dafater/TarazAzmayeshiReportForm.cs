@@ -17,13 +17,13 @@ namespace EasyAccounting.Dafater
         protected override void FillRows(DateTime? from, DateTime? to)
         {
             Array.Clear(sums, 0, sums.Length);
-            ReadRows("SELECT Kind, SUM(Debit) AS DebitSum, SUM(Credit) AS CreditSum FROM " + EntriesTable + " GROUP BY Kind", "CreDate", from, to, r =>
+            ReadRows("SELECT Account, SUM(Debit) AS DebitSum, SUM(Credit) AS CreditSum FROM " + PostingsTable + " GROUP BY Account", "CreDate", from, to, r =>
             {
                 double debit = Amount(r["DebitSum"]), credit = Amount(r["CreditSum"]);
                 double[] row = { debit, credit, Math.Max(debit - credit, 0), Math.Max(credit - debit, 0) };
                 for (int i = 0; i < row.Length; i++)
                     sums[i] += row[i];
-                AddRow(debit - credit, r["Kind"].ToString(), Money(row[0]), Money(row[1]), Money(row[2]), Money(row[3]));
+                AddRow(debit - credit, r["Account"].ToString(), Money(row[0]), Money(row[1]), Money(row[2]), Money(row[3]));
             });
         }
 

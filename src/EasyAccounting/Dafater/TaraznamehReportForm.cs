@@ -5,7 +5,8 @@ namespace EasyAccounting.Dafater
 {
     /// <summary>
     /// The balance at the end date: each account's remainder from the first document to that date
-    /// (the start date is not used), so the sum is the money in hand on that day.
+    /// (the start date is not used): the cash and the banks hold what the other accounts gave and
+    /// took, so the remainders sum to nothing.
     /// </summary>
     public class TaraznamehReportForm : DateReportForm
     {
@@ -16,10 +17,10 @@ namespace EasyAccounting.Dafater
 
         protected override void FillRows(DateTime? from, DateTime? to)
         {
-            ReadRows("SELECT Kind, SUM(Debit) AS DebitSum, SUM(Credit) AS CreditSum FROM " + EntriesTable + " GROUP BY Kind", "CreDate", null, to, r =>
+            ReadRows("SELECT Account, SUM(Debit) AS DebitSum, SUM(Credit) AS CreditSum FROM " + PostingsTable + " GROUP BY Account", "CreDate", null, to, r =>
             {
                 double remain = Amount(r["DebitSum"]) - Amount(r["CreditSum"]);
-                AddRow(remain, r["Kind"].ToString(), Money(remain));
+                AddRow(remain, r["Account"].ToString(), Money(remain));
             });
         }
     }

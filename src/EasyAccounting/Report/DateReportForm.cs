@@ -21,15 +21,33 @@ namespace EasyAccounting.Report
     /// </summary>
     public abstract class DateReportForm : LocalForm
     {
-        /// <summary>The financial documents as entries of the cash book: money in is Debit, money out Credit; CustID is 0 where no person is named.</summary>
+        /// <summary>
+        /// The financial documents as entries of the cash book: money in is Debit, money out Credit; CustID is 0 where no person is named.
+        /// Account is the document's own account: its person, else its income or cost kind, else its kind of document (the fund's
+        /// deposits and withdrawals the fund). Through is the cash or bank that the money moved through: the bank that the
+        /// document names, a bank when it is linked to a bank account, else the cash.
+        /// </summary>
         protected const string EntriesTable = "("
-            + "SELECT CreDate, 'دریافت' AS Kind, ID, DocName, CustID, MainRls AS Debit, 0 AS Credit FROM tblReceived"
-            + " UNION ALL SELECT CreDate, 'پرداخت', ID, DocName, CustID, 0, MainRls FROM tblPays"
-            + " UNION ALL SELECT CreDate, 'درآمد', ID, DocName, 0, MainRls, 0 FROM tblIncomes"
-            + " UNION ALL SELECT CreDate, 'هزینه', ID, DocName, 0, 0, MainRls FROM tblCosts"
-            + " UNION ALL SELECT CreDate, 'صندوق قرض الحسنه', ID, DocName, 0, MainRls, 0 FROM tblFundDocs"
-            + " UNION ALL SELECT CreDate, 'برداشت صندوق', ID, DocName, 0, 0, MainRls FROM tblHarvestDocs"
-            + " UNION ALL SELECT CreDate, 'حقوق و دستمزد', ID, DocName, 0, 0, MainRls FROM tblWages) AS Entries";
+            + "SELECT CreDate, 'دریافت' AS Kind, ID, DocName, CustID, MainRls AS Debit, 0 AS Credit, " + PersonAccount + "tblReceived.CustID), 'دریافت') AS Account, " + Through + " AS Through FROM tblReceived"
+            + " UNION ALL SELECT CreDate, 'پرداخت', ID, DocName, CustID, 0, MainRls, " + PersonAccount + "tblPays.CustID), 'پرداخت'), " + Through + " FROM tblPays"
+            + " UNION ALL SELECT CreDate, 'درآمد', ID, DocName, 0, MainRls, 0, " + KindAccount + "tblIncomes.InCostID), 'درآمد'), " + Through + " FROM tblIncomes"
+            + " UNION ALL SELECT CreDate, 'هزینه', ID, DocName, 0, 0, MainRls, " + KindAccount + "tblCosts.InCostID), 'هزینه'), " + Through + " FROM tblCosts"
+            + " UNION ALL SELECT CreDate, 'صندوق قرض الحسنه', ID, DocName, 0, MainRls, 0, 'صندوق قرض الحسنه', " + Through + " FROM tblFundDocs"
+            + " UNION ALL SELECT CreDate, 'برداشت صندوق', ID, DocName, 0, 0, MainRls, 'صندوق قرض الحسنه', " + Through + " FROM tblHarvestDocs"
+            + " UNION ALL SELECT CreDate, 'حقوق و دستمزد', ID, DocName, 0, 0, MainRls, 'حقوق و دستمزد', " + Through + " FROM tblWages) AS Entries";
+
+        // The account of a document that names a person or a kind: its name, looked up by the id that the document's part
+        // closes the lookup with, else the text after it.
+        private const string PersonAccount = "IIF(CustID > 0, (SELECT StfName FROM tblCusts WHERE tblCusts.CustID = ";
+        private const string KindAccount = "IIF(InCostID > 0, (SELECT InCostName FROM tblCustIncomes WHERE tblCustIncomes.InCostID = ";
+        private const string Through = "IIF(BankAccNo <> '', BankAccNo, IIF(LnkDocName = '" + ValdaLor.Classes.Constants.DocLinks.Bankdesk + "', 'بانک', 'صندوق'))";
+
+        /// <summary>
+        /// The entries posted on both sides: each document to its own account and, the other way, to the cash or bank it
+        /// moved through (money received is the cash's debit and the payer's credit), so the debits equal the credits.
+        /// </summary>
+        protected const string PostingsTable = "(SELECT CreDate, Account, Credit AS Debit, Debit AS Credit FROM " + EntriesTable
+            + " UNION ALL SELECT CreDate, Through, Debit, Credit FROM " + EntriesTable + ") AS Postings";
 
         protected const string EntriesQuery = "SELECT * FROM " + EntriesTable;
 
