@@ -98,12 +98,14 @@ namespace EasyAccounting.Tests
             string received = Utils.ToNumberStringList(2600000, true), paid = Utils.ToNumberStringList(1800000, true);
             Assert.Equal(new[] { "731920|کریمی|" + today + "|" + received + "|ملت" }, Rows(Field<ListView>(Open(new SellCheckListForm(0, "")), "lvChecks")));
             Assert.Equal(new[] { "556677|کریمی|" + today + "|" + paid + "|ملی" }, Rows(Field<ListView>(Open(new BuyCheckListForm(0, "")), "lvChecks")));
-            foreach (var (report, row) in new (DateReportForm, string)[] { (new SellCheckReportForm(), "731920|" + today + "|کریمی|ملت||" + received), (new BuyCheckReportForm(), "556677|" + today + "|کریمی|ملی||" + paid) })
+            // The sale's receipt keeps the cheque's bank, as the payment document does: the bank report takes both.
+            foreach (var (report, row) in new (DateReportForm, string)[] { (new SellCheckReportForm(), "731920|" + today + "|کریمی|ملت||" + received), (new BuyCheckReportForm(), "556677|" + today + "|کریمی|ملی||" + paid), (new BankReportForm(), "ملت|" + received) })
             {
                 Open(report);
                 report.ToolNumDatePrev.Value = report.ToolNumDateSlide.Value = DateTime.Today;
                 Press(report, "نمایش");
-                Assert.Equal(new[] { row }, report.Rows.Select(r => string.Join("|", r)));
+                Assert.Equal(report is BankReportForm ? 2 : 1, report.Rows.Count);
+                Assert.Equal(row, string.Join("|", report.Rows[0].Take(row.Count(c => c == '|') + 1)));
             }
 
             string page = null;

@@ -153,13 +153,13 @@ namespace EasyAccounting.Factor
 
         /// <summary>
         /// Stores each payment of the invoice as a receipt or payment (FinanceTable) of its person,
-        /// linked to the invoice's kind and number, as the financial lists show them.
+        /// linked to the invoice's kind and number, with its bank, as the financial lists show them.
         /// </summary>
         private void AddFinanceDocs(CustomerItem customer)
         {
             foreach (Finance finance in banking)
             {
-                OleDbCommand command = new OleDbCommand("INSERT INTO " + FinanceTable(docType) + " (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, CustID, UserID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
+                OleDbCommand command = new OleDbCommand("INSERT INTO " + FinanceTable(docType) + " (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, CustID, UserID, BankAccNo) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
                 command.Parameters.AddWithValue("@ID", DataHelper.GetNextIdentity(FinanceTable(docType), "ID"));
                 command.Parameters.AddWithValue("@DocName", Finance.GetFinanceType(finance.FinanceType));
                 command.Parameters.AddWithValue("@CreDate", finance.FinanceDate);
@@ -170,6 +170,7 @@ namespace EasyAccounting.Factor
                 command.Parameters.AddWithValue("@ContName", customer.Name);
                 command.Parameters.AddWithValue("@CustID", customer.Tag);
                 command.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
+                command.Parameters.AddWithValue("@BankAccNo", finance.BankName);
                 command.ExecuteNonQuery();
             }
         }
