@@ -271,10 +271,11 @@ CREATE VIEW Pays AS SELECT ID AS PayID, ID AS Pay, LnkDocName AS ModeType, CreDa
 DROP TABLE Receiveds;
 CREATE VIEW Receiveds AS SELECT ID AS ReceivedID, ID AS Pay, LnkDocName AS ModeType, CreDate AS ReceivedDate, ContName AS ReceivedFrom, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS ReceivedTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblReceived;
 -- Costs is also DBHelper's costs, which counts them by bank and type (neither is kept by the list).
+-- The type of a cost or an income is the name of its kind (tblCustIncomes).
 DROP TABLE Costs;
-CREATE VIEW Costs AS SELECT ID AS CostID, CreDate AS CostDate, DocName AS CostType, DocName AS Description, MainRls AS Price, UserID, NULL AS bank, InCostID AS ctid, 0 AS Status, 0 AS ExtraPrice FROM tblCosts;
+CREATE VIEW Costs AS SELECT ID AS CostID, CreDate AS CostDate, (SELECT InCostName FROM tblCustIncomes WHERE tblCustIncomes.InCostID = tblCosts.InCostID) AS CostType, DocName AS Description, MainRls AS Price, UserID, NULL AS bank, InCostID AS ctid, 0 AS Status, 0 AS ExtraPrice FROM tblCosts;
 DROP TABLE Incomes;
-CREATE VIEW Incomes AS SELECT ID AS IncomeID, CreDate AS IncomeDate, DocName AS IncomeType, DocName AS Description, MainRls AS Price, UserID, 0 AS Status, 0 AS ExtraPrice FROM tblIncomes;
+CREATE VIEW Incomes AS SELECT ID AS IncomeID, CreDate AS IncomeDate, (SELECT InCostName FROM tblCustIncomes WHERE tblCustIncomes.InCostID = tblIncomes.InCostID) AS IncomeType, DocName AS Description, MainRls AS Price, UserID, 0 AS Status, 0 AS ExtraPrice FROM tblIncomes;
 DROP TABLE Harvests;
 CREATE VIEW Harvests AS SELECT ID AS HarvestID, ID AS Pay, LnkDocName AS ModeType, CreDate AS HarvestDate, ContName AS BuyerName, DocName AS Description, MainRls AS Price, 0 AS ExtraPrice, UserID, NULL AS BuyerTraderID, CASE LnkDocName WHEN 'FinanceBill' THEN 1 WHEN 'Bankdesk' THEN 2 WHEN 'Cashdesk' THEN 3 ELSE 0 END AS Status, NULL AS CheckDate, ContName AS CheckTo, LnkDocNum AS CheckNumber FROM tblHarvestDocs;
 DROP TABLE Funds;
@@ -333,3 +334,8 @@ CREATE VIEW ProductCounting AS SELECT FactorItems.FactorID AS FactorID, FactorIt
 -- withdrawal of a person is listed under its name (FinancialListForm joins tblFundMembers on MemberID).
 DROP TABLE tblFundMembers;
 CREATE VIEW tblFundMembers AS SELECT CustID AS MemberID, StfName FROM tblCusts;
+-- The phone book (Tools.TellListForm) keeps the persons' mobiles in the store of persons, and
+-- tblStaffs, which the text messages read (a document's by its StfID, the person's id), is that store.
+ALTER TABLE tblCusts ADD COLUMN StfMobile TEXT;
+DROP TABLE tblStaffs;
+CREATE VIEW tblStaffs AS SELECT CustID AS StfID, StfName, StfMobile FROM tblCusts;

@@ -35,7 +35,7 @@ namespace System.Data.OleDb
             return value;
         }
 
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => Run(command => new OleDbDataReader(command.ExecuteReader()));
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => Run(command => new OleDbDataReader(command.ExecuteReader(), command));
 
         // A closed connection refuses the command and too few parameters are an error, as with
         // Access; parameters beyond the placeholders are left out.

@@ -60,15 +60,19 @@ namespace EasyAccounting.Tests
         }
 
         private Queue<Action<DocAddForm>> entries;
+        /// <summary>The kinds that the last entry form offered.</summary>
+        private string[] kinds;
 
-        /// <summary>Adds the rows to a list of the main window's menus as a user types them in its boxes.</summary>
+        /// <summary>Adds the rows to a list of the main window's menus as a user types them in its boxes ('|' between boxes).</summary>
         private void AddRows(Form form, params string[] values)
         {
             form.MdiParent = Main;
             form.Show();
             foreach (string value in values)
             {
-                Field<TextBox[]>(form, "boxes")[0].Text = value;
+                string[] cells = value.Split('|');
+                for (int i = 0; i < cells.Length; i++)
+                    Field<TextBox[]>(form, "boxes")[i].Text = cells[i];
                 form.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(b => b.Text == "جدید").PerformClick();
             }
         }
@@ -92,6 +96,7 @@ namespace EasyAccounting.Tests
                 Field<NumericTextBox>(form, "txtAmount").Text = amount.ToString();
                 Pick(Field<ComboBox>(form, "cmbPerson"), person);
                 Pick(Field<ComboBox>(form, "cmbBank"), bank);
+                kinds = Field<ComboBox>(form, "cmbOwner").Items.Cast<DBField>().Select(f => f.SubName).ToArray();
                 Pick(Field<ComboBox>(form, "cmbOwner"), kind);
                 Field<Button>(form, "btnSave").PerformClick();
             });
@@ -133,23 +138,21 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void TextMessageOfASelectedDocumentIsForItsPersonsMobile()
+        public void TextMessageOfADocumentGoesToItsPersonsMobile()
         {
-            // A person without a mobile number (AppSetup.SmsSections holds no text for receipts, so
-            // a message with a number stops at its missing text): the message has no number, not the
-            // document's account number.
-            int id = AddReceived(DateTime.Today, 1500, "رضایی");
-            TestDatabase.Execute("INSERT INTO tblStaffs (StfID, StfName, StfMobile) VALUES (1, 'رضایی', '')");
-            TestDatabase.Execute("UPDATE tblReceived SET StfID = 1, BankAccNo = '4455' WHERE ID = ?", id);
-            FinancialListForm list = OpenList(DocTypes.Received);
+            // The mobile is kept in the phone book, which lists the persons.
+            AddRows(new Tools.TellListForm(), "علی رضایی|09121234567");
+            AddRows(new BankListForm(), "ملت");
+            FinancialListForm list = OpenList(DocTypes.Pay);
+            Enter(list, 1500, "علی رضایی", "ملت");
             WhenShown<SMSSendingForm>(form => form.Close());
 
             Rows(list).Items[0].Selected = true;
             Field<ToolStripButton>(list, "TStripSMS").PerformClick();
 
             SMSMessage message = Assert.Single(Field<List<SMSMessage>>(list, "smsMessages"));
-            Assert.Equal("", message.Number);
-            Assert.Equal("رضایی", message.Name);
+            Assert.Equal("09121234567", message.Number);
+            Assert.Equal("علی رضایی", message.Name);
         }
 
         [Fact]
@@ -194,6 +197,36 @@ namespace EasyAccounting.Tests
             Assert.Contains(PersianDateHelper.FormatNumberByLanguage(PersianDateHelper.FormatDateByLanguage(date)), html);
             Assert.Contains("رضایی", html);
             Assert.Contains(PersianDateHelper.FormatNumberByLanguage(id.ToString()), html);
+        }
+
+        [Fact]
+        public void CostIsPrintedWithItsKind_AndTheIncomeFormOffersTheIncomeKinds()
+        {
+            AddRows(new CostTypeListForm(), "اجاره دفتر", "قبض برق");
+            AddRows(new IncomeTypeListForm(), "سود سپرده بانکی");
+            FinancialListForm costs = OpenList(DocTypes.Cost);
+            Enter(costs, 350000, kind: "قبض برق");
+            Assert.Equal(new[] { "اجاره دفتر", "قبض برق" }, kinds);
+            Rows(costs).Items[0].Selected = true;
+            List<string> labels = null, values = null;
+            WhenShown<FinancialPrintForm>(form =>
+            {
+                labels = Field<List<string>>(form, "lables");
+                values = Field<List<string>>(form, "values");
+                form.Close();
+            });
+
+            Field<ToolStripButton>(costs, "TStripFish").PerformClick();
+
+            string html = ReceiptBuilder.BuildItemizedReceipt("Financial.Costs", false, labels, values, null, null);
+            Assert.Contains("قبض برق", html);
+            Assert.Contains(PersianDateHelper.FormatNumberByLanguage(Utils.ToNumberString(350000, true)), html);
+            Assert.Contains(PersianDateHelper.FormatNumberByLanguage(PersianDateHelper.FormatDateByLanguage(DateTime.Today)), html);
+            // The connection is closed after the print: the income list opens and saves.
+            FinancialListForm incomes = OpenList(DocTypes.Income);
+            Enter(incomes, 1000, kind: "سود سپرده بانکی");
+            Assert.Equal(new[] { "سود سپرده بانکی" }, kinds);
+            Assert.Single(Rows(incomes).Items);
         }
 
         [Theory]

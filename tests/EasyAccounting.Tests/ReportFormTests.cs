@@ -24,7 +24,7 @@ namespace EasyAccounting.Tests
         {
             foreach (string sql in new[]
             {
-                "INSERT INTO tblCusts VALUES (1, 'علی'), (2, 'رضا')",
+                "INSERT INTO tblCusts (CustID, StfName) VALUES (1, 'علی'), (2, 'رضا')",
                 "INSERT INTO Traders VALUES (1, 'بازرگانی')",
                 "INSERT INTO tblReceived (ID, DocName, CreDate, MainRls, CustID, UserID, BankAccNo) VALUES (1, 'نقد', '2024-03-10 00:00:00', 1000, 1, 1, '111'), (2, 'نقد', '2024-01-05 00:00:00', 500, 1, 1, '')",
                 "INSERT INTO tblPays (ID, DocName, CreDate, MainRls, CustID, UserID, BankAccNo) VALUES (1, 'نقد', '2024-03-12 00:00:00', 300, 1, 1, '111'), (2, 'نقد', '2024-01-05 00:00:00', 50, 2, 1, ''), (3, 'نقد', '2024-03-11 00:00:00', 80, 2, 1, '')",

@@ -708,16 +708,16 @@ namespace EasyAccounting.Financial
                     smsText = smsText.Replace("«شماره سند»", oRead["DocCrdThnk"].ToString());
                     smsText = smsText.Replace("«تاریخ»", oRead["DocDatThnk"].ToString());
                     smsText = smsText.Replace("«مبلغ»", oRead["DocDbtThnk"].ToString());
-                    // The columns are qualified with the table name because the join brings in
-                    // same-named columns from tblStaffs and tblFundMembers.
-                    smsText = smsText.Replace("«تاریخ سند»", PersianDateHelper.FormatDateByLanguage((DateTime)oRead[MyDocTable + ".CreDate"]));
-                    smsText = smsText.Replace("«موجودی»", Utils.ToNumberString(double.Parse(oRead[MyDocTable + ".MainRls"].ToString()), true));
-                    smsText = smsText.Replace("«شماره حساب»", oRead[MyDocTable + ".BankAccNo"].ToString());
+                    // The document's columns go by their own names: the persons' tblStaffs and
+                    // tblFundMembers bring no column of these names into the join.
+                    smsText = smsText.Replace("«تاریخ سند»", PersianDateHelper.FormatDateByLanguage((DateTime)oRead["CreDate"]));
+                    smsText = smsText.Replace("«موجودی»", Utils.ToNumberString(double.Parse(oRead["MainRls"].ToString()), true));
+                    smsText = smsText.Replace("«شماره حساب»", oRead["BankAccNo"].ToString());
                     if (MyDocType != DocTypes.Creditor && MyDocType != DocTypes.Debtor)
                         smsText = smsText.Replace("«کسردار»", name);
                     smsText = smsText.Replace("«تاریخ امروز»", PersianDateHelper.FormatDateByLanguage(DateTime.Today));
                     if (MyDocType != DocTypes.Creditor && MyDocType != DocTypes.Debtor)
-                        smsText = smsText.Replace("«شماره»", oRead[MyDocTable + ".ID"].ToString());
+                        smsText = smsText.Replace("«شماره»", oRead["ID"].ToString());
                     smsMessages.Add(new SMSMessage(oRead["StfMobile"].ToString().Trim(),
                         name, PersianDateHelper.FormatNumberByLanguage(smsText)));
                 }

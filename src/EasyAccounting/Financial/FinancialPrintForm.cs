@@ -529,7 +529,8 @@ namespace EasyAccounting.Financial
                 values.Add(Type);
                 values.Add(reader["CheckTo"].ToString());
             }
-            else if (checkFarsi.Checked)
+            // A cost or an income has no recipient (its query selects no CheckTo): its pair stays empty.
+            else if (checkFarsi.Checked && FinanceType != FinanceTypes.Cost && FinanceType != FinanceTypes.Income)
             {
                 values.Add(Type);
                 // The Charge and Club groups and GameClub take the recipient from PayTo. All

@@ -1,12 +1,12 @@
 namespace EasyAccounting.Tools
 {
     /// <summary>
-    /// The telephone book: names and mobile numbers of tblStaffs, where the text messages take the numbers from.
+    /// The telephone book: the persons (tblCusts) with their mobile numbers, which the text messages take (through tblStaffs).
     /// </summary>
     public class TellListForm : EasyAccounting.Framework.TableListForm
     {
         public TellListForm()
-            : base("دفترچه تلفن", "tblStaffs", "StfID", new[] { "StfName", "StfMobile" }, new[] { "نام", "تلفن همراه" }, new bool[2])
+            : base("دفترچه تلفن", "tblCusts", "CustID", new[] { "StfName", "StfMobile" }, new[] { "نام", "تلفن همراه" }, new bool[2])
         {
         }
     }
