@@ -239,7 +239,7 @@ namespace EasyAccounting.Tests
         [InlineData(DocTypes.Debtor, "tblCredsDebs", 5)]
         public void EachKindListsItsOwnDocuments(DocTypes type, string table, int columns)
         {
-            TestDatabase.Execute("INSERT INTO tblCusts (CustID, StfName) VALUES (1, 'عضو')");
+            AddRows(new PersonListForm(), "عضو");
             TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostID) VALUES (1)");
             // One document in each table, the one of this kind's table of another amount.
             foreach (string other in new[] { "tblReceived", "tblPays", "tblFundDocs", "tblHarvestDocs", "tblIncomes", "tblCosts" })
