@@ -152,14 +152,15 @@ namespace EasyAccounting.Factor
         }
 
         /// <summary>
-        /// Stores each payment of the invoice as a receipt or payment (FinanceTable) of its person,
-        /// linked to the invoice's kind and number, with its bank, as the financial lists show them.
+        /// Stores each payment of the invoice as a receipt or payment (FinanceTable) of its person (by
+        /// CustID, and StfID, which the text message joins), linked to the invoice's kind and number,
+        /// with its bank, as the financial lists show them.
         /// </summary>
         private void AddFinanceDocs(CustomerItem customer)
         {
             foreach (Finance finance in banking)
             {
-                OleDbCommand command = new OleDbCommand("INSERT INTO " + FinanceTable(docType) + " (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, CustID, UserID, BankAccNo) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
+                OleDbCommand command = new OleDbCommand("INSERT INTO " + FinanceTable(docType) + " (ID, DocName, CreDate, MainRls, LnkDocName, LnkDocNum, UpdateUser, ContName, CustID, StfID, UserID, BankAccNo) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", DataHelper.MainConnection);
                 command.Parameters.AddWithValue("@ID", DataHelper.GetNextIdentity(FinanceTable(docType), "ID"));
                 command.Parameters.AddWithValue("@DocName", Finance.GetFinanceType(finance.FinanceType));
                 command.Parameters.AddWithValue("@CreDate", finance.FinanceDate);
@@ -169,6 +170,7 @@ namespace EasyAccounting.Factor
                 command.Parameters.AddWithValue("@UpdateUser", finance.FinanceDesc);
                 command.Parameters.AddWithValue("@ContName", customer.Name);
                 command.Parameters.AddWithValue("@CustID", customer.Tag);
+                command.Parameters.AddWithValue("@StfID", customer.Tag);
                 command.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
                 command.Parameters.AddWithValue("@BankAccNo", finance.BankName);
                 command.ExecuteNonQuery();
