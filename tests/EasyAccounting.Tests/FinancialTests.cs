@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
-using DataAccess;
 using DateFormat;
 using EasyAccounting.Evidence;
 using EasyAccounting.Financial;
@@ -24,33 +22,16 @@ namespace EasyAccounting.Tests
     [Collection("Program state")]
     public class FinancialTests : ProgramSession
     {
-        private FinancialListForm OpenList(DocTypes type)
-        {
-            var list = new FinancialListForm(type, 0, "") { MdiParent = Main };
-            list.Show();
-            Call(list, "GetListFromDB");
-            return list;
-        }
-
         private static ListView Rows(FinancialListForm list) => Field<ListView>(list, "LVData");
-
-        private static int AddReceived(DateTime date, double amount, string party, string link = "")
-        {
-            TestDatabase.Execute("INSERT INTO tblReceived (DocName, CreDate, MainRls, LnkDocName, ContName, UserID) VALUES (?, ?, ?, ?, ?, 1)", "دریافت", date, amount, link, party);
-            DataHelper.MainConnection.Open();
-            int id = (int)new OleDbCommand("SELECT MAX(ID) FROM tblReceived", DataHelper.MainConnection).ExecuteScalar();
-            DataHelper.MainConnection.Close();
-            return id;
-        }
 
         [Fact]
         public void PeriodOfTodayDropsEarlierDocuments()
         {
-            AddReceived(DateTime.Today, 1500, "رضایی");
-            AddReceived(DateTime.Today.AddDays(-1), 900, "کریمی");
-            AddReceived(DateTime.Today.AddDays(-30), 400, "احمدی");
             // The list opens on the last seven days.
-            FinancialListForm list = OpenList(DocTypes.Received);
+            FinancialListForm list = OpenDocuments(DocTypes.Received);
+            Enter(list, 1500);
+            Enter(list, 900, date: DateTime.Today.AddDays(-1));
+            Enter(list, 400, date: DateTime.Today.AddDays(-30));
             Assert.Equal(2, Rows(list).Items.Count);
 
             Field<ToolStripComboBox>(list, "ToolCmbPeriod").SelectedIndex = 1;
@@ -59,48 +40,17 @@ namespace EasyAccounting.Tests
             Assert.Equal(Utils.ToNumberStringList(1500, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
         }
 
-        private Queue<Action<DocAddForm>> entries;
-        /// <summary>The kinds that the last entry form offered.</summary>
-        private string[] kinds;
-
-        /// <summary>Adds the rows to a list of the main window's menus as a user types them in its boxes ('|' between boxes).</summary>
-        private void AddRows(Form form, params string[] values)
+        /// <summary>The kinds that the list's entry form offers.</summary>
+        private string[] KindsOffered(FinancialListForm list)
         {
-            form.MdiParent = Main;
-            form.Show();
-            foreach (string value in values)
+            string[] kinds = null;
+            NextDocument(form =>
             {
-                string[] cells = value.Split('|');
-                for (int i = 0; i < cells.Length; i++)
-                    Field<TextBox[]>(form, "boxes")[i].Text = cells[i];
-                form.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(b => b.Text == "جدید").PerformClick();
-            }
-        }
-
-        private static void Pick(ComboBox box, string name)
-        {
-            if (name != null) box.SelectedItem = box.Items.Cast<DBField>().Single(f => f.SubName == name);
-        }
-
-        /// <summary>Enters a document through the entry form that the list's add button opens.</summary>
-        private void Enter(FinancialListForm list, double amount, string person = null, string bank = null, string kind = null)
-        {
-            if (entries == null)
-            {
-                entries = new Queue<Action<DocAddForm>>();
-                WhenShown<DocAddForm>(form => entries.Dequeue()(form));
-            }
-            entries.Enqueue(form =>
-            {
-                Field<TextBox>(form, "txtDocName").Text = "سند";
-                Field<NumericTextBox>(form, "txtAmount").Text = amount.ToString();
-                Pick(Field<ComboBox>(form, "cmbPerson"), person);
-                Pick(Field<ComboBox>(form, "cmbBank"), bank);
                 kinds = Field<ComboBox>(form, "cmbOwner").Items.Cast<DBField>().Select(f => f.SubName).ToArray();
-                Pick(Field<ComboBox>(form, "cmbOwner"), kind);
-                Field<Button>(form, "btnSave").PerformClick();
+                form.Close();
             });
             Field<ToolStripButton>(list, "TStripAdd").PerformClick();
+            return kinds;
         }
 
         [Fact]
@@ -108,7 +58,7 @@ namespace EasyAccounting.Tests
         {
             AddRows(new PersonListForm(), "علی رضایی");
             AddRows(new BankListForm(), "ملت");
-            FinancialListForm received = OpenList(DocTypes.Received);
+            FinancialListForm received = OpenDocuments(DocTypes.Received);
             Enter(received, 2500, "علی رضایی", "ملت");
 
             ListViewItem row = Assert.Single(Rows(received).Items.Cast<ListViewItem>());
@@ -117,7 +67,7 @@ namespace EasyAccounting.Tests
             // The edit form shows the person and the bank saved.
             row.Selected = true;
             string shown = null;
-            entries.Enqueue(form =>
+            NextDocument(form =>
             {
                 shown = Field<ComboBox>(form, "cmbPerson").Text + "/" + Field<ComboBox>(form, "cmbBank").Text;
                 form.Close();
@@ -128,7 +78,7 @@ namespace EasyAccounting.Tests
             // A deposit and a withdrawal of the person, listed under the fund and the withdrawals.
             foreach (DocTypes type in new[] { DocTypes.Fund, DocTypes.Harvest })
             {
-                FinancialListForm list = OpenList(type);
+                FinancialListForm list = OpenDocuments(type);
                 Enter(list, 5000000, "علی رضایی");
                 row = Assert.Single(Rows(list).Items.Cast<ListViewItem>());
                 Assert.Equal(Utils.ToNumberStringList(5000000, true), row.SubItems[3].Text);
@@ -143,7 +93,7 @@ namespace EasyAccounting.Tests
             // The mobile is kept in the phone book, which lists the persons.
             AddRows(new Tools.TellListForm(), "علی رضایی|09121234567");
             AddRows(new BankListForm(), "ملت");
-            FinancialListForm list = OpenList(DocTypes.Pay);
+            FinancialListForm list = OpenDocuments(DocTypes.Pay);
             Enter(list, 1500, "علی رضایی", "ملت");
             WhenShown<SMSSendingForm>(form => form.Close());
 
@@ -166,17 +116,17 @@ namespace EasyAccounting.Tests
         [Fact]
         public void ChequeOfAReceiptByChequeIsReplacedWhenItIsEditedAndDeletedWithIt()
         {
-            AddReceived(DateTime.Today, 700, "کریمی");
-            FinancialListForm list = OpenList(DocTypes.Received);
-            var amounts = new Queue<string>(new[] { "1500", "1600" });
-            WhenShown<ReceiveAddForm>(form =>
-            {
-                Field<TextBox>(form, "txtDocName").Text = "چک مشتری";
-                Field<NumericTextBox>(form, "txtAmount").Text = amounts.Dequeue();
-                Field<ComboBox>(form, "cmbLink").SelectedItem = "چک بانکی";
-                Field<TextBox>(form, "txtLinkNum").Text = "123";
-                Field<Button>(form, "btnSave").PerformClick();
-            });
+            FinancialListForm list = OpenDocuments(DocTypes.Received);
+            Enter(list, 700);
+            foreach (string amount in new[] { "1500", "1600" })
+                NextDocument(form =>
+                {
+                    Field<TextBox>(form, "txtDocName").Text = "چک مشتری";
+                    Field<NumericTextBox>(form, "txtAmount").Text = amount;
+                    Field<ComboBox>(form, "cmbLink").SelectedItem = "چک بانکی";
+                    Field<TextBox>(form, "txtLinkNum").Text = "123";
+                    Field<Button>(form, "btnSave").PerformClick();
+                });
             Field<ToolStripButton>(list, "TStripAdd").PerformClick();
             Rows(list).Items.Cast<ListViewItem>().Single(r => r.SubItems[1].Text == "چک مشتری").Selected = true;
             Field<ToolStripButton>(list, "TStripEdit").PerformClick();
@@ -194,12 +144,13 @@ namespace EasyAccounting.Tests
         public void A5ReceiptHoldsTheAmountDateAndParty()
         {
             DateTime date = new DateTime(2026, 3, 1);
-            int id = AddReceived(date, 1500, "رضایی", ValdaLor.Classes.Constants.DocLinks.Cashdesk);
-            FinancialListForm list = OpenList(DocTypes.Received);
+            AddRows(new PersonListForm(), "رضایی");
+            FinancialListForm list = OpenDocuments(DocTypes.Received);
             Field<ToolStripComboBox>(list, "ToolCmbPeriod").SelectedIndex = 0;
             Field<ValdaLor.ToolStripEasyDateTime>(list, "ToolNumDatePrev").Value = date;
-            Call(list, "GetListFromDB");
+            Enter(list, 1500, "رضایی", date: date, link: "صندوق حسابداری");
             Rows(list).Items[0].Selected = true;
+            int id = (int)Rows(list).Items[0].Tag;
             List<string> labels = null, values = null;
             WhenShown<FinancialPrintForm>(form =>
             {
@@ -223,9 +174,9 @@ namespace EasyAccounting.Tests
         {
             AddRows(new CostTypeListForm(), "اجاره دفتر", "قبض برق");
             AddRows(new IncomeTypeListForm(), "سود سپرده بانکی");
-            FinancialListForm costs = OpenList(DocTypes.Cost);
+            FinancialListForm costs = OpenDocuments(DocTypes.Cost);
+            Assert.Equal(new[] { "اجاره دفتر", "قبض برق" }, KindsOffered(costs));
             Enter(costs, 350000, kind: "قبض برق");
-            Assert.Equal(new[] { "اجاره دفتر", "قبض برق" }, kinds);
             Rows(costs).Items[0].Selected = true;
             List<string> labels = null, values = null;
             WhenShown<FinancialPrintForm>(form =>
@@ -242,36 +193,33 @@ namespace EasyAccounting.Tests
             Assert.Contains(PersianDateHelper.FormatNumberByLanguage(Utils.ToNumberString(350000, true)), html);
             Assert.Contains(PersianDateHelper.FormatNumberByLanguage(PersianDateHelper.FormatDateByLanguage(DateTime.Today)), html);
             // The connection is closed after the print: the income list opens and saves.
-            FinancialListForm incomes = OpenList(DocTypes.Income);
+            FinancialListForm incomes = OpenDocuments(DocTypes.Income);
+            Assert.Equal(new[] { "سود سپرده بانکی" }, KindsOffered(incomes));
             Enter(incomes, 1000, kind: "سود سپرده بانکی");
-            Assert.Equal(new[] { "سود سپرده بانکی" }, kinds);
             Assert.Single(Rows(incomes).Items);
         }
 
-        [Theory]
-        [InlineData(DocTypes.Pay, "tblPays", 9)]
-        [InlineData(DocTypes.Fund, "tblFundDocs", 8)]
-        [InlineData(DocTypes.Harvest, "tblHarvestDocs", 8)]
-        [InlineData(DocTypes.Income, "tblIncomes", 8)]
-        [InlineData(DocTypes.Cost, "tblCosts", 8)]
-        [InlineData(DocTypes.Creditor, "tblCredsDebs", 5)]
-        [InlineData(DocTypes.Debtor, "tblCredsDebs", 5)]
-        public void EachKindListsItsOwnDocuments(DocTypes type, string table, int columns)
+        [Fact]
+        public void EachKindListsItsOwnDocuments()
         {
             AddRows(new PersonListForm(), "عضو");
-            TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostID) VALUES (1)");
-            // One document in each table, the one of this kind's table of another amount.
-            foreach (string other in new[] { "tblReceived", "tblPays", "tblFundDocs", "tblHarvestDocs", "tblIncomes", "tblCosts" })
-                TestDatabase.Execute("INSERT INTO " + other + " (DocName, CreDate, MainRls, UserID, MemberID) VALUES (?, ?, ?, 1, 1)", other, DateTime.Today, other == table ? 1500 : 900);
-            TestDatabase.Execute("UPDATE tblIncomes SET InCostID = 1");
-            TestDatabase.Execute("UPDATE tblCosts SET InCostID = 1");
-            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('بستانکار', ?, ?, ?)", DateTime.Today, type == DocTypes.Creditor ? 1500 : 900, (int)DocTypes.Creditor);
-            TestDatabase.Execute("INSERT INTO tblCredsDebs (DocName, CreDate, MainRls, DocType) VALUES ('بدهکار', ?, ?, ?)", DateTime.Today, type == DocTypes.Debtor ? 1500 : 900, (int)DocTypes.Debtor);
+            AddRows(new CostTypeListForm(), "برق");
+            AddRows(new IncomeTypeListForm(), "اجاره");
+            // One document of each kind, each of another amount, entered through its list.
+            var kinds = new (DocTypes Type, int Columns, string Person, string Kind)[]
+            {
+                (DocTypes.Received, 9, "عضو", null), (DocTypes.Pay, 9, "عضو", null), (DocTypes.Fund, 8, "عضو", null), (DocTypes.Harvest, 8, "عضو", null),
+                (DocTypes.Income, 8, null, "اجاره"), (DocTypes.Cost, 8, null, "برق"), (DocTypes.Creditor, 5, null, null), (DocTypes.Debtor, 5, null, null),
+            };
+            for (int i = 0; i < kinds.Length; i++)
+                Enter(OpenDocuments(kinds[i].Type), 1000 * (i + 1), kinds[i].Person, kind: kinds[i].Kind);
 
-            FinancialListForm list = OpenList(type);
-
-            Assert.Equal(columns, Rows(list).Columns.Count);
-            Assert.Equal(Utils.ToNumberStringList(1500, true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                FinancialListForm list = OpenDocuments(kinds[i].Type);
+                Assert.Equal(kinds[i].Columns, Rows(list).Columns.Count);
+                Assert.Equal(Utils.ToNumberStringList(1000 * (i + 1), true), Assert.Single(Rows(list).Items.Cast<ListViewItem>()).SubItems[3].Text);
+            }
         }
 
         [Fact]

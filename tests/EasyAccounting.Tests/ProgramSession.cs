@@ -7,6 +7,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using AppShell;
 using DataAccess;
+using EasyAccounting.Evidence;
+using EasyAccounting.Financial;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -101,6 +103,59 @@ namespace EasyAccounting.Tests
             Disposed += timer.Dispose;
         }
 
+        /// <summary>Adds rows to a list of the main window's menus (persons, banks, kinds, ...) as a user types them in its boxes ('|' between boxes).</summary>
+        protected void AddRows(Form list, params string[] values)
+        {
+            list.MdiParent = Main;
+            list.Show();
+            foreach (string value in values)
+            {
+                string[] cells = value.Split('|');
+                for (int i = 0; i < cells.Length; i++)
+                    Field<TextBox[]>(list, "boxes")[i].Text = cells[i];
+                list.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(b => b.Text == "جدید").PerformClick();
+            }
+        }
+
+        /// <summary>The financial documents' list of a kind, as MainForm's handlers open it.</summary>
+        protected FinancialListForm OpenDocuments(DocTypes type)
+        {
+            var list = new FinancialListForm(type, 0, "") { MdiParent = Main };
+            list.Show();
+            return list;
+        }
+
+        private Queue<Action<DocAddForm>> documents;
+
+        /// <summary>Answers the next entry form of a financial document that opens (a list's add or edit button).</summary>
+        protected void NextDocument(Action<DocAddForm> answer)
+        {
+            if (documents == null)
+            {
+                documents = new Queue<Action<DocAddForm>>();
+                WhenShown<DocAddForm>(form => documents.Dequeue()(form));
+            }
+            documents.Enqueue(answer);
+        }
+
+        /// <summary>Enters a document through the entry form that the list's add button opens, as a user fills it in, and saves it.</summary>
+        protected void Enter(FinancialListForm list, double amount, string person = null, string bank = null, string kind = null, DateTime? date = null, string name = "سند", string link = null)
+        {
+            NextDocument(form =>
+            {
+                Field<TextBox>(form, "txtDocName").Text = name;
+                Field<EasyDateTime.EasyDateTimePicker>(form, "dateDoc").Value = date ?? DateTime.Today;
+                Field<NumericTextBox>(form, "txtAmount").Text = amount.ToString();
+                if (link != null)
+                    Field<ComboBox>(form, "cmbLink").SelectedItem = link;
+                foreach (var (box, choice) in new[] { ("cmbPerson", person), ("cmbBank", bank), ("cmbOwner", kind) })
+                    if (choice != null)
+                        Field<ComboBox>(form, box).SelectedItem = Field<ComboBox>(form, box).Items.Cast<DBField>().Single(f => f.SubName == choice);
+                Field<Button>(form, "btnSave").PerformClick();
+            });
+            Field<ToolStripButton>(list, "TStripAdd").PerformClick();
+        }
+
         private event Action Disposed;
 
         public virtual void Dispose()
@@ -115,6 +170,9 @@ namespace EasyAccounting.Tests
             Utils.DisplayData = savedDisplay;
             User.CurrentUser = savedUser;
             Directory.Delete(Folder, true);
+            // A backup goes to the folder named by the program's folder and the company's name.
+            if (Directory.Exists(Folder + AppSetup.CompanyName))
+                Directory.Delete(Folder + AppSetup.CompanyName, true);
         }
     }
 }

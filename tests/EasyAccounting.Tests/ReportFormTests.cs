@@ -2,46 +2,72 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using EasyAccounting.Backup;
 using EasyAccounting.Charting;
 using EasyAccounting.Dafater;
+using EasyAccounting.Framework;
+using EasyAccounting.Products;
 using EasyAccounting.Report;
 using ValdaLor.Classes;
 using ValdaLor.Code;
+using ValdaLor.Controls;
 using Xunit;
 
 namespace EasyAccounting.Tests
 {
     /// <summary>
     /// The report forms that the main window's report menus open, each with its handler's
-    /// constructor as an MDI child, on rows seeded in March 2024 and one row of each table before it.
+    /// constructor as an MDI child, on what the screens save in the last week and one row of each
+    /// kind two months before: persons, a bank, an income and a cost kind through their lists, the
+    /// documents through each kind's entry form, a product through the product list, a backup
+    /// through the backup window.
     /// </summary>
     [Collection("Program state")]
     public class ReportFormTests : ProgramSession
     {
-        private static readonly DateTime From = new DateTime(2024, 3, 1), To = new DateTime(2024, 3, 31);
+        private static readonly DateTime From = DateTime.Today.AddDays(-7), To = DateTime.Today;
 
-        public ReportFormTests()
+        /// <summary>Enters the rows that the reports list, as a user enters them.</summary>
+        private void EnterTheWeek()
         {
-            foreach (string sql in new[]
+            DateTime day = DateTime.Today.AddDays(-2), before = DateTime.Today.AddDays(-60);
+            AddRows(new PersonListForm(), "علی", "رضا");
+            AddRows(new BankListForm(), "ملت");
+            AddRows(new IncomeTypeListForm(), "اجاره");
+            AddRows(new CostTypeListForm(), "برق");
+            foreach (var (type, name, amount, date, person, bank) in new (DocTypes, string, double, DateTime, string, string)[]
             {
-                "INSERT INTO tblCusts (CustID, StfName) VALUES (1, 'علی'), (2, 'رضا')",
-                "INSERT INTO Traders VALUES (1, 'بازرگانی')",
-                "INSERT INTO tblReceived (ID, DocName, CreDate, MainRls, CustID, UserID, BankAccNo) VALUES (1, 'نقد', '2024-03-10 00:00:00', 1000, 1, 1, '111'), (2, 'نقد', '2024-01-05 00:00:00', 500, 1, 1, '')",
-                "INSERT INTO tblPays (ID, DocName, CreDate, MainRls, CustID, UserID, BankAccNo) VALUES (1, 'نقد', '2024-03-12 00:00:00', 300, 1, 1, '111'), (2, 'نقد', '2024-01-05 00:00:00', 50, 2, 1, ''), (3, 'نقد', '2024-03-11 00:00:00', 80, 2, 1, '')",
-                "INSERT INTO tblFundDocs (ID, DocName, CreDate, MainRls, MemberID, UserID) VALUES (1, 'واریز', '2024-03-10 00:00:00', 400, 1, 1), (2, 'واریز', '2024-01-05 00:00:00', 1, 1, 1)",
-                "INSERT INTO tblHarvestDocs (ID, DocName, CreDate, MainRls, MemberID, UserID) VALUES (1, 'برداشت', '2024-03-10 00:00:00', 100, 1, 1), (2, 'برداشت', '2024-01-05 00:00:00', 1, 1, 1)",
-                "INSERT INTO tblIncomes (ID, DocName, CreDate, MainRls, InCostID, UserID) VALUES (1, 'اجاره', '2024-03-10 00:00:00', 250, 1, 1), (2, 'اجاره', '2024-01-05 00:00:00', 1, 1, 1)",
-                "INSERT INTO tblCosts (ID, DocName, CreDate, MainRls, InCostID, UserID) VALUES (1, 'برق', '2024-03-10 00:00:00', 150, 1, 1), (2, 'برق', '2024-01-05 00:00:00', 1, 1, 1)",
-                "INSERT INTO tblCredsDebs (ID, DocName, CreDate, MainRls) VALUES (1, 'علی', '2024-03-10 00:00:00', 70), (2, 'رضا', '2024-01-05 00:00:00', 1)",
-                "INSERT INTO Transfers (TransferID, Pay, DateTransfer, FromName, ToName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'صندوق', 'بانک', 90), (2, 2, '2024-01-05 00:00:00', 'بانک', 'صندوق', 1)",
-                "INSERT INTO Dealings (TransferID, Pay, DatePay, FromName, Price) VALUES (1, 1, '2024-03-10 00:00:00', 'علی', 60), (2, 2, '2024-01-05 00:00:00', 'علی', 1)",
-                "INSERT INTO Products (id, title, code, Selected1PriceCash, Selected1PriceCredit, Selected2PriceCash, Selected2PriceCredit) VALUES (10, 'پیچ', 'P-10', 10, 12, 9, 11)",
-                "INSERT INTO tblLogs VALUES (1, 'پشتیبان دستی', 1, '2024-03-10 09:00:00', 'backup', 1), (2, 'ورود', 2, '2024-03-10 08:00:00', '', 1), (3, 'ورود', 2, '2024-01-05 08:00:00', '', 1)",
+                (DocTypes.Received, "نقد", 1000, day, "علی", "ملت"), (DocTypes.Received, "نقد", 500, before, "علی", null),
+                (DocTypes.Pay, "نقد", 300, To, "علی", "ملت"), (DocTypes.Pay, "نقد", 50, before, "رضا", null), (DocTypes.Pay, "نقد", 80, day.AddDays(1), "رضا", null),
+                (DocTypes.Fund, "واریز", 400, day, "علی", null), (DocTypes.Fund, "واریز", 1, before, "علی", null),
+                (DocTypes.Harvest, "برداشت", 100, day, "علی", null), (DocTypes.Harvest, "برداشت", 1, before, "علی", null),
+                (DocTypes.Income, "اجاره", 250, day, null, null), (DocTypes.Income, "اجاره", 1, before, null, null),
+                (DocTypes.Cost, "برق", 150, day, null, null), (DocTypes.Cost, "برق", 1, before, null, null),
+                (DocTypes.Creditor, "علی", 70, day, null, null), (DocTypes.Creditor, "رضا", 1, before, null, null),
             })
-                TestDatabase.Execute(sql);
+                Enter(OpenDocuments(type), amount, person, bank, type == DocTypes.Income || type == DocTypes.Cost ? name : null, date, name);
+            WhenShown<ProductAddForm>(add =>
+            {
+                Field<TextBox>(add, "txtTitle").Text = "پیچ";
+                Field<TextBox>(add, "txtCode").Text = "P-10";
+                Field<NumericTextBox>(add, "txtPrice").Text = "10";
+                ((Button)add.AcceptButton).PerformClick();
+            });
+            var products = new ProductListForm { MdiParent = Main };
+            products.Show();
+            products.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == "جدید").PerformClick();
+            WhenShown<BackupForm>(form => ((Button)form.AcceptButton).PerformClick());
+            new BackupForm().ShowDialog();
+            Messages.Clear();
+            // No screen writes the transfers and the dealings (their lists only delete).
+            TestDatabase.Execute("INSERT INTO Transfers (TransferID, Pay, DateTransfer, FromName, ToName, Price) VALUES (1, 1, ?, 'صندوق', 'بانک', 90), (2, 2, ?, 'بانک', 'صندوق', 1)", day, before);
+            TestDatabase.Execute("INSERT INTO Dealings (TransferID, Pay, DatePay, FromName, Price) VALUES (1, 1, ?, 'علی', 60), (2, 2, ?, 'علی', 1)", day, before);
         }
 
-        /// <summary>Each form as its menu handler makes it, with the rows it lists for March 2024.</summary>
+        /// <summary>
+        /// Each form as its menu handler makes it, with the rows it lists for the last week: the ledger's
+        /// accounts are the two persons, the two kinds, the fund, the bank and the cash; the log holds the backup.
+        /// </summary>
         private static IEnumerable<(Func<DateReportForm> Open, int Rows)> Forms() => new (Func<DateReportForm>, int)[]
         {
             (() => new TransferReportForm(), 1), (() => new AllFinanceReportForm(DocTypes.Received), 1),
@@ -49,8 +75,8 @@ namespace EasyAccounting.Tests
             (() => new ProfitReportForm(), 6), (() => new FullReportForm(), 7), (() => new CreditorDebtorReportForm(), 1),
             (() => new FinancialReportForm(), 6),
             (() => new IncomeReportForm(), 1), (() => new ProductPriceReportForm(), 1), (() => new BackupReportForm(), 1),
-            (() => new UserLogReportForm(), 2), (() => new DealingReportForm(), 1), (() => new GardeshReportForm(0), 7),
-            (() => new DaftarKolReportForm(), 6), (() => new DaftarRooznamehReportForm(), 7),
+            (() => new UserLogReportForm(), 1), (() => new DealingReportForm(), 1), (() => new GardeshReportForm(0), 7),
+            (() => new DaftarKolReportForm(), 7), (() => new DaftarRooznamehReportForm(), 7),
             (() => new DaftarTejariReportForm(), 3), (() => new FinanceChartForm(), 6),
         };
 
@@ -68,6 +94,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void EachReportListsTheRowsOfItsRangeAndPrintsThem()
         {
+            EnterTheWeek();
             foreach (var (open, rows) in Forms())
             {
                 DateReportForm form = Show(open(), From, To);
