@@ -225,15 +225,18 @@ namespace EasyAccounting.Tests
         [Fact]
         public void EntryFormRefusesAnEmptyAmount()
         {
-            using (var form = new ReceiveAddForm(0, ValdaLor.Classes.Constants.DocAccessEnter.ReceivePay))
+            var result = DialogResult.None;
+            NextDocument(form =>
             {
-                form.Show();
                 Field<Button>(form, "btnSave").PerformClick();
+                result = form.DialogResult;
+                form.Close();
+            });
+            Field<ToolStripButton>(OpenDocuments(DocTypes.Received), "TStripAdd").PerformClick();
 
-                Assert.NotEqual(DialogResult.OK, form.DialogResult);
-                Assert.Equal(0, (int)TestDatabase.Scalar("SELECT COUNT(*) FROM tblReceived"));
-                Assert.Equal("مبلغ سند را وارد کنید", Assert.Single(Messages));
-            }
+            Assert.NotEqual(DialogResult.OK, result);
+            Assert.Empty(Rows(OpenDocuments(DocTypes.Received)).Items);
+            Assert.Equal("مبلغ سند را وارد کنید", Assert.Single(Messages));
         }
     }
 }
