@@ -23,17 +23,15 @@ namespace EasyAccounting.Tests
     {
         public InvoiceTests()
         {
-            TestDatabase.Execute("INSERT INTO tblCusts (CustID, StfName) VALUES (1, 'Nima Stores')");
-            TestDatabase.Execute("INSERT INTO Products (id, title, code, Selected1PriceCash, StockKind, UnitDiscount) VALUES (1, 'pen', '101', 250, 1, 10)");
-            TestDatabase.Execute("INSERT INTO Products (id, title, code, Selected1PriceCash, StockKind, UnitDiscount) VALUES (2, 'book', '102', 800, 0, 0)");
+            EnterRows(new Framework.PersonListForm(), "Nima Stores");
+            EnterProduct("pen", "101", 250, true);
+            EnterProduct("book", "102", 800);
+            // No screen writes a product's discount a piece.
+            TestDatabase.Execute("UPDATE Products SET UnitDiscount = 10 WHERE id = 1");
         }
 
-        private static void AddInvoice(int id, DocTypes type, DateTime date, double total, string state = "Confirm")
-        {
-            TestDatabase.Execute("INSERT INTO Factors (FactorID, FactorKind, FactorNo, DocDate, DocType, CustID, FactorSumPrice, FactorSumAll) VALUES (?, ?, ?, ?, ?, 1, ?, ?)",
-                id, (int)type, id, date, state, total, total);
-            TestDatabase.Execute("INSERT INTO FactorItems (FactorID, RowNo, ProductID, ProductName, Quantity, Fee, RowSum, Discount, Charges, Rate, RowSubSum) VALUES (?, 1, 2, 'book', 1, ?, ?, 0, 0, 0, ?)", id, total, total, total);
-        }
+        /// <summary>An invoice of one book at the total, entered through its list.</summary>
+        private void AddInvoice(DocTypes type, DateTime date, double total) => EnterInvoice(type, date, "book", 1, total);
 
         /// <summary>Opens the list as MainForm's Open*FactorList handlers do.</summary>
         private FactorListForm OpenList(DocTypes type)
@@ -49,29 +47,19 @@ namespace EasyAccounting.Tests
         private static string Total(FactorListForm list) => Field<ToolStripStatusLabel>(list, "totalLabel").Text;
 
         /// <summary>
-        /// Enters an invoice through the list's add button: pens for the customer with a 10% charge,
-        /// and one payment of the kind given (0 cash, 2 cheque) with its tracking number.
+        /// Enters an invoice of the kind through its list's add button: pens for the customer with a
+        /// 10% charge, and one payment of the kind given (0 cash, 2 cheque) with its tracking number.
         /// </summary>
-        private void EnterInvoice(FactorListForm list, int pens, double payment, int kind = 0)
+        private FactorListForm Pens(DocTypes type, int pens, double payment, int kind = 0)
         {
-            WhenShown<RAddForm>(receipt =>
-            {
-                Field<ComboBox>(receipt, "typeBox").SelectedIndex = kind;
-                Field<NumericTextBox>(receipt, "priceBox").Text = payment.ToString();
-                Field<TextBox>(receipt, "peygiriBox").Text = "7788";
-                Field<Button>(receipt, "okButton").PerformClick();
-            });
-            WhenShown<SellAddForm>(sale =>
-            {
-                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
-                Field<ComboBox>(sale, "VItems").SelectedIndex = 1; // pen, 250 a piece, 10 off each
-                Field<NumericTextBox>(sale, "VQ").Text = pens.ToString();
-                Field<NumericTextBox>(sale, "VBias").Text = "10"; // charges: 10% of the row less its discount
-                Field<Button>(sale, "addRowButton").PerformClick();
-                Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
-                Field<Button>(sale, "saveButton").PerformClick();
-            });
-            Field<ToolStripButton>(list, "AddButton").PerformClick();
+            return EnterInvoice(type, DateTime.Today, "pen", pens, charges: 10, payment: receipt => Pay(receipt, payment, kind));
+        }
+
+        private static void Pay(RAddForm receipt, double payment, int kind = 0)
+        {
+            Field<ComboBox>(receipt, "typeBox").SelectedIndex = kind;
+            Field<NumericTextBox>(receipt, "priceBox").Text = payment.ToString();
+            Field<TextBox>(receipt, "peygiriBox").Text = "7788";
         }
 
         /// <summary>The receipts or payments list as MainForm opens it: each row's amount, person and invoice.</summary>
@@ -86,22 +74,22 @@ namespace EasyAccounting.Tests
         [Fact]
         public void Lists_ShowTheInvoicesOfTheirTypeInTheLastWeek_WithTheirTotal()
         {
+            AddInvoice(DocTypes.SellFactor, DateTime.Today.AddDays(-3), 800);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today.AddDays(-30), 5000);
             DocTypes[] types = { DocTypes.SellFactor, DocTypes.BuyFactor, DocTypes.PreSellFactor, DocTypes.BackFactor, DocTypes.ReturnFactor };
             for (int i = 0; i < types.Length; i++)
-                AddInvoice(10 + i, types[i], DateTime.Today, 1000 + i);
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today.AddDays(-3), 800);
-            AddInvoice(2, DocTypes.SellFactor, DateTime.Today.AddDays(-30), 5000);
+                AddInvoice(types[i], DateTime.Today, 1000 + i);
 
             FactorListForm sales = OpenList(DocTypes.SellFactor);
-            Assert.Equal(new[] { 1, 10 }, Listed(sales));
+            Assert.Equal(new[] { 1, 3 }, Listed(sales));
             Assert.EndsWith("1800 " + CurrencyLabel.Currency, Total(sales));
             Assert.Equal("2", Field<ToolStripStatusLabel>(sales, "RecordCountLabel").Text);
-            ListViewItem today = Field<ListView>(sales, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 10);
+            ListViewItem today = Field<ListView>(sales, "ResultListView").Items.Cast<ListViewItem>().First(i => (int)i.Tag == 3);
             Assert.Equal(new[] { DateFormat.PersianDateHelper.FormatDateByLanguage(DateTime.Today), "1000" }, new[] { today.SubItems[1].Text, today.SubItems[2].Text });
             for (int i = 1; i < types.Length; i++)
             {
                 FactorListForm list = OpenList(types[i]);
-                Assert.Equal(new[] { 10 + i }, Listed(list));
+                Assert.Equal(new[] { 3 + i }, Listed(list));
                 Assert.EndsWith((1000 + i) + " " + CurrencyLabel.Currency, Total(list));
             }
         }
@@ -109,7 +97,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void List_OpensTheSelectedInvoice_WhoseEditIsSavedInPlace()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 800);
             FactorListForm list = OpenList(DocTypes.SellFactor);
             string opened = null;
             WhenShown<SellAddForm>(sale =>
@@ -132,8 +120,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void Sale_EnteredFromTheListsAddButton_IsSavedWithItsRowTotals_AndListedWithItsReceipt()
         {
-            FactorListForm list = OpenList(DocTypes.SellFactor);
-            EnterInvoice(list, 3, 500);
+            FactorListForm list = Pens(DocTypes.SellFactor, 3, 500);
 
             Assert.Equal(new[] { 1 }, Listed(list));
             Assert.EndsWith("792 " + CurrencyLabel.Currency, Total(list));
@@ -142,17 +129,24 @@ namespace EasyAccounting.Tests
             Assert.Equal("500.0|Nima Stores", TestDatabase.Scalar("SELECT FinancePrice || '|' || PersonName FROM djfinance WHERE FactorType = 1 AND FactorID = 1"));
             Assert.Equal(new[] { Utils.ToNumberStringList(500, true) + "|Nima Stores|djFact: 1" }, FinanceRows(DocTypes.Received));
 
-            // Opened and saved again, with one more row and receipt: its receipts are replaced, not repeated.
+            // Opened and saved again with one more receipt: its receipts are replaced, not repeated.
             Field<ListView>(list, "ResultListView").Items[0].Selected = true;
-            Field<ToolStripButton>(list, "ViewButton").PerformClick();
+            Answer<SellAddForm>(() => Field<ToolStripButton>(list, "ViewButton").PerformClick(), sale =>
+            {
+                Answer<RAddForm>(() => Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick(), receipt =>
+                {
+                    Pay(receipt, 100);
+                    Field<Button>(receipt, "okButton").PerformClick();
+                });
+                Field<Button>(sale, "saveButton").PerformClick();
+            });
             Assert.Equal(2, FinanceRows(DocTypes.Received).Length);
         }
 
         [Fact]
         public void Buy_EnteredFromTheBuyList_ShowsEachValueUnderItsHeading_AndItsChequeIsAPayment()
         {
-            FactorListForm list = OpenList(DocTypes.BuyFactor);
-            EnterInvoice(list, 4, 1056, 2); // 1000 less 40, 96 charges
+            FactorListForm list = Pens(DocTypes.BuyFactor, 4, 1056, 2); // 1000 less 40, 96 charges
 
             ListView rows = Field<ListView>(list, "ResultListView");
             string Under(string heading) => rows.Items[0].SubItems[rows.Columns.Cast<ColumnHeader>().Single(c => c.Text == heading).Index].Text;
@@ -170,7 +164,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void StockExit_IsWrittenOnlyForStockTrackedProducts_AndStopsAtItsHiddenSql()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 800);
             Softwares software = AppSetup.CurrentSoftware;
             int autoStore = Utils.DisplayData.AutoStore;
             AppSetup.CurrentSoftware = Softwares.AccountingPlus;
@@ -198,9 +192,8 @@ namespace EasyAccounting.Tests
         [Fact]
         public void List_DeletesTheSelectedInvoiceWithItsRowsAndPayments_WhenConfirmed()
         {
-            AddInvoice(1, DocTypes.ReturnFactor, DateTime.Today, 900);
-            FactorListForm list = OpenList(DocTypes.ReturnFactor);
-            EnterInvoice(list, 2, 500);
+            AddInvoice(DocTypes.ReturnFactor, DateTime.Today, 900);
+            FactorListForm list = Pens(DocTypes.ReturnFactor, 2, 500);
             // A sale's return pays the customer back.
             Assert.Equal(new[] { Utils.ToNumberStringList(500, true) + "|Nima Stores|djFact: 2" }, FinanceRows(DocTypes.Pay));
             AnswerYes = true;
@@ -218,7 +211,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void List_PrintsTheSelectedInvoiceThroughTheInvoiceBuilder()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 1600);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 1600);
             FactorListForm list = OpenList(DocTypes.SellFactor);
             ListViewItem selected = Field<ListView>(list, "ResultListView").Items[0];
             selected.Selected = true;
@@ -238,7 +231,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void QuickSale_FindsProductsByCodeNameRowAndCustomer_AndSavesTheSale()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800); // Nima Stores bought a book
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 800); // Nima Stores bought a book
             SellAddQuickForm quick = new SellAddQuickForm { MdiParent = Main };
             quick.Show();
             TextBox search = Field<TextBox>(quick, "j5wCN1HrxEf"), customer = Field<TextBox>(quick, "J1CCZQhdk0U");
@@ -268,16 +261,20 @@ namespace EasyAccounting.Tests
         [Fact]
         public void List_FiltersByState_AndARangeWithoutInvoicesListsNoneWithAZeroTotal()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
-            AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900, "Wait");
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 800);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 900);
             FactorListForm list = OpenList(DocTypes.SellFactor);
             ToolStripComboBox state = Field<ToolStripComboBox>(list, "DocumentFilterBox");
             ToolStripButton refresh = Field<ToolStripButton>(list, "RefreshButton");
             Assert.Equal(new[] { 1, 2 }, Listed(list));
 
+            // The entry saves an invoice confirmed: none waits.
+            state.SelectedIndex = 1;
+            refresh.PerformClick();
+            Assert.Equal(new[] { 1, 2 }, Listed(list));
             state.SelectedIndex = 2;
             refresh.PerformClick();
-            Assert.Equal(new[] { 2 }, Listed(list));
+            Assert.Empty(Listed(list));
 
             state.SelectedIndex = 0;
             Field<ValdaLor.ToolStripEasyDateTime>(list, "StartDatePicker").Value = DateTime.Today.AddDays(-60);
@@ -290,10 +287,11 @@ namespace EasyAccounting.Tests
         [Fact]
         public void List_FollowsTheSortAndTheHiddenColumnsSavedForIt()
         {
-            AddInvoice(1, DocTypes.SellFactor, DateTime.Today, 800);
-            AddInvoice(2, DocTypes.SellFactor, DateTime.Today, 900);
-            AddInvoice(3, DocTypes.SellFactor, DateTime.Today, 700);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 800);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 900);
+            AddInvoice(DocTypes.SellFactor, DateTime.Today, 700);
             string title = EasyAccounting.Properties.Resources.SlistForm_Title_Buy;
+            // No screen saves a list's sort or hidden columns.
             TestDatabase.Execute("INSERT INTO CustomSorts (ID, FormName, Level1Name, Level1Asc, Level2Name, Level2Asc, UseCustomShow, RegTime, UserID) VALUES (1, ?, 'مبلغ سند (ریال)', 0, '', 1, 0, ?, 1)", title, DateTime.Now);
             TestDatabase.Execute("INSERT INTO CustomShows (ID, FormName, ColumnName, ColumnNameFa, RegTime, UserID) VALUES (1, ?, 'FactorDesc', '', ?, 1)", title, DateTime.Now);
 

@@ -7,6 +7,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using AppShell;
 using DataAccess;
+using EasyAccounting.Factor;
+using EasyAccounting.Financial;
+using EasyAccounting.Framework;
+using EasyAccounting.Products;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -99,6 +103,99 @@ namespace EasyAccounting.Tests
             };
             timer.Start();
             Disposed += timer.Dispose;
+        }
+
+        /// <summary>Runs open, answering the first window of type T that it opens (a dialog waits for it).</summary>
+        protected static void Answer<T>(Action open, Action<T> answer) where T : Form
+        {
+            using (var timer = new Timer { Interval = 10 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    answer(form);
+                };
+                timer.Start();
+                open();
+            }
+        }
+
+        /// <summary>A screen opened as the main window's handlers open it: a child of the main window.</summary>
+        private T Child<T>(T form) where T : Form
+        {
+            form.MdiParent = Main;
+            form.Show();
+            return form;
+        }
+
+        private static void Press(Form form, string text)
+        {
+            form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(b => b.Text == text).PerformClick();
+        }
+
+        /// <summary>Adds each value as a row of the list through its first box and its "جدید" button.</summary>
+        protected void EnterRows(TableListForm list, params string[] values)
+        {
+            Child(list);
+            foreach (string value in values)
+            {
+                Field<TextBox[]>(list, "boxes")[0].Text = value;
+                Press(list, "جدید");
+            }
+        }
+
+        /// <summary>
+        /// A product entered through the add form that the product list's "جدید" opens; sub and unit
+        /// are the places of its sub-group item and its unit in their boxes (0: none).
+        /// </summary>
+        protected ProductListForm EnterProduct(string title, string code = "", double price = 0, bool stock = false, int sub = 0, int unit = 0)
+        {
+            ProductListForm list = Child(new ProductListForm());
+            Answer<ProductAddForm>(() => Press(list, "جدید"), add =>
+            {
+                Field<TextBox>(add, "txtTitle").Text = title;
+                Field<TextBox>(add, "txtCode").Text = code;
+                Field<NumericTextBox>(add, "txtPrice").Text = price.ToString();
+                Field<CheckBox>(add, "chkStock").Checked = stock;
+                Field<ComboBox>(add, "cmbSub").SelectedIndex = sub;
+                Field<ComboBox>(add, "cmbUnit").SelectedIndex = unit;
+                ((Button)add.AcceptButton).PerformClick();
+            });
+            return list;
+        }
+
+        /// <summary>
+        /// An invoice entered through the add button of its kind's list: the first customer, the date,
+        /// a row of the product (its count, the fee given or else its price, the charges in percent)
+        /// and the payment given, through the payment dialog. Returns the list.
+        /// </summary>
+        protected FactorListForm EnterInvoice(DocTypes kind, DateTime date, string product, double count, double? fee = null, double charges = 0, Action<RAddForm> payment = null)
+        {
+            FactorListForm list = Child(new FactorListForm(kind));
+            Answer<SellAddForm>(() => Field<ToolStripButton>(list, "AddButton").PerformClick(), entry =>
+            {
+                Field<ComboBox>(entry, "VCustomer").SelectedIndex = 0;
+                Field<EasyDateTime.EasyDateTimePicker>(entry, "DateControl").Value = date;
+                ComboBox items = Field<ComboBox>(entry, "VItems");
+                items.SelectedIndex = items.FindStringExact(product);
+                Field<NumericTextBox>(entry, "VQ").Text = count.ToString();
+                if (fee != null)
+                    Field<NumericTextBox>(entry, "VFee").Text = fee.ToString();
+                if (charges != 0)
+                    Field<NumericTextBox>(entry, "VBias").Text = charges.ToString();
+                Field<Button>(entry, "addRowButton").PerformClick();
+                if (payment != null)
+                    Answer<RAddForm>(() => Field<ToolStripMenuItem>(entry, "bankingAddToolStripMenuItem").PerformClick(), dialog =>
+                    {
+                        payment(dialog);
+                        Field<Button>(dialog, "okButton").PerformClick();
+                    });
+                Field<Button>(entry, "saveButton").PerformClick();
+            });
+            return list;
         }
 
         private event Action Disposed;
