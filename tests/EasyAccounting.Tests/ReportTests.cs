@@ -54,7 +54,8 @@ namespace EasyAccounting.Tests
         [Fact]
         public void SalesReportListsTheSalesOfTheRange()
         {
-            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لبنیات')");
+            EnterRows(new Products.GroupListForm(), "لبنیات");
+            // No screen writes the older version's sales (SaleReg) and customers (Customer).
             TestDatabase.Execute("INSERT INTO Customer (Code, Name) VALUES (1, 'علی'), (2, 'رضا')");
             Sale(12, new DateTime(2024, 3, 20), "F-12", 2, 3000, 0);
             Sale(11, new DateTime(2024, 3, 5), "F-11", 1, 1000, 100);
@@ -79,6 +80,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void BuyReportListsTheBillsWithTheirSupplierAndAmounts()
         {
+            // No screen writes the older version's bills (BuyBill) and their suppliers (Person).
             TestDatabase.Execute("INSERT INTO Person (ID, Name) VALUES (1, 'تامین')");
             TestDatabase.Execute("INSERT INTO BuyBill (ID, BillRegData, BillDate, BillRegID, BillNumber, Person, BillData, Payments, ServiceExtraCost, ServiceCost, ServicePayAmount) VALUES (1, ?, ?, 7, 'B-7', 1, ?, 2, 50, 1000, 400)",
                 new DateTime(2024, 3, 3), new DateTime(2024, 3, 2), new DateTime(2024, 3, 4));
@@ -92,6 +94,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void BuyReportOfOneSupplierLeavesTheOthersOut()
         {
+            // No screen writes BuyBill and Person.
             TestDatabase.Execute("INSERT INTO Person (ID, Name) VALUES (1, 'تامین'), (2, 'پخش')");
             TestDatabase.Execute("INSERT INTO BuyBill (ID, BillRegData, BillData, BillRegID, BillNumber, Person, ServiceExtraCost, ServiceCost, ServicePayAmount) VALUES (1, ?, ?, 7, 'B-7', 1, 0, 100, 0), (2, ?, ?, 8, 'B-8', 2, 0, 200, 0)",
                 new DateTime(2024, 3, 3), new DateTime(2024, 3, 3), new DateTime(2024, 3, 4), new DateTime(2024, 3, 4));
@@ -104,6 +107,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void BackReportListsTheReturnedItems()
         {
+            // No screen writes the older version's returns (RegDBack, DBackItem) and customers (Customer).
             TestDatabase.Execute("INSERT INTO Customer (Code, Name) VALUES (1, 'علی')");
             TestDatabase.Execute("INSERT INTO RegDBack (ID, Number, RegDate, CustomerID) VALUES (4, 'R-4', ?, 1)", new DateTime(2024, 3, 6));
             TestDatabase.Execute("INSERT INTO DBackItem (ID, [Date], ProductID, ProductName, NetSalePrice, [Count], TotalSale, GroupID) VALUES (4, ?, 3, 'شیر', 200, 3, 600, 1)", new DateTime(2024, 3, 5));
@@ -121,28 +125,10 @@ namespace EasyAccounting.Tests
         /// </summary>
         private ProductKardeksReportForm EnterInvoicesOfRice(params (DocTypes Kind, DateTime Date, double Quantity)[] invoices)
         {
-            Form persons = Open(new Framework.PersonListForm());
-            ((TextBox)persons.Controls.Find("StfName", true).Single()).Text = "علی";
-            persons.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "جدید").PerformClick();
-            WhenShown<Products.ProductAddForm>(add =>
-            {
-                Field<TextBox>(add, "txtTitle").Text = "برنج";
-                ((Button)add.AcceptButton).PerformClick();
-            });
-            Form products = Open(new Products.ProductListForm());
-            products.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick();
-            var queue = new Queue<(DocTypes Kind, DateTime Date, double Quantity)>(invoices);
-            WhenShown<Factor.SellAddForm>(sale =>
-            {
-                Field<EasyDateTime.EasyDateTimePicker>(sale, "DateControl").Value = queue.Peek().Date;
-                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
-                Field<ComboBox>(sale, "VItems").SelectedIndex = 0;
-                Field<EasyAccounting.NumericTextBox>(sale, "VQ").Text = queue.Dequeue().Quantity.ToString();
-                Field<Button>(sale, "addRowButton").PerformClick();
-                Field<Button>(sale, "saveButton").PerformClick();
-            });
+            EnterRows(new Framework.PersonListForm(), "علی");
+            EnterProduct("برنج");
             foreach (var invoice in invoices)
-                Field<ToolStripButton>(Open(new Factor.FactorListForm(invoice.Kind)), "AddButton").PerformClick();
+                EnterInvoice(invoice.Kind, invoice.Date, "برنج", invoice.Quantity);
             return Open(new ProductKardeksReportForm());
         }
 

@@ -46,10 +46,11 @@ namespace EasyAccounting.Tests
         [Fact]
         public void EachListShowsItsTablesRows()
         {
-            TestDatabase.Execute("INSERT INTO tblCustIncomes (InCostName, InCostKind) VALUES ('اجاره', 0), ('فروش ضایعات', 1)");
-            TestDatabase.Execute("INSERT INTO Group_Tbl (Title_Group, Code_Group_Level) VALUES ('مشتریان', 1), ('زیرگروه', 2)");
+            EnterRows(new CostTypeListForm(), "اجاره");
+            EnterRows(new IncomeTypeListForm(), "فروش ضایعات");
+            EnterRows(new PersonGroupListForm(), "مشتریان");
 
-            // A plain list, the two that share a table by its kind column and the groups of the first level.
+            // Opened anew: a plain list, the two that share a table by its kind column and the groups.
             var lists = new Dictionary<Form, string[]>
             {
                 { new UserListForm(), new[] { "admin" } },
@@ -131,7 +132,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void BackupIsMadeAndRestoredThroughDataHelper()
         {
-            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پیش از پشتیبان')");
+            EnterRows(new PersonListForm(), "پیش از پشتیبان");
             WhenShown<Backup.BackupForm>(form => ((Button)form.AcceptButton).PerformClick());
             new Backup.BackupForm().ShowDialog();
             string copy = Messages.Single().Split('\n').Last();
@@ -148,7 +149,7 @@ namespace EasyAccounting.Tests
             Assert.Single(Messages);
             Assert.Single(reminders);
 
-            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('پس از پشتیبان')");
+            EnterRows(new PersonListForm(), "پس از پشتیبان");
             WhenShown<Backup.RestoreForm>(form =>
             {
                 form.Controls.OfType<TextBox>().Single().Text = copy;
@@ -186,20 +187,10 @@ namespace EasyAccounting.Tests
         [Fact]
         public void NewYearEmptiesTheDocumentsAndInvoicesAndKeepsTheLists()
         {
-            TestDatabase.Execute("INSERT INTO tblCusts (StfName) VALUES ('علی')");
-            TestDatabase.Execute("INSERT INTO Products (id, title, Selected1PriceCash, StockKind, UnitDiscount) VALUES (1, 'قلم', 250, 0, 0)");
-            // A sale with its receipt, entered in the sale list's entry.
-            WhenShown<Financial.RAddForm>(receipt =>
-            {
-                Field<NumericTextBox>(receipt, "priceBox").Text = "250";
-                Field<Button>(receipt, "okButton").PerformClick();
-            });
-            var sale = new Factor.SellAddForm(ValdaLor.Code.DocTypes.SellFactor, 0);
-            sale.Show();
-            Field<ComboBox>(sale, "VCustomer").SelectedIndex = Field<ComboBox>(sale, "VItems").SelectedIndex = 0;
-            Field<Button>(sale, "addRowButton").PerformClick();
-            Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
-            Field<Button>(sale, "saveButton").PerformClick();
+            EnterRows(new PersonListForm(), "علی");
+            EnterProduct("قلم", price: 250);
+            // A sale with its receipt.
+            EnterInvoice(ValdaLor.Code.DocTypes.SellFactor, DateTime.Today, "قلم", 1, payment: receipt => Field<NumericTextBox>(receipt, "priceBox").Text = "250");
             const string yearRows = "SELECT (SELECT COUNT(*) FROM Factors) + (SELECT COUNT(*) FROM FactorItems) + (SELECT COUNT(*) FROM tblReceived)";
             Assert.Equal(3L, Convert.ToInt64(TestDatabase.Scalar(yearRows)));
             AnswerYes = true;
