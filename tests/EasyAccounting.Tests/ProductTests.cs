@@ -41,26 +41,30 @@ namespace EasyAccounting.Tests
             return ValdaLor.Code.Utils.ToNumberStringList(amount, true);
         }
 
-        private BuyListForm OpenBuyList(DateTime from, DateTime to)
-        {
-            var form = new BuyListForm { MdiParent = Main };
-            form.Show();
-            ToolStrip dates = form.Controls.OfType<ToolStrip>().Single(s => s.Items.OfType<FADatePickerStrip>().Any());
-            FADatePickerStrip[] pickers = dates.Items.OfType<FADatePickerStrip>().ToArray();
-            pickers[0].FADatePicker.SelectedDateTime = from;
-            pickers[1].FADatePicker.SelectedDateTime = to;
-            Click(form, "نمایش مجدد");
-            return form;
-        }
-
         [Fact]
         public void BuyListShowsTheBuysOfTheDateRangeWithTheirSums()
         {
+            // No screen writes the parties of the buys.
             TestDatabase.Execute("INSERT INTO Polls (id, name) VALUES (1, 'رضا')");
-            TestDatabase.Execute("INSERT INTO Buys (id, shomare, idPollSeller, sanadDate, costSum, discountSum, finalCost, kol, puserToBuy) VALUES (1, 101, 1, ?, 12000, 2000, 10000, 3, '2')", new DateTime(2024, 3, 5));
-            TestDatabase.Execute("INSERT INTO Buys (id, shomare, idPollSeller, sanadDate, costSum, discountSum, finalCost, kol, puserToBuy) VALUES (2, 102, 1, ?, 500, 0, 500, 1, '1')", new DateTime(2024, 4, 1));
-
-            BuyListForm form = OpenBuyList(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+            var form = new BuyListForm { MdiParent = Main };
+            form.Show();
+            // Number, date, sums (total, discount, final, all) and the settlement state, entered through the list's add form.
+            foreach (var (number, date, sums, state) in new[] { ("101", new DateTime(2024, 3, 5), new[] { "12000", "2000", "10000", "3" }, 1), ("102", new DateTime(2024, 4, 1), new[] { "500", "0", "500", "1" }, 0) })
+                Answer<BuyAddForm>(() => Click(form, "جدید"), add =>
+                {
+                    Find<NumericTextBox>(add, "txtNumber").Text = number;
+                    Find<ComboBox>(add, "cmbParty").SelectedIndex = 0;
+                    Find<FADatePicker>(add, "dateBuy").SelectedDateTime = date;
+                    string[] boxes = { "txtCostSum", "txtDiscountSum", "txtFinalCost", "txtKol" };
+                    for (int i = 0; i < boxes.Length; i++)
+                        Find<NumericTextBox>(add, boxes[i]).Text = sums[i];
+                    Find<ComboBox>(add, "cmbState").SelectedIndex = state;
+                    ((Button)add.AcceptButton).PerformClick();
+                });
+            FADatePickerStrip[] pickers = form.Controls.OfType<ToolStrip>().Single(s => s.Items.OfType<FADatePickerStrip>().Any()).Items.OfType<FADatePickerStrip>().ToArray();
+            pickers[0].FADatePicker.SelectedDateTime = new DateTime(2024, 3, 1);
+            pickers[1].FADatePicker.SelectedDateTime = new DateTime(2024, 3, 31);
+            Click(form, "نمایش مجدد");
 
             ListViewItem row = Find<ListView>(form, "listView1").Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { "101", "رضا", ValdaLor.Code.Utils.GetShamsiDate2(new DateTime(2024, 3, 5)), "12,000", "2,000", "10,000", "3", "تسویه شده" },
@@ -70,28 +74,34 @@ namespace EasyAccounting.Tests
         }
 
         /// <summary>
-        /// Enters pen P-1001 at 12,500, stock kept, of the sub-group "قلم" and unit "عدد", through the
-        /// add form of the product list as "اشخاص و کالا/کالاها" opens it.
+        /// Enters a group through the product groups' list and its items (code, name) through the
+        /// sub-group tree's add form, as the main menu opens them.
+        /// </summary>
+        private void EnterGroup(string name, params string[] items)
+        {
+            EnterRows(new GroupListForm(), name);
+            var form = new EasyAccounting.Products.SubListForm { MdiParent = Main };
+            form.Show();
+            TreeView tree = Find<TreeView>(form, "treeView1");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+            foreach (string item in items)
+                Answer<SubAddForm>(() => Click(form, "جدید"), add =>
+                {
+                    Find<TextBox>(add, "txtCode").Text = item.Split(' ')[0];
+                    Find<TextBox>(add, "txtName").Text = item.Split(' ')[1];
+                    ((Button)add.AcceptButton).PerformClick();
+                });
+        }
+
+        /// <summary>
+        /// Enters pen P-1001 at 12,500, stock kept, of the sub-group "قلم" (the second item) and unit
+        /// "عدد", through the add form of the product list as "اشخاص و کالا/کالاها" opens it.
         /// </summary>
         private ProductListForm EnterProduct()
         {
-            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لوازم')");
-            TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (4, 'A4', 'قلم', 1)");
-            TestDatabase.Execute("INSERT INTO units (id, title) VALUES (2, 'عدد')");
-            var list = new ProductListForm { MdiParent = Main };
-            list.Show();
-            WhenShown<ProductAddForm>(add =>
-            {
-                Find<TextBox>(add, "txtTitle").Text = "خودکار آبی";
-                Find<TextBox>(add, "txtCode").Text = "P-1001";
-                Find<ComboBox>(add, "cmbSub").SelectedIndex = 1;
-                Find<ComboBox>(add, "cmbUnit").SelectedIndex = 1;
-                Find<NumericTextBox>(add, "txtPrice").Text = "12,500";
-                Find<CheckBox>(add, "chkStock").Checked = true;
-                ((Button)add.AcceptButton).PerformClick();
-            });
-            Click(list, "جدید");
-            return list;
+            EnterGroup("لوازم", "A1 عمومی", "A4 قلم");
+            EnterRows(new UnitListForm(), "عدد");
+            return EnterProduct("خودکار آبی", "P-1001", 12500, true, 2, 1);
         }
 
         [Fact]
@@ -101,7 +111,7 @@ namespace EasyAccounting.Tests
 
             ListViewItem row = list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { "1", "خودکار آبی", "قلم", "عدد", "قلم" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
-            Assert.Equal("4|4|1", TestDatabase.Scalar("SELECT stid || '|' || SubGroupId || '|' || StockKind FROM Products WHERE id = 1"));
+            Assert.Equal("2|2|1", TestDatabase.Scalar("SELECT stid || '|' || SubGroupId || '|' || StockKind FROM Products WHERE id = 1"));
             var quick = new SellAddQuickForm { MdiParent = Main };
             quick.Show();
             Field<TextBox>(quick, "j5wCN1HrxEf").Text = "P-1001";
@@ -122,12 +132,14 @@ namespace EasyAccounting.Tests
             Assert.Equal(new[] { "P-1001", "خودکار آبی", Num(12500), Num(0), Num(0), Num(0) }, Assert.Single(report.Rows));
         }
 
-        private static void SeedPriceGroups()
+        private void SeedPriceGroups()
         {
             // The price groups and their sub-groups are the product groups and sub-groups.
-            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'عمده'), (2, 'خرده')");
-            TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (1, 'A1', 'الف', 1), (2, 'A2', 'ب', 1), (3, 'A3', 'ج', 2)");
-            TestDatabase.Execute("INSERT INTO Products (id, title, SubGroupId) VALUES (1, 'یک', 1), (2, 'دو', 2), (3, 'سه', 3)");
+            EnterGroup("عمده", "A1 الف", "A2 ب");
+            EnterGroup("خرده", "A3 ج");
+            EnterProduct("یک", sub: 1);
+            EnterProduct("دو", sub: 2);
+            EnterProduct("سه", sub: 3);
         }
 
         private static ProductPriceForm OpenPriceForm(string price)
@@ -188,9 +200,8 @@ namespace EasyAccounting.Tests
         [Fact]
         public void SubGroupTreeRefusesToDeleteTheReservedItemAndAnItemInUse()
         {
-            TestDatabase.Execute("INSERT INTO tblSubGroup (ID, GroupName) VALUES (1, 'لوازم')");
-            TestDatabase.Execute("INSERT INTO tblSubGroupItem (ID, Code, SubGroupName, SubGroup) VALUES (1, 'A1', 'عمومی', 1), (4, 'A4', 'قلم', 1)");
-            TestDatabase.Execute("INSERT INTO Products (id, title, stid) VALUES (1, 'خودکار', 4)");
+            EnterGroup("لوازم", "A1 عمومی", "A4 قلم");
+            EnterProduct("خودکار", sub: 2);
             var form = new EasyAccounting.Products.SubListForm { MdiParent = Main };
             form.Show();
             TreeView tree = Find<TreeView>(form, "treeView1");
@@ -211,6 +222,7 @@ namespace EasyAccounting.Tests
         [Fact]
         public void ShowPriceFormShowsThePricesOfItsFactor()
         {
+            // No screen writes the prices of a factor (FexPrice).
             TestDatabase.Execute("INSERT INTO FexPrice (Fx_Id, PriceCode, Fx_AllPrice, FxPrice_Price, FxPrice_CostOfPrice, FxPrice_PriceSoil, FxPrice_CostOfPriceSoil) VALUES (7, 1, 900, 800, 600, 700, 650)");
             TestDatabase.Execute("INSERT INTO FexPrice (Fx_Id, PriceCode, Fx_AllPrice, FxPrice_Price, FxPrice_CostOfPrice) VALUES (7, 4, 300, 250, 200)");
 
@@ -233,6 +245,7 @@ namespace EasyAccounting.Tests
         public void ShowPersonFormShowsTheBalanceAndLargestInvoicesOfItsPerson()
         {
             var day = new DateTime(2024, 3, 5);
+            // No screen writes the balances (pers_balances) and the invoices of the older version that this form reads.
             TestDatabase.Execute("INSERT INTO pers_balances (pid, amount) VALUES (5, -100), (5, -150)");
             TestDatabase.Execute("INSERT INTO [فاکتور فروش] VALUES (1, ?, 5)", day);
             TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور فروش] VALUES (1, 4000)");
