@@ -134,8 +134,13 @@ namespace EasyAccounting.Tests
         [Fact]
         public void PageHeaderAndItemTable_WriteTheCompanyThenTheHeadingsRowsAndTotalsSpanningTheFreeColumns()
         {
-            TestDatabase.Execute("UPDATE Settings SET Val = ? WHERE ID = 1", "Acme Trading");
-            Display.Read();
+            // The company's name saved through its form (the main window's company menu).
+            using (var profile = new EasyAccounting.About.ProfileForm())
+            {
+                profile.Show();
+                profile.Controls.OfType<System.Windows.Forms.TextBox>().First().Text = "Acme Trading";
+                profile.AcceptButton.PerformClick();
+            }
             Display.Name = 2;
             Display.Logo = 1;
 
@@ -341,6 +346,7 @@ namespace EasyAccounting.Tests
         public void StockReport_ReadsTheDocumentsLinesAndSumsFromTheStockView()
         {
             ShowInvoiceColumns();
+            // No screen writes the stock view's rows.
             TestDatabase.Execute("INSERT INTO F_ListByStockRoomWithAmount (UnitUsedCount, UnitUsedTitle, Code, Serial, [Text], Name, Barcode, BuyBarcode, [Count], UnitPrice, Added, Discount, Amount, UnitCount) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                 11, "box", "P-1", "", "blue", "Pen", "6260 ", "", 3.0, 200.0, 60.0, 30.0, 0.0, 5);
             TestDatabase.Execute("INSERT INTO F_ListByStockRoomWithAmount (UnitUsedCount, UnitUsedTitle, Code, Serial, [Text], Name, Barcode, BuyBarcode, [Count], UnitPrice, Added, Discount, Amount, UnitCount) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
@@ -359,6 +365,9 @@ namespace EasyAccounting.Tests
         {
             const string chequeSource = "فروش نقدی";
             Display.FactorFinance = 2;
+            // The sale entry writes an invoice's payments (djfinance) and cheques, but the builder takes
+            // a payment for a cheque by its type's hidden name, which the stand-in gives as digits and
+            // the entry never stores ("چک"): the payment and its cheque are written as the builder reads them.
             TestDatabase.Execute("INSERT INTO djfinance (djFinanceID, FinanceDate, PersonID, PersonName, FinancePrice, FinanceDesc, FinanceType, BankID, BankName, FactorType, FactorID, UserID, FinancePeygiri) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                 31, new DateTime(2024, 5, 1), 4, "Nima", 250000.0, "", StringLookup.Lookup(7276), -1, "", 1, 9, 1, "");
             TestDatabase.Execute("INSERT INTO easy_accounting_checks (Check_ID, Check_Number, Debtor_PersonID, Debtor_PersonName, Check_BankID, Check_BankName, Check_To, Check_IssueDate, Check_Price, Check_Status, Check_Desc, Check_Date, Check_Type, Check_Bank, Check_Branch, Check_AccountNumber, Check_Sayyad, Financial_DebtorFinanceType, Financial_DebtorFinanceID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
