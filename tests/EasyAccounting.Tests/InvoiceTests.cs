@@ -311,15 +311,18 @@ namespace EasyAccounting.Tests
                 Field<NumericTextBox>(receipt, "priceBox").Text = "500";
                 Field<Button>(receipt, "okButton").PerformClick();
             });
-            SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 0);
-            sale.Show();
-            Field<Button>(sale, "saveButton").PerformClick();
-            Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
-            Field<Button>(sale, "saveButton").PerformClick();
-            Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
-            Assert.Single(Field<ListView>(sale, "VFinanceList").Items);
-            sale.Close();
+            int receipts = 0;
+            Answer<SellAddForm>(() => Field<ToolStripButton>(OpenList(DocTypes.SellFactor), "AddButton").PerformClick(), sale =>
+            {
+                Field<Button>(sale, "saveButton").PerformClick();
+                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
+                Field<Button>(sale, "saveButton").PerformClick();
+                Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
+                receipts = Field<ListView>(sale, "VFinanceList").Items.Count;
+                sale.Close();
+            });
 
+            Assert.Equal(1, receipts);
             Assert.Equal(new[] { "مشتری را انتخاب کنید", "هیچ ردیفی در فاکتور نیست", "مبلغ دریافت را وارد کنید" }, Messages);
             Assert.Equal(0, TestDatabase.Scalar("SELECT COUNT(*) FROM Factors"));
             Assert.Empty(FinanceRows(DocTypes.Received));
@@ -328,15 +331,18 @@ namespace EasyAccounting.Tests
         [Fact]
         public void Entry_TheChargesFollowTheFee_AsTheyFollowTheQuantity()
         {
-            SellAddForm sale = new SellAddForm(DocTypes.SellFactor, 0);
-            sale.Show();
-            Field<ComboBox>(sale, "VItems").SelectedIndex = 0; // book, 800, no discount
-            Field<NumericTextBox>(sale, "VQ").Text = "4";
-            Field<NumericTextBox>(sale, "VBias").Text = "9";
-            Field<NumericTextBox>(sale, "VFee").Text = "1000";
+            string row = null;
+            Answer<SellAddForm>(() => Field<ToolStripButton>(OpenList(DocTypes.SellFactor), "AddButton").PerformClick(), sale =>
+            {
+                Field<ComboBox>(sale, "VItems").SelectedIndex = 0; // book, 800, no discount
+                Field<NumericTextBox>(sale, "VQ").Text = "4";
+                Field<NumericTextBox>(sale, "VBias").Text = "9";
+                Field<NumericTextBox>(sale, "VFee").Text = "1000";
+                row = Field<NumericTextBox>(sale, "VCharges").Text + "|" + Field<NumericTextBox>(sale, "VRowSubSum").Text;
+                sale.Close();
+            });
 
-            Assert.Equal("360|4360", Field<NumericTextBox>(sale, "VCharges").Text + "|" + Field<NumericTextBox>(sale, "VRowSubSum").Text);
-            sale.Dispose();
+            Assert.Equal("360|4360", row);
         }
     }
 }
