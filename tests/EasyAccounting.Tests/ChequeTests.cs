@@ -24,18 +24,6 @@ namespace EasyAccounting.Tests
     [Collection("Program state")]
     public class ChequeTests : ProgramSession
     {
-        private T Open<T>(T form) where T : Form
-        {
-            form.MdiParent = Main;
-            form.Show();
-            return form;
-        }
-
-        private static void Press(Form form, string text)
-        {
-            form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == text).PerformClick();
-        }
-
         private static void Choose(ComboBox box, string text) => box.SelectedIndex = box.FindStringExact(text);
 
         /// <summary>The cells of a list's rows but the last (the status), joined.</summary>

@@ -24,8 +24,8 @@ namespace EasyAccounting.Tests
     {
         public DocumentReportTests()
         {
-            Enter(new PersonListForm(), "StfName", "علی رضایی", "مریم احمدی", "شرکت پارس کالا");
-            Enter(new BankListForm(), "Bank_Name", "بانک ملت");
+            AddRows(new PersonListForm(), "علی رضایی", "مریم احمدی", "شرکت پارس کالا");
+            AddRows(new BankListForm(), "بانک ملت");
             var documents = new Queue<(string Person, double Amount, string Bank)>(new (string, double, string)[]
             {
                 ("علی رضایی", 5000000, null), ("مریم احمدی", 3000000, "بانک ملت"), ("شرکت پارس کالا", 20000000, "بانک ملت"),
@@ -45,24 +45,6 @@ namespace EasyAccounting.Tests
             });
             foreach (DocTypes kind in new[] { DocTypes.Received, DocTypes.Received, DocTypes.Pay, DocTypes.Fund, DocTypes.Harvest })
                 Field<ToolStripButton>(Open(new FinancialListForm(kind, 0, "")), "TStripAdd").PerformClick();
-        }
-
-        private T Open<T>(T form) where T : Form
-        {
-            form.MdiParent = Main;
-            form.Show();
-            return form;
-        }
-
-        /// <summary>Adds each value as a row of the list through its box and its "جدید" button.</summary>
-        private void Enter(TableListForm list, string box, params string[] values)
-        {
-            Open(list);
-            foreach (string value in values)
-            {
-                ((TextBox)list.Controls.Find(box, true).Single()).Text = value;
-                list.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "جدید").PerformClick();
-            }
         }
 
         private static void Choose(Form form, string combo, string name)

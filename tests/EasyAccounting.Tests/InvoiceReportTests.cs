@@ -57,18 +57,6 @@ namespace EasyAccounting.Tests
             Enter(DocTypes.ReturnFactor, new DateTime(2024, 3, 28), ("pen", 1, null));
         }
 
-        private T Open<T>(T form) where T : Form
-        {
-            form.MdiParent = Main;
-            form.Show();
-            return form;
-        }
-
-        private static void Press(Form form, string text)
-        {
-            form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == text).PerformClick();
-        }
-
         /// <summary>An invoice of the kind entered through its list's add button.</summary>
         private void Enter(DocTypes kind, DateTime date, params (string Product, double Count, double? Fee)[] rows)
         {
