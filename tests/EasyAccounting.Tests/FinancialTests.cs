@@ -84,6 +84,19 @@ namespace EasyAccounting.Tests
                 Assert.Equal(Utils.ToNumberStringList(5000000, true), row.SubItems[3].Text);
                 Assert.Equal("علی رضایی", row.SubItems[7].Text);
             }
+
+            // The group entry of payments takes its parties from the persons list too.
+            FinancialListForm paid = OpenDocuments(DocTypes.Pay);
+            WhenShown<PayAddGroupForm>(group =>
+            {
+                DataGridView grid = Field<DataGridView>(group, "gridDocs");
+                grid.Rows.Add("علی رضایی", "700");
+                Field<Button>(group, "btnSave").PerformClick();
+            });
+            Field<ToolStripButton>(paid, "TStripAddGroup").PerformClick();
+            Report.PersonReportForm persons = Open(new Report.PersonReportForm());
+            Press(persons, "نمایش");
+            Assert.Equal(new[] { "علی رضایی", Utils.ToNumberStringList(2500, true), Utils.ToNumberStringList(700, true) }, Assert.Single(persons.Rows).Take(3));
             Assert.Empty(Messages);
         }
 

@@ -13,8 +13,9 @@ namespace EasyAccounting.Evidence
 {
     /// <summary>
     /// The group entry form that the *AddGroupForm forms share: one date and description for
-    /// several documents of one kind, a row each of party (a fund member for Fund and Harvest)
-    /// and amount. Rows without an amount are left out.
+    /// several documents of one kind, a row each of party (a person of the persons list, a fund
+    /// member for Fund and Harvest, saved by id and name) and amount. Rows without an amount are
+    /// left out.
     /// </summary>
     public class DocAddGroupForm : LocalForm
     {
@@ -46,15 +47,21 @@ namespace EasyAccounting.Evidence
             get { return DocType == DocTypes.Creditor || DocType == DocTypes.Debtor; }
         }
 
+        /// <summary>The column that keeps the party's id: MemberID of a fund member, else CustID of a person.</summary>
+        private string PartyColumn
+        {
+            get { return IsFund ? "MemberID" : "CustID"; }
+        }
+
         private void DocAddGroupForm_Load(object sender, EventArgs e)
         {
             dateDoc.Value = DateTime.Today;
-            if (!IsFund) return;
+            if (IsCredDeb) return;
             DataGridViewComboBoxColumn members = (DataGridViewComboBoxColumn)gridDocs.Columns[0];
             Utils.OpenConnection();
-            OleDbDataReader oRead = new OleDbCommand("SELECT MemberID, StfName FROM tblFundMembers", DataHelper.MainConnection).ExecuteReader();
+            OleDbDataReader oRead = new OleDbCommand(IsFund ? "SELECT MemberID, StfName FROM tblFundMembers" : "SELECT CustID, StfName FROM tblCusts", DataHelper.MainConnection).ExecuteReader();
             while (oRead.Read())
-                members.Items.Add(new DBField { SubID = (int)oRead["MemberID"], SubName = oRead["StfName"].ToString() });
+                members.Items.Add(new DBField { SubID = (int)oRead[0], SubName = oRead["StfName"].ToString() });
             oRead.Close();
             DataHelper.MainConnection.Close();
         }
@@ -63,14 +70,14 @@ namespace EasyAccounting.Evidence
         {
             string sql = IsCredDeb
                 ? "INSERT INTO " + DocTable + " (DocName, CreDate, MainRls, UpdateUser, DocType) VALUES (?, ?, ?, ?, ?)"
-                : "INSERT INTO " + DocTable + " (DocName, CreDate, MainRls, UpdateUser, ContName, UserID" + (IsFund ? ", MemberID" : "") + ") VALUES (?, ?, ?, ?, ?, ?" + (IsFund ? ", ?" : "") + ")";
+                : "INSERT INTO " + DocTable + " (DocName, CreDate, MainRls, UpdateUser, ContName, UserID, " + PartyColumn + ", StfID) VALUES (?, ?, ?, ?, ?, ?, ?, ?)";
             Utils.OpenConnection();
             foreach (DataGridViewRow row in gridDocs.Rows)
             {
                 double amount;
                 if (row.IsNewRow || !double.TryParse(Convert.ToString(row.Cells[1].Value), out amount) || amount == 0) continue;
                 DBField member = null;
-                if (IsFund)
+                if (!IsCredDeb)
                 {
                     foreach (DBField m in ((DataGridViewComboBoxColumn)gridDocs.Columns[0]).Items)
                         if (m.SubName == Convert.ToString(row.Cells[0].Value)) member = m;
@@ -88,7 +95,8 @@ namespace EasyAccounting.Evidence
                 {
                     cmd.Parameters.AddWithValue("@ContName", party);
                     cmd.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
-                    if (IsFund) cmd.Parameters.AddWithValue("@MemberID", member.SubID);
+                    cmd.Parameters.AddWithValue("@" + PartyColumn, member.SubID);
+                    cmd.Parameters.AddWithValue("@StfID", member.SubID);
                 }
                 cmd.ExecuteNonQuery();
             }
@@ -101,10 +109,10 @@ namespace EasyAccounting.Evidence
             dateDoc = new EasyDateTimePicker { Location = new Point(12, 12), Size = new Size(200, 24) };
             txtDocName = new TextBox { Location = new Point(12, 42), Size = new Size(300, 24) };
             gridDocs = new DataGridView { Location = new Point(12, 74), Size = new Size(456, 240), AllowUserToAddRows = true };
-            if (IsFund)
-                gridDocs.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "عضو صندوق", DisplayMember = "SubName", ValueMember = "SubName", Width = 250 });
+            if (!IsCredDeb)
+                gridDocs.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = IsFund ? "عضو صندوق" : "طرف حساب", DisplayMember = "SubName", ValueMember = "SubName", Width = 250 });
             else
-                gridDocs.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = IsCredDeb ? "نام و نام خانوادگی" : "طرف حساب", Width = 250 });
+                gridDocs.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "نام و نام خانوادگی", Width = 250 });
             gridDocs.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "مبلغ", Width = 150 });
             btnSave = new Button { Text = "ثبت", Location = new Point(12, 324) };
             btnCancel = new Button { Text = "انصراف", DialogResult = DialogResult.Cancel, Location = new Point(100, 324) };
