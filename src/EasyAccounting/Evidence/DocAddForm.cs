@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Drawing;
@@ -72,9 +73,9 @@ namespace EasyAccounting.Evidence
             Utils.OpenConnection();
             if (ownerColumn != null)
                 // The kinds of this form's own kind: 0 cost, 1 income.
-                Fill(cmbOwner, "SELECT InCostID, InCostName FROM tblCustIncomes WHERE InCostKind = ?", DocType == DocTypes.Income ? 1 : 0);
-            if (!IsCredDeb) Fill(cmbPerson, "SELECT CustID, StfName FROM tblCusts ORDER BY StfName");
-            Fill(cmbBank, "SELECT Bank_Id, Bank_Name FROM Banks_Tbl ORDER BY Bank_Name");
+                Fill(cmbOwner.Items, "SELECT InCostID, InCostName FROM tblCustIncomes WHERE InCostKind = ?", DocType == DocTypes.Income ? 1 : 0);
+            if (!IsCredDeb) Fill(cmbPerson.Items, "SELECT CustID, StfName FROM tblCusts ORDER BY StfName");
+            Fill(cmbBank.Items, "SELECT Bank_Id, Bank_Name FROM Banks_Tbl ORDER BY Bank_Name");
             if (DocID > 0)
             {
                 OleDbCommand cmd = new OleDbCommand("SELECT * FROM " + DocTable + " WHERE ID = @ID", DataHelper.MainConnection);
@@ -210,13 +211,14 @@ namespace EasyAccounting.Evidence
             ResumeLayout(false);
         }
 
-        private static void Fill(ComboBox box, string sql, params object[] values)
+        /// <summary>Adds the rows of an id and name query to a box's items as DBFields. The connection must be open.</summary>
+        internal static void Fill(IList items, string sql, params object[] values)
         {
             OleDbCommand cmd = new OleDbCommand(sql, DataHelper.MainConnection);
             foreach (object value in values) cmd.Parameters.AddWithValue("@Value", value);
             OleDbDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
-                box.Items.Add(new DBField { SubID = (int)reader[0], SubName = reader[1].ToString() });
+                items.Add(new DBField { SubID = (int)reader[0], SubName = reader[1].ToString() });
             reader.Close();
         }
 

@@ -59,10 +59,7 @@ namespace EasyAccounting.Evidence
             if (IsCredDeb) return;
             DataGridViewComboBoxColumn members = (DataGridViewComboBoxColumn)gridDocs.Columns[0];
             Utils.OpenConnection();
-            OleDbDataReader oRead = new OleDbCommand(IsFund ? "SELECT MemberID, StfName FROM tblFundMembers" : "SELECT CustID, StfName FROM tblCusts", DataHelper.MainConnection).ExecuteReader();
-            while (oRead.Read())
-                members.Items.Add(new DBField { SubID = (int)oRead[0], SubName = oRead["StfName"].ToString() });
-            oRead.Close();
+            DocAddForm.Fill(members.Items, IsFund ? "SELECT MemberID, StfName FROM tblFundMembers" : "SELECT CustID, StfName FROM tblCusts");
             DataHelper.MainConnection.Close();
         }
 

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 using DataAccess;
+using EasyAccounting.Evidence;
 using EasyDateTime;
 using ValdaLor.Classes;
 using ValdaLor.Code;
@@ -71,12 +71,7 @@ namespace EasyAccounting.Financial
         private void RAddForm_Load(object sender, EventArgs e)
         {
             bool opened = DataHelper.EnsureConnectionOpen();
-            OleDbDataReader reader = new OleDbCommand("SELECT Bank_Id, Bank_Name FROM Banks_Tbl ORDER BY Bank_Name", DataHelper.MainConnection).ExecuteReader();
-            while (reader.Read())
-            {
-                bankBox.Items.Add(new DBField { SubID = (int)reader["Bank_Id"], SubName = reader["Bank_Name"].ToString() });
-            }
-            reader.Close();
+            DocAddForm.Fill(bankBox.Items, "SELECT Bank_Id, Bank_Name FROM Banks_Tbl ORDER BY Bank_Name");
             DataHelper.CloseIfOpened(opened);
         }
 
