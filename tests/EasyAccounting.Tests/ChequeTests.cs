@@ -3,11 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using DateFormat;
 using EasyAccounting.Evidence;
-using EasyAccounting.Factor;
 using EasyAccounting.Financial;
 using EasyAccounting.Framework;
 using EasyAccounting.PrintCheck;
-using EasyAccounting.Products;
 using EasyAccounting.Report;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -33,41 +31,16 @@ namespace EasyAccounting.Tests
         [Fact]
         public void AReceivedAndAPaidCheque_AreListedReportedAndThePaidOnePrinted()
         {
-            Form banks = Open(new BankListForm());
-            foreach (string bank in new[] { "ملت", "ملی" })
-            {
-                Field<TextBox[]>(banks, "boxes")[0].Text = bank;
-                Press(banks, "جدید");
-            }
-            Form persons = Open(new PersonListForm());
-            Field<TextBox[]>(persons, "boxes")[0].Text = "کریمی";
-            Press(persons, "جدید");
-            WhenShown<ProductAddForm>(add =>
-            {
-                Field<TextBox>(add, "txtTitle").Text = "میز";
-                Field<NumericTextBox>(add, "txtPrice").Text = "2600000";
-                ((Button)add.AcceptButton).PerformClick();
-            });
-            Press(Open(new ProductListForm()), "جدید");
-
-            WhenShown<RAddForm>(payment =>
+            AddRows(new BankListForm(), "ملت", "ملی");
+            AddRows(new PersonListForm(), "کریمی");
+            EnterProduct("میز", price: 2600000);
+            EnterInvoice(DocTypes.SellFactor, DateTime.Today, "میز", 1, payment: payment =>
             {
                 Field<ComboBox>(payment, "typeBox").SelectedIndex = 2; // cheque
                 Field<NumericTextBox>(payment, "priceBox").Text = "2600000";
                 Field<TextBox>(payment, "peygiriBox").Text = "731920";
                 Choose(Field<ComboBox>(payment, "bankBox"), "ملت");
-                Field<Button>(payment, "okButton").PerformClick();
             });
-            WhenShown<SellAddForm>(sale =>
-            {
-                Field<ComboBox>(sale, "VCustomer").SelectedIndex = 0;
-                Field<ComboBox>(sale, "VItems").SelectedIndex = 0;
-                Field<NumericTextBox>(sale, "VQ").Text = "1";
-                Field<Button>(sale, "addRowButton").PerformClick();
-                Field<ToolStripMenuItem>(sale, "bankingAddToolStripMenuItem").PerformClick();
-                Field<Button>(sale, "saveButton").PerformClick();
-            });
-            Field<ToolStripButton>(Open(new FactorListForm(DocTypes.SellFactor)), "AddButton").PerformClick();
 
             WhenShown<PayAddForm>(doc =>
             {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EasyAccounting.Charting;
 using EasyAccounting.Factor;
 using EasyAccounting.Framework;
-using EasyAccounting.Products;
 using EasyAccounting.Report;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -24,31 +23,15 @@ namespace EasyAccounting.Tests
     {
         private static readonly DateTime March1 = new DateTime(2024, 3, 1), March31 = new DateTime(2024, 3, 31);
 
-        private readonly Queue<Action<ProductAddForm>> products = new Queue<Action<ProductAddForm>>();
         private readonly Queue<Action<SellAddForm>> invoices = new Queue<Action<SellAddForm>>();
 
         public InvoiceReportTests()
         {
-            WhenShown<ProductAddForm>(add => products.Dequeue()(add));
             WhenShown<SellAddForm>(entry => invoices.Dequeue()(entry));
 
-            PersonListForm persons = Open(new PersonListForm());
-            Field<TextBox[]>(persons, "boxes")[0].Text = "Nima Stores";
-            Press(persons, "جدید");
-
-            ProductListForm list = Open(new ProductListForm());
-            foreach (var (name, code, price, stock) in new[] { ("pen", "101", "830000", true), ("setup", "201", "900000", false) })
-            {
-                products.Enqueue(add =>
-                {
-                    Field<TextBox>(add, "txtTitle").Text = name;
-                    Field<TextBox>(add, "txtCode").Text = code;
-                    Field<NumericTextBox>(add, "txtPrice").Text = price;
-                    Field<CheckBox>(add, "chkStock").Checked = stock;
-                    ((Button)add.AcceptButton).PerformClick();
-                });
-                Press(list, "جدید");
-            }
+            AddRows(new PersonListForm(), "Nima Stores");
+            EnterProduct("pen", "101", 830000, true);
+            EnterProduct("setup", "201", 900000, false);
 
             // The sales take the products' prices but for the second sale's pens.
             Enter(DocTypes.BuyFactor, March1, ("pen", 20, 400000));

@@ -109,8 +109,7 @@ namespace EasyAccounting.Tests
         /// <summary>Adds rows to a list of the main window's menus (persons, banks, kinds, ...) as a user types them in its boxes ('|' between boxes).</summary>
         protected void AddRows(Form list, params string[] values)
         {
-            list.MdiParent = Main;
-            list.Show();
+            Open(list);
             foreach (string value in values)
             {
                 string[] cells = value.Split('|');
