@@ -106,16 +106,36 @@ namespace EasyAccounting.Tests
             // The mobile is kept in the phone book, which lists the persons.
             AddRows(new Tools.TellListForm(), "علی رضایی|09121234567");
             AddRows(new BankListForm(), "ملت");
-            FinancialListForm list = OpenDocuments(DocTypes.Pay);
-            Enter(list, 1500, "علی رضایی", "ملت");
             WhenShown<SMSSendingForm>(form => form.Close());
+            foreach (DocTypes kind in new[] { DocTypes.Pay, DocTypes.Received })
+            {
+                FinancialListForm list = OpenDocuments(kind);
+                Enter(list, 1500, "علی رضایی", "ملت");
 
-            Rows(list).Items[0].Selected = true;
-            Field<ToolStripButton>(list, "TStripSMS").PerformClick();
+                Rows(list).Items[0].Selected = true;
+                Field<ToolStripButton>(list, "TStripSMS").PerformClick();
 
-            SMSMessage message = Assert.Single(Field<List<SMSMessage>>(list, "smsMessages"));
-            Assert.Equal("09121234567", message.Number);
-            Assert.Equal("علی رضایی", message.Name);
+                SMSMessage message = Assert.Single(Field<List<SMSMessage>>(list, "smsMessages"));
+                Assert.Equal("09121234567", message.Number);
+                Assert.Equal("علی رضایی", message.Name);
+                Assert.NotEqual("", message.Text);
+            }
+
+            // A creditor names its person and keeps his mobile on the document.
+            FinancialListForm creditors = OpenDocuments(DocTypes.Creditor);
+            NextDocument(form =>
+            {
+                Field<TextBox>(form, "txtDocName").Text = "علی رضایی";
+                Field<NumericTextBox>(form, "txtAmount").Text = "700";
+                Field<TextBox>(form, "txtMobile").Text = "09351112233";
+                Field<Button>(form, "btnSave").PerformClick();
+            });
+            Field<ToolStripButton>(creditors, "TStripAdd").PerformClick();
+            Rows(creditors).Items[0].Selected = true;
+            Field<ToolStripButton>(creditors, "TStripSMS").PerformClick();
+            SMSMessage toCreditor = Assert.Single(Field<List<SMSMessage>>(creditors, "smsMessages"));
+            Assert.Equal("09351112233", toCreditor.Number);
+            Assert.NotEqual("", toCreditor.Text);
         }
 
         /// <summary>The received cheques' numbers and amounts, as the main window lists them.</summary>

@@ -23,7 +23,8 @@ namespace EasyAccounting.Evidence
     /// MemberID for Fund and Harvest documents (a fund member is a person). The bank is one of the
     /// banks list, kept by its name in BankAccNo. Income and Cost documents belong to an income or
     /// cost type of their own kind, which the list joins on.
-    /// Creditor and Debtor documents share tblCredsDebs and are told apart by DocType.
+    /// Creditor and Debtor documents share tblCredsDebs and are told apart by DocType; they name
+    /// their person and keep his mobile in StfMobile, where the list's text message reads it.
     /// </summary>
     public class DocAddForm : LocalForm
     {
@@ -39,6 +40,7 @@ namespace EasyAccounting.Evidence
         protected NumericTextBox txtAmount;
         protected ComboBox cmbLink;
         protected TextBox txtLinkNum;
+        protected TextBox txtMobile;
         protected ComboBox cmbPerson;
         protected ComboBox cmbBank;
         protected ComboBox cmbOwner;
@@ -92,6 +94,8 @@ namespace EasyAccounting.Evidence
                         txtLinkNum.Text = oRead["LnkDocNum"].ToString();
                         Select(cmbPerson, f => f.SubID.ToString() == oRead[personColumn ?? "StfID"].ToString());
                     }
+                    else
+                        txtMobile.Text = oRead["StfMobile"].ToString();
                     Select(cmbBank, f => f.SubName == oRead["BankAccNo"].ToString());
                     if (ownerColumn != null)
                         Select(cmbOwner, f => f.SubID.ToString() == oRead[ownerColumn].ToString());
@@ -115,7 +119,7 @@ namespace EasyAccounting.Evidence
             }
             DBField person = IsCredDeb ? null : (DBField)cmbPerson.SelectedItem;
             string columns = "DocName, CreDate, MainRls, UpdateUser, BankAccNo";
-            if (IsCredDeb) columns += ", DocType";
+            if (IsCredDeb) columns += ", DocType, StfMobile";
             else columns += ", LnkDocName, LnkDocNum, ContName, UserID, StfID";
             if (ownerColumn != null) columns += ", " + ownerColumn;
             if (personColumn != null) columns += ", " + personColumn;
@@ -133,7 +137,10 @@ namespace EasyAccounting.Evidence
             cmd.Parameters.AddWithValue("@UpdateUser", User.CurrentUser.FirstName + " " + User.CurrentUser.LastName);
             cmd.Parameters.AddWithValue("@BankAccNo", cmbBank.SelectedItem == null ? "" : ((DBField)cmbBank.SelectedItem).SubName);
             if (IsCredDeb)
+            {
                 cmd.Parameters.AddWithValue("@DocType", (int)DocType);
+                cmd.Parameters.AddWithValue("@StfMobile", txtMobile.Text.Trim());
+            }
             else
             {
                 cmd.Parameters.AddWithValue("@LnkDocName", LinkCodes[Math.Max(0, cmbLink.SelectedIndex)]);
@@ -175,6 +182,7 @@ namespace EasyAccounting.Evidence
             txtAmount = new NumericTextBox { HasDecimal = true };
             cmbLink = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             txtLinkNum = new TextBox();
+            txtMobile = new TextBox();
             cmbPerson = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "SubName" };
             cmbBank = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "SubName" };
             cmbOwner = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "SubName" };
@@ -193,6 +201,8 @@ namespace EasyAccounting.Evidence
                 AddRow("شماره سند مرتبط", txtLinkNum, ref y);
                 AddRow(personColumn == "MemberID" ? "عضو صندوق" : DocType == DocTypes.Received ? "پرداخت کننده" : "طرف حساب", cmbPerson, ref y);
             }
+            else
+                AddRow("تلفن همراه", txtMobile, ref y);
             AddRow("بانک", cmbBank, ref y);
             if (ownerColumn != null)
                 AddRow(DocType == DocTypes.Income ? "نوع درآمد" : "نوع هزینه", cmbOwner, ref y);
