@@ -110,7 +110,7 @@ namespace EasyAccounting.Tests
             ProductListForm list = EnterProduct();
 
             ListViewItem row = list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single();
-            Assert.Equal(new[] { "1", "خودکار آبی", "قلم", "عدد", "قلم" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(new[] { "P-1001", "خودکار آبی", "قلم", "عدد", "قلم" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
             Assert.Equal("2|2|1", TestDatabase.Scalar("SELECT stid || '|' || SubGroupId || '|' || StockKind FROM Products WHERE id = 1"));
             var quick = new SellAddQuickForm { MdiParent = Main };
             quick.Show();

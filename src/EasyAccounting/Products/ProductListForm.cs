@@ -29,14 +29,14 @@ namespace EasyAccounting.Products
         {
             listView1.Items.Clear();
             Program.connection.Open();
-            string sql = "SELECT Products.id, Products.title, tblSubGroupItem.SubGroupName, units.title, ProductSubGroup.title FROM ((Products LEFT JOIN tblSubGroupItem ON Products.stid = tblSubGroupItem.ID) LEFT JOIN units ON Products.uid = units.id) LEFT JOIN ProductSubGroup ON Products.SubGroupId = ProductSubGroup.id ORDER BY Products.id";
+            string sql = "SELECT Products.code, Products.title, tblSubGroupItem.SubGroupName, units.title, ProductSubGroup.title, Products.id FROM ((Products LEFT JOIN tblSubGroupItem ON Products.stid = tblSubGroupItem.ID) LEFT JOIN units ON Products.uid = units.id) LEFT JOIN ProductSubGroup ON Products.SubGroupId = ProductSubGroup.id ORDER BY Products.id";
             OleDbDataReader reader = new OleDbCommand(sql, Program.connection).ExecuteReader();
             while (reader.Read())
             {
                 string[] items = new string[5];
                 for (int i = 0; i < items.Length; i++)
                     items[i] = reader[i].ToString();
-                listView1.Items.Add(new ListViewItem(items) { Tag = (int)reader[0] });
+                listView1.Items.Add(new ListViewItem(items) { Tag = (int)reader[5] });
             }
             reader.Close();
             Program.connection.Close();
