@@ -159,6 +159,11 @@ namespace EasyAccounting.Tests
 
             Assert.Equal("پیش از پشتیبان", TestDatabase.Scalar("SELECT StfName FROM tblCusts"));
             Assert.Equal(1L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM tblCusts")));
+            // The restored copy holds its own backup's time: the next start doesn't warn.
+            using (MainForm next = new MainForm())
+                next.Show();
+            Assert.Equal("اطلاعات بازیابی شد", Messages.Last());
+            Assert.Single(reminders);
         }
 
         [Fact]

@@ -11,12 +11,12 @@ namespace EasyAccounting.Backup
 {
     /// <summary>
     /// Empties the database after backing it up (DataHelper.CreateBackup): every table that
-    /// DataHelper.GetTableNames finds loses its rows, except those that the start, the login and the
-    /// settings need. NewYearForm empties the year's documents alone.
+    /// DataHelper.GetTableNames finds loses its rows, except those that the start, the login, the
+    /// settings and the backups' times need. NewYearForm empties the year's documents alone.
     /// </summary>
     public class DatabaseResetForm : LocalForm
     {
-        private static readonly string[] keptTables = { "tblSettings", "tblDialogs", "tblUserMngr", "Clients", "Settings", "SystemSettings", "tblUsers", "tblPatterns", "CustomShows", "CustomSorts", "Pos" };
+        private static readonly string[] keptTables = { "tblSettings", "tblDialogs", "tblUserMngr", "Clients", "Settings", "SystemSettings", "tblUsers", "tblPatterns", "CustomShows", "CustomSorts", "Pos", "tblProducts" };
         private readonly string question;
 
         public DatabaseResetForm()
