@@ -464,6 +464,10 @@ namespace App.Records
             {
                 flagH = true;
             }
+            if (doc.FactorStartTime == 2 && (!PersianDateHelper.IsHolidayName(setg[11]) || !PersianDateHelper.IsHolidayName(setg[14])))
+            {
+                flagH = true;
+            }
             if ((a4 && Utils.DisplayData.FactorA4 == 5) || (!a4 && Utils.DisplayData.FactorA5 == 5))
             {
                 if (doc.FactorEndTime == 2 && !PersianDateHelper.IsHolidayName(setg[11]))
