@@ -772,11 +772,13 @@ namespace App.Records
                 {
                     htmlText.Append(StringLookup.Lookup(2100587739 ^ 2100487787) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(CompanyRecord[22])) + StringLookup.Lookup(-632566290 ^ -632469734) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(pf[22])) + StringLookup.Lookup(unchecked(-779443986 - -1885419413) ^ 1105948309));
                 }
-                // When both debtor flags are on, the amount in words uses index 23. When only the
-                // letter flag is on, it falls back to the index 22 caption and value instead.
+                // When both debtor flags are on, the amount in words uses index 23, where the
+                // record reaches it. When only the letter flag is on, it falls back to the index 22
+                // caption and value instead.
                 if (displayData.FactorDebtor == 2 && displayData.FactorDebtorLetter == 2)
                 {
-                    htmlText.Append(StringLookup.Lookup(-1798085353 ^ -1797919177) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(CompanyRecord[23])) + StringLookup.Lookup(-1444579062 << 3 ^ 1328275460) + PersianDateHelper.FormatNumberByLanguage(pf[23]) + StringLookup.Lookup(159332225 ^ 159351191));
+                    if (CompanyRecord.Count > 23)
+                        htmlText.Append(StringLookup.Lookup(-1798085353 ^ -1797919177) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(CompanyRecord[23])) + StringLookup.Lookup(-1444579062 << 3 ^ 1328275460) + PersianDateHelper.FormatNumberByLanguage(pf[23]) + StringLookup.Lookup(159332225 ^ 159351191));
                 }
                 else if (displayData.FactorDebtorLetter == 2)
                 {

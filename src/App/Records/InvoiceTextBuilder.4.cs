@@ -734,10 +734,12 @@ namespace App.Records
                     builder.Append(StringLookup.Lookup(-1537429757 >> 1 ^ -769073871) + ReceiptFormatter.FormatFontText(fontArray[3], PersianDateHelper.FormatNumberByLanguage(headerName[22])) + StringLookup.Lookup(-1939163508 ^ -1939063688) + ReceiptFormatter.FormatFontText(fontArray[3], PersianDateHelper.FormatNumberByLanguage(headerValue[22])) + StringLookup.Lookup(unchecked(-379150090 + -348156870) ^ -727278810));
                 }
                 // With both the debtor and the debtor-in-words settings on, the words come from
-                // index 23. With only the words setting on, the words line shows index 22.
+                // index 23, where the lists reach it. With only the words setting on, the words
+                // line shows index 22.
                 if ((info.FactorDebtor == 2) && (info.FactorDebtorLetter == 2))
                 {
-                    builder.Append(StringLookup.Lookup(unchecked(595471062 + 510384726) ^ 1106021900) + ReceiptFormatter.FormatFontText(fontArray[3], PersianDateHelper.FormatNumberByLanguage(headerName[23])) + StringLookup.Lookup(2024106954 ^ 2024096670) + PersianDateHelper.FormatNumberByLanguage(headerValue[23]) + StringLookup.Lookup(582966687 ^ 1308331169 ^ 1866753832));
+                    if (headerName.Count > 23)
+                        builder.Append(StringLookup.Lookup(unchecked(595471062 + 510384726) ^ 1106021900) + ReceiptFormatter.FormatFontText(fontArray[3], PersianDateHelper.FormatNumberByLanguage(headerName[23])) + StringLookup.Lookup(2024106954 ^ 2024096670) + PersianDateHelper.FormatNumberByLanguage(headerValue[23]) + StringLookup.Lookup(582966687 ^ 1308331169 ^ 1866753832));
                 }
                 else if (info.FactorDebtorLetter == 2)
                 {

@@ -954,11 +954,12 @@ namespace App.Records
                 }
 
                 // With both debt settings on, the numeric row is followed by the words row from
-                // index 17. With only the words setting on, the words row is built from index 16
-                // instead.
+                // index 17, where e reaches it. With only the words setting on, the words row is
+                // built from index 16 instead.
                 if (display.FactorDebtor == 2 && display.FactorDebtorLetter == 2)
                 {
-                    result.Append(Strings.StringLookup.Lookup(297802909 ^ 298236417) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(e[17])) + Strings.StringLookup.Lookup(unchecked(-(1608633717)) ^ -1608639777) + PersianDateHelper.FormatNumberByLanguage(f[17]) + Strings.StringLookup.Lookup(1968023757 << 3 ^ -1435635586));
+                    if (e.Count > 17)
+                        result.Append(Strings.StringLookup.Lookup(297802909 ^ 298236417) + FormatFontText(fonts[3], PersianDateHelper.FormatNumberByLanguage(e[17])) + Strings.StringLookup.Lookup(unchecked(-(1608633717)) ^ -1608639777) + PersianDateHelper.FormatNumberByLanguage(f[17]) + Strings.StringLookup.Lookup(1968023757 << 3 ^ -1435635586));
                 }
                 else if (display.FactorDebtorLetter == 2)
                 {

@@ -818,7 +818,7 @@ namespace App.Records
 
             // The debtor rows need more than 16 labels. values is assumed to be at least as long,
             // since values[16] is read too. Index 17 is read only when FactorDebtor and
-            // FactorDebtorLetter are both 2, so the lists then need 18 entries.
+            // FactorDebtorLetter are both 2 and the lists have 18 entries.
             if (labels.Count > 16)
             {
                 if (displayInfo.FactorDebtor == 2)
@@ -833,9 +833,10 @@ namespace App.Records
                 // nothing else is printed.
                 if (displayInfo.FactorDebtor == 2 && displayInfo.FactorDebtorLetter == 2)
                 {
-                    sb.Append(StringLookup.Lookup(-611853266 ^ -612280562) + ReceiptFormatter.FormatFontText(afont[3], PersianDateHelper.FormatNumberByLanguage(labels[17])) +
-                              StringLookup.Lookup(unchecked(-779443986 - -1885419413) ^ 1105981655) + PersianDateHelper.FormatNumberByLanguage(values[17]) +
-                              StringLookup.Lookup(297802909 ^ 297839243));
+                    if (labels.Count > 17)
+                        sb.Append(StringLookup.Lookup(-611853266 ^ -612280562) + ReceiptFormatter.FormatFontText(afont[3], PersianDateHelper.FormatNumberByLanguage(labels[17])) +
+                                  StringLookup.Lookup(unchecked(-779443986 - -1885419413) ^ 1105981655) + PersianDateHelper.FormatNumberByLanguage(values[17]) +
+                                  StringLookup.Lookup(297802909 ^ 297839243));
                 }
                 else if (displayInfo.FactorDebtorLetter == 2)
                 {
