@@ -693,10 +693,13 @@ namespace App.Records
                 }
                 if (ls4set.FactorDebtor == 2 && ls4set.FactorDebtorLetter == 2)
                 {
-                    sbdr.Append(StringLookup.Lookup(1663411617 ^ 1663250049)
-                        + FormatFontText(fnts[3], PersianDateHelper.FormatNumberByLanguage(lsH[17]))
-                        + StringLookup.Lookup(-187324359 << 1 ^ -374638554)
-                        + PersianDateHelper.FormatNumberByLanguage(lsF[17]) + StringLookup.Lookup(-995025195 >> 2 ^ -248712797));
+                    if (lsH.Count > 17)
+                    {
+                        sbdr.Append(StringLookup.Lookup(1663411617 ^ 1663250049)
+                            + FormatFontText(fnts[3], PersianDateHelper.FormatNumberByLanguage(lsH[17]))
+                            + StringLookup.Lookup(-187324359 << 1 ^ -374638554)
+                            + PersianDateHelper.FormatNumberByLanguage(lsF[17]) + StringLookup.Lookup(-995025195 >> 2 ^ -248712797));
+                    }
                 }
                 else if (ls4set.FactorDebtorLetter == 2)
                 {
