@@ -251,6 +251,11 @@ namespace EasyAccounting.Tests
             TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور فروش] VALUES (1, 4000)");
             TestDatabase.Execute("INSERT INTO [خرید] VALUES (1, ?, 5)", day);
             TestDatabase.Execute("INSERT INTO [داده های مالی خرید] VALUES (1, 3000)");
+            // A later, smaller invoice of each kind: the largest one is shown with its own date.
+            TestDatabase.Execute("INSERT INTO [فاکتور فروش] VALUES (2, ?, 5)", day.AddDays(9));
+            TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور فروش] VALUES (2, 1000)");
+            TestDatabase.Execute("INSERT INTO [خرید] VALUES (2, ?, 5)", day.AddDays(9));
+            TestDatabase.Execute("INSERT INTO [داده های مالی خرید] VALUES (2, 1000)");
             TestDatabase.Execute("INSERT INTO [فاکتور برگشت از فروش] VALUES (1, ?, 5)", day);
             TestDatabase.Execute("INSERT INTO [داده های مالی فاکتور برگشت از فروش] VALUES (1, 200)");
 

@@ -59,11 +59,11 @@ namespace EasyAccounting.Factor
 
             Utils.OpenConnection();
             pSell = Services.PersonServices.Balance(personID);
-            // Both columns are independent Max aggregates, so the date is the latest invoice date
-            // for the person, not necessarily the date of the largest invoice.
-            OleDbDataReader reader = CreatePersonCommand("SELECT Max([داده های مالی فاکتور فروش].[مبلغ فاکتور]) AS [بزرگترین], Max([فاکتور فروش].[تاریخ فاکتور]) AS [مقدار] FROM ([داده های مالی فاکتور فروش] INNER JOIN [فاکتور فروش] ON [داده های مالی فاکتور فروش].[شماره فاکتور] = [فاکتور فروش].[شماره فاکتور]) WHERE ((([فاکتور فروش].[شماره شخص خریدار])=?));").ExecuteReader();
-            // An aggregate with no matching rows still returns one row, with nulls, hence the
-            // DBNull check instead of relying on Read alone.
+            // The row with the largest invoice amount is taken together with its own date; among
+            // equal amounts the latest date comes first.
+            OleDbDataReader reader = CreatePersonCommand("SELECT TOP 1 [داده های مالی فاکتور فروش].[مبلغ فاکتور] AS [بزرگترین], [فاکتور فروش].[تاریخ فاکتور] AS [مقدار] FROM ([داده های مالی فاکتور فروش] INNER JOIN [فاکتور فروش] ON [داده های مالی فاکتور فروش].[شماره فاکتور] = [فاکتور فروش].[شماره فاکتور]) WHERE ((([فاکتور فروش].[شماره شخص خریدار])=?)) ORDER BY [داده های مالی فاکتور فروش].[مبلغ فاکتور] DESC, [فاکتور فروش].[تاریخ فاکتور] DESC;").ExecuteReader();
+            // A returned row may still carry a null amount, hence the DBNull check instead of
+            // relying on Read alone.
             if (reader.Read() && reader["بزرگترین"] != DBNull.Value)
             {
                 // Parses through a string with the current culture, so the value round-trips only
@@ -75,7 +75,7 @@ namespace EasyAccounting.Factor
             // one open would block the next ExecuteReader.
             reader.Close();
 
-            reader = CreatePersonCommand("SELECT Max([داده های مالی خرید].[مبلغ کل در فاکتور]) AS [بزرگترین نتیجه], Max([خرید].[تاریخ خرید]) AS [مقدار] FROM ([داده های مالی خرید] INNER JOIN [خرید] ON [داده های مالی خرید].[شماره خرید] = [خرید].[شماره خرید]) WHERE ((([خرید].[شماره شخص فروشنده])=?));").ExecuteReader();
+            reader = CreatePersonCommand("SELECT TOP 1 [داده های مالی خرید].[مبلغ کل در فاکتور] AS [بزرگترین نتیجه], [خرید].[تاریخ خرید] AS [مقدار] FROM ([داده های مالی خرید] INNER JOIN [خرید] ON [داده های مالی خرید].[شماره خرید] = [خرید].[شماره خرید]) WHERE ((([خرید].[شماره شخص فروشنده])=?)) ORDER BY [داده های مالی خرید].[مبلغ کل در فاکتور] DESC, [خرید].[تاریخ خرید] DESC;").ExecuteReader();
             if (reader.Read() && reader["بزرگترین نتیجه"] != DBNull.Value)
             {
                 pActual = double.Parse(reader["بزرگترین نتیجه"].ToString());
@@ -83,7 +83,7 @@ namespace EasyAccounting.Factor
             }
             reader.Close();
 
-            reader = CreatePersonCommand("SELECT Max([داده های مالی فاکتور برگشت از فروش].[مبلغ در فاکتور]) AS [بزرگترین], Max([فاکتور برگشت از فروش].[تاریخ فاکتور]) AS [مقدار] FROM [داده های مالی فاکتور برگشت از فروش] INNER JOIN [فاکتور برگشت از فروش] ON [داده های مالی فاکتور برگشت از فروش].[شماره فاکتور] = [فاکتور برگشت از فروش].[شماره فاکتور] WHERE ((([فاکتور برگشت از فروش].[شماره شخص خریدار])=?));").ExecuteReader();
+            reader = CreatePersonCommand("SELECT TOP 1 [داده های مالی فاکتور برگشت از فروش].[مبلغ در فاکتور] AS [بزرگترین], [فاکتور برگشت از فروش].[تاریخ فاکتور] AS [مقدار] FROM [داده های مالی فاکتور برگشت از فروش] INNER JOIN [فاکتور برگشت از فروش] ON [داده های مالی فاکتور برگشت از فروش].[شماره فاکتور] = [فاکتور برگشت از فروش].[شماره فاکتور] WHERE ((([فاکتور برگشت از فروش].[شماره شخص خریدار])=?)) ORDER BY [داده های مالی فاکتور برگشت از فروش].[مبلغ در فاکتور] DESC, [فاکتور برگشت از فروش].[تاریخ فاکتور] DESC;").ExecuteReader();
             if (reader.Read() && reader["بزرگترین"] != DBNull.Value)
             {
                 pDis = double.Parse(reader["بزرگترین"].ToString());
@@ -91,7 +91,7 @@ namespace EasyAccounting.Factor
             }
             reader.Close();
 
-            reader = CreatePersonCommand("SELECT Max([داده های مالی فاکتور برگشت از خرید].[مبلغ در فاکتور]) AS [بزرگترین نتیجه], Max([فاکتور برگشت از خرید].[تاریخ فاکتور]) AS [مقدار] FROM ([فاکتور برگشت از خرید] INNER JOIN [داده های مالی فاکتور برگشت از خرید] ON [فاکتور برگشت از خرید].[شماره فاکتور] = [داده های مالی فاکتور برگشت از خرید].[شماره فاکتور]) WHERE ((([فاکتور برگشت از خرید].[شماره شخص فروشنده])=?));").ExecuteReader();
+            reader = CreatePersonCommand("SELECT TOP 1 [داده های مالی فاکتور برگشت از خرید].[مبلغ در فاکتور] AS [بزرگترین نتیجه], [فاکتور برگشت از خرید].[تاریخ فاکتور] AS [مقدار] FROM ([فاکتور برگشت از خرید] INNER JOIN [داده های مالی فاکتور برگشت از خرید] ON [فاکتور برگشت از خرید].[شماره فاکتور] = [داده های مالی فاکتور برگشت از خرید].[شماره فاکتور]) WHERE ((([فاکتور برگشت از خرید].[شماره شخص فروشنده])=?)) ORDER BY [داده های مالی فاکتور برگشت از خرید].[مبلغ در فاکتور] DESC, [فاکتور برگشت از خرید].[تاریخ فاکتور] DESC;").ExecuteReader();
             if (reader.Read() && reader["بزرگترین نتیجه"] != DBNull.Value)
             {
                 psell_amount = double.Parse(reader["بزرگترین نتیجه"].ToString());
