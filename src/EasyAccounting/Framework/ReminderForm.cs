@@ -144,11 +144,14 @@ namespace EasyAccounting.Framework
             allData.Clear();
 
             Program.connection.Open();
+            OleDbDataReader reader = null;
+            try
+            {
             string queryString = "SELECT * FROM reminders";
             OleDbCommand com = new OleDbCommand(queryString,
                 Program.connection);
 
-            OleDbDataReader reader = com.ExecuteReader();
+            reader = com.ExecuteReader();
 
             while (reader.Read())
             {
@@ -167,9 +170,13 @@ namespace EasyAccounting.Framework
                 allData.Add(item);
 
             }
+            }
+            finally
+            {
             // The reader has to be closed before the connection is closed.
-            reader.Close();
+            if (reader != null) reader.Close();
             Program.connection.Close();
+            }
 
             // Items go into the list view only after the database read has finished and the
             // connection is closed.
