@@ -111,10 +111,8 @@ namespace ValdaLor.Code
 
         private static void RunAutoBackup(string path)
         {
-            // The time is stored before the copy. A failed copy is swallowed and is not retried
-            // until the next interval.
-            EasyAccounting.Properties.Settings.Default.LastBackup = DateTime.Now;
-            EasyAccounting.Properties.Settings.Default.Save();
+            // The time is stored only after the copy succeeds. A failed copy is swallowed and is
+            // tried again at the next startup.
             try
             {
                 string stamp = DateTime.Today.Year.ToString(Text(37708))
@@ -136,6 +134,8 @@ namespace ValdaLor.Code
                 // The whole database file is copied. Overwrite is allowed because two backups in
                 // the same stamp would use the same folder.
                 File.Copy(source, target, true);
+                EasyAccounting.Properties.Settings.Default.LastBackup = DateTime.Now;
+                EasyAccounting.Properties.Settings.Default.Save();
             }
             catch
             {
@@ -467,9 +467,14 @@ namespace ValdaLor.Code
         {
             int hours = (int)Math.Floor(time);
             double fraction = time % 1d;
-            // Truncation can lose a minute to floating-point error; for example 1.9833 can come
-            // back as 58 minutes instead of 59.
-            int minutes = (int)(fraction * 60d);
+            // Minutes are rounded so that floating-point error does not lose a minute; a value
+            // that rounds up to 60 carries into the hours.
+            int minutes = (int)Math.Round(fraction * 60d);
+            if (minutes == 60)
+            {
+                hours++;
+                minutes = 0;
+            }
             return hours.ToString(Text(37708)) + Text(37716) + minutes.ToString(Text(37708));
         }
 
