@@ -132,8 +132,8 @@ namespace EasyLock
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
-                // This setter accepts end only from 1 upward.
-                if (start > end || start > 31 || start < 0 || end > 31 || end < 1)
+                // This setter accepts the same range as the getter.
+                if (start > end || start > 31 || start < 0 || end > 31 || end < 0)
                 {
                     throw new System.ArgumentException();
                 }
