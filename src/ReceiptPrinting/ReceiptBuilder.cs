@@ -254,7 +254,7 @@ namespace ReceiptPrinting
         /// <summary>
         /// Itemized receipt layout. SheetSummary_Name and SheetSummary_Content are parallel lists,
         /// and indices 0 to 7 are read without a count check, so both must hold at least eight
-        /// entries. Index 8 is read with a guard of Count &gt; 8 in one place and Count &gt; 9 in
+        /// entries. Index 8 is read with a guard of Count == 9 in one place and Count &gt; 9 in
         /// another. Indices 9 and 10 are optional and have their own count checks. StockName may be
         /// null; if it is null, the item table is skipped entirely.
         /// </summary>
@@ -293,8 +293,8 @@ namespace ReceiptPrinting
 
             // This guard requires more than nine entries, yet inside it field 8 is always printed,
             // and field 9 only when it is non-empty. With exactly nine entries this row is
-            // skipped, but field 8 can still print further down under the Count > 8 check. A list
-            // of ten or more entries can therefore show field 8 twice.
+            // skipped, but field 8 can still print further down under the Count == 9 check. A list
+            // of ten or more entries therefore shows field 8 only here.
             if (SheetSummary_Content.Count > 9)
             {
                 PrintText.Append(StringLookup.Lookup(-1849598133 ^ -563524336 ^ 1336452213));
@@ -363,7 +363,7 @@ namespace ReceiptPrinting
                 PrintText.Append(StringLookup.Lookup(500780590 ^ 943413214 ^ 635613110));
             }
 
-            if (SheetSummary_Content.Count > 8 && SheetSummary_Content[8] != "")
+            if (SheetSummary_Content.Count == 9 && SheetSummary_Content[8] != "")
             {
                 PrintText.Append(StringLookup.Lookup(-578667607 ^ -578646649));
                 PrintText.Append(StringLookup.Lookup(2100587739 ^ 2100435797) + FormatFontText(s[3], PersianDateHelper.FormatNumberByLanguage(SheetSummary_Name[8])) + StringLookup.Lookup(1629920559 ^ 1629926779)
@@ -608,8 +608,8 @@ namespace ReceiptPrinting
             PrintText.Append(StringLookup.Lookup(unchecked(-(-940260233)) ^ 940393547) + PersianDateHelper.FormatNumberByLanguage(SheetSummary_Content[1]) + StringLookup.Lookup(unchecked(-1239870362 - 1313453362) ^ 1741679158));
             PrintText.Append(StringLookup.Lookup(1559098692 ^ 1559053058));
 
-            // Fields 8 and 9 are tested independently inside a Count > 9 guard. Field 8 can print
-            // again further down under Count > 8, so with ten or more entries it can appear twice.
+            // Fields 8 and 9 are tested independently inside a Count > 9 guard. Field 8 prints
+            // further down only under Count == 9, so it appears at most once.
             if (SheetSummary_Content.Count > 9)
             {
                 if (SheetSummary_Content[8] != "")
@@ -673,7 +673,7 @@ namespace ReceiptPrinting
                 PrintText.Append(StringLookup.Lookup(1230958206 << 1 ^ -1833080134));
             }
 
-            if (SheetSummary_Content.Count > 8 && SheetSummary_Content[8] != "")
+            if (SheetSummary_Content.Count == 9 && SheetSummary_Content[8] != "")
             {
                 PrintText.Append(StringLookup.Lookup(-627983815 >> 2 ^ -156968800));
                 PrintText.Append(StringLookup.Lookup(unchecked(1946589500 + -1460828110) ^ 485645960) + FormatFontText(FC[3], PersianDateHelper.FormatNumberByLanguage(SheetSummary_Name[8])) + StringLookup.Lookup(-2003487257 ^ -2003493453)

@@ -116,6 +116,10 @@ namespace EasyAccounting.Tests
             Assert.DoesNotContain("Field-c", html);
             // A column whose name the receipt does not know is dropped with its cells.
             Assert.DoesNotContain("dropped", html);
+
+            // With ten fields, field 8 shares its row with field 9 and is not printed again below.
+            html = ReceiptBuilder.BuildItemizedReceipt("Payment", true, Numbered("Field-", 10), Numbered("Value-", 10), null, null);
+            Assert.Single(html.Split(new[] { "Value-i" }, StringSplitOptions.None).Skip(1));
         }
 
         [Fact]
