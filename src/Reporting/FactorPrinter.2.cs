@@ -55,7 +55,10 @@ public static string GetPartyInfo(int id, int kind)
 		{
 			
 			// The second column is parsed as a number and formatted before being joined.
-			pdf_code += mr[0].ToString() + " - " + ValdaLor.Code.Utils.ToNumberString(Double.Parse(mr[1].ToString()), false) + " - " + mr[2].ToString() + " - ";
+			for (int i = 0; i < mr.FieldCount; i++)
+			{
+				pdf_code += (i == 1 ? ValdaLor.Code.Utils.ToNumberString(Double.Parse(mr[1].ToString()), false) : mr[i].ToString()) + " - ";
+			}
 			
 		}
 		
