@@ -579,10 +579,11 @@ namespace Reporting
                     }
                     if (display.FactorDebtor == 2 &&
                         display.FactorDebtorLetter == 2) {
-                        // When both debt settings are on, the amount line and then a second line
-                        // from index 23 are printed. With only the letter setting on, index 22 is
-                        // used in the letter-style layout instead.
-                        html.Append(StringTable.Get(1773622565 >> 2 ^ 443266353) + ReceiptFormatter.BuildFontTag(fonts[3], TextHelper.EncodeText(labels[23])) + StringTable.Get((-1694464859 + 737945925) ^ -956521492) + TextHelper.EncodeText(values[23]) + StringTable.Get(~-1769177906 ^ 1769147595));
+                        // When both debt settings are on, the amount line and then, if present, a
+                        // second line from index 23 are printed. With only the letter setting on,
+                        // index 22 is used in the letter-style layout instead.
+                        if (labels.Count > 23)
+                            html.Append(StringTable.Get(1773622565 >> 2 ^ 443266353) + ReceiptFormatter.BuildFontTag(fonts[3], TextHelper.EncodeText(labels[23])) + StringTable.Get((-1694464859 + 737945925) ^ -956521492) + TextHelper.EncodeText(values[23]) + StringTable.Get(~-1769177906 ^ 1769147595));
                     } else if (display.FactorDebtorLetter == 2) {
                         html.Append(StringTable.Get(-737743945 ^ -738161713) + ReceiptFormatter.BuildFontTag(fonts[3], TextHelper.EncodeText(labels[22])) + StringTable.Get(-1766757053 ^ -1766759611) + TextHelper.EncodeText(values[22]) + StringTable.Get((1733218732 - -2004812773) ^ -556967317));
                     }
