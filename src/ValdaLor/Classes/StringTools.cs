@@ -160,7 +160,7 @@ namespace ValdaLor.Classes
         {
             // Capacity is capped at 20, matching IsNumber's length limit; longer text makes Append
             // throw.
-            StringBuilder sb = new StringBuilder(str.Length, 20);
+            StringBuilder sb = new StringBuilder(Math.Min(str.Length, 20), 20);
             sb.Append(DateFormat.PersianDateHelper.ToEnglishDigits(str.Trim()));
             // A trailing minus moves to the front, since Excel reads only a leading sign.
             if (sb[sb.Length - 1] == '-')
