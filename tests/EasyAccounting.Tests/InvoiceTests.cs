@@ -234,13 +234,13 @@ namespace EasyAccounting.Tests
             AddInvoice(DocTypes.SellFactor, DateTime.Today, 800); // Nima Stores bought a book
             SellAddQuickForm quick = new SellAddQuickForm { MdiParent = Main };
             quick.Show();
-            TextBox search = Field<TextBox>(quick, "j5wCN1HrxEf"), customer = Field<TextBox>(quick, "J1CCZQhdk0U");
-            ListView rows = Field<ListView>(quick, "CPWCZjkR4jD");
+            TextBox search = Field<TextBox>(quick, "productBox"), customer = Field<TextBox>(quick, "customerBox");
+            ListView rows = Field<ListView>(quick, "itemsList");
             string Rows() => string.Join(",", rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "x" + i.SubItems[1].Text));
             void Enter(TextBox box, string text)
             {
                 box.Text = text;
-                Call(quick, box == search ? "j5wCN1HrxEf_KeyDown" : "J1CCZQhdk0U_KeyDown", box, new KeyEventArgs(Keys.Enter));
+                Call(quick, box == search ? "productBox_KeyDown" : "customerBox_KeyDown", box, new KeyEventArgs(Keys.Enter));
             }
 
             Enter(search, "101");
@@ -249,7 +249,7 @@ namespace EasyAccounting.Tests
             Enter(customer, "Nima Stores");
             Assert.Equal("penx2,bookx1", Rows());
             rows.Items[1].Selected = true;
-            Call(quick, "CPWCZjkR4jD_DoubleClick", rows, EventArgs.Empty);
+            Call(quick, "itemsList_DoubleClick", rows, EventArgs.Empty);
             Assert.Equal("penx2,bookx2", Rows());
             Enter(search, "103");
             Assert.Single(Messages);

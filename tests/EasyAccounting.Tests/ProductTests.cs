@@ -114,9 +114,9 @@ namespace EasyAccounting.Tests
             Assert.Equal("2|2|1", TestDatabase.Scalar("SELECT stid || '|' || SubGroupId || '|' || StockKind FROM Products WHERE id = 1"));
             var quick = new SellAddQuickForm { MdiParent = Main };
             quick.Show();
-            Field<TextBox>(quick, "j5wCN1HrxEf").Text = "P-1001";
-            Call(quick, "j5wCN1HrxEf_KeyDown", null, new KeyEventArgs(Keys.Enter));
-            Assert.Equal(new[] { "خودکار آبی", "1", "12500", "12500" }, Field<ListView>(quick, "CPWCZjkR4jD").Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Field<TextBox>(quick, "productBox").Text = "P-1001";
+            Call(quick, "productBox_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Assert.Equal(new[] { "خودکار آبی", "1", "12500", "12500" }, Field<ListView>(quick, "itemsList").Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
             Assert.Empty(Messages);
         }
 

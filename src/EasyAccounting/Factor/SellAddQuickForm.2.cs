@@ -19,9 +19,9 @@ namespace EasyAccounting.Factor
     /// </summary>
     public partial class SellAddQuickForm : LocalForm
     {
-        private TextBox j5wCN1HrxEf;
-        private TextBox J1CCZQhdk0U;
-        private ListView CPWCZjkR4jD;
+        private TextBox productBox;
+        private TextBox customerBox;
+        private ListView itemsList;
         private Label totalLabel;
         private Button saveButton;
         private List<ProductRow> products = new List<ProductRow>();
@@ -34,22 +34,22 @@ namespace EasyAccounting.Factor
 
         private void InitializeComponent()
         {
-            this.j5wCN1HrxEf = new TextBox { Location = new Point(320, 12), Width = 200 };
-            this.J1CCZQhdk0U = new TextBox { Location = new Point(20, 12), Width = 200 };
-            this.CPWCZjkR4jD = new ListView { Location = new Point(20, 44), Size = new Size(600, 250), View = View.Details, FullRowSelect = true, GridLines = true };
+            this.productBox = new TextBox { Location = new Point(320, 12), Width = 200 };
+            this.customerBox = new TextBox { Location = new Point(20, 12), Width = 200 };
+            this.itemsList = new ListView { Location = new Point(20, 44), Size = new Size(600, 250), View = View.Details, FullRowSelect = true, GridLines = true };
             this.totalLabel = new Label { Location = new Point(220, 304), Size = new Size(400, 20) };
             this.saveButton = new Button { Text = "ثبت فروش", Location = new Point(20, 300), Width = 150 };
-            this.CPWCZjkR4jD.Columns.Add("کالا", 200);
-            this.CPWCZjkR4jD.Columns.Add("تعداد", 80);
-            this.CPWCZjkR4jD.Columns.Add("فی", 100);
-            this.CPWCZjkR4jD.Columns.Add("مبلغ", 120);
+            this.itemsList.Columns.Add("کالا", 200);
+            this.itemsList.Columns.Add("تعداد", 80);
+            this.itemsList.Columns.Add("فی", 100);
+            this.itemsList.Columns.Add("مبلغ", 120);
             this.Controls.AddRange(new Control[] {
             new Label { Text = "کد یا نام کالا:", Location = new Point(530, 15), AutoSize = true },
             new Label { Text = "مشتری:", Location = new Point(230, 15), AutoSize = true },
-            this.j5wCN1HrxEf, this.J1CCZQhdk0U, this.CPWCZjkR4jD, this.totalLabel, this.saveButton});
-            this.j5wCN1HrxEf.KeyDown += new KeyEventHandler(this.j5wCN1HrxEf_KeyDown);
-            this.J1CCZQhdk0U.KeyDown += new KeyEventHandler(this.J1CCZQhdk0U_KeyDown);
-            this.CPWCZjkR4jD.DoubleClick += new EventHandler(this.CPWCZjkR4jD_DoubleClick);
+            this.productBox, this.customerBox, this.itemsList, this.totalLabel, this.saveButton});
+            this.productBox.KeyDown += new KeyEventHandler(this.productBox_KeyDown);
+            this.customerBox.KeyDown += new KeyEventHandler(this.customerBox_KeyDown);
+            this.itemsList.DoubleClick += new EventHandler(this.itemsList_DoubleClick);
             this.saveButton.Click += new EventHandler(this.saveButton_Click);
             this.Load += new EventHandler(this.SellAddQuickForm_Load);
             this.ClientSize = new Size(640, 340);
@@ -80,7 +80,7 @@ namespace EasyAccounting.Factor
         private void AddProduct(ProductRow product)
         {
             ListViewItem item = null;
-            foreach (ListViewItem row in CPWCZjkR4jD.Items)
+            foreach (ListViewItem row in itemsList.Items)
             {
                 if ((int)row.Tag == product.ProductId)
                 {
@@ -89,13 +89,13 @@ namespace EasyAccounting.Factor
             }
             if (item == null)
             {
-                item = CPWCZjkR4jD.Items.Add(new ListViewItem(new string[] { product.Name, "0", product.Price.ToString(), "0" }) { Tag = product.ProductId });
+                item = itemsList.Items.Add(new ListViewItem(new string[] { product.Name, "0", product.Price.ToString(), "0" }) { Tag = product.ProductId });
             }
             double quantity = double.Parse(item.SubItems[1].Text) + 1;
             item.SubItems[1].Text = quantity.ToString();
             item.SubItems[3].Text = (quantity * product.Price).ToString();
             double total = 0;
-            foreach (ListViewItem row in CPWCZjkR4jD.Items)
+            foreach (ListViewItem row in itemsList.Items)
             {
                 total += double.Parse(row.SubItems[3].Text);
             }
@@ -105,7 +105,7 @@ namespace EasyAccounting.Factor
         /// <summary>
         /// Enter finds the product whose code, else whose name, is the typed text.
         /// </summary>
-        private void j5wCN1HrxEf_KeyDown(object sender, KeyEventArgs e)
+        private void productBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter) return;
             int index = products.FindIndex(Finder);
@@ -119,13 +119,13 @@ namespace EasyAccounting.Factor
                 return;
             }
             AddProduct(products[index]);
-            j5wCN1HrxEf.Clear();
+            productBox.Clear();
         }
 
         /// <summary>
         /// Enter adds the products that the named customer bought before.
         /// </summary>
-        private void J1CCZQhdk0U_KeyDown(object sender, KeyEventArgs e)
+        private void customerBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter) return;
             foreach (ProductRow product in products.FindAll(CatFinder))
@@ -134,9 +134,9 @@ namespace EasyAccounting.Factor
             }
         }
 
-        private void CPWCZjkR4jD_DoubleClick(object sender, EventArgs e)
+        private void itemsList_DoubleClick(object sender, EventArgs e)
         {
-            if (CPWCZjkR4jD.SelectedItems.Count > 0)
+            if (itemsList.SelectedItems.Count > 0)
             {
                 AddProduct(products.Find(FinderID));
             }
@@ -150,16 +150,16 @@ namespace EasyAccounting.Factor
         {
             Utils.OpenConnection();
             OleDbCommand command = new OleDbCommand("SELECT CustID FROM tblCusts WHERE StfName = ?", DataHelper.MainConnection);
-            command.Parameters.AddWithValue("@StfName", J1CCZQhdk0U.Text);
+            command.Parameters.AddWithValue("@StfName", customerBox.Text);
             object custId = command.ExecuteScalar();
-            if (custId == null || CPWCZjkR4jD.Items.Count == 0)
+            if (custId == null || itemsList.Items.Count == 0)
             {
                 DataHelper.MainConnection.Close();
                 MessageBoxFa.Show("مشتری و کالاهای فروش را وارد کنید", this.Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
             }
             double total = 0;
-            foreach (ListViewItem row in CPWCZjkR4jD.Items)
+            foreach (ListViewItem row in itemsList.Items)
             {
                 total += double.Parse(row.SubItems[3].Text);
             }
@@ -175,7 +175,7 @@ namespace EasyAccounting.Factor
             command.Parameters.AddWithValue("@FactorSumAll", total);
             command.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
             command.ExecuteNonQuery();
-            foreach (ListViewItem row in CPWCZjkR4jD.Items)
+            foreach (ListViewItem row in itemsList.Items)
             {
                 command = new OleDbCommand("INSERT INTO FactorItems (FactorID, RowNo, ProductID, ProductName, Quantity, Fee, RowSum, Discount, Charges, Rate, RowSubSum) VALUES (?, ?, ?, ?, ?, ?, ?, 0, 0, 0, ?)", DataHelper.MainConnection);
                 command.Parameters.AddWithValue("@FactorID", factorId);

@@ -47,12 +47,12 @@ namespace EasyAccounting.Factor
         /// </summary>
         private bool Finder(ProductRow a)
         {
-            return a.Code == j5wCN1HrxEf.Text;
+            return a.Code == productBox.Text;
         }
 
         private bool NextFinder(ProductRow a)
         {
-            return a.Code == j5wCN1HrxEf.Text;
+            return a.Code == productBox.Text;
         }
         /// <summary>
         /// Compares SearchName rather than Name, so a typed display name does not match unless it
@@ -60,48 +60,48 @@ namespace EasyAccounting.Factor
         /// </summary>
         private bool Finder3(ProductRow a)
         {
-            return a.SearchName == j5wCN1HrxEf.Text;
+            return a.SearchName == productBox.Text;
         }
 
         private bool NextFinder3(ProductRow a)
         {
-            return a.SearchName == j5wCN1HrxEf.Text;
+            return a.SearchName == productBox.Text;
         }
         private bool Finder2(ProductRow a)
         {
-            return a.Code == j5wCN1HrxEf.Text;
+            return a.Code == productBox.Text;
         }
 
         private bool NextFinder2(ProductRow a)
         {
-            return a.Code == j5wCN1HrxEf.Text;
+            return a.Code == productBox.Text;
         }
 
         private bool Finder4(ProductRow a)
         {
-            return a.SearchName == j5wCN1HrxEf.Text;
+            return a.SearchName == productBox.Text;
         }
 
         private bool NextFinder4(ProductRow a)
         {
-            return a.SearchName == j5wCN1HrxEf.Text;
+            return a.SearchName == productBox.Text;
         }
 
         private bool FinderID(ProductRow a)
         {
             // Throws if the list has no selected item or the selected item's Tag is null or not an
             // integer; callers must ensure a row is selected first.
-            return a.ProductId == int.Parse(CPWCZjkR4jD.SelectedItems[0].Tag.ToString());
+            return a.ProductId == int.Parse(itemsList.SelectedItems[0].Tag.ToString());
         }
 
         private bool FinderIDDiscountSetting(ProductRow a)
         {
-            return a.ProductId == int.Parse(CPWCZjkR4jD.SelectedItems[0].Tag.ToString());
+            return a.ProductId == int.Parse(itemsList.SelectedItems[0].Tag.ToString());
         }
         private bool CatFinder(ProductRow a)
         {
             // Matches CustomerName against the text exactly, with no trimming or case folding.
-            return a.CustomerName == J1CCZQhdk0U.Text;
+            return a.CustomerName == customerBox.Text;
         }
     }
 }

@@ -117,7 +117,7 @@ namespace EasyAccounting.Framework
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "ReminderForm";
             this.Text = "یادآوری ها";
-            this.Load += new System.EventHandler(this.EmpListForm_Load);
+            this.Load += new System.EventHandler(this.ReminderForm_Load);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.ResumeLayout(false);
@@ -130,7 +130,7 @@ namespace EasyAccounting.Framework
         /// </summary>
         private List<ListViewItem> allData = new List<ListViewItem>();
 
-        private void EmpListForm_Load(object sender, EventArgs e)
+        private void ReminderForm_Load(object sender, EventArgs e)
         {
             FillMethod();
         }

@@ -17,7 +17,7 @@ namespace EasyAccounting.Report
     public partial class AllFactorReportForm : LocalForm
     {
         // The invoice type the report is for.
-        private DocTypes QCc133Tijr;
+        private DocTypes docType;
         // The captions, rows and totals row of the report last built.
         private List<string> checkedItemNames;
         private List<string[]> reportRows;
@@ -29,7 +29,7 @@ namespace EasyAccounting.Report
         public AllFactorReportForm(DocTypes docType)
         {
             InitializeComponent();
-            this.QCc133Tijr = docType;
+            this.docType = docType;
             this.Text = this.BuildReportHeader();
             // Index 0 of each account combo is "all", no filter.
             this.account1Combo.Items.Add(new ComboItem { Rank = 0, Title = "همه" });
@@ -60,7 +60,7 @@ namespace EasyAccounting.Report
         // The returns are named as their lists name them (FactorListForm's titles).
         private string BuildReportHeader()
         {
-            switch (this.QCc133Tijr)
+            switch (this.docType)
             {
                 case DocTypes.BuyFactor:
                     return "گزارش فاکتورهای خرید";
@@ -114,7 +114,7 @@ namespace EasyAccounting.Report
         /// </summary>
         private void GenerateSummaryReport()
         {
-            DocTypes kind = this.QCc133Tijr == DocTypes.Factor ? DocTypes.SellFactor : this.QCc133Tijr;
+            DocTypes kind = this.docType == DocTypes.Factor ? DocTypes.SellFactor : this.docType;
             DateTime? fromValue = this.fromDate.Value;
             DateTime? toValue = this.toDate.Value;
             string reportTitle = this.BuildReportHeader();

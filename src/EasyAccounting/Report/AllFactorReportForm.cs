@@ -208,7 +208,7 @@ namespace EasyAccounting.Report
 				// Asset editions, and not for PreSellFactor documents. In those editions itemsList
 				// must hold two fewer entries, or the cell count and the totals offsets below stop
 				// lining up.
-				if (AppSetup.CurrentSoftware != Softwares.Factor && AppSetup.CurrentSoftware != Softwares.Taxpayer && AppSetup.CurrentSoftware != Softwares.Asset && this.QCc133Tijr != DocTypes.PreSellFactor) {
+				if (AppSetup.CurrentSoftware != Softwares.Factor && AppSetup.CurrentSoftware != Softwares.Taxpayer && AppSetup.CurrentSoftware != Softwares.Asset && this.docType != DocTypes.PreSellFactor) {
 					string unit = dateCmd[StringLookup.Lookup(unchecked(-(-725377512)) ^ 724913932)].ToString();
 					int paymentState = int.Parse(dateCmd[StringLookup.Lookup(-993879807 >> 5 ^ -30459090)].ToString());
 					double curSalary = double.Parse(dateCmd[StringLookup.Lookup(unchecked(-(-1501862988)) ^ 1502456910)].ToString());
@@ -247,7 +247,7 @@ namespace EasyAccounting.Report
 				sumColumn3 += double.Parse(dateCmd[StringLookup.Lookup(-1419063142 ^ 1668148608 ^ -938601828)].ToString());
 				// This uses the same edition and document-type test as the row loop, so sumColumn9
 				// stays zero whenever the balance columns are absent.
-				if (AppSetup.CurrentSoftware != Softwares.Factor && AppSetup.CurrentSoftware != Softwares.Taxpayer && AppSetup.CurrentSoftware != Softwares.Asset && this.QCc133Tijr != DocTypes.PreSellFactor) {
+				if (AppSetup.CurrentSoftware != Softwares.Factor && AppSetup.CurrentSoftware != Softwares.Taxpayer && AppSetup.CurrentSoftware != Softwares.Asset && this.docType != DocTypes.PreSellFactor) {
 					sumColumn9 += double.Parse(dateCmd[StringLookup.Lookup(-2099190044 ^ -2098604314)].ToString());
 				}
 			}
@@ -255,7 +255,7 @@ namespace EasyAccounting.Report
 			// exception during Read or Parse leaves both of them open.
 			dateCmd.Close();
 			DataHelper.MainConnection.Close();
-			if (AppSetup.CurrentSoftware != Softwares.Factor && AppSetup.CurrentSoftware != Softwares.Taxpayer && AppSetup.CurrentSoftware != Softwares.Asset && this.QCc133Tijr != DocTypes.PreSellFactor) {
+			if (AppSetup.CurrentSoftware != Softwares.Factor && AppSetup.CurrentSoftware != Softwares.Taxpayer && AppSetup.CurrentSoftware != Softwares.Asset && this.docType != DocTypes.PreSellFactor) {
 				// The totals row has ten slots, with the label first. Slot k maps to the item
 				// counted back from the end of itemsList (slot 1 is Count-9, slot 9 is Count-1),
 				// so the trailing order of itemsList is fixed.
