@@ -29,13 +29,13 @@ namespace EasyAccounting
     public partial class MainForm
     {
 
-        private void OpenFundFinancialList(object a, EventArgs c)
+        private void OpenFundFinancialList(object sender, EventArgs e)
         {
             // A new list window opens on every call. Earlier windows are not reused.
             new FIN.FinancialListForm(DocTypes.Fund, 0, "") { MdiParent = this }.Show();
         }
 
-        private void OpenMainSettings(object a, EventArgs c)
+        private void OpenMainSettings(object sender, EventArgs e)
         {
             // The settings window opens only when Login grants the Settings permission. A false
             // result opens nothing and shows nothing here.
@@ -43,43 +43,43 @@ namespace EasyAccounting
                 new ValdaLor.Forms.MainSettingsForm(8) { MdiParent = this }.Show();
         }
 
-        private void OpenProductPriceReport(object a, EventArgs c)
+        private void OpenProductPriceReport(object sender, EventArgs e)
         {
             new RPT.ProductPriceReportForm() { MdiParent = this }.Show();
         }
 
-        private void OpenReturnFactorReport(object a, EventArgs c)
+        private void OpenReturnFactorReport(object sender, EventArgs e)
         {
             new RPT.AllFactorReportForm(DocTypes.ReturnFactor) { MdiParent = this }.Show();
         }
 
-        private void OpenFactorReport(object a, EventArgs c)
+        private void OpenFactorReport(object sender, EventArgs e)
         {
             new RPT.AllFactorReportForm(DocTypes.Factor) { MdiParent = this }.Show();
         }
 
-        private void OpenHarvestFinanceReport(object a, EventArgs c)
+        private void OpenHarvestFinanceReport(object sender, EventArgs e)
         {
             new RPT.AllFinanceReportForm(DocTypes.Harvest) { MdiParent = this }.Show();
         }
 
-        private void OpenFundFinanceReport(object a, EventArgs c)
+        private void OpenFundFinanceReport(object sender, EventArgs e)
         {
             new RPT.AllFinanceReportForm(DocTypes.Fund) { MdiParent = this }.Show();
         }
 
-        private void OpenDaftarMHReport(object a, EventArgs c)
+        private void OpenDaftarMHReport(object sender, EventArgs e)
         {
             // -1 is passed to the report form as its constructor argument.
             new DFT.DaftarMHReportForm(-1) { MdiParent = this }.Show();
         }
 
-        private void OpenTaraznamehReport(object a, EventArgs c)
+        private void OpenTaraznamehReport(object sender, EventArgs e)
         {
             new DFT.TaraznamehReportForm() { MdiParent = this }.Show();
         }
 
-        private void OpenTarazAzmayeshiReport(object a, EventArgs c)
+        private void OpenTarazAzmayeshiReport(object sender, EventArgs e)
         {
             new DFT.TarazAzmayeshiReportForm() { MdiParent = this }.Show();
         }
@@ -88,7 +88,7 @@ namespace EasyAccounting
         /// Any failure to start the document viewer or browser is swallowed, so a missing handler
         /// shows nothing to the user. The other two link handlers behave the same way.
         /// </summary>
-        private void LaunchPrimaryLink(object a, EventArgs c)
+        private void LaunchPrimaryLink(object sender, EventArgs e)
         {
             try
             {
@@ -96,13 +96,13 @@ namespace EasyAccounting
             } catch { }
         }
 
-        private void OpenAssetList(object a, EventArgs c)
+        private void OpenAssetList(object sender, EventArgs e)
         {
             if (Login(UGPerms.All_Asset))
                 new EasyAccounting.Assets.AssetListForm() { MdiParent = this }.Show();
         }
 
-        private void OpenAssetReport(object a, EventArgs c)
+        private void OpenAssetReport(object sender, EventArgs e)
         {
             new RPT.AssetReportForm() { MdiParent = this }.Show();
         }
@@ -111,7 +111,7 @@ namespace EasyAccounting
         /// Only the user with ID 1 may start a new year. Everyone else gets a message and nothing
         /// opens.
         /// </summary>
-        private void OpenNewYearDialog(object a, EventArgs c)
+        private void OpenNewYearDialog(object sender, EventArgs e)
         {
            
             if (ValdaLor.Classes.User.CurrentUser.ID != 1)
@@ -127,7 +127,7 @@ namespace EasyAccounting
         /// <summary>
         /// This report is limited to the user with ID 1, like the new-year dialog.
         /// </summary>
-        private void OpenBackupReport(object a, EventArgs c)
+        private void OpenBackupReport(object sender, EventArgs e)
         {
 
             if (ValdaLor.Classes.User.CurrentUser.ID != 1)
@@ -139,7 +139,7 @@ namespace EasyAccounting
             new EasyAccounting.Report.BackupReportForm() { MdiParent = this }.Show();
         }
 
-        private void OpenGameTools(object a, EventArgs c)
+        private void OpenGameTools(object sender, EventArgs e)
         {
             // The permission for this window is looked up by string key rather than taken from
             // UGPerms. The same applies to the POS list and the main tools window.
@@ -150,17 +150,17 @@ namespace EasyAccounting
         /// <summary>
         /// The password dialog always opens for the user who is logged in.
         /// </summary>
-        private void OpenChangePasswordDialog(object a, EventArgs c)
+        private void OpenChangePasswordDialog(object sender, EventArgs e)
         {
             new FRM.UserPassForm(ValdaLor.Classes.User.CurrentUser.ID).ShowDialog();
         }
 
-        private void OpenPreSellFactorReport(object a, EventArgs c)
+        private void OpenPreSellFactorReport(object sender, EventArgs e)
         {
             new RPT.AllFactorReportForm(DocTypes.PreSellFactor) { MdiParent = this }.Show();
         }
 
-        private void LaunchSecondaryLink(object a, EventArgs c)
+        private void LaunchSecondaryLink(object sender, EventArgs e)
         {
             try
             {
@@ -173,7 +173,7 @@ namespace EasyAccounting
         /// The arrow icon follows the toolbar's state. A down arrow means hidden and an up arrow
         /// means shown.
         /// </summary>
-        private void ToggleToolbarVisibility(object a, EventArgs c)
+        private void ToggleToolbarVisibility(object sender, EventArgs e)
         {
             
             if (CollapsibleToolStrip.Visible)
@@ -188,7 +188,7 @@ namespace EasyAccounting
             }
         }
 
-        private void CloseAllChildForms(object a, EventArgs c)
+        private void CloseAllChildForms(object sender, EventArgs e)
         {
             // Children are closed from the last index down. A form that closes may leave
             // MdiChildren, so counting up could skip forms or go past the end. A child that
@@ -199,12 +199,12 @@ namespace EasyAccounting
             }
         }
 
-        private void OpenQuickSellForm(object a, EventArgs c)
+        private void OpenQuickSellForm(object sender, EventArgs e)
         {
             new FAC.SellAddQuickForm() { MdiParent = this }.Show();
         }
 
-        private void OpenPosList(object a, EventArgs c)
+        private void OpenPosList(object sender, EventArgs e)
         {
 
             if (Login(Strings.StringLookup.Lookup(153880)))
@@ -214,7 +214,7 @@ namespace EasyAccounting
         /// <summary>
         /// This report is limited to the user with ID 1. No Login permission check is used here.
         /// </summary>
-        private void OpenUserLogReport(object a, EventArgs c)
+        private void OpenUserLogReport(object sender, EventArgs e)
         {
             if (ValdaLor.Classes.User.CurrentUser.ID != 1)
             {
@@ -224,17 +224,17 @@ namespace EasyAccounting
             new EasyAccounting.Report.UserLogReportForm() { MdiParent = this }.Show();
         }
 
-        private void RestartApplication(object a, EventArgs c)
+        private void RestartApplication(object sender, EventArgs e)
         {
             Utils.RestartApp();
         }
 
-        private void OpenFactorChart(object a, EventArgs c)
+        private void OpenFactorChart(object sender, EventArgs e)
         {
             new EasyAccounting.Charting.FactorChartForm() { MdiParent = this }.Show();
         }
 
-        private void OpenFinanceChart(object a, EventArgs c)
+        private void OpenFinanceChart(object sender, EventArgs e)
         {
 
             new EasyAccounting.Charting.FinanceChartForm() { MdiParent = this }.Show();
@@ -246,7 +246,7 @@ namespace EasyAccounting
         /// being hidden in an overflow. Example: items summing to 1030 px on a 1024 px wide client
         /// give Flow, and on a 1200 px wide client give StackWithOverflow.
         /// </summary>
-        private void RelayoutMenuStrip(object a, EventArgs c)
+        private void RelayoutMenuStrip(object sender, EventArgs e)
         {
             
             int TotalW = 0;
@@ -304,7 +304,7 @@ namespace EasyAccounting
 
         }
 
-        private void OpenPosPriceDialog(object a, EventArgs c)
+        private void OpenPosPriceDialog(object sender, EventArgs e)
         {
             new ACT.PosPriceForm().ShowDialog();
         }
@@ -312,24 +312,24 @@ namespace EasyAccounting
         /// <summary>
         /// Ctrl+W closes only the active child window, and does nothing when there is none.
         /// </summary>
-        private void OnCloseActiveChildKey(object a, KeyEventArgs c)
+        private void OnCloseActiveChildKey(object sender, KeyEventArgs e)
         {
 
-            if (c.Control && c.KeyCode == Keys.W && ActiveMdiChild != null)
+            if (e.Control && e.KeyCode == Keys.W && ActiveMdiChild != null)
             {
                 ActiveMdiChild.Close();
             }
 
         }
 
-        private void OpenDealingList(object a, EventArgs c)
+        private void OpenDealingList(object sender, EventArgs e)
         {
             // Gated by Login with UGPerms.None.
             if (Login(UGPerms.None))
                 new EasyAccounting.Evidence.DealingListForm() { MdiParent = this }.Show();
         }
 
-        private void OpenDealingReport(object a, EventArgs c)
+        private void OpenDealingReport(object sender, EventArgs e)
         {
 
             new EasyAccounting.Report.DealingReportForm() { MdiParent = this }.Show();
@@ -339,7 +339,7 @@ namespace EasyAccounting
         /// The arrow icons run opposite to the toolbar toggle. An up arrow means the clock is
         /// hidden and a down arrow means it is shown.
         /// </summary>
-        private void ToggleClockVisibility(object a, EventArgs c)
+        private void ToggleClockVisibility(object sender, EventArgs e)
         {
             if(ClockPanel.Visible)
             {
@@ -357,7 +357,7 @@ namespace EasyAccounting
         /// Closing goes straight through, without prompting, when the app is auto-exiting or using
         /// local storage.
         /// </summary>
-        private void ConfirmExitOnClose(object a, FormClosingEventArgs c)
+        private void ConfirmExitOnClose(object sender, FormClosingEventArgs e)
         {
             if (Utils.AutoExit)
                 return;
@@ -368,47 +368,47 @@ namespace EasyAccounting
             // cancels the close.
             if (!DataAccess.DataHelper.RunAutoBackup())
                 if (MessageBoxFa.Show("آیا مطمئن هستید که می خواهید از نرم افزار خارج شوید؟", "خروج از برنامه", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.No)
-                    c.Cancel = true;
+                    e.Cancel = true;
 
             // The backup prompt is a separate check. It runs even after the first prompt has set
             // Cancel, so the user can be asked twice. Answering Yes here does not undo an earlier
             // cancel.
             if (!DataAccess.DataHelper.RunWebBackup())
                 if (MessageBoxFa.Show("آیا پشتیبان گرفته اید؟  آیا ادامه می دهید؟", "ارائه حسابداری آسان", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) == MBFDialogResult.No)
-                    c.Cancel = true;
+                    e.Cancel = true;
 
         }
 
-        private void OpenWebBackupDialog(object a, EventArgs c)
+        private void OpenWebBackupDialog(object sender, EventArgs e)
         {
             new BAK.WebBackupForm().ShowDialog();
         }
 
-        private void OpenMainTools(object a, EventArgs c)
+        private void OpenMainTools(object sender, EventArgs e)
         {
             
             if (Login(Strings.StringLookup.Lookup(50004)))
                 new ValdaLor.Forms.MainToolsForm() { MdiParent = this }.Show();
         }
 
-        private void OpenCheckbookList(object a, EventArgs c)
+        private void OpenCheckbookList(object sender, EventArgs e)
         {
             // Checkbooks are gated by the Manage_Facotr permission.
             if (Login(UGPerms.Manage_Facotr))
                 new EasyAccounting.Framework.CheckbookListForm() { MdiParent = this }.Show();
         }
 
-        private void OpenBuyCheckPrintDialog(object a, EventArgs c)
+        private void OpenBuyCheckPrintDialog(object sender, EventArgs e)
         {
             new PCH.CheckPrintForm(0, DocTypes.BuyCheck).ShowDialog();
         }
 
-        private void OpenGardeshReport(object a, EventArgs c)
+        private void OpenGardeshReport(object sender, EventArgs e)
         {
             new RPT.GardeshReportForm(0) { MdiParent = this }.Show();
         }
 
-        private void LaunchTertiaryLink(object a, EventArgs c)
+        private void LaunchTertiaryLink(object sender, EventArgs e)
         {
             try
             {
@@ -417,7 +417,7 @@ namespace EasyAccounting
             catch { }
         }
 
-        private void OpenDaftarTejariReport(object a, EventArgs c)
+        private void OpenDaftarTejariReport(object sender, EventArgs e)
         {
             new DFT.DaftarTejariReportForm() { MdiParent = this }.Show();
         }

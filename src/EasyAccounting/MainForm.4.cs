@@ -118,7 +118,7 @@ namespace EasyAccounting
         /// The empty-area context menu applies only while no tabs exist, so it is removed as soon
         /// as a tab appears.
         /// </summary>
-        private void OnTabAdded(object a, MdiTabStripTabEventArgs c)
+        private void OnTabAdded(object sender, MdiTabStripTabEventArgs e)
         {
             MdiClientControl.ContextMenuStrip = null;
             TabStrip.Visible = true;
@@ -128,7 +128,7 @@ namespace EasyAccounting
         /// When the last tab is removed, the strip is hidden and the empty-area menu is restored.
         /// With tabs still present, the strip stays visible.
         /// </summary>
-        private void OnTabRemoved(object a, MdiTabStripTabEventArgs c)
+        private void OnTabRemoved(object sender, MdiTabStripTabEventArgs e)
         {
             if (TabStrip.Tabs.Count == 0)
             {

@@ -264,7 +264,7 @@ namespace EasyAccounting.Financial
         /// the constructor therefore does not trigger a rebuild before the form exists.
         /// RefreshPages then runs once for the initial page.
         /// </summary>
-        void FinancialPrintForm_Load(object a, EventArgs c)
+        void FinancialPrintForm_Load(object sender, EventArgs e)
         {
             comboPrintMode.SelectedIndexChanged += comboPrintMode_SelectedIndexChanged;
             webPrint.PreviewKeyDown += webPrint_PreviewKeyDown;
@@ -274,23 +274,23 @@ namespace EasyAccounting.Financial
         /// Keyboard shortcuts while the browser has focus. Escape closes the form, Ctrl+P prints,
         /// Ctrl+Q previews, and Ctrl+T exports like the toolbar button.
         /// </summary>
-        void webPrint_PreviewKeyDown(object a, PreviewKeyDownEventArgs c)
+        void webPrint_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (c.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
-            else if (c.Control && c.KeyCode == Keys.P)
+            else if (e.Control && e.KeyCode == Keys.P)
             {
                 webPrint.ShowPrintDialog();
             }
-            else if (c.Control && c.KeyCode == Keys.Q)
+            else if (e.Control && e.KeyCode == Keys.Q)
             {
                 webPrint.ShowPrintPreviewDialog();
             }
-            else if (c.Control && c.KeyCode == Keys.T)
+            else if (e.Control && e.KeyCode == Keys.T)
             {
-                buttonExportPDF_Click(a, c);
+                buttonExportPDF_Click(sender, e);
             }
         }
         /// <summary>
@@ -679,27 +679,27 @@ namespace EasyAccounting.Financial
             webPrint.DocumentText = result;
         }
 
-        void buttonPrint_Click(object a, EventArgs c)
+        void buttonPrint_Click(object sender, EventArgs e)
         {
             webPrint.ShowPrintDialog();
         }
 
-        void buttonPreview_Click(object a, EventArgs c)
+        void buttonPreview_Click(object sender, EventArgs e)
         {
             webPrint.ShowPrintPreviewDialog();
         }
 
-        void buttonPageSetup_Click(object a, EventArgs c)
+        void buttonPageSetup_Click(object sender, EventArgs e)
         {
             webPrint.ShowPageSetupDialog();
         }
 
-        void comboPrintMode_SelectedIndexChanged(object a, EventArgs c)
+        void comboPrintMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             RefreshPages();
         }
 
-        void buttonExportPDF_Click(object a, EventArgs c)
+        void buttonExportPDF_Click(object sender, EventArgs e)
         {
             // This guard stops export when no page has been built yet.
             if (webPrint.DocumentText == "")
@@ -725,7 +725,7 @@ namespace EasyAccounting.Financial
         /// Shared handler for all five option checkboxes. Any toggle rebuilds the whole page from
         /// the database.
         /// </summary>
-        void checkOption_CheckedChanged(object a, EventArgs c)
+        void checkOption_CheckedChanged(object sender, EventArgs e)
         {
             RefreshPages();
         }
