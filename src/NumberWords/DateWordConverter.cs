@@ -14,383 +14,383 @@ namespace NumberWords
         /// Matches only the nine listed words, not digit characters, and returns the input
         /// unchanged when it is one of them. Any other input, including "0"-"9", gives "".
         /// </summary>
-        public string UnitsToWords(string a)
+        public string UnitsToWords(string word)
         {
-            string c = "";
-            switch (a)
+            string result = "";
+            switch (word)
             {
                 case "یک":
-                    c = "یک";
+                    result = "یک";
                     break;
                 case "دو":
-                    c = "دو";
+                    result = "دو";
                     break;
                 case "سه":
-                    c = "سه";
+                    result = "سه";
                     break;
                 case "چهار":
-                    c = "چهار";
+                    result = "چهار";
                     break;
                 case "پنج":
-                    c = "پنج";
+                    result = "پنج";
                     break;
                 case "شش":
-                    c = "شش";
+                    result = "شش";
                     break;
                 case "هفت":
-                    c = "هفت";
+                    result = "هفت";
                     break;
                 case "هشت":
-                    c = "هشت";
+                    result = "هشت";
                     break;
                 case "نه":
-                    c = "نه";
+                    result = "نه";
                     break;
             }
-            return c;
+            return result;
         }
 
         /// <summary>
         /// Takes a one- or two-character digit string and returns its wording. A single digit is
         /// left-padded, so "7" is looked up as "07". "00" and any unmatched text give "".
         /// </summary>
-        public string TensToWords(string a)
+        public string TensToWords(string digits)
         {
-            string c = "";
-            if (a.Length == 0)
+            string words = "";
+            if (digits.Length == 0)
                 return "";
-            if (a.Length == 1)
-                a = "0" + a;
+            if (digits.Length == 1)
+                digits = "0" + digits;
             // Every value from 00 to 99 has its own case, so 21-99 come back already joined with "
             // و ". Callers must not add a separator between the tens and the units.
-            switch (a)
+            switch (digits)
             {
                 case "00":
-                    c = "";
+                    words = "";
                     break;
                 case "01":
-                    c = "یک";
+                    words = "یک";
                     break;
                 case "02":
-                    c = "دو";
+                    words = "دو";
                     break;
                 case "03":
-                    c = "سه";
+                    words = "سه";
                     break;
                 case "04":
-                    c = "چهار";
+                    words = "چهار";
                     break;
                 case "05":
-                    c = "پنج";
+                    words = "پنج";
                     break;
                 case "06":
-                    c = "شش";
+                    words = "شش";
                     break;
                 case "07":
-                    c = "هفت";
+                    words = "هفت";
                     break;
                 case "08":
-                    c = "هشت";
+                    words = "هشت";
                     break;
                 case "09":
-                    c = "نه";
+                    words = "نه";
                     break;
                 case "10":
-                    c = "ده";
+                    words = "ده";
                     break;
                 case "11":
-                    c = "یازده";
+                    words = "یازده";
                     break;
                 case "12":
-                    c = "دوازده";
+                    words = "دوازده";
                     break;
                 case "13":
-                    c = "سیزده";
+                    words = "سیزده";
                     break;
                 case "14":
-                    c = "چهارده";
+                    words = "چهارده";
                     break;
                 case "15":
-                    c = "پانزده";
+                    words = "پانزده";
                     break;
                 case "16":
-                    c = "شانزده";
+                    words = "شانزده";
                     break;
                 case "17":
-                    c = "هفده";
+                    words = "هفده";
                     break;
                 case "18":
-                    c = "هجده";
+                    words = "هجده";
                     break;
                 case "19":
-                    c = "نوزده";
+                    words = "نوزده";
                     break;
                 case "20":
-                    c = "بیست";
+                    words = "بیست";
                     break;
                 case "21":
-                    c = "بیست و یک";
+                    words = "بیست و یک";
                     break;
                 case "22":
-                    c = "بیست و دو";
+                    words = "بیست و دو";
                     break;
                 case "23":
-                    c = "بیست و سه";
+                    words = "بیست و سه";
                     break;
                 case "24":
-                    c = "بیست و چهار";
+                    words = "بیست و چهار";
                     break;
                 case "25":
-                    c = "بیست و پنج";
+                    words = "بیست و پنج";
                     break;
                 case "26":
-                    c = "بیست و شش";
+                    words = "بیست و شش";
                     break;
                 case "27":
-                    c = "بیست و هفت";
+                    words = "بیست و هفت";
                     break;
                 case "28":
-                    c = "بیست و هشت";
+                    words = "بیست و هشت";
                     break;
                 case "29":
-                    c = "بیست و نه";
+                    words = "بیست و نه";
                     break;
                 case "30":
-                    c = "سی";
+                    words = "سی";
                     break;
                 case "31":
-                    c = "سی و یک";
+                    words = "سی و یک";
                     break;
                 case "32":
-                    c = "سی و دو";
+                    words = "سی و دو";
                     break;
                 case "33":
-                    c = "سی و سه";
+                    words = "سی و سه";
                     break;
                 case "34":
-                    c = "سی و چهار";
+                    words = "سی و چهار";
                     break;
                 case "35":
-                    c = "سی و پنج";
+                    words = "سی و پنج";
                     break;
                 case "36":
-                    c = "سی و شش";
+                    words = "سی و شش";
                     break;
                 case "37":
-                    c = "سی و هفت";
+                    words = "سی و هفت";
                     break;
                 case "38":
-                    c = "سی و هشت";
+                    words = "سی و هشت";
                     break;
                 case "39":
-                    c = "سی و نه";
+                    words = "سی و نه";
                     break;
                 case "40":
-                    c = "چهل";
+                    words = "چهل";
                     break;
                 case "41":
-                    c = "چهل و یک";
+                    words = "چهل و یک";
                     break;
                 case "42":
-                    c = "چهل و دو";
+                    words = "چهل و دو";
                     break;
                 case "43":
-                    c = "چهل و سه";
+                    words = "چهل و سه";
                     break;
                 case "44":
-                    c = "چهل و چهار";
+                    words = "چهل و چهار";
                     break;
                 case "45":
-                    c = "چهل و پنج";
+                    words = "چهل و پنج";
                     break;
                 case "46":
-                    c = "چهل و شش";
+                    words = "چهل و شش";
                     break;
                 case "47":
-                    c = "چهل و هفت";
+                    words = "چهل و هفت";
                     break;
                 case "48":
-                    c = "چهل و هشت";
+                    words = "چهل و هشت";
                     break;
                 case "49":
-                    c = "چهل و نه";
+                    words = "چهل و نه";
                     break;
                 case "50":
-                    c = "پنجاه";
+                    words = "پنجاه";
                     break;
                 case "51":
-                    c = "پنجاه و یک";
+                    words = "پنجاه و یک";
                     break;
                 case "52":
-                    c = "پنجاه و دو";
+                    words = "پنجاه و دو";
                     break;
                 case "53":
-                    c = "پنجاه و سه";
+                    words = "پنجاه و سه";
                     break;
                 case "54":
-                    c = "پنجاه و چهار";
+                    words = "پنجاه و چهار";
                     break;
                 case "55":
-                    c = "پنجاه و پنج";
+                    words = "پنجاه و پنج";
                     break;
                 case "56":
-                    c = "پنجاه و شش";
+                    words = "پنجاه و شش";
                     break;
                 case "57":
-                    c = "پنجاه و هفت";
+                    words = "پنجاه و هفت";
                     break;
                 case "58":
-                    c = "پنجاه و هشت";
+                    words = "پنجاه و هشت";
                     break;
                 case "59":
-                    c = "پنجاه و نه";
+                    words = "پنجاه و نه";
                     break;
                 case "60":
-                    c = "شصت";
+                    words = "شصت";
                     break;
                 case "61":
-                    c = "شصت و یک";
+                    words = "شصت و یک";
                     break;
                 case "62":
-                    c = "شصت و دو";
+                    words = "شصت و دو";
                     break;
                 case "63":
-                    c = "شصت و سه";
+                    words = "شصت و سه";
                     break;
                 case "64":
-                    c = "شصت و چهار";
+                    words = "شصت و چهار";
                     break;
                 case "65":
-                    c = "شصت و پنج";
+                    words = "شصت و پنج";
                     break;
                 case "66":
-                    c = "شصت و شش";
+                    words = "شصت و شش";
                     break;
                 case "67":
-                    c = "شصت و هفت";
+                    words = "شصت و هفت";
                     break;
                 case "68":
-                    c = "شصت و هشت";
+                    words = "شصت و هشت";
                     break;
                 case "69":
-                    c = "شصت و نه";
+                    words = "شصت و نه";
                     break;
                 case "70":
-                    c = "هفتاد";
+                    words = "هفتاد";
                     break;
                 case "71":
-                    c = "هفتاد و یک";
+                    words = "هفتاد و یک";
                     break;
                 case "72":
-                    c = "هفتاد و دو";
+                    words = "هفتاد و دو";
                     break;
                 case "73":
-                    c = "هفتاد و سه";
+                    words = "هفتاد و سه";
                     break;
                 case "74":
-                    c = "هفتاد و چهار";
+                    words = "هفتاد و چهار";
                     break;
                 case "75":
-                    c = "هفتاد و پنج";
+                    words = "هفتاد و پنج";
                     break;
                 case "76":
-                    c = "هفتاد و شش";
+                    words = "هفتاد و شش";
                     break;
                 case "77":
-                    c = "هفتاد و هفت";
+                    words = "هفتاد و هفت";
                     break;
                 case "78":
-                    c = "هفتاد و هشت";
+                    words = "هفتاد و هشت";
                     break;
                 case "79":
-                    c = "هفتاد و نه";
+                    words = "هفتاد و نه";
                     break;
                 case "80":
-                    c = "هشتاد";
+                    words = "هشتاد";
                     break;
                 case "81":
-                    c = "هشتاد و یک";
+                    words = "هشتاد و یک";
                     break;
                 case "82":
-                    c = "هشتاد و دو";
+                    words = "هشتاد و دو";
                     break;
                 case "83":
-                    c = "هشتاد و سه";
+                    words = "هشتاد و سه";
                     break;
                 case "84":
-                    c = "هشتاد و چهار";
+                    words = "هشتاد و چهار";
                     break;
                 case "85":
-                    c = "هشتاد و پنج";
+                    words = "هشتاد و پنج";
                     break;
                 case "86":
-                    c = "هشتاد و شش";
+                    words = "هشتاد و شش";
                     break;
                 case "87":
-                    c = "هشتاد و هفت";
+                    words = "هشتاد و هفت";
                     break;
                 case "88":
-                    c = "هشتاد و هشت";
+                    words = "هشتاد و هشت";
                     break;
                 case "89":
-                    c = "هشتاد و نه";
+                    words = "هشتاد و نه";
                     break;
                 case "90":
-                    c = "نود";
+                    words = "نود";
                     break;
                 case "91":
-                    c = "نود و یک";
+                    words = "نود و یک";
                     break;
                 case "92":
-                    c = "نود و دو";
+                    words = "نود و دو";
                     break;
                 case "93":
-                    c = "نود و سه";
+                    words = "نود و سه";
                     break;
                 case "94":
-                    c = "نود و چهار";
+                    words = "نود و چهار";
                     break;
                 case "95":
-                    c = "نود و پنج";
+                    words = "نود و پنج";
                     break;
                 case "96":
-                    c = "نود و شش";
+                    words = "نود و شش";
                     break;
                 case "97":
-                    c = "نود و هفت";
+                    words = "نود و هفت";
                     break;
                 case "98":
-                    c = "نود و هشت";
+                    words = "نود و هشت";
                     break;
                 case "99":
-                    c = "نود و نه";
+                    words = "نود و نه";
                     break;
             }
-            return c;
+            return words;
         }
 
         /// <summary>
         /// Pads to three characters, so "5" becomes "005" and "42" becomes "042". The first
         /// character picks the hundreds word and the last two go to TensToWords.
         /// </summary>
-        public string HundredsToWords(string a)
+        public string HundredsToWords(string digits)
         {
-            if (a.Length == 0)
+            if (digits.Length == 0)
                 return "";
-            if (a.Length == 1)
-                a = "00" + a;
-            if (a.Length == 2)
-                a = "0" + a;
+            if (digits.Length == 1)
+                digits = "00" + digits;
+            if (digits.Length == 2)
+                digits = "0" + digits;
             // An all-zero group must give "" so that NumberToWords can tell empty groups apart
             // when it places separators.
-            if (a == "000" )
+            if (digits == "000" )
                 return "";
-            string c = "";
+            string joiner = "";
             // The joiner goes in only when both the first character and the last two are non-zero.
             // For "500" or "042", one side is empty and a joiner would dangle.
-            if (a.Substring(1, 2) != "00" && a.Substring(0, 1) != "0")
-                c = " و";
-            return (new[] { "", "صد", "دویست", "سیصد", "چهارصد", "پانصد", "ششصد", "هفتصد", "هشتصد", "نهصد" }[a[0] - '0'] + c + TensToWords(a.Substring(1, 2)));
+            if (digits.Substring(1, 2) != "00" && digits.Substring(0, 1) != "0")
+                joiner = " و";
+            return (new[] { "", "صد", "دویست", "سیصد", "چهارصد", "پانصد", "ششصد", "هفتصد", "هشتصد", "نهصد" }[digits[0] - '0'] + joiner + TensToWords(digits.Substring(1, 2)));
         }
 
         /// <summary>
@@ -398,98 +398,98 @@ namespace NumberWords
         /// followed by "بیلیارد", 3-5 by "میلیارد", 6-8 by "میلیون", 9-11 by "هزار", and 12-14 have
         /// no suffix. Empty or all-zero input gives "صفر".
         /// </summary>
-        public string NumberToWords(string a)
+        public string NumberToWords(string number)
         {
-            string c = "";
-            if (a.Length == 0)
+            string words = "";
+            if (number.Length == 0)
                 return "صفر";
             // Left-pads to exactly fifteen characters so every Substring below stays in range. For
             // example, "1005" becomes "000000000001005". Input longer than fifteen characters is
             // left as it is, and only its first fifteen characters are read.
-            if (a.Length == 1)
-                a = "00000000000000" + a;
-            if (a.Length == 2)
-                a = "0000000000000" + a;
-            if (a.Length == 3)
-                a = "000000000000" + a;
-            if (a.Length == 4)
-                a = "00000000000" + a;
-            if (a.Length == 5)
-                a = "0000000000" + a;
-            if (a.Length == 6)
-                a = "000000000" + a;
-            if (a.Length == 7)
-                a = "00000000" + a;
-            if (a.Length == 8)
-                a = "0000000" + a;
-            if (a.Length == 9)
-                a = "000000" + a;
-            if (a.Length == 10)
-                a = "00000" + a;
-            if (a.Length == 11)
-                a = "0000" + a;
-            if (a.Length == 12)
-                a = "000" + a;
-            if (a.Length == 13)
-                a = "00" + a;
-            if (a.Length == 14)
-                a = "0" + a;
-            if (a == "000000000000000" )
+            if (number.Length == 1)
+                number = "00000000000000" + number;
+            if (number.Length == 2)
+                number = "0000000000000" + number;
+            if (number.Length == 3)
+                number = "000000000000" + number;
+            if (number.Length == 4)
+                number = "00000000000" + number;
+            if (number.Length == 5)
+                number = "0000000000" + number;
+            if (number.Length == 6)
+                number = "000000000" + number;
+            if (number.Length == 7)
+                number = "00000000" + number;
+            if (number.Length == 8)
+                number = "0000000" + number;
+            if (number.Length == 9)
+                number = "000000" + number;
+            if (number.Length == 10)
+                number = "00000" + number;
+            if (number.Length == 11)
+                number = "0000" + number;
+            if (number.Length == 12)
+                number = "000" + number;
+            if (number.Length == 13)
+                number = "00" + number;
+            if (number.Length == 14)
+                number = "0" + number;
+            if (number == "000000000000000" )
                 return "صفر";
             // Each group is skipped when it is "000". This keeps zero groups from producing a
             // suffix with no number, as in "1000000" giving only the million group.
-            if (a.Substring(0, 3) != "000")
+            if (number.Substring(0, 3) != "000")
             {
-                c = c + HundredsToWords(a.Substring(0, 3)) + " بیلیارد";
+                words = words + HundredsToWords(number.Substring(0, 3)) + " بیلیارد";
                 // The joiner is added here only if the next group is non-zero. When the next group
                 // is zero, the else-if on the milliard block adds it instead, so the joiner is
                 // never added twice.
-                if (a.Substring(3, 12) != "000000000000" && a.Substring(3, 3) != "000")
+                if (number.Substring(3, 12) != "000000000000" && number.Substring(3, 3) != "000")
                 {
-                    c = c + " و";
+                    words = words + " و";
                 }
             }
-            if (a.Substring(3, 3) != "000")
+            if (number.Substring(3, 3) != "000")
             {
-                c = c + HundredsToWords(a.Substring(3, 3)) + " میلیارد";
+                words = words + HundredsToWords(number.Substring(3, 3)) + " میلیارد";
                 // A joiner follows a group whenever any lower digit is non-zero. For example,
                 // "2000001" puts " و" after the million group and then writes the units group
                 // directly.
-                if (a.Substring(6, 9) != "000000000")
+                if (number.Substring(6, 9) != "000000000")
                 {
-                    c = c + " و";
+                    words = words + " و";
                 }
             }
-            else if (a.Substring(0, 3) != "000")
-                c = c + " و";
-            if (a.Substring(6, 3) != "000")
+            else if (number.Substring(0, 3) != "000")
+                words = words + " و";
+            if (number.Substring(6, 3) != "000")
             {
-                c = c + HundredsToWords(a.Substring(6, 3)) + " میلیون";
-                if (a.Substring(9, 6) != "000000")
+                words = words + HundredsToWords(number.Substring(6, 3)) + " میلیون";
+                if (number.Substring(9, 6) != "000000")
                 {
-                    c = c + " و";
+                    words = words + " و";
                 }
             }
-            if (a.Substring(9, 3) != "000")
+            if (number.Substring(9, 3) != "000")
             {
-                c = c + HundredsToWords(a.Substring(9, 3)) + " هزار";
+                words = words + HundredsToWords(number.Substring(9, 3)) + " هزار";
                 // The thousands group only looks at the final group, because nothing else follows
                 // it.
-                if (a.Substring(12, 3) != "000")
+                if (number.Substring(12, 3) != "000")
                 {
-                    c = c + " و";
+                    words = words + " و";
                 }
             }
-            if (a.Substring(12, 3) != "000")
+            if (number.Substring(12, 3) != "000")
             {
-                c += HundredsToWords(a.Substring(12, 3));
+                words += HundredsToWords(number.Substring(12, 3));
             }
             // A trailing " و" is left whenever the lower groups that looked non-zero added no
             // words. Dropping the last two characters removes exactly the space and the joiner
             // letter.
-            if (c.EndsWith(" و"))
-                return c.Substring(0, c.Length - 2);
-            return c;
+            if (words.EndsWith(" و"))
+                return words.Substring(0, words.Length - 2);
+            return words;
         }
 
         /// <summary>
@@ -497,9 +497,9 @@ namespace NumberWords
         /// without padding, falls back to the first month, so an out-of-range month never raises an
         /// error.
         /// </summary>
-        public string MonthName(string a)
+        public string MonthName(string month)
         {
-            switch (a)
+            switch (month)
             {
                 case "01":
                     return "فروردین";
@@ -534,21 +534,21 @@ namespace NumberWords
         /// Expects exactly ten characters, with the year at 0-3, the month at 5-6 and the day at
         /// 8-9. The characters at 4 and 7 are not checked. Any other length gives "".
         /// </summary>
-        public string DateToWords(string a)
+        public string DateToWords(string date)
         {
-            if (a.Length != 10)
+            if (date.Length != 10)
                 return "";
             // By default the year is spoken from its last two digits only. For example,
             // "1398/07/15" is worded with the day 15, the month for "07", and the number 98.
-            string c = NumberToWords(a.Substring(8, 2)) + " " + MonthName(a.Substring(5, 2)) + " " + NumberToWords(a.Substring(2, 2));
+            string words = NumberToWords(date.Substring(8, 2)) + " " + MonthName(date.Substring(5, 2)) + " " + NumberToWords(date.Substring(2, 2));
             // Years after 1399 are spoken in full, so "1402/01/05" uses the four-digit year.
             // int.Parse throws if the first four characters are not digits, so malformed
             // ten-character input does not return "".
-            if (int.Parse(a.Substring(0, 4)) > 1399)
+            if (int.Parse(date.Substring(0, 4)) > 1399)
             {
-                c = NumberToWords(a.Substring(8, 2)) + " " + MonthName(a.Substring(5, 2)) + " " + NumberToWords(a.Substring(0, 4));
+                words = NumberToWords(date.Substring(8, 2)) + " " + MonthName(date.Substring(5, 2)) + " " + NumberToWords(date.Substring(0, 4));
             }
-            return c;
+            return words;
         }
 
     }

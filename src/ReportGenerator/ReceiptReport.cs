@@ -12,25 +12,25 @@ namespace ReportGenerator {
 	/// </summary>
 	class ReceiptReport : PrintFormatting.ReceiptFormatter {
 		/// <summary>
-		/// a is the record key passed to Check.CheckFill. c picks which check source is read: 4, 5,
-		/// 17 and 18 each map to their own source. Any other c leaves the source empty and passes
+		/// financeID is the record key passed to Check.CheckFill. sourceType picks which check source is read: 4, 5,
+		/// 17 and 18 each map to their own source. Any other sourceType leaves the source empty and passes
 		/// that empty value on to CheckFill.
 		/// </summary>
-		public static string BuildCheckTableReport(int a, int c) {
-			string o = "";
-			if (c == 4)
-				o = Strings.StringLookup.Lookup(-712976130 ^ -712918782);
-			else if (c == 5)
-				o = Strings.StringLookup.Lookup(1764068568 ^ 1764027720);
-			else if (c == 17)
-				o = Strings.StringLookup.Lookup(-640864240 ^ 845294541 ^ -340887421);
-			else if (c == 18)
-				o = Strings.StringLookup.Lookup(unchecked(-(-725377512)) ^ 725418532);
+		public static string BuildCheckTableReport(int financeID, int sourceType) {
+			string checkSource = "";
+			if (sourceType == 4)
+				checkSource = Strings.StringLookup.Lookup(-712976130 ^ -712918782);
+			else if (sourceType == 5)
+				checkSource = Strings.StringLookup.Lookup(1764068568 ^ 1764027720);
+			else if (sourceType == 17)
+				checkSource = Strings.StringLookup.Lookup(-640864240 ^ 845294541 ^ -340887421);
+			else if (sourceType == 18)
+				checkSource = Strings.StringLookup.Lookup(unchecked(-(-725377512)) ^ 725418532);
 
 			// The list built here is replaced at once by CheckFill's result. The empty-list test
 			// that follows depends on that result, not on this instance.
 			List<Check> checks = new List<Check>();
-			checks = Check.CheckFill(o, a);
+			checks = Check.CheckFill(checkSource, financeID);
 			// With no checks the whole table, header included, is left out, so the report gets no
 			// empty table frame.
 			if (checks.Count == 0)
@@ -129,40 +129,40 @@ namespace ReportGenerator {
 		}
 
 		/// <summary>
-		/// Builds a single running-text line listing the checks, rather than a table. a and c work
+		/// Builds a single running-text line listing the checks, rather than a table. financeID and sourceType work
 		/// as in BuildCheckTableReport.
 		/// </summary>
-		public static string BuildCheckText(int a, int c) {
-			string o = "";
+		public static string BuildCheckText(int financeID, int sourceType) {
+			string text = "";
 
-			string w = "";
-			// The same four c values as the table builders. Any other c sends an empty source to
+			string checkSource = "";
+			// The same four sourceType values as the table builders. Any other sourceType sends an empty source to
 			// CheckFill.
-			if (c == 4)
-				w = Strings.StringLookup.Lookup(1512805774 ^ -1417012731 ^ -241111433);
-			else if (c == 5)
-				w = Strings.StringLookup.Lookup(-993879807 >> 5 ^ -30968488);
-			else if (c == 17)
-				w = Strings.StringLookup.Lookup(-1537429757 >> 1 ^ -768658209);
-			else if (c == 18)
-				w=Strings.StringLookup.Lookup(1079238550 ^ 1079163994);
+			if (sourceType == 4)
+				checkSource = Strings.StringLookup.Lookup(1512805774 ^ -1417012731 ^ -241111433);
+			else if (sourceType == 5)
+				checkSource = Strings.StringLookup.Lookup(-993879807 >> 5 ^ -30968488);
+			else if (sourceType == 17)
+				checkSource = Strings.StringLookup.Lookup(-1537429757 >> 1 ^ -768658209);
+			else if (sourceType == 18)
+				checkSource=Strings.StringLookup.Lookup(1079238550 ^ 1079163994);
 
 			List<Check> checks = new List<Check>();
-			checks = Check.CheckFill(w, a);
+			checks = Check.CheckFill(checkSource, financeID);
 			if (checks.Count == 0)
 				return "";
 
 			// Each check adds one segment: its number, date, price and currency, each wrapped in
 			// fixed pieces. Segments are appended in the order CheckFill returns them.
 			for (int i = 0; i < checks.Count; i++) {
-				o = o + Strings.StringLookup.Lookup(2100587739 ^ 2100473649) + checks[i].CheckNumber + Strings.StringLookup.Lookup(395924449 ^ 396335073) +DateFormat.PersianDateHelper.FormatDateByLanguage(checks[i].CheckDate) + Strings.StringLookup.Lookup(unchecked(-(-940260233)) ^ 940441499) + ValdaLor.Code.Utils.ToNumberString(checks[i].CheckPrice, true) + Strings.StringLookup.Lookup(419326159 ^ 419315867) + ValdaLor.Controls.CurrencyLabel.Currency + Strings.StringLookup.Lookup(-710394759 >> 1 ^ -355197522);
+				text = text + Strings.StringLookup.Lookup(2100587739 ^ 2100473649) + checks[i].CheckNumber + Strings.StringLookup.Lookup(395924449 ^ 396335073) +DateFormat.PersianDateHelper.FormatDateByLanguage(checks[i].CheckDate) + Strings.StringLookup.Lookup(unchecked(-(-940260233)) ^ 940441499) + ValdaLor.Code.Utils.ToNumberString(checks[i].CheckPrice, true) + Strings.StringLookup.Lookup(419326159 ^ 419315867) + ValdaLor.Controls.CurrencyLabel.Currency + Strings.StringLookup.Lookup(-710394759 >> 1 ^ -355197522);
 			}
 
 			// The last two characters of the joined text are removed before the leading piece is
-			// added. checks.Count is at least one here, so o holds at least one full segment when
+			// added. checks.Count is at least one here, so text holds at least one full segment when
 			// it is cut.
-			o = Strings.StringLookup.Lookup(385232044 ^ 385260004) + o.Substring(0, o.Length - 2);
-			return o;
+			text = Strings.StringLookup.Lookup(385232044 ^ 385260004) + text.Substring(0, text.Length - 2);
+			return text;
 		}
 
 		/// <summary>
@@ -355,23 +355,23 @@ namespace ReportGenerator {
 
 		/// <summary>
 		/// Builds the same numbered check table as BuildCheckTableReport, with its own captions and
-		/// markup. a and c have the same meaning.
+		/// markup. financeID and sourceType have the same meaning.
 		/// </summary>
-		public static string BuildCheckListReport(int a, int c) {
-			string o = "";
-			// Only c values 4, 5, 17 and 18 select a source. Any other c reads with an empty
+		public static string BuildCheckListReport(int financeID, int sourceType) {
+			string checkSource = "";
+			// Only sourceType values 4, 5, 17 and 18 select a source. Any other sourceType reads with an empty
 			// source.
-			if (c == 4)
-				o = Strings.StringLookup.Lookup(617303486 ^ 617229378);
-			else if (c == 5)
-				o = Strings.StringLookup.Lookup(1968023757 << 3 ^ -1435752456);
-			else if (c == 17)
-				o = Strings.StringLookup.Lookup(~290223424 ^ -290264607);
-			else if (c == 18)
-				o = Strings.StringLookup.Lookup(1230958206 << 1 ^ -1833124048);
+			if (sourceType == 4)
+				checkSource = Strings.StringLookup.Lookup(617303486 ^ 617229378);
+			else if (sourceType == 5)
+				checkSource = Strings.StringLookup.Lookup(1968023757 << 3 ^ -1435752456);
+			else if (sourceType == 17)
+				checkSource = Strings.StringLookup.Lookup(~290223424 ^ -290264607);
+			else if (sourceType == 18)
+				checkSource = Strings.StringLookup.Lookup(1230958206 << 1 ^ -1833124048);
 
 			List<Check> checks=new List<Check>();
-			checks = Check.CheckFill(o, a);
+			checks = Check.CheckFill(checkSource, financeID);
 			// No checks means no table and no frame.
 			if (checks.Count == 0)
 				return "";

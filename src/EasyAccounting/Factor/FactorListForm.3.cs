@@ -9,9 +9,9 @@ namespace EasyAccounting.Factor
         /// <summary>
         /// True when the section's ID equals the section mapped from this list's docType.
         /// </summary>
-        private bool MatchesDocType(SMSSection a)
+        private bool MatchesDocType(SMSSection section)
         {
-            return a.ID == (int)DataHelper.ToSmsSection(docType);
+            return section.ID == (int)DataHelper.ToSmsSection(docType);
         }
     }
 }

@@ -150,38 +150,38 @@ namespace ValdaLor.Classes
         /// after a real result. With no subscriber the result is dropped. Null or empty text is
         /// raised as "" without going through GetMessage.
         /// </summary>
-        private void Publish(string a)
+        private void Publish(string text)
         {
             timer.Stop();
             if (ResultReceived != null)
             {
-                if (String.IsNullOrEmpty(a))
+                if (String.IsNullOrEmpty(text))
                 {
                     ResultReceived("");
                     return;
                 }
-                ResultReceived(GetMessage(a));
+                ResultReceived(GetMessage(text));
             }
         }
 
-        private string GetMessage(string a)
+        private string GetMessage(string text)
         {
             // The whole text is lower-cased before searching, so subscribers always receive
             // lower-case text, even when no message tag is present.
-            a = a.ToLower();
-            int i = a.IndexOf("<message>");
+            text = text.ToLower();
+            int i = text.IndexOf("<message>");
             if (i >= 0)
             {
                 // The cut starts after the nine characters of "<message>". Text after the closing
                 // tag is dropped only when "</message>" is found.
-                a = a.Substring(i + 9);
-                int k = a.IndexOf("</message>");
+                text = text.Substring(i + 9);
+                int k = text.IndexOf("</message>");
                 if (k >= 0)
                 {
-                    a = a.Substring(0, k);
+                    text = text.Substring(0, k);
                 }
             }
-            return a.Trim();
+            return text.Trim();
         }
 
         private void Timer_Tick(object sender, EventArgs e)
@@ -254,45 +254,45 @@ namespace ValdaLor.Classes
             }
             SendToDevice(price);
         }
-        private void SendToDevice(double a)
+        private void SendToDevice(double amount)
         {
             // A DeviceID outside 1 to 8, or a ConType with no branch for devices 3 and 4, starts
             // nothing. Only the timer, if it is running, will report.
             switch (DeviceID)
             {
-                case 1: PaySsp(a); break; // Sepehr
-                case 2: PayPishgaman(a); break; // Pishgaman
+                case 1: PaySsp(amount); break; // Sepehr
+                case 2: PayPishgaman(amount); break; // Pishgaman
                 case 3:
                     if (ConType == 1 || ConType == 2) // LAN , COM
                     {
-                        PayPcPosV3(a);
+                        PayPcPosV3(amount);
                     }
                     else if (ConType == 3) // BT
                     {
-                        PayTcp(a);
+                        PayTcp(amount);
                     }
                     break; // MakMahon
                 case 4:
                     if (ConType == 1 || ConType == 2) // LAN , COM
                     {
-                        PayTerminal(a);
+                        PayTerminal(amount);
                     }
                     else if (ConType == 3 || ConType == 4) // Wireless , BT
                     {
-                        PayFileExchange(a);
+                        PayFileExchange(amount);
                     }
                     break; // Parsian
-                case 5: PaySadad(a); break; // Sadad
-                case 6: PayPcPosLibrary(a); break; // Pasargad
-                case 7: PayFqft(a); break; // Saman
-                case 8: PayVpcPos(a); break; // Asan
+                case 5: PaySadad(amount); break; // Sadad
+                case 6: PayPcPosLibrary(amount); break; // Pasargad
+                case 7: PayFqft(amount); break; // Saman
+                case 8: PayVpcPos(amount); break; // Asan
             }
         }
         #endregion
 
         #region متدهای با فایل خروجی
 
-        private void RunExternalProcess(double a, string c)
+        private void RunExternalProcess(double amount, string fileName)
         {
             // Empty values are replaced by a literal "" so every positional argument is still
             // present on the command line. This changes the fields of this object itself.
@@ -313,8 +313,8 @@ namespace ValdaLor.Classes
             {
                 StartInfo = new ProcessStartInfo
                 {
-                    FileName = c,
-                    Arguments = String.Format("{0} {1} {2} {3} {4} {5} {6} \"{7}\"", PSPID, DeviceID, Terminal, ConType, IP, Com, a.ToString(), OutputFile),
+                    FileName = fileName,
+                    Arguments = String.Format("{0} {1} {2} {3} {4} {5} {6} \"{7}\"", PSPID, DeviceID, Terminal, ConType, IP, Com, amount.ToString(), OutputFile),
                     UseShellExecute = false,
                     CreateNoWindow = true
                 }
@@ -332,7 +332,7 @@ namespace ValdaLor.Classes
             // exception instead.
             timer.Start();
         }
-        private void OutputFile_Changed(object a, FileSystemEventArgs c)
+        private void OutputFile_Changed(object sender, FileSystemEventArgs args)
         {
             string result = "";
             try
@@ -358,9 +358,9 @@ namespace ValdaLor.Classes
             }
         }
 
-        private string[] SplitAddress(String a) // Split
+        private string[] SplitAddress(String address) // Split
         {
-            return !IP.Contains(":") ? new string[] { a } : a.Split(':');
+            return !IP.Contains(":") ? new string[] { address } : address.Split(':');
         }
 
 
@@ -368,7 +368,7 @@ namespace ValdaLor.Classes
 
         #region Methods
 
-        private void PaySsp(double a)
+        private void PaySsp(double amount)
         {
             if (ConType == 1) // LAN
             {
@@ -383,22 +383,22 @@ namespace ValdaLor.Classes
             pcPosFactory.Initialization(ResponseLanguage.Persian, 3, AsyncType.ASync);
             Thread thread = new Thread(() =>
             {
-                if (a < 0)
+                if (amount < 0)
                 {
                     pcPosFactory.ConnectionTest();
                     return;
                 }
-                pcPosFactory.PcStarterPurchase(a.ToString(), "", "", "", "", "", "", -1, null, -1);
+                pcPosFactory.PcStarterPurchase(amount.ToString(), "", "", "", "", "", "", -1, null, -1);
             });
             thread.Start();
         }
 
-        private void Factory_PosResultReceived(SSP1126.PcPos.Infrastructure.PosResult a)
+        private void Factory_PosResultReceived(SSP1126.PcPos.Infrastructure.PosResult result)
         {
-            Publish(a.ResponseDescription);
+            Publish(result.ResponseDescription);
         }
 
-        private void PayPishgaman(double a)
+        private void PayPishgaman(double amount)
         {
             // A new listener is built for each payment, on the port given after the colon or on
             // 17000, and this object is registered as its handler again.
@@ -416,7 +416,7 @@ namespace ValdaLor.Classes
             {
                 pacPOS.InitSerial(this.Com, 115200);
             }
-            pacPOS.DoASyncPayment(a.ToString(), "", "", DateTime.Now, this);
+            pacPOS.DoASyncPayment(amount.ToString(), "", "", DateTime.Now, this);
         }
 
         public void OnFinish(string message)
@@ -444,7 +444,7 @@ namespace ValdaLor.Classes
         {
             Publish("داده دریافتی از پوز = " + result);
         }
-        private void PayTcp(double a)
+        private void PayTcp(double amount)
         {
             Thread thread = new Thread(() =>
             {
@@ -474,7 +474,7 @@ namespace ValdaLor.Classes
 
                     string sRequest = "{";
                     sRequest += "\"amount\":\"";
-                    sRequest += a.ToString();
+                    sRequest += amount.ToString();
                     sRequest += "\",\"transactionType\":\"1\"}";
 
                     byte[] IsSend = Encoding.ASCII.GetBytes(sRequest);
@@ -519,7 +519,7 @@ namespace ValdaLor.Classes
             thread.Start();
         }
 
-        private void PayPcPosV3(double a) // a = amount
+        private void PayPcPosV3(double amount)
         {
             Thread thread = new Thread(() =>
             {
@@ -543,7 +543,7 @@ namespace ValdaLor.Classes
                 }
                 try
                 {
-                    POS_PC_v3.Result result = new POS_PC_v3.Transaction(connection).Debits_Goods_And_Service("", "", "", a.ToString(), "", "", "");
+                    POS_PC_v3.Result result = new POS_PC_v3.Transaction(connection).Debits_Goods_And_Service("", "", "", amount.ToString(), "", "", "");
                     Publish(GetResponseMessage(result.ReturnCode.ToString()));
                 }
                 catch (Exception e)
@@ -554,11 +554,11 @@ namespace ValdaLor.Classes
             thread.Start();
         }
 
-        private string GetResponseMessage(string a)
+        private string GetResponseMessage(string code)
         {
             // Maps a terminal return code to text. Non-numeric input gets its own message, and 100
             // means success.
-            if (!Int32.TryParse(a, out int res))
+            if (!Int32.TryParse(code, out int res))
             {
                 return "کـد بـرگشتـی از پـوز نـامفهوم است";
             }
@@ -586,7 +586,7 @@ namespace ValdaLor.Classes
             return "سامانه مچپرداز بانک ملت در دسترس نمی باشد";
         }
 
-        private void PayFileExchange(double a) // a = amount
+        private void PayFileExchange(double amount)
         {
             // The timer is started before the request file is written, so the timeout covers the
             // whole exchange.
@@ -604,7 +604,7 @@ namespace ValdaLor.Classes
                 ecrWatcher.EnableRaisingEvents = true;
                 ecrWatcher.Changed += watcher_Changed;
 
-                string def = "SADAD" + a.ToString();
+                string def = "SADAD" + amount.ToString();
                 if (ConType == 1 || ConType == 3)  // LAN , Wireless
                 {
                     def += "IP";
@@ -658,11 +658,11 @@ namespace ValdaLor.Classes
                     }
                     else
                     {
-                        int x = result.ToLower().IndexOf("<response>");
+                        int end = result.ToLower().IndexOf("<response>");
                         // Keeps only the text before "<response>". When the tag is absent, the
                         // whole reply is published.
-                        if (x < 0) x = result.Length;
-                        Publish(result.Substring(0, x));
+                        if (end < 0) end = result.Length;
+                        Publish(result.Substring(0, end));
                     }
                     return;
                 }
@@ -686,7 +686,7 @@ namespace ValdaLor.Classes
             }
         }
 
-        private void PayTerminal(double a) // a = amount
+        private void PayTerminal(double amount)
         {
             timer.Start();
             if (ConType == 1) // LAN
@@ -711,13 +711,13 @@ namespace ValdaLor.Classes
                 _pec.SetConnectionType(TerminalSdk.TerminalClient.TerminalConnectionType.Serial);
                 _pec.SetComPort(Com);
             }
-            _pec.Amount = a.ToString();
+            _pec.Amount = amount.ToString();
 
             Thread thread = new Thread(() =>
             {
                 // The negative test branch cannot be reached through PosSend, because it has
                 // already replaced negative amounts for this device.
-                if (a < 0)
+                if (amount < 0)
                 {
                     if (_pec.TestConnection())
                     {
@@ -742,7 +742,7 @@ namespace ValdaLor.Classes
             Publish(_pec.GetResponse().ResponseText(res));
         }
 
-        private void PaySadad(double a)
+        private void PaySadad(double amount)
         {
             Thread thread = new Thread(() =>
             {
@@ -752,7 +752,7 @@ namespace ValdaLor.Classes
                     string[] ips = SplitAddress(this.IP);
                     pc = new Sadad.PcPos.Core.PcPosBusiness
                     {
-                        Amount = a.ToString(),
+                        Amount = amount.ToString(),
                         ConnectionType = Sadad.PcPos.Core.PcPosConnectionType.Tcp,
                         Ip = ips[0],
                         Port = (ips.Length > 1) ? int.Parse(ips[1]) : 8888
@@ -762,7 +762,7 @@ namespace ValdaLor.Classes
                 {
                     pc = new Sadad.PcPos.Core.PcPosBusiness
                     {
-                        Amount = a.ToString(),
+                        Amount = amount.ToString(),
                         ConnectionType = Sadad.PcPos.Core.PcPosConnectionType.ComPort,
                         ComPortName = this.Com
                     };
@@ -783,7 +783,7 @@ namespace ValdaLor.Classes
             thread.Start();
         }
 
-        private void PayPcPosLibrary(double a) // a = amount
+        private void PayPcPosLibrary(double amount)
         {
             Thread thread = new Thread(() =>
             {
@@ -803,7 +803,7 @@ namespace ValdaLor.Classes
                 try
                 {
                     // The cast drops any fractional part of the amount.
-                    PcPosClassLibrary.RecievedData result = ss.SyncSale((long)a);
+                    PcPosClassLibrary.RecievedData result = ss.SyncSale((long)amount);
                     if (result == null)
                     {
                         Publish("عدم برقراری ارتباط با پوز پاسارگاد");
@@ -827,7 +827,7 @@ namespace ValdaLor.Classes
             thread.Start();
         }
 
-        private void PayFqft(double a) // a = amount
+        private void PayFqft(double amount)
         {
             PosTerminal.PosClient ss = new PosTerminal.PosClient();
             if (this.ConType == 1) // LAN
@@ -850,7 +850,7 @@ namespace ValdaLor.Classes
                 ss.SetConnectionType(PosTerminal.PosClient.ConnectionType.Serial);
                 ss.SetComPort(Com);
             }
-            ss.Amount = a.ToString();
+            ss.Amount = amount.ToString();
             // The result is published on whatever thread the SDK uses to call back.
             ss.SetResponseHandler(result =>
             {
@@ -858,7 +858,7 @@ namespace ValdaLor.Classes
             });
             Thread thread = new Thread(() =>
             {
-                if (a < 0)
+                if (amount < 0)
                 {
                     // A test request is sent as a real purchase of 10000.
                     ss.Amount = "10000";
@@ -870,7 +870,7 @@ namespace ValdaLor.Classes
             thread.Start();
         }
 
-        private void PayVpcPos(double a) // a = amount
+        private void PayVpcPos(double amount)
         {
             Thread thread = new Thread(() =>
             {
@@ -907,7 +907,7 @@ namespace ValdaLor.Classes
                         POSSerialEnable = false,
                         POSSerialData = "",
                         terminalID = this.Terminal,
-                        amount = a.ToString(),
+                        amount = amount.ToString(),
                         printStr = ""
                     };
                     int result = ss.SendMessage(1);
