@@ -4,10 +4,10 @@
 -- Types follow how the callers read the values, as Access gives them back through stubs/OleDb:
 -- INTEGER (Access Long, read as int), DOUBLE, TEXT, DATETIME (kept as 'yyyy-MM-dd HH:mm:ss', read
 -- as DateTime) and BIT (Yes/No, read as bool).
--- Left out: tables that the code only creates or alters itself (DatabaseMaintenance.7: GlobalSeller,
+-- Left out: tables that the code only creates or alters itself (DatabaseMaintenance.TablesAndSubjects.cs: GlobalSeller,
 -- GlobalBuyer, GlobalSupplier, BankSubLedger, CashSubLedger, GLBatches, FinItems, CASH; the two
 -- sub-ledgers are also read by src/DataAccess/AccessChecker.cs, whose caller nothing reaches), the dbo.*
--- tables of src/Reporting/FactorPrinter.2.cs (a "dbo." schema that neither engine has), and the
+-- tables of src/Reporting/FactorPrinter.PartyInfo.cs (a "dbo." schema that neither engine has), and the
 -- tables that FactorListForm names through classes not in src.
 
 -- Start: DataHelper.CheckDatabaseFile reads tblSettings; the backup, user-text and version checks
@@ -211,10 +211,10 @@ CREATE TABLE Persons (Code_Master INTEGER PRIMARY KEY, Name_Master TEXT);
 CREATE TABLE [Reports] (cscname TEXT, cscusecmp TEXT, cscdescmp TEXT);
 CREATE TABLE [CompanyInfo] (cscID INTEGER PRIMARY KEY, cscname TEXT);
 
--- src/App/Records/InvoiceTextBuilder.7.cs: stock per store, an Access saved query that stands as a table.
+-- src/App/Records/InvoiceTextBuilder.BuildReport.cs: stock per store, an Access saved query that stands as a table.
 CREATE TABLE F_ListByStockRoomWithAmount (UnitUsedCount INTEGER, UnitUsedTitle TEXT, Code TEXT, Serial TEXT, [Text] TEXT, Name TEXT, Barcode TEXT, BuyBarcode TEXT, [Count] DOUBLE, UnitPrice DOUBLE, Added DOUBLE, Discount DOUBLE, Amount DOUBLE, UnitCount INTEGER);
 
--- src/Access/Maintenance/DatabaseMaintenance.7.cs (tables of another schema that the maintenance writes).
+-- src/Access/Maintenance/DatabaseMaintenance.TablesAndSubjects.cs (tables of another schema that the maintenance writes).
 CREATE TABLE GIRO (UpdatedDate DATETIME);
 CREATE TABLE CN (UpdatedDate DATETIME);
 CREATE TABLE DN (UpdatedDate DATETIME);

@@ -19,7 +19,7 @@ namespace EasyAccounting
         /// Creates and lays out the window's controls: the menu strip, the toolbar (its eleven
         /// buttons in the order of SetToolbarImageSize's images), the tab strip, the clock, the status
         /// strip, the empty-area and tray menus and the tray icon, and wires the handlers of MainForm.cs
-        /// through MainForm.4.cs to them.
+        /// through MainForm.AccessAndTabs.cs to them.
         /// </summary>
         private void InitializeComponent()
         {
@@ -212,7 +212,7 @@ namespace EasyAccounting
             this.windowMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.closeAllMenuItem, this.cascadeMenuItem, this.tileMenuItem, this.arrangeMenuItem, this.nextTabMenuItem, this.previousTabMenuItem });
             this.helpMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.contentsMenuItem, this.tutorialMenuItem, this.supportMenuItem, this.websiteMenuItem, this.registerMenuItem, this.updateMenuItem, this.licenseMenuItem, this.aboutMenuItem });
             this.ExtensionInfoMenuItem.DropDownItems.Add(this.ExtensionMenuItem);
-            // The handlers of MainForm.2.cs and MainForm.3.cs: each on the item or button that stands
+            // The handlers of MainForm.MenuHandlers.cs and MainForm.MenuAndWindowHandlers.cs: each on the item or button that stands
             // for its screen; a handler with no such item gets one under the menu of its subject. The
             // Tag is the form's name where the handler checks the user's access to it.
             this.exitMenuItem.Click += this.CloseMainForm;

@@ -14,7 +14,7 @@ namespace System.Data.OleDb
     /// Each rewrite names one caller that uses it:
     /// - #yyyy/MM/dd HH:mm# date literals become 'yyyy-MM-dd HH:mm:ss', the text dates are kept
     ///   in (src/DataAccess/DataHelper.cs:327).
-    /// - "…" string literals become '…' (src/Access/Maintenance/DatabaseMaintenance.7.cs:102).
+    /// - "…" string literals become '…' (src/Access/Maintenance/DatabaseMaintenance.TablesAndSubjects.cs:102).
     /// - ? and @name placeholders are numbered by position, each one a parameter of its own
     ///   (src/DataAccess/DataHelper.cs:87).
     /// - SELECT TOP n becomes LIMIT n at the end of that SELECT (src/ValdaLor/Classes/Custom.cs:429).

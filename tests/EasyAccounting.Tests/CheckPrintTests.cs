@@ -6,7 +6,7 @@ using Xunit;
 namespace EasyAccounting.Tests
 {
     /// <summary>
-    /// The cheque print window that MainForm.3 opens as a dialog with (0, DocTypes.BuyCheck), with no
+    /// The cheque print window that MainForm.MenuAndWindowHandlers.cs opens as a dialog with (0, DocTypes.BuyCheck), with no
     /// paid cheque to print (ChequeTests prints one entered through the screens).
     /// </summary>
     [Collection("Program state")]

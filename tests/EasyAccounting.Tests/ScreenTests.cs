@@ -14,7 +14,7 @@ namespace EasyAccounting.Tests
 {
     /// <summary>
     /// The screens of the main window's people, tools, about and backup menus, each opened as its
-    /// handler in MainForm.2.cs/MainForm.3.cs opens it.
+    /// handler in MainForm.MenuHandlers.cs/MainForm.MenuAndWindowHandlers.cs opens it.
     /// </summary>
     [Collection("Program state")]
     public class ScreenTests : ProgramSession

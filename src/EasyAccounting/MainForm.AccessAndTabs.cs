@@ -5,7 +5,7 @@ using ValdaLor.MdiTabStrip;
 namespace EasyAccounting
 {
     /// <summary>
-    /// The members of MainForm.2.cs and MainForm.3.cs that the window needs for itself (the access
+    /// The members of MainForm.MenuHandlers.cs and MainForm.MenuAndWindowHandlers.cs that the window needs for itself (the access
     /// restrictions that MainForm_Load applies, the tab strip's handlers, Dispose), moved here so that
     /// they build before the screens that those files open.
     /// </summary>
