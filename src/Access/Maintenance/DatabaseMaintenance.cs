@@ -1,4 +1,3 @@
-using System.Data.Common;
 using System.Data.OleDb;
 
 namespace Access.Maintenance
@@ -189,7 +188,7 @@ namespace Access.Maintenance
             {
                 // ExecuteScalar returns null when the query yields no rows, so ToString then
                 // throws and the empty catch keeps the fallback version.
-                version = ((DbCommand)command).ExecuteScalar().ToString();
+                version = command.ExecuteScalar().ToString();
             }
             catch
             {
@@ -202,7 +201,7 @@ namespace Access.Maintenance
                 command = new OleDbCommand(Strings.StringLookup.Lookup(1982050530 ^ 1981938478), MainConnection);
                 try
                 {
-                    ((DbCommand)command).ExecuteScalar();
+                    command.ExecuteScalar();
                 }
                 catch
                 {
