@@ -29,11 +29,11 @@ public static string GetPartyInfo(int id, int kind)
 		
 		string mysql;
 				mysql = "";
-				if (kind == (1 ^ 0))
+				if (kind == 1)
 		{
 			mysql = "SELECT dbo.bills.CompanyName from dbo.bills WHERE dbo.bills.ID=?";
 		}
-		else if (kind == (0 | 2))
+		else if (kind == 2)
 		{
 			mysql = "SELECT dbo.jusoor.address,dbo.jusoor.tax_member,dbo.customers.CompanyName from dbo.jusoor,dbo.customers WHERE dbo.jusoor.jusor_id=?";
 		}
