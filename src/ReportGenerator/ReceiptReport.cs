@@ -457,13 +457,13 @@ namespace ReportGenerator {
 		}
 
 		/// <summary>
-		/// English layout of BuildFinanceReport. Checklist takes part in three things: it is the
-		/// check source, it picks the debt caption, and it is the text placed in the column titles
-		/// and the table caption. Customer is passed only to BuildFinanceChecksEn.
+		/// English layout of BuildFinanceReport. Checklist takes part in two things: it is the
+		/// check source, and it picks the debt caption, which labels the tables where the
+		/// local-language layout has Customer. Customer is passed only to BuildFinanceChecksEn.
 		/// </summary>
 		public static string BuildFinanceReportEn(int FinanceCounter, string Financelist, string Checklist, string Customer, bool EnglishDisplay, double Now_Debtor, double Now_PreDebtor) {
 			// debt starts with one caption and switches to the other only when Checklist equals
-			// one specific value. It then labels the totals and the check table.
+			// one specific value. It then labels the payment table, the totals and the check table.
 			string debt = Strings.StringLookup.Lookup(159332225 ^ 158986395);
 			if (Checklist == Strings.StringLookup.Lookup(689264228 ^ 689190900))
 				debt = Strings.StringLookup.Lookup(unchecked(-(-940260233)) ^ 940440743);
@@ -499,10 +499,10 @@ namespace ReportGenerator {
 				List<string[]> values = new List<string[]>();
 
 				Title.Add(Strings.StringLookup.Lookup(-611853266 ^ -612284088));
-				// These two titles are built from Checklist, not from Customer as in the
-				// local-language layout.
-				Title.Add(Checklist + Strings.StringLookup.Lookup(-627983815 >> 2 ^ -157111884));
-				Title.Add(Checklist + Strings.StringLookup.Lookup(-416880767 ^ -417324855));
+				// These two titles are built from debt, where the local-language layout has
+				// Customer.
+				Title.Add(debt + Strings.StringLookup.Lookup(-627983815 >> 2 ^ -157111884));
+				Title.Add(debt + Strings.StringLookup.Lookup(-416880767 ^ -417324855));
 				Title.Add(Strings.StringLookup.Lookup(247497120 ^ 475656477 ^ 312456769));
 				Title.Add(Strings.StringLookup.Lookup(-1699505938 ^ -1699389466) + ValdaLor.Controls.CurrencyLabel.Currency + Strings.StringLookup.Lookup(unchecked(1708236457 - -942128291) ^ -1644598054));
 
@@ -538,9 +538,9 @@ namespace ReportGenerator {
 				// 2.
 				if (di.FactorFinance == 2) {
 					if (finances.Count > 1) {
-						// The table caption is Checklist with its digits converted for the display
+						// The table caption is debt with its digits converted for the display
 						// language.
-						sb.Append(Strings.StringLookup.Lookup(2122859666 >> 4 ^ 133054577) + PrintFormatting.ReceiptFormatter.FormatFontText(fo[3], DateFormat.PersianDateHelper.FormatNumberByLanguage(Checklist)) + Strings.StringLookup.Lookup(-1930339570 ^ -1930302184));
+						sb.Append(Strings.StringLookup.Lookup(2122859666 >> 4 ^ 133054577) + PrintFormatting.ReceiptFormatter.FormatFontText(fo[3], DateFormat.PersianDateHelper.FormatNumberByLanguage(debt)) + Strings.StringLookup.Lookup(-1930339570 ^ -1930302184));
 						sb.Append(Strings.StringLookup.Lookup(297802909 ^ 297839283));
 						sb.Append(Strings.StringLookup.Lookup(-2126235505 ^ -2126360187) + PrintFormatting.ReceiptFormatter.FormatFontText(fo[3], DateFormat.PersianDateHelper.FormatNumberByLanguage(Title[0])) + Strings.StringLookup.Lookup(-1594088424 ^ -1594060518));
 						sb.Append(Strings.StringLookup.Lookup(419326159 ^ 418965581) + PrintFormatting.ReceiptFormatter.FormatFontText(fo[3], DateFormat.PersianDateHelper.FormatNumberByLanguage(Title[1])) + Strings.StringLookup.Lookup(529422181 ^ 26754362 ^ 504815453));

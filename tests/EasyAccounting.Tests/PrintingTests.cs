@@ -365,7 +365,7 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void EnglishFinanceReport_LabelsTheChequeTableWithTheDebtCaption_NotTheChequeSource()
+        public void EnglishFinanceReport_LabelsThePaymentAndChequeTablesWithTheDebtCaption_NotTheChequeSource()
         {
             const string chequeSource = "فروش نقدی";
             Display.FactorFinance = 2;
@@ -376,11 +376,14 @@ namespace EasyAccounting.Tests
                 31, new DateTime(2024, 5, 1), 4, "Nima", 250000.0, "", StringLookup.Lookup(7276), -1, "", 1, 9, 1, "");
             TestDatabase.Execute("INSERT INTO easy_accounting_checks (Check_ID, Check_Number, Debtor_PersonID, Debtor_PersonName, Check_BankID, Check_BankName, Check_To, Check_IssueDate, Check_Price, Check_Status, Check_Desc, Check_Date, Check_Type, Check_Bank, Check_Branch, Check_AccountNumber, Check_Sayyad, Financial_DebtorFinanceType, Financial_DebtorFinanceID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                 7, "CHQ-88", 4, "Nima", 1, "", "Acme", new DateTime(2024, 6, 1), 250000.0, "", "", new DateTime(2024, 6, 1), "", "", "", "", "", 4, 31);
+            // A second payment, in cash, so that the payments are printed as a table.
+            TestDatabase.Execute("INSERT INTO djfinance (djFinanceID, FinanceDate, PersonID, PersonName, FinancePrice, FinanceDesc, FinanceType, BankID, BankName, FactorType, FactorID, UserID, FinancePeygiri) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                32, new DateTime(2024, 5, 2), 4, "Nima", 50000.0, "", "نقد", -1, "", 1, 9, 1, "");
 
             Utils.OpenConnection();
-            string html = ReportGenerator.ReceiptReport.BuildFinanceReportEn(9, "pos", chequeSource, "Customer", true, 250000, 0);
+            string html = ReportGenerator.ReceiptReport.BuildFinanceReportEn(9, "pos", chequeSource, "Customer", true, 300000, 0);
 
-            AssertInOrder(html, Cell("CHQ-88"), Cell("Acme"), Cell(Utils.ToNumberString(250000, true)));
+            AssertInOrder(html, Cell(Utils.ToNumberString(50000, true)), Cell(Utils.ToNumberString(300000, true)), Cell("CHQ-88"), Cell("Acme"));
             Assert.DoesNotContain(Fa(chequeSource), html);
         }
 
