@@ -134,19 +134,21 @@ namespace EasyAccounting.Report
 			total[0] = Strings.StringLookup.Lookup(-1798085353 ^ -1797629725);
 			total[1] = "";
 			total[2] = "";
-			// The reader and the connection are closed only after the loop ends normally. A parse
-			// failure on any column, such as a bad date, number or id, throws before they are
-			// closed.
+			// The reader and the connection are closed in the finally block, also when the query
+			// or a parse of any column, such as a bad date, number or id, throws.
 			Utils.OpenConnection();
-			OleDbDataReader producer = new OleDbCommand(this.BuildQuery(), DataHelper.MainConnection).ExecuteReader();
+			OleDbDataReader producer = null;
 			double allCreditPrice = 0d;
+			string desphone = "";
+			try
+			{
+			producer = new OleDbCommand(this.BuildQuery(), DataHelper.MainConnection).ExecuteReader();
 			this.headers.Add(Strings.StringLookup.Lookup(385232044 ^ 385230876));
 			this.headers.Add(Strings.StringLookup.Lookup(619731841 ^ 619934351));
 			this.headers.Add(Strings.StringLookup.Lookup(-1419063142 ^ 1668148608 ^ -938607664));
 			this.headers.Add(Strings.StringLookup.Lookup(-2126235505 ^ -2125529513));
 			this.headers.Add(Strings.StringLookup.Lookup(unchecked(1708236457 - -942128291) ^ -1644978770) + CurrencyLabel.Currency + Strings.StringLookup.Lookup(-779443986 - -1885419413 ^ 1105981205));
 			this.headers.Add(Strings.StringLookup.Lookup(1663411617 ^ 1664050007) + CurrencyLabel.Currency + Strings.StringLookup.Lookup(2046756000 >> 6 ^ 31968132));
-			string desphone = "";
 			while (producer.Read())
 			{
 				// Each ledger row becomes two sheet lines. isFree decides which side takes the
@@ -220,8 +222,12 @@ namespace EasyAccounting.Report
 				// it.
 				allCreditPrice += double.Parse(producer[Strings.StringLookup.Lookup(385232044 ^ 385674040)].ToString());
 			}
-			producer.Close();
+			}
+			finally
+			{
+			if (producer != null) producer.Close();
 			DataHelper.MainConnection.Close();
+			}
 			total[0] = Strings.StringLookup.Lookup(-450559235 >> 2 ^ -113014915) + PersianDateHelper.FormatMoneyAmount(allCreditPrice) + Strings.StringLookup.Lookup(unchecked(-948273496 - 239522993) ^ -1187806813) + CurrencyLabel.Currency;
 			// Both the debit and the credit total cells show the same sum. This holds because
 			// every row put the same kind of amount on each side. For example, rows of 100 and 250
