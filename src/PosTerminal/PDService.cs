@@ -101,13 +101,15 @@ namespace PosTerminal
 
         private void SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            // Each chunk is parsed on its own, and the port is closed after the first event, so
-            // the reply has to arrive in one read.
+            // The chunks are collected in response and parsed together. As in the timer tick, a
+            // reply that does not parse yet is incomplete: the port stays open for the next chunk.
             string result = serialPort.ReadExisting();
             if (result != string.Empty)
             {
                 response += result;
-                NovinPosResponse deserialize = NewDeserialize(result);
+                NovinPosResponse deserialize = NewDeserialize(response);
+                if (!deserialize.Valid)
+                    return;
                 OnResponse(deserialize.ResponseText);
             }
             serialPort.Close();
