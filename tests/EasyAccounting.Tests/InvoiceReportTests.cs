@@ -95,6 +95,16 @@ namespace EasyAccounting.Tests
 
             FactorChartForm chart = Show(new FactorChartForm());
             Assert.Equal(new[] { (1402, 12, 8300000d), (1403, 1, 5900000d) }, chart.Data.Select(p => (p.year, p.month, p.amount)));
+            // In the Gregorian date language, whose month names the chart then gives, both are sales of March 2024.
+            Utils.DisplayData.DateLanguage = 1;
+            try
+            {
+                Assert.Equal(new[] { (2024, 3, 14200000d) }, Show(new FactorChartForm()).Data.Select(p => (p.year, p.month, p.amount)));
+            }
+            finally
+            {
+                Utils.DisplayData.DateLanguage = 2;
+            }
         }
 
         [Fact]

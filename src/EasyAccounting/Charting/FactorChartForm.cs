@@ -9,8 +9,8 @@ using ValdaLor.Code;
 namespace EasyAccounting.Charting
 {
     /// <summary>
-    /// The sales of a date range month by month (Persian months), from the sale invoices (Factors),
-    /// as a list and as ReportPrinter's chart.
+    /// The sales of a date range month by month (months of the date language, as ReportPrinter
+    /// names them), from the sale invoices (Factors), as a list and as ReportPrinter's chart.
     /// </summary>
     public class FactorChartForm : DateReportForm
     {
@@ -25,7 +25,7 @@ namespace EasyAccounting.Charting
         protected override void FillRows(DateTime? from, DateTime? to)
         {
             Data.Clear();
-            PersianCalendar calendar = new PersianCalendar();
+            Calendar calendar = Utils.DisplayData.DateLanguage == 1 ? new GregorianCalendar() : (Calendar)new PersianCalendar();
             ReadRows("SELECT DocDate AS FactorDate, FactorSumAll AS Amount FROM Factors WHERE FactorKind = ? ORDER BY DocDate", "DocDate", from, to, r =>
             {
                 DateTime date = (DateTime)r["FactorDate"];
