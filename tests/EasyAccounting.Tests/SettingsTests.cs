@@ -74,7 +74,13 @@ namespace EasyAccounting.Tests
                 Assert.IsType(page, Tabs(form).SelectedTab.Controls[0]);
                 // A4, A5 and thermal: the sample invoice with the currency of the display page.
                 if (index == 0)
+                {
                     Assert.All(new[] { 0, 1, 2 }, layout => Assert.Contains("ريال", form.PrintMethod(layout)));
+                    // The printed date in the Gregorian date language.
+                    form.Info.DateLanguage = 1;
+                    form.Info.PrintDate = 2;
+                    Assert.All(new[] { 0, 2 }, layout => Assert.Contains(DateTime.Today.ToString("d", new CultureInfo("en-US")), DateFormat.PersianDateHelper.ToEnglishDigits(form.PrintMethod(layout))));
+                }
                 form.Close();
             }
 

@@ -128,11 +128,10 @@ namespace ValdaLor.Forms {
             return PersianDateHelper.ToPersianDigits(value);
         }
         /// <summary>
-        /// The en-US branch passes "en-US" as a custom format string, not as a culture. Its letters
-        /// are read as format specifiers.
+        /// The Gregorian date language takes the en-US short date.
         /// </summary>
         string shortDate(DateTime date) {
-            if(Info.DateLanguage == 1) { return date.ToString("en-US"); }
+            if(Info.DateLanguage == 1) { return date.ToString("d", new CultureInfo("en-US")); }
             return PersianDateHelper.FormatPersianDateNumeric(date);
         }
 
