@@ -271,5 +271,22 @@ namespace EasyAccounting.Tests
             Assert.Empty(Rows(OpenDocuments(DocTypes.Received)).Items);
             Assert.Equal("مبلغ سند را وارد کنید", Assert.Single(Messages));
         }
+
+        [Fact]
+        public void CopyOfADocumentIsSavedAsANewOne_AndTheDocumentStays()
+        {
+            FinancialListForm list = OpenDocuments(DocTypes.Received);
+            Enter(list, 1500);
+            Rows(list).Items[0].Selected = true;
+            NextDocument(form =>
+            {
+                Field<NumericTextBox>(form, "txtAmount").Text = "900";
+                Field<Button>(form, "btnSave").PerformClick();
+            });
+            Field<ToolStripButton>(list, "TStripCopy").PerformClick();
+
+            Assert.Equal(new[] { 900, 1500 }.Select(amount => Utils.ToNumberStringList(amount, true)).OrderBy(text => text),
+                Rows(list).Items.Cast<ListViewItem>().Select(row => row.SubItems[3].Text).OrderBy(text => text));
+        }
     }
 }

@@ -29,6 +29,8 @@ namespace EasyAccounting.Evidence
     public class DocAddForm : LocalForm
     {
         protected readonly int DocID;
+        /// <summary>Set by the list's Copy: the document DocID is shown and saved as a new one.</summary>
+        public bool IsCopy;
         protected readonly DocTypes DocType;
         protected readonly string DocTable;
         public readonly Constants.DocAccessEnter AccessEnter;
@@ -125,7 +127,8 @@ namespace EasyAccounting.Evidence
             if (personColumn != null) columns += ", " + personColumn;
             string[] names = columns.Split(new[] { ", " }, StringSplitOptions.None);
             string sql;
-            if (DocID > 0)
+            bool update = DocID > 0 && !IsCopy;
+            if (update)
                 sql = "UPDATE " + DocTable + " SET " + string.Join(", ", Array.ConvertAll(names, n => n + " = ?")) + " WHERE ID = ?";
             else
                 sql = "INSERT INTO " + DocTable + " (" + columns + ") VALUES (" + string.Join(", ", Array.ConvertAll(names, n => "?")) + ")";
@@ -151,10 +154,10 @@ namespace EasyAccounting.Evidence
             }
             if (ownerColumn != null) cmd.Parameters.AddWithValue("@Owner", ((DBField)cmbOwner.SelectedItem).SubID);
             if (personColumn != null) cmd.Parameters.AddWithValue("@Person", person == null ? (object)DBNull.Value : person.SubID);
-            if (DocID > 0) cmd.Parameters.AddWithValue("@ID", DocID);
+            if (update) cmd.Parameters.AddWithValue("@ID", DocID);
             cmd.ExecuteNonQuery();
             if (DocType == DocTypes.Received || DocType == DocTypes.Pay)
-                SaveCheque(DocID > 0 ? DocID : (int)new OleDbCommand("SELECT MAX(ID) FROM " + DocTable, DataHelper.MainConnection).ExecuteScalar());
+                SaveCheque(update ? DocID : (int)new OleDbCommand("SELECT MAX(ID) FROM " + DocTable, DataHelper.MainConnection).ExecuteScalar());
             DataHelper.MainConnection.Close();
             DialogResult = DialogResult.OK;
         }

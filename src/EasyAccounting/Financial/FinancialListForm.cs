@@ -628,6 +628,7 @@ namespace EasyAccounting.Financial
                     frmDocAddShow = new DebtorAddForm(intSID, Constants.DocAccessEnter.ObjectDoc);
                     break;
             }
+            ((DocAddForm)frmDocAddShow).IsCopy = true;
             if (frmDocAddShow.ShowDialog() == DialogResult.OK)
                 GetListFromDB();
         }
