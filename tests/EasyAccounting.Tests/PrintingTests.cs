@@ -383,7 +383,7 @@ namespace EasyAccounting.Tests
             Utils.OpenConnection();
             string html = ReportGenerator.ReceiptReport.BuildFinanceReportEn(9, "pos", chequeSource, "Customer", true, 300000, 0);
 
-            AssertInOrder(html, Cell(Utils.ToNumberString(50000, true)), Cell(Utils.ToNumberString(300000, true)), Cell("CHQ-88"), Cell("Acme"));
+            AssertInOrder(html, Cell(Utils.ToNumberString(50000, true)), Cell(Utils.ToNumberString(300000, true)), Cell("CHQ-88"), Cell("Acme"), Cell(Utils.ToNumberString(250000, true)));
             Assert.DoesNotContain(Fa(chequeSource), html);
         }
 
