@@ -146,12 +146,15 @@ namespace EasyAccounting.Tests
         [Fact]
         public void Buy_EnteredFromTheBuyList_ShowsEachValueUnderItsHeading_AndItsChequeIsAPayment()
         {
+            Utils.DisplayData.ShowPercent = 2; // the shares of the sums are shown
             FactorListForm list = Pens(DocTypes.BuyFactor, 4, 1056, 2); // 1000 less 40, 96 charges
 
             ListView rows = Field<ListView>(list, "ResultListView");
             string Under(string heading) => rows.Items[0].SubItems[rows.Columns.Cast<ColumnHeader>().Single(c => c.Text == heading).Index].Text;
             string tax = EasyAccounting.Properties.Resources.NetTax2.Replace(EasyAccounting.Properties.Resources.TaxoonText, Utils.DisplayData.TaxText);
             Assert.Equal(new[] { "1056", "1000", "96" }, new[] { Under("مبلغ سند"), Under(EasyAccounting.Properties.Resources.RefColumn), Under(tax) });
+            // The discount's share, 40 of the 960 left after it, stands beside the reduction.
+            Assert.EndsWith("(" + Utils.ToNumberString(40 * 100 / 960.0, false) + "%)", Under("کسر از فاکتور"));
             Assert.Equal(new[] { Utils.ToNumberStringList(1056, true) + "|Nima Stores|DrsFact: 1" }, FinanceRows(DocTypes.Pay));
             Assert.Empty(FinanceRows(DocTypes.Received));
             // Its cheque is among the paid ones, as the main window opens them.

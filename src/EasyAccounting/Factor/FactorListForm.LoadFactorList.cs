@@ -85,7 +85,10 @@ namespace EasyAccounting.Factor
                     double discountPercent = 0;
                     if (sumDiscount != 0)
                     {
-                        discountPercent = sumDiscount * 100 / (baseAmount - sumPrice);
+                        // The discount is taken against the total without the addition, price
+                        // less discount, as the invoice print takes it: price 1000 and discount 100
+                        // give 100*100/900, about 11.11%.
+                        discountPercent = sumDiscount * 100 / (sumPrice - sumDiscount);
                         discountShareText = "(" + Utils.ToNumberString(discountPercent, false) + "%)";
                     }
 
