@@ -4,6 +4,7 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using App.Records;
 using AppShell;
 using DataAccess;
@@ -360,8 +361,11 @@ namespace EasyAccounting.Tests
             string html = InvoiceTextBuilder.BuildReport(5, 3);
 
             AssertInOrder(html, Fa("P-1 - Pen - blue - 6260"), Fa(Utils.ToNumberString(570, true)), Fa("B-2 - Book"), Fa(Utils.ToNumberString(2000, true)));
-            // The document's sale amount: 3 x 200 + 2 x 1000.
-            Assert.Contains(Fa(Utils.ToNumberString(2600, true)), html);
+            // The payable amount: the sale, 3 x 200 + 2 x 1000, plus the added 60, less the discount 30.
+            Assert.Contains(Fa(Utils.ToNumberString(2630, true)), html);
+            // The header row has as many cells as a line.
+            string[] rows = html.Split(new[] { "</TR>" }, StringSplitOptions.None);
+            Assert.Equal(Regex.Matches(rows[1], "<TD").Count, Regex.Matches(rows[0], "<TD").Count);
         }
 
         [Fact]

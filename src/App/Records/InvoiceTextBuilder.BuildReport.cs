@@ -242,7 +242,7 @@ namespace App.Records
                 }
             }
             // The totals list is read later only by index, so its order is fixed. 3 holds the net
-            // line total, 4 the invoice added, 5 the invoice discount and 6 the sale amount. 9
+            // line total, 4 the invoice added, 5 the invoice discount and 6 the invoice total. 9
             // holds the count, 10 the gross, 11 the line added and 12 the line added plus invoice
             // added. 13 holds the after-added total and 14 the line discount. Indexes 0–2, 7 and 8
             // are placeholders.
@@ -252,7 +252,7 @@ namespace App.Records
             totals.Add(ValdaLor.Code.Utils.ToNumberString(totalNet, true));
             totals.Add(ValdaLor.Code.Utils.ToNumberString(invoiceAdded, true) + addedPercent);
             totals.Add(ValdaLor.Code.Utils.ToNumberString(invoiceDiscount, true) + discountPercent);
-            totals.Add(ValdaLor.Code.Utils.ToNumberString(saleAmount, true));
+            totals.Add(ValdaLor.Code.Utils.ToNumberString(invoiceTotal, true));
             totals.Add("");
             totals.Add("");
             // The count is formatted with false, the same flag used for counts and percentages
@@ -321,9 +321,6 @@ namespace App.Records
             {
                 placeA += 2;
             }
-            // This leading cell is closed only after the header loop, by the closing tags appended
-            // after it. Every header cell is therefore written inside it.
-            stringBuilder.Append("<TD style=\"border-bottom: #000000 .25pt solid\" align=right><span style=\"font-size: 9pt\">");
             foreach (string column in columns)
             {
                 if (column == "R")
@@ -458,8 +455,8 @@ namespace App.Records
                     }
                 }
             }
-            // This closes the cell opened before the header loop and ends the header row.
-            stringBuilder.Append("</span></TD></TR>");
+            // This ends the header row, whose cells match a row's cells one for one.
+            stringBuilder.Append("</TR>");
             for (int k = 0; k < rows.Count; k++)
             {
                 stringBuilder.Append("<TR>");
@@ -819,8 +816,7 @@ namespace App.Records
             {
                 stringBuilder.Append("<TD>" + ValdaLor.Code.Utils.DisplayData.TaxText + " (" + ValdaLor.Controls.CurrencyLabel.Currency + ") " + DateFormat.PersianDateHelper.FormatNumberForDisplaySlash(totals[5]) + "");
             }
-            // The payable amount is always written. It uses the sale amount, totals[6], not the
-            // computed invoiceTotal.
+            // The payable amount is always written: the invoice total, totals[6].
             stringBuilder.Append("<TD>مبلغ قابل پرداخت : " + ValdaLor.Controls.CurrencyLabel.Currency + " " + DateFormat.PersianDateHelper.FormatNumberByLanguage(totals[6]) + "");
             // The returned text ends TBODY and TABLE, so the surrounding text must open them.
             stringBuilder.Append("</TD></TR></TBODY></TABLE>");
