@@ -8,7 +8,7 @@ using Xunit;
 
 namespace EasyAccounting.Tests
 {
-    /// <summary>The classes of ValdaLor.Classes: cheques, payments, custom lists and barcodes.</summary>
+    /// <summary>The classes of ValdaLor.Classes: cheques, payments, custom lists, barcodes and addresses.</summary>
     [Collection("Program state")]
     public class ClassesTests : IDisposable
     {
@@ -218,6 +218,15 @@ namespace EasyAccounting.Tests
             Assert.Equal("ÉûABÎ", Numeral.Code128("A"));
             // A check value above 94 takes its own character.
             Assert.Equal("Éû~ÃÎ", Numeral.Code128("~"));
+        }
+
+        [Fact]
+        public void IsValidIP_TakesFourNumbersUpTo255_AndAPort()
+        {
+            Assert.True(Internet.IsValidIP("192.168.1.20:8080"));
+            Assert.False(Internet.IsValidIP("10.0.0.256"));
+            Assert.False(Internet.IsValidIP("a.b.c.1"));
+            Assert.False(Internet.IsValidIP("10.0.0.1:70000"));
         }
     }
 }

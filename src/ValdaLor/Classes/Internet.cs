@@ -38,9 +38,8 @@ namespace ValdaLor.Classes
                 return false;
             }
 
-            // The pattern is unanchored and matches any digit anywhere, so it only rejects a
-            // string with no digits at all once four dot-separated parts exist.
-            if (!Regex.IsMatch(ip, "-?[0-9]+(\\.[0-9]+)?"))
+            // Each of the four parts must be a number from 0 to 255.
+            if (!Regex.IsMatch(ip, "^((25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])\\.){3}(25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])$"))
             {
                 return false;
             }
