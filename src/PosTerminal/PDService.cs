@@ -151,11 +151,11 @@ namespace PosTerminal
 
                 var request = MakeRequest(1);
                 var buffer = System.Text.Encoding.ASCII.GetBytes(request);
-                socket.Send(buffer);
 
                 byte[] bytIn = new byte[1024];
                 try
                 {
+                    socket.Send(buffer);
                     // One Receive call returns only the bytes available at that moment; the whole
                     // reply is expected in this single read.
                     int k = socket.Receive(bytIn);
@@ -187,46 +187,56 @@ namespace PosTerminal
                 var request = MakeRequest(2);
                 var buffer = System.Text.Encoding.ASCII.GetBytes(request);
 
-                socket.Send(buffer);
-
-                // The type-1 request is built now but only sent after the reply to the type-2
-                // request has been checked.
-                request = MakeRequest(1);
-                buffer = System.Text.Encoding.ASCII.GetBytes(request);
-
-                byte[] bytIn = new byte[1024];
-                int k = socket.Receive(bytIn);
-
-                char[] chars = new char[k];
-
-                var d = System.Text.Encoding.UTF8.GetDecoder();
-                d.GetChars(bytIn, 0, k, chars, 0);
-
-                string response1 = new string(chars);
-                NovinPosResponse data = NewDeserialize(response1);
-                // Code 99, or a reply that cannot be parsed, stops the exchange before the type-1
-                // request is sent.
-                if (!data.Valid || data.ResponseCode == 99)
+                // A send or receive that fails or times out ends the exchange as in type 1.
+                try
                 {
-                    MessageBox.Show(response1);
-                    if (socket.Connected)
+                    socket.Send(buffer);
+
+                    // The type-1 request is built now but only sent after the reply to the type-2
+                    // request has been checked.
+                    request = MakeRequest(1);
+                    buffer = System.Text.Encoding.ASCII.GetBytes(request);
+
+                    byte[] bytIn = new byte[1024];
+                    int k = socket.Receive(bytIn);
+
+                    char[] chars = new char[k];
+
+                    var d = System.Text.Encoding.UTF8.GetDecoder();
+                    d.GetChars(bytIn, 0, k, chars, 0);
+
+                    string response1 = new string(chars);
+                    NovinPosResponse data = NewDeserialize(response1);
+                    // Code 99, or a reply that cannot be parsed, stops the exchange before the type-1
+                    // request is sent.
+                    if (!data.Valid || data.ResponseCode == 99)
                     {
-                        socket.Disconnect(false);
-                        socket.Close();
+                        MessageBox.Show(response1);
+                        if (socket.Connected)
+                        {
+                            socket.Disconnect(false);
+                            socket.Close();
+                        }
+                        return;
                     }
+
+                    socket.Send(buffer);
+                    k = socket.Receive(bytIn);
+
+                    // The second reply gets an array of its own length.
+                    chars = new char[k];
+                    d.GetChars(bytIn, 0, k, chars, 0);
+
+                    response = new string(chars);
+                    data = NewDeserialize(response);
+                    OnResponse(data.ResponseText);
+                }
+                catch (SocketException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    socket.Close();
                     return;
                 }
-
-                socket.Send(buffer);
-                k = socket.Receive(bytIn);
-
-                // The second reply gets an array of its own length.
-                chars = new char[k];
-                d.GetChars(bytIn, 0, k, chars, 0);
-
-                response = new string(chars);
-                data = NewDeserialize(response);
-                OnResponse(data.ResponseText);
             }
 
             if (socket.Connected)
