@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
+using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -49,10 +50,11 @@ namespace EasyAccounting.Tests
         }
 
         /// <summary>
-        /// Saves device 7 at the listener's address, sends the amount from a copy of its row as the sale
-        /// form does, and gives back the request that the terminal read and the result that Pos reported.
+        /// Saves the device (7, Saman, by default) at the listener's address, sends the amount from a copy
+        /// of its row as the sale form does, and gives back the request that the terminal read and the
+        /// result that Pos reported. The terminal answers in the parts given, a moment apart.
         /// </summary>
-        private static string[] SellOnSaman(double amount, string reply)
+        private static string[] SellOnTerminal(double amount, string reply, int device = 7, int conType = 1, params string[] more)
         {
             TcpListener terminal = new TcpListener(IPAddress.Loopback, 0);
             terminal.Start();
@@ -65,13 +67,17 @@ namespace EasyAccounting.Tests
                     stream.ReadTimeout = 5000;
                     byte[] buffer = new byte[1024];
                     request = Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
-                    byte[] answer = Encoding.ASCII.GetBytes(reply);
-                    stream.Write(answer, 0, answer.Length);
+                    foreach (string part in new[] { reply }.Concat(more))
+                    {
+                        byte[] answer = Encoding.ASCII.GetBytes(part);
+                        stream.Write(answer, 0, answer.Length);
+                        Thread.Sleep(300);
+                    }
                 }
             });
             try
             {
-                int id = Pos.Insert(new Pos(0, "Saman") { DeviceID = 7, ConType = 1, IP = "127.0.0.1:" + ((IPEndPoint)terminal.LocalEndpoint).Port, Com = "", Terminal = "", Status = true });
+                int id = Pos.Insert(new Pos(0, "Saman") { DeviceID = device, ConType = conType, IP = "127.0.0.1:" + ((IPEndPoint)terminal.LocalEndpoint).Port, Com = "", Terminal = "", Status = true });
                 string result = Sell(Pos.CreateCopy(Pos.Get(id)), amount);
                 Assert.True(answering.Wait(5000));
                 return new[] { request, result };
@@ -97,7 +103,7 @@ namespace EasyAccounting.Tests
         [InlineData(123456789012, "1", "0061" + "00" + "12123456789012" + "00" + "00" + "0" + "00" + "00" + "00" + "00" + "01" + "1", "تراكنش نا موفق است")]
         public void SaleOnSamanTerminal_SendsTheLengthPrefixedRequest_AndReportsTheAnswer(double amount, string code, string request, string result)
         {
-            string[] sale = SellOnSaman(amount, Reply(code));
+            string[] sale = SellOnTerminal(amount, Reply(code));
 
             Assert.Equal(request, sale[0]);
             Assert.Equal(result, sale[1]);
@@ -106,7 +112,23 @@ namespace EasyAccounting.Tests
         [Fact]
         public void SaleOnSamanTerminal_ReportsAReplyTooShortAsUnknown()
         {
-            Assert.Equal("پاسخ ناشناخته", SellOnSaman(1500, "000000a0812")[1]);
+            Assert.Equal("پاسخ ناشناخته", SellOnTerminal(1500, "000000a0812")[1]);
+        }
+
+        [Fact]
+        public void SaleOnBluetoothMakMahon_ReadsAReplySplitAcrossPackets()
+        {
+            Assert.Equal("نتیجه تراکنش خرید موفق است", SellOnTerminal(1500, "{\"responseCode\":", 3, 3, "\"100\"}")[1]);
+        }
+
+        [Fact]
+        public void SaleOnWirelessParsian_AndOnAsanOverCom_ReportTheErrorsOfTheirWorkerThreads()
+        {
+            // No exchange folder (%APPDATA%\Sep\Ecr) is on this machine.
+            Assert.Contains(@"\sep\ecr\", Sell(new Pos(0, "Parsian") { DeviceID = 4, ConType = 3, IP = "127.0.0.1", Com = "", Terminal = "" }, 1500));
+            // Device 8 takes the port as a number.
+            string refusal = SerialPort.GetPortNames().Length == 0 ? "هیچ درگاه اتصالی موجود نمی باشد" : Assert.Throws<FormatException>(() => int.Parse("COM3")).Message.ToLower();
+            Assert.Equal(refusal, Sell(new Pos(0, "Asan") { DeviceID = 8, ConType = 2, IP = "", Com = "COM3", Terminal = "" }, 1500));
         }
     }
 

@@ -349,6 +349,9 @@ namespace ValdaLor.Classes
             }
             finally
             {
+                // The watcher is disposed once it has handled its file, so that an earlier payment's
+                // watcher raises no event when OutCounter wraps back to its name.
+                ((FileSystemWatcher)sender).Dispose();
                 timer.Stop();
                 Publish(result);
                 // The file is deleted so that its name can be reused cleanly when OutCounter wraps
@@ -454,9 +457,7 @@ namespace ValdaLor.Classes
                     // This is a process-wide setting for HTTP service points. It does not affect
                     // the raw TCP connection below.
                     ServicePointManager.Expect100Continue = false;
-                    // Single read into a fixed buffer. A reply longer than 10025 bytes, or one
-                    // split across packets, is parsed incomplete, and the unused zero bytes are
-                    // decoded along with the JSON.
+                    // A reply longer than 10025 bytes does not fit the buffer.
                     byte[] data = new byte[10025];
                     string[] IP1 = SplitAddress(IP);
                     if (IP1.Length > 1)
@@ -483,9 +484,15 @@ namespace ValdaLor.Classes
                     // Three-minute wait for the terminal's reply, set after the request has been
                     // written.
                     stream.ReadTimeout = 180000;
-                    stream.Read(data, 0, data.Length);
-
-                    var dict = JsonConvert.DeserializeObject<Dictionary<string, string>>(Encoding.UTF8.GetString(data));
+                    // The reply is read until it parses, since it may arrive split across packets.
+                    Dictionary<string, string> dict = null;
+                    int count = 0, read;
+                    while (dict == null && (read = stream.Read(data, count, data.Length - count)) > 0)
+                    {
+                        count += read;
+                        try { dict = JsonConvert.DeserializeObject<Dictionary<string, string>>(Encoding.UTF8.GetString(data, 0, count)); }
+                        catch (JsonException) { }
+                    }
                     string res = "";
                     // If no responseCode key is present, res stays "", which GetResponseMessage
                     // reports as an unreadable code.
@@ -593,46 +600,53 @@ namespace ValdaLor.Classes
             timer.Start();
             Thread thread = new Thread(() =>
             {
-                // The request and the response share the file name "SQ" plus today's yyyyMMdd, so
-                // only one exchange per day can be told apart by name.
-                string name = "SQ" + DateTime.Now.ToString("yyyyMMdd");
-                ecrWatcher = new FileSystemWatcher();
-                ecrWatcher.Path = ecrPath;
-                // The watcher is a field. Each call replaces it without disposing the previous
-                // one, and the earlier one may still raise events.
-                ecrWatcher.Filter = Path.GetFileName(name);
-                ecrWatcher.EnableRaisingEvents = true;
-                ecrWatcher.Changed += watcher_Changed;
-
-                string def = "SADAD" + amount.ToString();
-                if (ConType == 1 || ConType == 3)  // LAN , Wireless
+                try
                 {
-                    def += "IP";
-                    string[] ips = SplitAddress(IP);
-                    if (ips.Length > 1)
+                    // The request and the response share the file name "SQ" plus today's yyyyMMdd, so
+                    // only one exchange per day can be told apart by name.
+                    string name = "SQ" + DateTime.Now.ToString("yyyyMMdd");
+                    ecrWatcher = new FileSystemWatcher();
+                    ecrWatcher.Path = ecrPath;
+                    // Each exchange's watcher is disposed once it has handled its reply, so that an
+                    // earlier one raises no event for a later reply.
+                    ecrWatcher.Filter = Path.GetFileName(name);
+                    ecrWatcher.EnableRaisingEvents = true;
+                    ecrWatcher.Changed += watcher_Changed;
+
+                    string def = "SADAD" + amount.ToString();
+                    if (ConType == 1 || ConType == 3)  // LAN , Wireless
                     {
-                        def += ips[0];
-                        def += ips[1];
+                        def += "IP";
+                        string[] ips = SplitAddress(IP);
+                        if (ips.Length > 1)
+                        {
+                            def += ips[0];
+                            def += ips[1];
+                        }
+                        else
+                        {
+                            def += IP;
+                            // Without a ":port" part, 1362 is appended directly after the address,
+                            // with no separator.
+                            def += "1362";
+                        }
                     }
                     else
                     {
-                        def += IP;
-                        // Without a ":port" part, 1362 is appended directly after the address,
-                        // with no separator.
-                        def += "1362";
+                        def += "COM";
+                        def += Com;
                     }
-                }
-                else
-                {
-                    def += "COM";
-                    def += Com;
-                }
 
-                // The request goes to the temp folder, while the reply is expected under ecrPath.
-                // Another program is assumed to move data between the two.
-                StreamWriter wr = new StreamWriter(this.tmpPath + @"\" + name);
-                wr.Write(def);
-                wr.Close();
+                    // The request goes to the temp folder, while the reply is expected under ecrPath.
+                    // Another program is assumed to move data between the two.
+                    StreamWriter wr = new StreamWriter(this.tmpPath + @"\" + name);
+                    wr.Write(def);
+                    wr.Close();
+                }
+                catch (Exception e)
+                {
+                    Publish(e.Message);
+                }
 
             });
             thread.Start();
@@ -675,6 +689,7 @@ namespace ValdaLor.Classes
             }
             finally
             {
+                ((FileSystemWatcher)sender).Dispose();
                 try
                 {
                     // The reply file is removed in every case so that the next change to this name
@@ -874,30 +889,29 @@ namespace ValdaLor.Classes
         {
             Thread thread = new Thread(() =>
             {
-
-                VPCPOS.clsCommunication comm;
-                if (this.ConType == 1)  //LAN
-                {
-                    string[] ips = SplitAddress(this.IP);
-                    comm = new VPCPOS.clsCommunication();
-                    comm.ConnType = 1;
-                    comm.TimeOut = 60;
-                    comm.IPAddress = ips[0];
-                    // Default port 8020 when IP has no ":port" part. On COM, Com must hold a bare
-                    // number, because Int32.Parse throws on a name like "COM3", and that exception
-                    // is published.
-                    comm.IPPort = (ips.Length > 1) ? int.Parse(ips[1]) : 8020;
-                }
-                else  // COM
-                {
-                    comm = new VPCPOS.clsCommunication();
-                    comm.ConnType = 0;
-                    comm.TimeOut = 60;
-                    comm.BaundRate = 115200;
-                    comm.PortNumber = Int32.Parse(this.Com);
-                }
                 try
                 {
+                    VPCPOS.clsCommunication comm;
+                    if (this.ConType == 1)  //LAN
+                    {
+                        string[] ips = SplitAddress(this.IP);
+                        comm = new VPCPOS.clsCommunication();
+                        comm.ConnType = 1;
+                        comm.TimeOut = 60;
+                        comm.IPAddress = ips[0];
+                        // Default port 8020 when IP has no ":port" part. On COM, Com must hold a bare
+                        // number, because Int32.Parse throws on a name like "COM3", and that exception
+                        // is published.
+                        comm.IPPort = (ips.Length > 1) ? int.Parse(ips[1]) : 8020;
+                    }
+                    else  // COM
+                    {
+                        comm = new VPCPOS.clsCommunication();
+                        comm.ConnType = 0;
+                        comm.TimeOut = 60;
+                        comm.BaundRate = 115200;
+                        comm.PortNumber = Int32.Parse(this.Com);
+                    }
                     VPCPOS.clsMessage ss = new VPCPOS.clsMessage();
                     ss.CancelTimeout = 60;
                     ss.crequest = new VPCPOS.clsrequests()
@@ -911,10 +925,10 @@ namespace ValdaLor.Classes
                         printStr = ""
                     };
                     int result = ss.SendMessage(1);
-                    // A return of 0 publishes nothing, so the timer, when running, will report the
-                    // timeout for this path.
+                    // A return of 0 is the approved payment; any other is an error.
                     if (result == 0)
                     {
+                        Publish("خرید موفق");
                         return;
                     }
                     string sMessage = "";
