@@ -156,18 +156,24 @@ namespace PosTerminal
                 try
                 {
                     socket.Send(buffer);
-                    // One Receive call returns only the bytes available at that moment; the whole
-                    // reply is expected in this single read.
-                    int k = socket.Receive(bytIn);
+                    // One Receive call returns only the bytes available at that moment, so the
+                    // reply is read until it parses or the terminal closes the connection.
+                    int k = 0, read;
+                    NovinPosResponse deserialize;
+                    do
+                    {
+                        read = socket.Receive(bytIn, k, bytIn.Length - k, SocketFlags.None);
+                        k += read;
 
-                    char[] chars = new char[k];
+                        char[] chars = new char[k];
 
-                    var d = System.Text.Encoding.UTF8.GetDecoder();
-                    d.GetChars(bytIn, 0, k, chars, 0);
+                        var d = System.Text.Encoding.UTF8.GetDecoder();
+                        d.GetChars(bytIn, 0, k, chars, 0);
 
-                    response = new string(chars);
+                        response = new string(chars);
 
-                    NovinPosResponse deserialize = NewDeserialize(response);
+                        deserialize = NewDeserialize(response);
+                    } while (!deserialize.Valid && read > 0);
                     OnResponse(deserialize.ResponseText);
                 }
 

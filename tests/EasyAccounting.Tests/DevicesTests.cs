@@ -110,8 +110,10 @@ namespace EasyAccounting.Tests
         }
 
         [Fact]
-        public void SaleOnSamanTerminal_ReportsAReplyTooShortAsUnknown()
+        public void SaleOnSamanTerminal_ReadsAReplySplitAcrossPackets_AndReportsOneTooShortAsUnknown()
         {
+            string reply = Reply("92");
+            Assert.Equal("تراكنش با موفقيت انجام شد", SellOnTerminal(1500, reply.Substring(0, 20), 7, 1, reply.Substring(20))[1]);
             Assert.Equal("پاسخ ناشناخته", SellOnTerminal(1500, "000000a0812")[1]);
         }
 
